@@ -1,0 +1,3 @@
+namespace Vellevia.LibCore.DrawObjects
+{
+}

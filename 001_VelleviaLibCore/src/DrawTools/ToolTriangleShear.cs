@@ -1,0 +1,31 @@
+using System.Windows.Forms;
+using System.Drawing.Drawing2D;
+using Vellevia.LibCore.DrawObjects;
+
+namespace Vellevia.LibCore.DrawTools
+{
+    /// <summary>
+    /// After the drag, the triangle is swapped for a cut-out box built from its outline.
+    /// </summary>
+    public class ToolTriangleShear : ToolTriangle
+    {
+        public ToolTriangleShear(DrawArea drawArea)
+            : base(drawArea)
+        { }
+
+        public override void OnMouseUp(MouseEventArgs e)
+        {
+            drawObject.InDrawing = false;
+
+            // Changes are applied before the outline is read so the box matches the final shape.
+            drawObject.ApplyChanged();
+            GraphicsPath graphicsPath = drawObject.GetGraphicsPath();
+            _drawArea.DeleteDrawObject(drawObject);
+            drawObject = new DrawShearBox(graphicsPath);
+            _drawArea.AddNewObject(drawObject, false, true);
+            drawObject.Selected = true;
+            _drawArea.ActiveTool = _drawArea.ToolPointer;
+            _drawArea.Invalidate();
+        }
+    }
+}
