@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace Vellevia.Forms
+namespace Vellevia.Forms.Renderers
 {
 	/// <summary>
 	/// 颜色常量
