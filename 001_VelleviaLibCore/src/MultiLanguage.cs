@@ -20,6 +20,8 @@ namespace Vellevia.LibCore
         /// </summary>
         public static string DefaultLanguage = "Chinese";
 
+        public static bool IsMinimal { get; set; }
+
         /// <summary>
         /// The ten accepted language names. Both GetDefaultLanguage and SetDefaultLanguage reject
         /// any other value, and each switch below has exactly these cases.
@@ -40,7 +42,7 @@ namespace Vellevia.LibCore
                 bool flag = false;
                 // AppSettings is searched by key here rather than indexed directly. Indexing a
                 // missing key gives null, and the ToString below would then throw.
-                foreach (string item in System.Configuration.ConfigurationManager.AppSettings)//获取所有的appSettings节点，并循环每一个item
+                foreach (string item in ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings.AllKeys)//获取所有的appSettings节点，并循环每一个item
                 {
                     if (item == "DefaultLanguage")//如果存在常量名
                     {
@@ -50,7 +52,7 @@ namespace Vellevia.LibCore
                 }
                 if (flag)
                 {
-                    string config_value = System.Configuration.ConfigurationManager.AppSettings["DefaultLanguage"].ToString();
+                    string config_value = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["DefaultLanguage"].Value;
                     if (LanguageList.Contains(config_value))
                     {
                         result = config_value;
@@ -91,7 +93,7 @@ namespace Vellevia.LibCore
                 try
                 {
                     bool flag = false;
-                    foreach (string item in System.Configuration.ConfigurationManager.AppSettings)//获取所有的appSettings节点，并循环每一个item
+                    foreach (string item in ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings.AllKeys)//获取所有的appSettings节点，并循环每一个item
                     {
                         if (item == "DefaultLanguage")//如果存在常量名
                         {
@@ -512,7 +514,7 @@ namespace Vellevia.LibCore
                 {
                     GetSetSubControls(control.Controls, language, oldLanguage);
                 }
-                else if (control.GetType() == typeof(TabControlExtra))
+                else if (control.GetType().FullName == "System.Windows.Forms.TabControlExtra")
                 {
                     GetSetSubControls(control.Controls, language, oldLanguage);
                 }

@@ -3,8 +3,6 @@ using System.Xml.Serialization;
 using System.Drawing.Design;
 using System.Xml;
 using System.Windows.Forms;
-using Vellevia.LibCore.Help;
-using Vellevia.Forms.Help;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 

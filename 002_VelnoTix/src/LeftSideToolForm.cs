@@ -20,6 +20,7 @@ using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.DrawTools;
 using Vellevia.LibCore.Utils;
 using Vellevia.Utils;
+using Vellevia.EventBus;
 using VelnoTix.Utils;
 using VelnoTix.DrawObjectPropertyForms;
 using System.Globalization;
@@ -139,7 +140,7 @@ namespace VelnoTix
             }
         }
 
-        private EventBus.SubscriptionToken _token;  // 语言切换事件订阅token
+        private SubscriptionToken _token;  // 语言切换事件订阅token
         private List<ListViewItem> itemsAll = new List<ListViewItem>();
 
         private System.ComponentModel.IContainer components = null;

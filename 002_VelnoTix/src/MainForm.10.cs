@@ -4,28 +4,19 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using AsNum.Aliexpress.ScreenShot;
 using AsNum.Aliexpress.Interface;
 using System.Text;
-using VelnoTix.Resources;
 using VelnoTix.DialogForms;
 using VelnoTix.UserControls;
-using Vellevia.LibCore.ToolClasses;
 using Vellevia.Forms;
-using Vellevia.LibCore.Forms;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.UsbDev;
-using Vellevia.LibCore.EventBus.Event;
 using Vellevia.LibCore.Utils;
 using Vellevia.LibCore.CloudModels;
-using Vellevia.LibCore.Printer;
 using Vellevia.Utils;
-using Vellevia.LibCore.Database;
-using Vellevia.LibCore.MapVO;
 using NLog;
 using Newtonsoft.Json;
-using VelnoTix.DBService;
 namespace VelnoTix
 {
     public partial class MainForm : MdiNo3DForm, IScreenShoterObserver
@@ -425,17 +416,17 @@ namespace VelnoTix
 
         private void tsmDbConnect_Click(object sender, EventArgs e)
         {
-
+            m_databaseWindow.TsmConnect_Click(sender, e);
         }
 
         private void tsmDbDisconnect_Click(object sender, EventArgs e)
         {
-
+            m_databaseWindow.TsmDisconnect_Click(sender, e);
         }
 
         private void tsmDbChange_Click(object sender, EventArgs e)
         {
-
+            m_databaseWindow.TsmChange_Click(sender, e);
         }
         private void tsmPrintPreview_Click(object sender, EventArgs e)
         {

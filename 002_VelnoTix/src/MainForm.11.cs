@@ -261,7 +261,7 @@ public partial class MainForm : MdiNo3DForm, IScreenShoterObserver
                     Frm.ProgrammingLanguage = PrinterProgrammingLanguage;
                     Frm.CodePage = CodePage;
 
-                    UsbDev.PrintSetting printSetting = new UsbDev.PrintSetting();
+                    Vellevia.UsbDev.PrintSetting printSetting = new Vellevia.UsbDev.PrintSetting();
                     printSetting.CurrentSetting = setting;
                     printSetting.DrawArea = CurrentActivatedPaintDocument.DrawArea;
                     printSetting.Model = CurrentActivatedPaintDocument.Model;
@@ -332,7 +332,7 @@ public partial class MainForm : MdiNo3DForm, IScreenShoterObserver
                         }
                     }
 
-                    UsbDev.PrintSetting printSetting = new UsbDev.PrintSetting();
+                    Vellevia.UsbDev.PrintSetting printSetting = new Vellevia.UsbDev.PrintSetting();
                     printSetting.CurrentSetting = setting;
                     printSetting.DrawArea = CurrentActivatedPaintDocument.DrawArea;
                     printSetting.Model = CurrentActivatedPaintDocument.Model;
@@ -362,7 +362,7 @@ public partial class MainForm : MdiNo3DForm, IScreenShoterObserver
                     Frm.ProgrammingLanguage = PrinterProgrammingLanguage;
                     Frm.CodePage = CodePage;
 
-                    UsbDev.PrintSetting printSetting = new UsbDev.PrintSetting();
+                    Vellevia.UsbDev.PrintSetting printSetting = new Vellevia.UsbDev.PrintSetting();
                     printSetting.CurrentSetting = setting;
                     printSetting.DrawArea = CurrentActivatedPaintDocument.DrawArea;
                     printSetting.Model = CurrentActivatedPaintDocument.Model;

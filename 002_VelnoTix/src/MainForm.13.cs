@@ -6,13 +6,11 @@ using System.Windows.Forms;
 using AsNum.Aliexpress.Interface;
 using WeifenLuo.WinFormsUI.Docking;
 using VelnoTix.DialogForms;
-using VelnoTix.PrinterProtocols;
 using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 using Vellevia.Utils;
-using Vellevia.LibCore.Utils.Materials;
 using Vellevia.UsbDev;
 using Vellevia.LibCore.Utils;
 using VelnoTix.Materials;
@@ -22,8 +20,6 @@ using Newtonsoft.Json;
 using System.IO;
 using System.Configuration;
 using System.Net.NetworkInformation;
-using VelnoTix.DialogForms.SettingPages;
-using VelnoTix.DialogForms.Params;
 
 namespace VelnoTix
 {

@@ -3,12 +3,11 @@ using ExcelDataReader;
 using Newtonsoft.Json;
 using VelnoTix.DialogForms;
 using VelnoTix.Events;
+using Vellevia.EventBus;
 using VelnoTix.UserControls;
 using Vellevia.Forms;
-using Vellevia.Forms.Renderers;
 using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
-using Vellevia.LibCore.Service;
 using Vellevia.UsbDev;
 using NLog;
 using System;
@@ -24,6 +23,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Vellevia.LibCore.Utils;
 using WeifenLuo.WinFormsUI.Docking;
+using LibCore = Vellevia.LibCore;
 namespace VelnoTix
 {
     public partial class MainForm : MdiNo3DForm, IScreenShoterObserver
@@ -70,7 +70,7 @@ namespace VelnoTix
         public int ThreadCount { get; set; } = 0;
         #endregion
         #region 渲染优化
-        private readonly ToolStripRenderer _toolStripProfessionalRenderer = new ToolStripProfessionalRenderer();
+        private readonly System.Windows.Forms.ToolStripRenderer _toolStripProfessionalRenderer = new ToolStripProfessionalRenderer();
         public bool _IsOpenFile = false;
         #endregion
 

@@ -7,11 +7,6 @@ using Vellevia.Forms;
 using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
-using Vellevia.LibCore.DrawObjects.PageShapes;
-using Vellevia.LibCore.DrawObjects.PageShapes.BaseShapes.ByteMatrixCodes;
-using Vellevia.LibCore.DrawObjects.PageShapes.BaseShapes.Geo;
-using Vellevia.LibCore.DrawObjects.PageShapes.BaseShapes.Text;
-using Vellevia.LibCore.DrawObjects.PageShapes.TextShapes;
 using Vellevia.LibCore.Utils;
 using Vellevia.UsbDev;
 using Vellevia.Utils;
@@ -571,7 +566,7 @@ namespace VelnoTix
             switch (MultiLanguage.DefaultLanguage)
             {
                 case "English":
-                    cloudLogin.Text = LibCore.CloudModels.Language.getlang.Where((KeyValuePair<string, string> item) => item.Key.Equals(cloudLogin.Text)).FirstOrDefault().Value;
+                    cloudLogin.Text = Vellevia.LibCore.CloudModels.Language.getlang.Where((KeyValuePair<string, string> item) => item.Key.Equals(cloudLogin.Text)).FirstOrDefault().Value;
                     break;
             }
             if (_currentPrinter == PrinterSeries.PT5C || _currentPrinter == PrinterSeries.PT5L)

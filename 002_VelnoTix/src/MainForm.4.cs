@@ -1,15 +1,8 @@
 using AsNum.Aliexpress.Interface;
-using Buses;
-using Vellevia.ALE.CodeSoup.BT;
-using Vellevia.ALE.CodeSoup.USB;
-using Vellevia.ALE.Barcode;
 using VelnoTix;
-using VelnoTix.Commands;
-using VelnoTix.Dialog;
 using VelnoTix.DialogForms;
 using VelnoTix.DrawObjectPropertyForms;
 using VelnoTix.Events;
-using VelnoTix.FormsLanguage;
 using VelnoTix.Global;
 using VelnoTix.Utils;
 using Vellevia.EventBus;
@@ -17,8 +10,6 @@ using Vellevia.Forms;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Utils;
 using Vellevia.Utils;
-using Vellevia.Forms.Dialogs;
-using VelnoTixE.Global;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -388,6 +379,7 @@ namespace VelnoTix
         {
             this.m_leftsideToolForm = new LeftSideToolForm();
             this.m_rightsideToolForm = new RightSideToolForm();
+            this.m_databaseWindow = new DatabaseForm();
             this.m_excelForm = new ExcelForm();
         }
         

@@ -3,7 +3,6 @@ using VelnoTix.DialogForms;
 using VelnoTix.DrawObjectPropertyForms;
 using VelnoTix.UserControls;
 using Vellevia.Forms;
-using Vellevia.Forms.Renderers;
 using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.DrawObjects;

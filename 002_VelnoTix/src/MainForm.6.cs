@@ -16,19 +16,15 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using AsNum.Aliexpress.Interface;
-using Vellevia.LibCore.Utils.PrinterSetting;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.DrawTools;
 using Vellevia.SpData;
 using Vellevia.Utils;
 using System.Security.Policy;
-using OMCS.Passive;
-using Vellevia.Forms.Renderers;
 using VelnoTix.DrawObjectPropertyForms;
 using VelnoTix.DialogForms;
 using VelnoTix.Materials;
 using System.Net.NetworkInformation;
-using ESBasic.Loggers;
 
 namespace VelnoTix
 {

@@ -14,7 +14,6 @@ using VelnoTix.Utils;
 using Vellevia.LibCore;
 using Vellevia.LibCore.Enums;
 using Vellevia.LibCore.Utils;
-using Vellevia.LibCore.UtilsMod;
 using Vellevia.LibCore.DrawObjects;
 using WeifenLuo.WinFormsUI.Docking;
 using ExcelDataReader;

@@ -5,24 +5,15 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using Vellevia.Forms;
-using Vellevia.Forms.TaskPanes;
 using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
-using Vellevia.LibCore.CommonDataBase;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 using Vellevia.LibCore.Utils;
 using Newtonsoft.Json;
-using Vellevia.LibCore.LibWeb;
 using AsNum.Aliexpress.Interface;
-using VelnoTix.PrintForms;
-using Vellevia.LibCore.CommandLines;
-using VelnoTix.DataBase;
 using VelnoTix.DialogForms;
-using VelnoTix.Task;
 using WeifenLuo.WinFormsUI.Docking;
-using Vellevia_Web.BLL;
-using Vellevia_Web.DTO;
 using HorizontalAlignment = Vellevia.LibCore.HorizontalAlignment;
 using Orientation = Vellevia.LibCore.DrawObjects.Orientation;
 
@@ -34,25 +25,6 @@ namespace VelnoTix
     /// </summary>
     public partial class MainForm : MdiNo3DForm, IScreenShoterObserver
     {
-        #region 嵌入窗口
-        /// <summary>
-        /// 任务栏
-        /// </summary>
-        public RightSideToolForm m_rightsideToolForm = null;
-        #endregion
-        /// <summary>
-        /// 当前激活的打印文档
-        /// </summary>
-        private PaintDocument _currentActivatedPaintDocument;
-        /// <summary>
-        /// 当前激活的打印文档
-        /// </summary>
-        public PaintDocument CurrentActivatedPaintDocument
-        {
-            get { return _currentActivatedPaintDocument; }
-            set { _currentActivatedPaintDocument = value; }
-        }
-
         #region 数据连接 导入 & 导出
       
         /// <summary>

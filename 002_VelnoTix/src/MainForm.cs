@@ -4,16 +4,13 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using ESBasic.Loggers;
 using VelnoTix.DialogForms;
 using VelnoTix.LayoutSettings;
-using VelnoTix.ToolAreas;
 using Vellevia.Forms;
 using System.Management;
 using System.Runtime.InteropServices;
 using VelnoTix.Properties;
 using WeifenLuo.WinFormsUI.Docking;
-using Vellevia.Forms.PrintPreview;
 using AsNum.Aliexpress.Interface;
 using Vellevia.Utils;
 using Newtonsoft.Json;
@@ -33,6 +30,7 @@ namespace VelnoTix
 
         public RightSideToolForm m_rightsideToolForm;
         public ExcelForm m_excelForm;
+        public DatabaseForm m_databaseWindow;
 
         public Utils.MagneticMagnager m_MagneticMagnager;
         private bool _showSplash;
@@ -451,7 +449,7 @@ namespace VelnoTix
         /// The qualified name picks this TrackBar; the plain name would resolve against the
         /// imported namespaces instead, which include the Windows Forms TrackBar.
         /// </summary>
-        private Forms.LansaVioUI.TrackBar numZoomScale;
+        private Vellevia.Forms.LansaVioUI.TrackBar numZoomScale;
         private System.Windows.Forms.Button btnLabelFull;
         private System.Windows.Forms.Button btnZoomIn;
         private System.Windows.Forms.Button btnZoomOut;

@@ -6,8 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using VelnoTix.Controls;
-using VelnoTix.ExDataFetch;
 using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.DrawObjects;
@@ -20,12 +18,9 @@ using Newtonsoft.Json.Serialization;
 using System.IO;
 
 using VelnoTix.Utils;
-using Vellevia.LibCore.DrawObjects.RelationalExpression;
 using Font = System.Drawing.Font;
 using Orientation = Vellevia.LibCore.DrawObjects.Orientation;
-using Vellevia.LibCore.DrawObjects.DataSources;
 using VelnoTix.Global;
-using VelnoTix.Global.ServerTool;
 using VelnoTix.DialogForms;
 
 namespace VelnoTix
@@ -760,7 +755,7 @@ namespace VelnoTix
                 if (kind == BindVariableKind.NamedVariable)
                 {
                     //具名变量：按变量名绑定
-                    obj.DataSourceType = LibCore.Enums.DataSourceType.NamedVariable;
+                    obj.DataSourceType = Vellevia.LibCore.Enums.DataSourceType.NamedVariable;
                     obj.ReferencedVariableName = varName;
                     obj.ReferencedObjectName = "";
                     obj.IsBdExcel = false;
@@ -774,7 +769,7 @@ namespace VelnoTix
                         // An object is never bound to its own name. It is left as it was.
                         continue; //相同则不作任何修改
                     }
-                    obj.DataSourceType = LibCore.Enums.DataSourceType.ObjectVariable;
+                    obj.DataSourceType = Vellevia.LibCore.Enums.DataSourceType.ObjectVariable;
                     obj.ReferencedObjectName = varName;
                     obj.ReferencedVariableName = "";
                     obj.IsBdExcel = false;
@@ -783,7 +778,7 @@ namespace VelnoTix
                 else // ScriptVariable
                 {
                     //脚本变量：VarElement
-                    obj.DataSourceType = LibCore.Enums.DataSourceType.ScriptVariable;
+                    obj.DataSourceType = Vellevia.LibCore.Enums.DataSourceType.ScriptVariable;
 
                     obj.VarElement = varName;
                     obj.ReferencedObjectName = "";

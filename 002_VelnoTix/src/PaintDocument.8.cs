@@ -9,7 +9,6 @@ namespace VelnoTix
 {
     public partial class PaintDocument : DockContent
     {
-        public ProjectVO ProjectVO { get; set; }
 
         /// <summary>
         /// ProjectVO must be set before this is called, and kind.KindName must not be null. The

@@ -1,4 +1,3 @@
-using Aspose.Words;
 using ExcelDataReader;
 using Vellevia.EventBus;
 using Vellevia.Forms;

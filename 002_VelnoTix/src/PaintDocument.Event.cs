@@ -11,21 +11,12 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using VelnoTix.DrawObjectPropertyForms;
-using VelnoTix.Right_sidePropertyForms;
 using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
-using Vellevia.LibCore.CloudModels.CloudServices;
-using Vellevia.LibCore.CloudModels.VO;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.DrawTools;
 using Vellevia.LibCore.Utils;
 using Vellevia.Utils;
-using Vellevia.PrintSpace;
-using Vellevia.PrintSpace.Tsdk;
-using Vellevia.PrintSpace.Tspl;
-using Vellevia.PrintUSB;
-using Vellevia_Tspl_UsbDLL;
-using QUALEVO.Print;
 
 namespace VelnoTix
 {

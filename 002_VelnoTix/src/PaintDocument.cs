@@ -12,11 +12,9 @@ using System.Windows;
 using System.Windows.Forms;
 using VelnoTix.DialogForms;
 using VelnoTix.Events;
-using VelnoTix.MarcoCommands;
 using VelnoTix.UserControls;
 using Vellevia.Forms;
 using Vellevia.LibCore;
-using Vellevia.LibCore.Coder;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.DrawTools;
 using Vellevia.LibCore.Utils;
@@ -29,7 +27,6 @@ using Control = System.Windows.Forms.Control;
 using MessageBox = System.Windows.Forms.MessageBox;
 using System.Globalization;
 using System.Management;
-using Vellevia.LibCore.UndoRedo;
 
 namespace VelnoTix
 {

@@ -77,7 +77,7 @@ namespace VelnoTix
                     ShareMemery.AppConfig = _appConfig;
                 }
                 // 去除.net framework窗体缩放功能
-                if (System.Environment.OSVersion.Version.Major >= 6)
+                if (System.Environment.OSVersion.Platform == PlatformID.Win32NT && System.Environment.OSVersion.Version.Major >= 6)
                     SetProcessDPIAware();
 
                 // Set before CheckFileTypeRegInfo and the edition checks below, which both read

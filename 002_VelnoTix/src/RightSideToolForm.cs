@@ -1417,9 +1417,9 @@ namespace VelnoTix
             this.tabControlExtra.TabPages.Remove(tabExcelControl);
 
             _token = Buses.MainBus.Subscribe<VelnoTix.Events.SwitchLanguageEvent>(OnSwitchLanguage);
-            VelnoTix.Buses.MainBus.Subscribe<VelnoTix.Events.DrawItemSelectedChangedEvent>(OnDrawItemSelectedChanged);
-            VelnoTix.Buses.MainBus.Subscribe<VelnoTix.Events.DrawItemsChangedEvent>(OnDrawItemsChanged);
-            VelnoTix.Buses.MainBus.Subscribe<VelnoTix.Events.ProjectPageChangedEvent>(OnProjectPageChanged);
+            Buses.MainBus.Subscribe<VelnoTix.Events.DrawItemSelectedChangedEvent>(OnDrawItemSelectedChanged);
+            Buses.MainBus.Subscribe<VelnoTix.Events.DrawItemsChangedEvent>(OnDrawItemsChanged);
+            Buses.MainBus.Subscribe<VelnoTix.Events.ProjectPageChangedEvent>(OnProjectPageChanged);
             VelnoTix.RightSideToolForm._currentInstance = this;
             this.SetStyle(System.Windows.Forms.ControlStyles.UserPaint
                 | System.Windows.Forms.ControlStyles.ResizeRedraw

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace Vellevia.Forms.Renderers
+namespace Vellevia.Forms
 {
 	/// <summary>
 	/// 颜色常量

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
-namespace Vellevia.Forms.Renderers
+namespace Vellevia.Forms
 {
 	/// <summary>
 	/// RendererHelper

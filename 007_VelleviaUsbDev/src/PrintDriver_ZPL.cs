@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Drawing;
-using WinFormDemo;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.IO;

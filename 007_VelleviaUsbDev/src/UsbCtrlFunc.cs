@@ -9,10 +9,8 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using Vellevia.LibCore;
-using Vellevia.LibCore.App;
 using Vellevia.UsbDev;
 using Vellevia.Utils;
-using Vellevia.Utils.Operator;
 
 namespace Vellevia.UsbDev
 {

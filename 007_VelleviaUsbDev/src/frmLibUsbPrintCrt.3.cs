@@ -9,10 +9,8 @@ using System.Windows.Forms;
 
 using Vellevia.LibCore;
 using Vellevia.Forms;
-using Vellevia.LibCore.CloudModels.QueryVOModels;
-using Vellevia.LibCore.CloudModels.ShareMemery;
+using static Vellevia.LibCore.CloudModels.ShareMemery;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
-using Vellevia.LibCore.DrawObjects.ThirdParty;
 using Newtonsoft.Json;
 using Vellevia.Utils;
 

@@ -7,14 +7,11 @@ using System.Threading;
 using Vellevia.Forms;
 using Vellevia.Utils;
 using Vellevia.LibCore;
-using Vellevia.LibCore.Models;
-using Vellevia.LibCore.PrintPages;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 using ZXing;
-using PrintDriver_Device;
-using Vellevia.LibCore.CloudModels.ShareMemery;
-using Vellevia.LibCore.UserManage;
+using static Vellevia.UsbDev.PrintDriver_Device;
+using static Vellevia.LibCore.CloudModels.ShareMemery;
 
 namespace Vellevia.UsbDev
 {

@@ -1,8 +1,7 @@
-using EM3_Util;
 using Newtonsoft.Json;
 using Vellevia.Forms;
 using Vellevia.LibCore;
-using Vellevia.LibCore.CloudModels.ShareMemery;
+using static Vellevia.LibCore.CloudModels.ShareMemery;
 using Vellevia.LibCore.DrawObjects;
 using SevenZip;
 using System;
@@ -12,7 +11,7 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using static Vellevia.LibCore.DrawObjects.PageBackgrounds;
+using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 
 namespace Vellevia.UsbDev
 {

@@ -12,9 +12,7 @@ using System.Net.NetworkInformation;
 using System.Threading;
 using System.IO;
 using Vellevia.LibCore.CloudModels;
-using Vellevia.LibCore.BLL;
 using System.Linq;
-using Vellevia.LibCore.LibUsb;
 
 namespace Vellevia.UsbDev
 {

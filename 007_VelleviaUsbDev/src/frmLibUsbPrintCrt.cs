@@ -3,7 +3,6 @@ using Newtonsoft.Json.Linq;
 using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
-using Vellevia.LibCore.Log;
 using Vellevia.LibCore.Utils;
 using Vellevia.Utils;
 using System;

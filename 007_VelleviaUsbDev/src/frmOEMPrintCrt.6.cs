@@ -2,9 +2,7 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using Vellevia.LibCore;
 using Vellevia.Forms;
-using Vellevia.Printer;
 using Vellevia.Utils;
-using Vellevia.UsbDev.Print;
 
 namespace Vellevia.UsbDev
 {

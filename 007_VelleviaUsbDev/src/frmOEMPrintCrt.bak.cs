@@ -5,11 +5,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Vellevia.LibCore.CloudModels;
-using Vellevia.LibCore.CloudModels.Enums;
-using Vellevia.LibCore.Device3000Help;
-using Vellevia.LibCore.Document3000Help;
-using Vellevia.LibCore.Helpers;
-using Vellevia.LibCore.LableHelp;
 using Vellevia.Forms;
 using Vellevia.Utils;
 

@@ -15,7 +15,6 @@ using Vellevia.LibCore;
 using Newtonsoft.Json;
 using System.Linq;
 using Vellevia.Utils;
-using Vellevia.LibCore.DrawObjects.ShapeObjects;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 using System.Collections.Concurrent;
 

@@ -11,7 +11,6 @@ namespace Vellevia.UsbDev
     using System.Security.Permissions;
     using System.Threading;
     using System.Windows.Forms;
-    using Theraot.Core;
     using ZXing;
 
     public partial class frmPrintCrt : Form

@@ -8,11 +8,9 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Vellevia.LibCore;
-using Vellevia.LibCore.CloudModels.ShareMemery;
+using static Vellevia.LibCore.CloudModels.ShareMemery;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
-using Vellevia.LibCore.DrawObjects.PageElements;
 using Vellevia.LibCore.Utils;
-using Vellevia.UsbDev.Utils;
 using Vellevia.Utils;
 
 namespace Vellevia.UsbDev

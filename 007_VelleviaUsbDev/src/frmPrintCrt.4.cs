@@ -1,8 +1,7 @@
 using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
-using Vellevia.LibCore.CloudModels.ShareMemery;
+using static Vellevia.LibCore.CloudModels.ShareMemery;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
-using Vellevia.LibCore.MVVM;
 using Vellevia.LibCore.Utils;
 using System;
 using System.Data;

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Data;
 using Vellevia.LibCore;
-using Vellevia.LibCore.CloudModels.ShareMemery;
+using static Vellevia.LibCore.CloudModels.ShareMemery;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 
 namespace Vellevia.UsbDev

@@ -7,7 +7,6 @@ using System.Drawing.Drawing2D;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
 using System.Threading;
-using Vellevia.UsbDev.Main;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.Utils;

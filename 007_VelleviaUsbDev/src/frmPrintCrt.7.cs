@@ -1,10 +1,6 @@
-using Com.Google.Zxing;
 using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
-using Vellevia.LibCore.DrawObjects.DrawShape;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
-using Vellevia.LibCore.JsonUtils;
-using Vellevia.LibCore.Printer;
 using Vellevia.Utils;
 using System;
 using System.Collections.Generic;

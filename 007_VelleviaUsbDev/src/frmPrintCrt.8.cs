@@ -6,20 +6,11 @@ using System.Threading;
 using System.Windows.Forms;
 using Vellevia.Forms;
 using Vellevia.LibCore.Utils;
-using Vellevia.LibCore.Utils.K4Protocol;
-using Vellevia.LibCore.Utils.K6Protocol;
-using Vellevia.LibCore.PrintCloudCmd;
-using Vellevia.LibCore.DataStruct;
 using Vellevia.LibCore.CloudModels;
 using ZXing;
 using Newtonsoft.Json;
-using Vellevia.LibCore.CloudCommon;
-using Vellevia.LibCore.Constant;
 using SevenZip;
-using Vellevia.LibCore.Serialize.Json;
-using Vellevia.Personal.Print;
 using Size = System.Drawing.Size;
-using LoadDevice;
 
 
 namespace Vellevia.UsbDev

@@ -12,10 +12,8 @@ using System.Data;
 using System.Security.Cryptography;
 
 using Vellevia.LibCore;
-using Vellevia.LibCore.Models;
 using Vellevia.LibCore.CloudModels;
-using Vellevia.LibCore.CloudModels.ShareMemery;
-using Vellevia.LibCore.API;
+using static Vellevia.LibCore.CloudModels.ShareMemery;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 using Vellevia.LibCore.Utils;

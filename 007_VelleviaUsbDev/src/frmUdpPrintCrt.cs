@@ -2,10 +2,9 @@
 
 using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
-using Vellevia.LibCore.CloudModels.ShareMemery;
+using static Vellevia.LibCore.CloudModels.ShareMemery;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
-using Vellevia.LibCore.ServerInterAction;
 using Vellevia.LibCore.Utils;
 using Vellevia.Utils;
 using SevenZip;

@@ -14,7 +14,6 @@ using System.Security.Cryptography;
 using System.Drawing.Drawing2D;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
-using Vellevia.Forms.LansaVioUI.Forms;
 using Vellevia.LibCore.Utils;
 using Vellevia.LibCore.CloudModels;
 using System.Management;

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using Vellevia.LibCore.DrawObjects.DataConvert;
-using PrintConfiguration;
 
 namespace Vellevia.LibCore.DrawObjects
 {

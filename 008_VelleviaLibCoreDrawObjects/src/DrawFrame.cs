@@ -1,6 +1,5 @@
 using System.Drawing;
 using Newtonsoft.Json;
-using PrintConfiguration;
 
 namespace Vellevia.LibCore.DrawObjects
 {

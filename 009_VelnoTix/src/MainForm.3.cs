@@ -38,7 +38,6 @@ using Vellevia.LibCore.CustomAttribute;
 using VelnoTix.DialogForm;
 using Vellevia.IPP;
 using VelnoTix.Bases;
-using Vellevia.Forms.Renderers;
 using VelnoTix.Board;
 using VelnoTix.Project;
 

@@ -46,7 +46,6 @@ using VelnoTix.Views.DialogForms;
 using AsNum.Aliexpress.Interface;
 using System.Diagnostics.Eventing.Reader;
 using Vellevia.LibCore.Models;
-using Vellevia.Forms.Renderers;
 
 namespace VelnoTix
 {

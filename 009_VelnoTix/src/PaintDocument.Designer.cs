@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Vellevia.LibCore;
 using Vellevia.Forms;
-using Vellevia.Forms.Renderers;
 namespace VelnoTix
 
 {

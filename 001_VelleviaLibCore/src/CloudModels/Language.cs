@@ -10,5 +10,7 @@ namespace Vellevia.LibCore.CloudModels
         public static Dictionary<string, string> lang = null;
 
         public static Dictionary<string, string> oldlang = null;
+
+        public static Dictionary<string, string> getlang = new Dictionary<string, string>();
     }
 }

@@ -1,6 +1,4 @@
-using Vellevia.LibCore.Core.Log;
 using Vellevia.LibCore.Utils;
-using Vellevia.LibCore.ViewObjects;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;

@@ -7,42 +7,18 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
-using Vellevia.Forms.ActionOfBarCodes;
-using Vellevia.Forms.BarCodeInputWizard;
-using Vellevia.Forms.BarCodeInputWizard.Code128;
-using Vellevia.Forms.BarCodeInputWizard.Code39;
-using Vellevia.Forms.BarCodeInputWizard.Code93;
-using Vellevia.Forms.BarCodeInputWizard.Codebar;
-using Vellevia.Forms.BarCodeInputWizard.EAN13;
-using Vellevia.Forms.BarCodeInputWizard.EAN8;
-using Vellevia.Forms.BarCodeInputWizard.ITF;
-using Vellevia.Forms.BarCodeInputWizard.PDF417;
-using Vellevia.Forms.BarCodeInputWizard.UPCA;
-using Vellevia.Forms.BarCodeInputWizard.UPCE;
-using Vellevia.Forms.BarCodeInputWizard.QRCode;
-using Vellevia.Forms.BarCodeInputWizard.Code11;
-using Vellevia.Forms.BarCodeInputWizard.Plessey;
-using Vellevia.Forms.BarCodeInputWizard.Postnet;
-using Vellevia.Forms.BarCodeInputWizard.Standard2of5;
-using Vellevia.Forms.BarCodeInputWizard.Industrial2of5;
-using Vellevia.Forms.BarCodeInputWizard.Interleaved2of5;
-using Vellevia.Forms.BarCodeInputWizard.Telepen;
-using Vellevia.LibCore.Resource;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using ZXing.Common;
 using Vellevia.LibCore.Enums;
 using Vellevia.LibCore.Utils;
 
-using Vellevia.Forms.BarCodeInputWizard.Code93b;
 using System.Runtime.InteropServices;
-using Vellevia.LibCore.CloudModels.PrintExcel;
 using System.Text.RegularExpressions;
 using Vellevia.Forms;
-using Vellevia.Forms.BarCodeInputWizard.Msi;
 using ZXing;
 using Vellevia.LibCore.CloudModels;
-using Vellevia.LibCore.Utils.GS1Util;
+using static Vellevia.LibCore.Utils.GS1Util;
 
 namespace Vellevia.LibCore.DrawObjects
 {

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Vellevia.Forms.Model.Document;
 using Vellevia.LibCore.Properties;
 using Vellevia.LibCore.Utils;
 using System;

@@ -1,4 +1,3 @@
-using Vellevia.LibCore.Core.Log;
 using Vellevia.LibCore.Utils;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;

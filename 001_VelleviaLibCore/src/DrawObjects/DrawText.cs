@@ -10,12 +10,10 @@ using System.Text;
 using System.Windows.Forms;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.Utils;
-using Vellevia.LibCore.WordWrapAnalysis;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
 using ZXing;
 using ZXing.Common;
-using Vellevia.LibCore.PlugIn;
 using System.IO;
 using System.Runtime.InteropServices;
 

@@ -8,6 +8,7 @@ using Vellevia.LibCore.Utils;
 using Vellevia.LibCore.Commands;
 using System.Threading;
 using Vellevia.LibCore.CloudModels;
+using Orientation = Vellevia.LibCore.DrawObjects.Orientation;
 
 namespace Vellevia.LibCore.DrawTools
 {
@@ -492,7 +493,7 @@ namespace Vellevia.LibCore.DrawTools
             if (item.CharIndex != -1)
             {
                 RectangleF box = _drawText.CharacterAttributes[item.CharIndex].Bounds;
-                pt = item.PosType == BlinkCursorPosType.Leading
+                pt = item.PosType == PosType.Before
                     ? new Point((int)box.Left, (int)box.Top)
                             : new Point((int)box.Right, (int)box.Top);
             }
@@ -528,7 +529,7 @@ namespace Vellevia.LibCore.DrawTools
             if (item.CharIndex != -1)
             {
                 RectangleF box = _drawText.CharacterAttributes[item.CharIndex].Bounds;
-                pt = item.PosType == BlinkCursorPosType.Leading
+                pt = item.PosType == PosType.Before
                     ? new Point((int)box.Left, (int)box.Top)
                             : new Point((int)box.Right, (int)box.Top);
             }

@@ -11,7 +11,7 @@ namespace Vellevia.LibCore.Lansavio
     /// Translates control texts through the shared lookup table GlobalVariable.MultiLanguageList,
     /// whose entries are key-to-value text pairs; every method returns the control it was given.
     /// </summary>
-    public static class MultiLanguage
+    public static partial class MultiLanguage
     {
         /// <summary>
         /// Returns the translation of text, or text itself when no entry applies. A missing or null

@@ -28,7 +28,7 @@ namespace Vellevia.LibCore.Lansavio
                 // ConfigurationManager.AppSettings enumerates key names, so this loop only tests
                 // whether the key exists; indexing a missing key would give null and the ToString
                 // call below would throw.
-                foreach (var item in ConfigurationManager.AppSettings)
+                foreach (var item in ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings.AllKeys)
                 {
                     if (item.ToString() == "DefaultLanguage")
                     {
@@ -39,7 +39,7 @@ namespace Vellevia.LibCore.Lansavio
                 if (ishas)
                 {
                     //有启动语言
-                    string result = ConfigurationManager.AppSettings["DefaultLanguage"].ToString();
+                    string result = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["DefaultLanguage"].Value;
                     // Only a value found in LanguageList is returned and copied to
                     // Lanager.langStr; any other value leaves the shared language untouched and
                     // the method returns English.
@@ -90,7 +90,7 @@ namespace Vellevia.LibCore.Lansavio
                 try
                 {
                     bool ishas = false;
-                    foreach (var item in ConfigurationManager.AppSettings)
+                    foreach (var item in ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings.AllKeys)
                     {
                         if (item.ToString() == "DefaultLanguage")
                         {

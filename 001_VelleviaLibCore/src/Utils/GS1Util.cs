@@ -1,4 +1,3 @@
-using Vellevia.LibCore.View;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;

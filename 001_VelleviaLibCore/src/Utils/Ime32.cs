@@ -13,6 +13,7 @@ namespace Vellevia.LibCore.Utils
 		/// the value Windows defines for that name.
 		/// </summary>
 		public const int WM_KEYDOWN = 0x100;
+		public const int WM_KEYFIRST = 0x100;
 		public const int WM_KEYUP = 0x101;
 		public const int WM_IME_SETCONTEXT = 0x0281;
 		public const int WM_IME_CHAR = 0x0286;

@@ -1,5 +1,4 @@
 using Vellevia.LibCore.CloudModels;
-using Vellevia.LibCore.DrawObjects.DrawElement;
 using System;
 
 namespace Vellevia.LibCore.Utils

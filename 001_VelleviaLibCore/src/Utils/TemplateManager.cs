@@ -1,4 +1,3 @@
-using Vellevia.LibCore.DrawObjects.DrawElement;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 using Newtonsoft.Json;
 using System.IO;

@@ -1,4 +1,3 @@
-using Vellevia.LibCore.DrawObjects.DrawElement;
 using System.Drawing;
 
 namespace Vellevia.LibCore.Utils

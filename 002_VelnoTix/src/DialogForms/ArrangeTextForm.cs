@@ -1,4 +1,3 @@
-using ESBasic;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,7 +13,6 @@ namespace VelnoTix.DialogForms
     using Vellevia.LibCore;
     using Vellevia.LibCore.DrawObjects;
     using System.Diagnostics;
-    using Vellevia.LibCore.ComponentSys.Utilities;
 
     public partial class ArrangeTextForm : Form
     {

@@ -1,14 +1,8 @@
 using ICSharpCode.SharpZipLib;
 using Newtonsoft.Json;
-using np_printApp.Data;
-using np_printApp.DataModel;
-using Vellevia.JsonEntity;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Enums;
-using Vellevia.LibCore.BarCode.BarcodeImage.SymbologyDrawer;
-using Vellevia.LibCore.Interface;
-using Vellevia.LibCore.Mics;
 using Vellevia.LibCore.Utils;
 using Vellevia.UsbDev;
 using Vellevia.Utils;
@@ -23,12 +17,6 @@ using System.Linq.Expressions;
 using System.Resources;
 using System.Windows.Forms;
 using VelnoTix.DialogForms;
-using Vellevia.LibCore.InteropServices;
-using VelnoTix.Editor;
-using Vellevia.LibCore.Dtos.Print;
-using Vellevia.LibCore.Output;
-using Vellevia.LibCore.Web;
-using Vellevia.LibCore.Dtos.Print.Dto;
 
 namespace VelnoTix.DialogForms
 {

@@ -1,4 +1,3 @@
-using Vellevia.LibCore.PrintPreviewRender2.Digraph;
 
 namespace VelnoTix.DialogForms
 {
@@ -8,50 +7,22 @@ namespace VelnoTix.DialogForms
     using System.Windows.Forms;
     using System.Drawing;
     using System.Drawing.Printing;
-    using Vellevia.LibCore.Renders;
     using Vellevia.LibCore.Utils;
     using Vellevia.LibCore.DrawObjects;
-    using ESBasic;
-    using ESBasic.Security;
     using Vellevia.UsbDev;
-    using UserMgrCore;
     using System.ComponentModel;
-    using UsbLib;
     using Vellevia.LibCore.CloudModels;
-    using Vellevia.LibCore.UserControls;
-    using Vellevia.LibCore.GlobalModels;
     using Vellevia.LibCore.Enums;
     using System.Data;
     using Newtonsoft.Json;
-    using Vellevia.LibCore.PrintPreviewRender2.ptlarea.PaperTape;
-    using Vellevia.LibCore.DialogForms;
-    using Vellevia.LibCore.Enums.EtlDevice;
-    using Vellevia.LibCore.Services;
-    using Vellevia.LibCore.ExtractionServices;
-    using Vellevia.LibCore.DrawObjects.Base;
     using System.Linq;
     using Timer = System.Windows.Forms.Timer;
     using Orientation = Vellevia.LibCore.DrawObjects.Orientation;
     using Vellevia.LibCore.DrawObjects.PageBackgrounds;
-    using Vellevia.LibCore.PrintPreviewRender2.Printer;
-    using Vellevia.LibCore.CloudModels.Base;
-    using Vellevia.LibCore.GlobalModels.Const;
-    using Vellevia.LibCore.PrintPreviewRender2.ptlarea.PaperTape.EaseMark;
-    using Vellevia.LibCore.TsplDevice.TsplPrinter;
-    using Vellevia.LibCore.EplDevice.EplPrinter;
-    using Vellevia.LibCore.MultiStage;
-    using Vellevia.LibCore.DrawObjects.Attribute;
-    using Vellevia.LibCore.MultiStage.jm.multistage.data;
     using DateTime = System.DateTime;
     using System.Linq.Expressions;
-    using Vellevia.LibCore.PrintPreviewRender2.Map;
-    using Vellevia.LibCore.PrintPreviewRender2.Render;
-    using Vellevia.LibCore.Controls.Model;
     using PrintPreview = Vellevia.LibCore.PrintPreviewRender2.PrintPreview;
-    using Vellevia.LibCore.PrintPreviewRender2.Mode;
     using System.Windows.Forms.VisualStyles;
-    using Vellevia.LibCore.PrintPreviewRender2.Base;
-    using Vellevia.LibCore.TsplDevice.TsplAutoState;
     using System.Threading;
     using System.Timers;
     #endregion

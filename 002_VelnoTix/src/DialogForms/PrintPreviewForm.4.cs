@@ -7,17 +7,13 @@ using System.Runtime.Serialization.Json;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ExcelDataReader;
-using Land居中打印;
 using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.DrawObjects;
-using Vellevia.LibCore.DrawObjects.Enums;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 using Vellevia.LibCore.Printer;
 using Vellevia.LibCore.Utils;
 using Vellevia.UsbDev;
-using VelnoTix.公共;
-using VelnoTix.Models;
 using Newtonsoft.Json;
 using Orientation = Vellevia.LibCore.DrawObjects.Orientation;
 

@@ -1,9 +1,7 @@
-using AsNum.Aliexpress.Interface;
 using Newtonsoft.Json;
 using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.DrawObjects;
-using Vellevia.LibCore.Library;
 using Vellevia.LibCore.Utils;
 using Vellevia.UsbDev;
 using System;

@@ -1,4 +1,3 @@
-using Aspose.Pdf.Devices;
 using Newtonsoft.Json;
 using VelnoTix.DrawObjectPropertyForms;
 using Vellevia.LibCore;
@@ -7,7 +6,6 @@ using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Enums;
 using Vellevia.Forms;
 using Vellevia.LibCore.Utils;
-using Vellevia.UsbDev.USBFactory;
 using Vellevia.Utils;
 using System;
 using System.Collections.Generic;

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using Vellevia;
 using Vellevia.EventBus;
-using VelnoTix.Controls;
-using Vellevia.Forms.Renderers;
 using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.DrawObjects;

@@ -10,12 +10,8 @@ using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.Utils;
 using Vellevia.UsbDev;
-using VelnoTix.Config;
 using VelnoTix.DialogForms;
 using Vellevia.Utils;
-using Vellevia.LibCore.Device;
-using Vellevia.LibCore.NetModels;
-using Vellevia.LibCore.NetModels.Response;
 
 namespace VelnoTix.DialogForms
 {

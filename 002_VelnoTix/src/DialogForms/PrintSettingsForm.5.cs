@@ -3,23 +3,17 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Vellevia.EventBus;
 using Vellevia.Forms;
-using Vellevia.Forms.Renderers;
 using Vellevia.LibCore;
-using Vellevia.LibCore.CtrlPrt;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 using Vellevia.LibCore.Helpers;
-using Vellevia.LibCore.RecentSettings;
 using Vellevia.Utils;
-using Vellevia.LibCore.ConstDatas;
 using VelnoTix.Events;
 using Vellevia.UsbDev;
-using VelnoTix.Helpers;
 using VelnoTix.Properties;
 using static Vellevia.Ext.IniHelper.IniHelper;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.CloudModels.ShareMemery;
-using VelnoTix.DbHelpers;
 
 namespace VelnoTix.DialogForms
 {

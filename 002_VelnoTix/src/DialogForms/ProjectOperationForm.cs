@@ -16,7 +16,6 @@ using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 using System.Configuration;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
-using VelnoTix.Models;
 using Vellevia.UsbDev;
 using Vellevia.Forms;
 using Label = System.Windows.Forms.Label;

@@ -6,12 +6,10 @@ using System.Linq;
 using System.Windows.Forms;
 using VelnoTix.Utils;
 using Vellevia.Forms;
-using Vellevia.Forms.Renderers;
 using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Utils;
-using Vellevia.LibCore.Utils._2CT989;
 using Vellevia.SpData;
 using System.Drawing.Drawing2D;
 

@@ -10,7 +10,6 @@ using Vellevia.LibCore.Utils;
 using Vellevia.LibCore;
 using System.IO;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
-using Vellevia.LibCore.Library.utils;
 using Newtonsoft.Json;
 
 namespace VelnoTix.DialogForms

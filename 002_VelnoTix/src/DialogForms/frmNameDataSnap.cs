@@ -6,7 +6,6 @@ using NPOI.XSSF.UserModel;
 using NPOI.HSSF.UserModel;
 using System.Drawing;
 using System.Collections.Generic;
-using ESBasic.Helpers;
 using Excel = Microsoft.Office.Interop.Excel;
 using ExcelDataReader;
 using Vellevia.LibCore;
@@ -316,7 +315,7 @@ namespace VelnoTix.DialogForms
         public void ExcelToImages(string filepath)
         {
             var fileInfo = new FileInfo(filepath);
-            OfficeOpenXml.ExcelPackage.LicenseContext = OfficeOpenXml.LicenseContext.Commercial;
+            // EPPlus 4.5 (the served, freely licensed line) has no LicenseContext to set.
             using (ExcelPackage package = new ExcelPackage(fileInfo))
             {
                 ExcelWorkbook workBook = package.Workbook;

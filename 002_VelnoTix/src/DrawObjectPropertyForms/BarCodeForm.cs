@@ -11,7 +11,6 @@ using ZXing;
 using ZXing.Common;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
-using Vellevia.LibCore.MemoryRelay;
 using VelnoTix.Utils;
 namespace VelnoTix.DrawObjectPropertyForms
 {

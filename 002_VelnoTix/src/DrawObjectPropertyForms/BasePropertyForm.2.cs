@@ -6,19 +6,12 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using System.Linq;
-using ESBasic.Helpers;
-using Vellevia.Draw;
-using VelnoTix.Controls;
-using VelnoTix.PaintDocuments;
-using VelnoTix.Resources;
+using static VelnoTix.Resources;
 using VelnoTix.Utils;
 using Vellevia.LibCore;
-using Vellevia.LibCore.Code128;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Helpers;
-using Vellevia.LibCore.Renderer;
 using Vellevia.LibCore.Utils;
-using Vellevia.NeedSpDATA;
 using Vellevia.SpData;
 using Vellevia.UsbDev;
 using Base = Vellevia.Utils;
@@ -28,7 +21,6 @@ using VerticalAlignment = Vellevia.LibCore.VerticalAlignment;
 using Orientation = Vellevia.LibCore.DrawObjects.Orientation;
 using VelnoTix.DialogForms;
 using Vellevia.LibCore.Enums;
-using Vellevia.LibCore.Reports;
 
 namespace VelnoTix.DrawObjectPropertyForms
 

@@ -9,7 +9,6 @@ using VelnoTix.DialogForms;
 using VelnoTix.Global;
 using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
-using Vellevia.LibCore.Controls;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Enums;
 using Vellevia.LibCore.Utils;

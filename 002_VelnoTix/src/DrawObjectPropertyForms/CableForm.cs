@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
-using VelnoTix.MainForms;
 using Vellevia.LibCore.Utils;
 using VelnoTix.Properties;
 using Orientation = Vellevia.LibCore.DrawObjects.Orientation;

@@ -15,14 +15,12 @@ using Newtonsoft.Json;
 
 using VelnoTix.DialogForms;
 using VelnoTix.Events;
-using VelnoTix.ExportFiles;
 using VelnoTix.Global;
-using VelnoTix.PropertyConfigControl;
 using VelnoTix.Utils;
 using Vellevia.EventBus;
 using Vellevia.Forms;
 using Vellevia.LibCore;
-using Vellevia.LibCore.Command;
+using LibCore = Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
 
 
@@ -30,7 +28,6 @@ using static Vellevia.LibCore.CloudModels.ShareMemery;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 using Vellevia.LibCore.Lansavio;
-using Vellevia.LibCore.LibPrint;
 using Vellevia.LibCore.Utils;
 using ZXing.Common;
 using VelnoTix.LansaVio;

@@ -1,32 +1,16 @@
-using ESBasic;
 using Newtonsoft.Json;
 using NLog;
-using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
-using NPOI.XSSF.UserModel;
-using O2S.Components.PDFRender4NET;
 using Vellevia;
-using Vellevia.Barcodes;
-using Vellevia.Delegates;
-using VelnoTix.Barcode;
-using VelnoTix.Forms;
-using VelnoTix.Forms.Properties;
 using VelnoTix.Global;
 using VelnoTix.LansaVio;
 using VelnoTix.LansaVio.UserControls;
-using VelnoTix.PrintTemplate;
-using VelnoTix.PrintTemplate.TemplateManager;
 using VelnoTix.Utils;
-using Vellevia.Events;
-using Vellevia.Events.Delegates;
-using Vellevia.Events.EventArgs;
 using Vellevia.Forms.LansaVioUI;
 using Vellevia.LibCore;
+using Vellevia.LibCore.Enums;
 using Vellevia.LibCore.CloudModels;
-using Vellevia.LibCore.CloudModels.Ribbons;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Utils;
-using Vellevia.PrinterDriver;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -42,7 +26,6 @@ using System.Windows.Forms;
 using ZXing;
 using ZXing.QrCode;
 using WinFormImage = System.Drawing.Image;
-using WinFormExtension.ToolExtension;
 
 namespace VelnoTix.LansaVio
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Lansavio;
-using Vellevia.LibCore.Tools;
 using Vellevia.LibCore.Utils;
 using Vellevia.Forms.LansaVioUI;
 using Vellevia.Forms.LansaVioUI.Forms;

@@ -302,7 +302,7 @@ namespace VelnoTix.UserControls
         private Vellevia.LibCore.DrawArea _drawArea;
         private Vellevia.LibCore.DrawObjects.DrawTable _drawTable;
 
-        private Forms.ToggleButton toggleButton;       
+        private Vellevia.Forms.ToggleButton toggleButton;       
         private System.Windows.Forms.FlowLayoutPanel toolbarContainer1;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton tsbInsertRow;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Vellevia.Forms;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
-using Vellevia.LibCore.Operations;
 using VelnoTix.DialogForms;
 using VelnoTix.Properties;
 

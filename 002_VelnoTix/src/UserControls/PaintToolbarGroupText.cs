@@ -1,4 +1,3 @@
-using ESBasic.Helpers;
 using VelnoTix.DialogForms;
 using VelnoTix.Utils;
 using Vellevia.Forms;

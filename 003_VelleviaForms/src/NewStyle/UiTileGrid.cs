@@ -195,7 +195,7 @@ namespace Vellevia.Forms.NewStyle
             if (_scroll.Value != 0) _scroll.Value = 0;
         }
 
-        public void SetItems(IList<UiTileItem> items, string title, string subtitle)
+        public void SetItems(IList<UiTileItem> items, string title = null, string subtitle = null)
         {
             SetSections(new UiTileSection[] { new UiTileSection { Title = title, Subtitle = subtitle, Items = items } });
         }

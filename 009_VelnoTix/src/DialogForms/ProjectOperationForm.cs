@@ -4,7 +4,6 @@ using VelnoTix.Properties;
 using VelnoTix.Utils;
 using Vellevia.Forms;
 using Vellevia.Forms.LansaVioUI;
-using Vellevia.Forms.Renderers;
 using Vellevia.LibCore;
 using Vellevia.LibCore.ApiClient;
 using Vellevia.LibCore.CloudModels;

@@ -13,6 +13,7 @@ using Vellevia.Forms.LansaVioUI;
 using Vellevia.Forms.LansaVioUI.Forms;
 using VelnoTix.Global;
 using Vellevia.LibCore;
+using Vellevia.LibCore.Enums;
 using VelnoTix.LansaVio;
 using Vellevia.LibCore.CloudModels;
 using VelnoTix.Properties;

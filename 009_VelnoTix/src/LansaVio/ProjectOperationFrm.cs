@@ -1,19 +1,10 @@
-using Aspose.Words;
-using O2S.Components.PDFRender4NET.Repair;
-using VelnoTix.Business;
-using VelnoTix.Helper;
-using VelnoTix.Interface;
 using VelnoTix.LansaVio.UserControls;
 using VelnoTix.Properties;
 using Vellevia.Forms.LansaVioUI;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
-using Vellevia.LibCore.FilterObjects;
 using Vellevia.LibCore.Lansavio;
-using Vellevia.LibCore.Printer;
-using Vellevia.LibCore.UserObjects;
 using Vellevia.LibCore.Utils;
-using Vellevia.SPCloud;
 using Vellevia.UsbDev;
 using System;
 using System.Collections.Generic;
@@ -25,8 +16,6 @@ using System.Web;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Timers;
-using Vellevia.UsbDev.T50M;
-using System.Device.Location;
 using ListView = Vellevia.Forms.LansaVioUI.ListView;
 
 

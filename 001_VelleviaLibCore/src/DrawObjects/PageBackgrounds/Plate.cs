@@ -1,13 +1,11 @@
 using Newtonsoft.Json;
-using Vellevia.LibCore.DataCollect;
-using Vellevia.LibCore.DrawObjects.Commom;
 using Vellevia.LibCore.Properties;
 using Vellevia.LibCore.Utils;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using static Vellevia.LibCore.DrawObjects.GeneralShape;
+using static Vellevia.LibCore.DrawObjects.PageBackgrounds.GeneralShape;
 
 
 

@@ -1,10 +1,7 @@
-using VelnoTix.Dialogs;
 using VelnoTix.DialogForms;
-using VelnoTix.DrawTools;
 using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.DrawObjects;
-using Vellevia.LibCore.Fields;
 using System;
 using System.Configuration;
 using System.Data;

@@ -1,5 +1,4 @@
 using Vellevia.Forms.LansaVioUI;
-using Vellevia.Forms.LansaVioUI.NewUI;
 using Vellevia.Forms.LansaVioUI.SymbolUI;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;

@@ -1,6 +1,7 @@
 using Vellevia.Forms.LansaVioUI;
 using Vellevia.Forms.LansaVioUI.Forms;
 using Vellevia.LibCore.DrawObjects;
+using LibCore = Vellevia.LibCore;
 using System;
 using System.Windows.Forms;
 namespace VelnoTix.LansaVio.UserControls

@@ -1,8 +1,7 @@
 namespace VelnoTix.LansaVio.UserControls
 {
     using Vellevia.Forms.LansaVioUI;
-    using Vellevia.Forms.LansaVioUI.IconFont;
-    using Vellevia.Forms.LansaVioUI.ListBoxsButton;
+    using LibCore = Vellevia.LibCore;
     using System;
     using System.Drawing;
     using System.Windows.Forms;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Vellevia.Forms.LansaVioUI;
-using VelnoTix.Bussiness;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
 using System.IO;

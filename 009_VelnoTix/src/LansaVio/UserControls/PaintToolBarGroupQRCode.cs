@@ -1,10 +1,8 @@
-using VelnoTix.LansaVio.Forms;
 using Vellevia.Forms.LansaVioUI;
 using Vellevia.Forms.LansaVioUI.Forms;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Lansavio;
-using Vellevia.Utils.Helpers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

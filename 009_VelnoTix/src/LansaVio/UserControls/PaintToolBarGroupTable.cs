@@ -1,5 +1,4 @@
 using Vellevia.Forms.LansaVioUI.Round;
-using Vellevia.Forms.Renderers;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Lansavio;

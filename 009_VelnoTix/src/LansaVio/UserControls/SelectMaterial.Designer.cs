@@ -1,5 +1,6 @@
 namespace VelnoTix.LansaVio.UserControls
 {
+    using Forms = Vellevia.Forms;
     partial class SelectMaterial
     {
         /// <summary> 

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
-using Vellevia.LibCore.CloudModels.ShareMemery;
+using static Vellevia.LibCore.CloudModels.ShareMemery;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
-using Vellevia.LibCore.DrawObjects.RFIDData;
 using Vellevia.LibCore.Lansavio;
 using Vellevia.LibCore.Utils;
 using Vellevia.Utils;
@@ -16,8 +15,6 @@ using Vellevia.Forms.LansaVioUI.Forms;
 using LibCore = Vellevia.LibCore;
 using ListView = Vellevia.Forms.LansaVioUI.ListView;
 using Vellevia.UsbDev;
-using Vellevia.LibCore.Server;
-using Vellevia.LibCore.Basic;
 
 namespace VelnoTix.LansaVio.UserControls
 {

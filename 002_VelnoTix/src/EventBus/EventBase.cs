@@ -1,0 +1,9 @@
+namespace Vellevia.EventBus.Events
+{
+    /// <summary>
+    /// Base of every message sent over a bus.
+    /// </summary>
+    public abstract class EventBase
+    {
+    }
+}
