@@ -932,7 +932,14 @@ namespace Vellevia.LibCore
             this.ItemsDoubleChanged += new ItemsDoubleChangedEventHandler(DrawArea_ItemsDoubleChanged);
 
             // 初始化imc
-            m_hImc = Ime32.ImmGetContext(this.Handle);
+            try
+            {
+                m_hImc = Ime32.ImmGetContext(this.Handle);
+            }
+            catch (Exception)
+            {
+                // imm32 exists only on Windows; without it the IME context stays zero.
+            }
             // The IME context above is taken from this.Handle, which forces the window handle to
             // be created already in the constructor.
             this.ImeReceiveInput += new ImeInputEventHandler(OnImeReceiveInput);

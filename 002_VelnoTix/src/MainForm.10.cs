@@ -17,6 +17,8 @@ using Vellevia.LibCore.CloudModels;
 using Vellevia.Utils;
 using NLog;
 using Newtonsoft.Json;
+using HorizontalAlignment = Vellevia.LibCore.HorizontalAlignment;
+using Orientation = Vellevia.LibCore.DrawObjects.Orientation;
 namespace VelnoTix
 {
     public partial class MainForm : MdiNo3DForm, IScreenShoterObserver

@@ -353,7 +353,7 @@ public partial class MainForm : MdiNo3DForm, IScreenShoterObserver
                     {
                         DevPath = setting.DevPath;
                     }
-                    var Frm = new UsbDev.frmOEMPrintCrt(setting.DevPath);
+                    var Frm = new Vellevia.UsbDev.frmOEMPrintCrt(setting.DevPath);
                     Frm.DevPath = setting.DevPath;
                     Frm.CurrentSetting = setting;
                     Frm.Images = images;

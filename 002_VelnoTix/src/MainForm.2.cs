@@ -140,6 +140,8 @@ namespace VelnoTix
             toolStripZoom.Renderer = RendererHelper.ToolStripBorderRenderer;
             //不知道为什么，设计器就是识别不到theme类型，所以改代码了。
             dockPanel.Theme = vS2015LightTheme1;
+            // Mono gives child windows no region, so the dock panel would cover the MDI children: documents dock in panes there.
+            if (Type.GetType("Mono.Runtime") != null) dockPanel.DocumentStyle = DocumentStyle.DockingWindow;
             EnableVSRenderer(VisualStudioToolStripExtender.VsVersion.Vs2015, vS2015LightTheme1);
             InitMainMenu();
             InitLayoutSettings();

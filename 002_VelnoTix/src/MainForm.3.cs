@@ -104,7 +104,7 @@ namespace VelnoTix
                     List<string> keyVer = default(List<string>);
                     // The session, drive name and key version read from the USB device are passed
                     // on to the label-kind lookup.
-                    UsbCtrlFunc.IsXMJX(Instance.DevPath, ref session, ref driveName, ref keyVer);
+                    UsbCtrlFunc.IsXMJX(Instance.DevPath, out session, out driveName, out keyVer);
                     List<LabelKindVO> list = PrinterManager.GetLabelKinds(new PrinterSerieVO
                     {
                         PrinterSerie = _currentPrinter
@@ -665,7 +665,7 @@ namespace VelnoTix
             _zoomUiUpdating = true;
             try
             {
-                numZoomScale.Value = (decimal)(scale * 100f);
+                numZoomScale.Value = (float)(scale * 100f);
                 txtZoomScaleText.Text = $"{numZoomScale.Value}%";
                 _pendingScale = scale;
                 // Stopping the debounce timer drops any earlier pending zoom change, so it cannot

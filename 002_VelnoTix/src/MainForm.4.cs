@@ -6,6 +6,7 @@ using VelnoTix.Events;
 using VelnoTix.Global;
 using VelnoTix.Utils;
 using Vellevia.EventBus;
+using static Vellevia.EventBus.Buses;
 using Vellevia.Forms;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Utils;
@@ -775,11 +776,11 @@ namespace VelnoTix
             {
                 openDialog.Title = MultiLanguage.GetContorlText("打开");
                 openDialog.Filter = "图片文件|*.jpg;*.jpeg;*.png;*.bmp;*.tif;*.tiff|所有文件|*.*";
-                openDialog.InitialDirectory = this.GetLastImageFolder();
+                openDialog.InitialDirectory = GetLastImageFolder();
                 openDialog.FileName = "";
                 if (openDialog.ShowDialog(this) != DialogResult.OK)
                     return;
-                this.RememberImageFolder(openDialog.FileName);
+                RememberImageFolder(openDialog.FileName);
                 imagePath = openDialog.FileName;
             }
 

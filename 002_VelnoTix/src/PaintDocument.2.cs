@@ -17,12 +17,83 @@ using System.Diagnostics;
 using ZXing;
 using VelnoTix.DialogForms;
 using Vellevia.LibCore.Enums;
+using Vellevia.LibCore.DrawTools;
 using Newtonsoft.Json;
 
 namespace VelnoTix
 {
 	public partial class PaintDocument : DockContent
 	{
+        private void DrawArea_OnActiveToolChanged(object sender, EventArgs e)
+        {
+            DrawArea drawArea = (DrawArea)sender;
+            if (drawArea == null) return;
+            // Any tool other than the pointer clears the selection, so no object stays selected
+            // while another tool draws.
+            if (drawArea.ActiveTool != drawArea.ToolPointer)
+            {
+                drawArea.UnselectAll();
+            }
+            UpdateToolScripButtonsStateByActiveTool(drawArea.ActiveTool);
+            // When a text edit has just ended and Model is 1, the edited text is copied to the
+            // other pages.
+            if (drawArea.TextEditEnd && Model == 1)
+            {
+                TextSameToOtherPages();
+            }
+        }
+
+        private void drawArea_MouseClick(object sender, MouseEventArgs e)
+        {
+            DrawArea drawArea = DrawArea;
+            if (e.Button == MouseButtons.Right && DrawArea.ActiveTool is ToolPointer)
+            {
+                // The click point is converted back into canvas coordinates before the hit test.
+                Point backtrackPoint = drawArea.BackTrackMouse(e.Location);
+                var drawObjects = drawArea.HitTest(backtrackPoint, true);
+                if ((drawObjects.Count > 0))
+                {
+                    // A right click on an unselected object makes it the only selected object. A
+                    // right click inside an existing multi-selection keeps that selection, so the
+                    // menu acts on the whole group.
+                    if (!drawObjects[0].Selected)
+                    {
+                        drawArea.UnselectAll();
+                        drawObjects[0].Selected = true;
+                        drawArea.Invalidate();
+                    }
+                }
+
+                // The context menu opens even when nothing was hit.
+                drawObjectMenu.Show(DrawArea.PointToScreen(e.Location));
+            }
+        }
+
+        private void drawArea_MouseUp(object sender, MouseEventArgs e)
+        {
+            for (int i = 0; i < DrawArea.SelectionObjects.Count; i++)
+            {
+                if (DrawArea.SelectionObjects[i] is DrawText)
+                {
+                    if ((DrawArea.SelectionObjects[i] as DrawText).IsBdExcel)
+                    {
+                        // The font size shown in the first combo item is taken from the first
+                        // selected object, not from the object at index i.
+                        if (DrawArea.SelectionObjects[0] is DrawText)
+                        {
+                            (MainForm.Instance.paintToolbarGroupText.comboBoxFontSize.Items[0] as ComboxItem).Values = (DrawArea.SelectionObjects[0] as DrawText).FontSize.ToString();
+                        }
+                    }
+                }
+            }
+        }
+
+        //双击某对象
+        private void DrawArea_ItemDbClick(object sender, EventArgs e)
+        {
+             ShowDrawObjectProperty();
+        }
+
 		/// <summary>
 		/// 打开属性设置对话框，根据当前集合中第一个编辑器返回的class类型不同，加载不同类型的对话框
 		/// </summary>

@@ -22,6 +22,7 @@ using Font = System.Drawing.Font;
 using Orientation = Vellevia.LibCore.DrawObjects.Orientation;
 using VelnoTix.Global;
 using VelnoTix.DialogForms;
+using PrinterSerie = Vellevia.LibCore.Utils.PrinterSeries;
 
 namespace VelnoTix
 {

@@ -17,8 +17,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using BarCodeType = Vellevia.LibCore.BarcodeUtils.BarCodeType;
-using PrintExcel = Vellevia.LibCore.CloudModels.ShareMemery.PrintExcel;
+using static Vellevia.LibCore.CloudModels.ShareMemery;
 using Orientation = Vellevia.LibCore.DrawObjects.Orientation;
 
 namespace VelnoTix

@@ -12,6 +12,7 @@ using System.Windows;
 using System.Windows.Forms;
 using VelnoTix.DialogForms;
 using VelnoTix.Events;
+using Vellevia.EventBus;
 using VelnoTix.UserControls;
 using Vellevia.Forms;
 using Vellevia.LibCore;
@@ -367,7 +368,7 @@ namespace VelnoTix
             string confName = "", paperType = "";
             List<string> disabledLabels = new List<string>();
             // The ref outputs from the connected device narrow the label kinds returned below.
-            UsbCtrlFunc.IsXMJX(MainForm.Instance.DevPath, ref confName, ref paperType, ref disabledLabels);
+            UsbCtrlFunc.IsXMJX(MainForm.Instance.DevPath, out confName, out paperType, out disabledLabels);
 
             List<LabelKindVO> labelKindVOs = PrinterManager.GetLabelKinds(ProjectVO.PrinterSerie, false, confName, paperType, disabledLabels);
             // Null entries are dropped so the KindName lookup cannot throw on them.

@@ -38,7 +38,7 @@ namespace VelnoTix
 		{
             this.SuspendLayout();
             this.BackColor = SystemColors.Control;
-            this.BackgroundImage = Editor.Properties.Resources.SplashScreen;
+            this.BackgroundImage = global::VelnoTix.Properties.Resources.SplashScreen;
             this.ClientSize = new Size(458, 598);
             this.ControlBox = false;
             this.DoubleBuffered = true;

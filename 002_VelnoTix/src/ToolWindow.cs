@@ -10,6 +10,11 @@ namespace VelnoTix
 		private System.ComponentModel.IContainer components = null;
 
 		/// <summary>
+		/// Whether the pane caption offers the auto-hide button (the plain theme's caption draws none).
+		/// </summary>
+		public bool AutoHideButtonVisible { get; set; } = true;
+
+		/// <summary>
 		/// DockAreas allow floating and all four edges but not Document, so these windows never tab
 		/// into the document area.
 		/// </summary>

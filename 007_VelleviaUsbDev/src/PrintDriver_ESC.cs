@@ -209,16 +209,16 @@ namespace Vellevia.UsbDev
                 switch (typeString.Substring(typeString.LastIndexOf(".") + 1))
                 {
                     case "BarCodeLayerConfig":
-                        objectY = ((BarCodeLayerConfig)cfg.Layers[i]).Y;
+                        objectY = (int)((BarCodeLayerConfig)cfg.Layers[i]).Y;
                         break;
                     case "ImageLayerConfig":
-                        objectY = ((ImageLayerConfig)cfg.Layers[i]).Y;
+                        objectY = (int)((ImageLayerConfig)cfg.Layers[i]).Y;
                         break;
                     case "LineLayerConfig":
-                        objectY = ((LineLayerConfig)cfg.Layers[i]).Y;
+                        objectY = (int)((LineLayerConfig)cfg.Layers[i]).Y;
                         break;
                     case "TextLayerConfig":
-                        objectY = ((TextLayerConfig)cfg.Layers[i]).Y;
+                        objectY = (int)((TextLayerConfig)cfg.Layers[i]).Y;
                         break;
                 }
                 bool breakMark = false;
@@ -343,7 +343,7 @@ namespace Vellevia.UsbDev
                                     img = Image.FromFile(ilc.ImageFilePath); img.RotateFlip(RotateFlipType.Rotate270FlipNone);
                                     break;
                             }
-                            Image newImg = Vellevia.LibCore.CreateImage.ResizeImage(img, ilc.Width, ilc.Height);
+                            Image newImg = Vellevia.LibCore.CreateImage.ResizeImage(img, (int)ilc.Width, (int)ilc.Height);
                             // The image is placed using the row's feed distance, not its absolute
                             // Y.
                             int imageY = HCreateDPIChange(printerDPIY, moveLen);
@@ -521,7 +521,7 @@ namespace Vellevia.UsbDev
                                 img = Image.FromFile(ilc.ImageFilePath); img.RotateFlip(RotateFlipType.Rotate270FlipNone);
                                 break;
                         }
-                        Image newImg = CreateImage.ResizeImage(img, ilc.Width, ilc.Height);
+                        Image newImg = CreateImage.ResizeImage(img, (int)ilc.Width, (int)ilc.Height);
                         if (newImg != null)
                             HCreaterImagePagerModel((Bitmap)CreateImage.ThresholdBitmap(new Bitmap(newImg), 100), HCreateDPIChange(printerDPIX, ilc.X), HCreateDPIChange(printerDPIY, ilc.Y), HCreateDPIChange(printerDPIX, ilc.Width), HCreateDPIChange(printerDPIY, ilc.Height));
                         break;
@@ -656,7 +656,7 @@ namespace Vellevia.UsbDev
                         BarCodeLayerConfig ldc = (BarCodeLayerConfig)obj;
                         if (indexOfList == -1 || ldc.X <= xToMatch)
                         {
-                            xToMatch = ldc.X;
+                            xToMatch = (int)ldc.X;
                             indexOfList = i;
                         }
                         break;
@@ -664,7 +664,7 @@ namespace Vellevia.UsbDev
                         ImageLayerConfig ilc = (ImageLayerConfig)obj;
                         if (indexOfList == -1 || ilc.X <= xToMatch)
                         {
-                            xToMatch = ilc.X;
+                            xToMatch = (int)ilc.X;
                             indexOfList = i;
                         }
                         break;
@@ -672,7 +672,7 @@ namespace Vellevia.UsbDev
                         LineLayerConfig llc = (LineLayerConfig)obj;
                         if (indexOfList == -1 || llc.X <= xToMatch)
                         {
-                            xToMatch = llc.X;
+                            xToMatch = (int)llc.X;
                             indexOfList = i;
                         }
                         break;
@@ -680,7 +680,7 @@ namespace Vellevia.UsbDev
                         TextLayerConfig tlc = (TextLayerConfig)obj;
                         if (indexOfList == -1 || tlc.X <= xToMatch)
                         {
-                            xToMatch = tlc.X;
+                            xToMatch = (int)tlc.X;
                             indexOfList = i;
                         }
                         break;
@@ -738,8 +738,8 @@ namespace Vellevia.UsbDev
             // The DPI fields are read here from printSettingConfig, which must be set beforehand.
             // Callers run this before any HCreateDPIChange call so the conversions use the current
             // DPI.
-            printerDPIY = printSettingConfig.DPI;
-            printerDPIX = printSettingConfig.DPI;
+            printerDPIY = (int)printSettingConfig.DPI;
+            printerDPIX = (int)printSettingConfig.DPI;
         }
 
         /// <summary>
@@ -761,8 +761,8 @@ namespace Vellevia.UsbDev
             HCreateAddArrayToCommand(new byte[] { GS, 0x50, 0xB4, 0xB4 }); //设置水平垂直方向的步进电机，单位0.125mm
             // DPI is loaded here, so page-size and position conversions in the caller must come
             // after this call.
-            printerDPIY = printSettingConfig.DPI;
-            printerDPIX = printSettingConfig.DPI;
+            printerDPIY = (int)printSettingConfig.DPI;
+            printerDPIX = (int)printSettingConfig.DPI;
         }
 
         /// <summary>
@@ -1850,7 +1850,7 @@ namespace Vellevia.UsbDev
         /// <summary>
         /// Converts a millimetre position to printer dots at the given DPI, truncating toward zero.
         /// </summary>
-        public int HCreateDPIChange(int dpi_new, int pos) {
+        public int HCreateDPIChange(int dpi_new, float pos) {
             return (int)PagerSetting.MillimeterToPixel(dpi_new, pos);
         }
 

@@ -64,7 +64,7 @@ namespace Vellevia.UsbDev
     {
         public bool IsPrinting, IsBusy, IsRAM1Full, IsRAM2Full, IsCoverOpen, IsLabEnd, IsRidEnd, IsRidErr, IsTPHErr, IsCleanerErr;
         public int RibSta;
-        public int PagePrt;
+        public ushort PagePrt;
         public int PrtBuf;
 
         public void Refresh(byte[] b)

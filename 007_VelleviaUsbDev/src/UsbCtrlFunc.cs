@@ -480,7 +480,7 @@ namespace Vellevia.UsbDev
 
 		public static bool IsEnabled(string devicePath)
 		{
-			return IsEnabled(devicePath, Vellevia.LibCore.Utils.PrinterSeries.Unknown);
+			return IsEnabled(devicePath, Vellevia.LibCore.Utils.PrinterSeries.Unkonw);
 		}
 
 		public static bool IsEnabled(string devicePath, Vellevia.LibCore.Utils.PrinterSeries printerSeries)
@@ -511,7 +511,7 @@ namespace Vellevia.UsbDev
 
 		public static void SetEnabled(string devicePath, bool enabled)
 		{
-			SetEnabled(devicePath, Vellevia.LibCore.Utils.PrinterSeries.Unknown, enabled);
+			SetEnabled(devicePath, Vellevia.LibCore.Utils.PrinterSeries.Unkonw, enabled);
 		}
 
 		public static void SetEnabled(string devicePath, Vellevia.LibCore.Utils.PrinterSeries printerSeries, bool enabled)

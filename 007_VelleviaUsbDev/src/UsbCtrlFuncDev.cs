@@ -350,6 +350,7 @@ namespace Vellevia.UsbDev
         public static int BulkRead(IntPtr h, byte[] buf, int len, int timeout = 500) { return UsbNative.Read(h, buf, len, timeout); }
         public static int VendorReq(IntPtr h, byte request, int wValue, byte[] answer, int timeout) { return UsbNative.Vendor(h, request, wValue, 0, answer); }
         public static int VendorReq(IntPtr h, byte request, int wValue1, int wValue2, byte[] answer, int timeout) { return UsbNative.Vendor(h, request, wValue1, wValue2, answer); }
+        public static int VendorReq(IntPtr h, byte request, int packageSize, int packageIndex, int fileType, byte[] answer, int timeout) { return OEMUsbCtrlFunc.VendorReq(h, request, packageSize, packageIndex, fileType, answer, timeout); }
     }
 
     /// <summary>

@@ -16,7 +16,6 @@ using static Vellevia.LibCore.CloudModels.ShareMemery;
 using Vellevia.Forms;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
-using static Vellevia.LibCore.OperationHistory;
 using Newtonsoft.Json.Bson;
 using System.Drawing.Imaging;
 

@@ -16,6 +16,7 @@ namespace Vellevia.UsbDev
     public partial class frmPrintCrt : Form
     {
         #region 变量
+#if false // repeat of the fields declared in frmPrintCrt.cs, built from there
         /// <summary>
         /// 标签高度
         /// </summary>
@@ -67,6 +68,7 @@ namespace Vellevia.UsbDev
         GeneralModel currentGeneral;
         public PrintSettingsVO CurrentSetting { get; set; }
         bool HasBarCode = false;
+#endif
         #endregion
         #region LCP
         /// <summary>
@@ -283,7 +285,7 @@ namespace Vellevia.UsbDev
         #endregion
 
         #region
-        private DialogResult ShowMsgBox(string strMsg, MessageBoxButtons btn, Vellevia.LibCore.Utils.RibLabColor clr)
+        private DialogResult ShowMsgBox(string strMsg, MessageBoxButtons btn, RibLabColor clr)
         {
             Vellevia.UsbDev.frmMsgBox frm = new Vellevia.UsbDev.frmMsgBox();
             frm.DevHandle = this.Prt.hDev;
@@ -510,7 +512,7 @@ namespace Vellevia.UsbDev
         /// <returns></returns>
         private bool SP600PrintImage(Bitmap printImg, float pageTapLength)
         {
-            if (PCUserAction.IsAuto)
+            if (ShareMemery.PCUserAction.IsAuto)
             {
                 // Auto size: with no explicit length, the page length is tape width scaled by the
                 // image aspect ratio. If TapeWidth is an integer type the division truncates
@@ -794,7 +796,7 @@ namespace Vellevia.UsbDev
                 return SP600PrintImage(printImg, pageTapLength);
 
             HasBarCode = false;
-            if (PCUserAction.IsAuto)
+            if (ShareMemery.PCUserAction.IsAuto)
             {
                 _currentprintPageLength = pageTapLength == 0 ? (int)(CurrentSetting.PaperModel.TapeWidth / printImg.Height * printImg.Width) : (int)pageTapLength;
             }
@@ -819,7 +821,7 @@ namespace Vellevia.UsbDev
                     // empty or negative source rectangle.
                     desc.DrawImage(printImg, new RectangleF(0, 0, bitmap.Width, bitmap.Height), new Rectangle(20, 20, printImg.Width - 40, printImg.Height - 40), GraphicsUnit.Pixel);
                     desc.Dispose();
-                    Result result = reader.Decode(bitmap);
+                    ZXing.Result result = reader.Decode(bitmap);
                     if (result != null && result.Text != null && !string.IsNullOrEmpty(result.Text))
                     {
                         HasBarCode = true;

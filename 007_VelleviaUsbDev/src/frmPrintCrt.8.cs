@@ -11,6 +11,7 @@ using ZXing;
 using Newtonsoft.Json;
 using SevenZip;
 using Size = System.Drawing.Size;
+using Result = Vellevia.LibCore.CloudModels.Result;
 
 
 namespace Vellevia.UsbDev

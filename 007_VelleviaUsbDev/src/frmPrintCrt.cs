@@ -791,7 +791,7 @@ namespace Vellevia.UsbDev
             {
                 GetMatSn();//读取耗材寄存器
                 int n = 0;
-                int.TryParse(PCUserAction.LableSn, out n);
+                int.TryParse(ShareMemery.PCUserAction.LableSn, out n);
                 if (n > 0)
                 {
                  

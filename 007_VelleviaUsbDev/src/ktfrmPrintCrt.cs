@@ -17,6 +17,7 @@ using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 using Vellevia.LibCore.Utils;
 using Vellevia.LibCore.CloudModels;
 using System.Management;
+using Vellevia.Forms.LansaVioUI.Forms;
 
 namespace Vellevia.UsbDev
 {

@@ -19,6 +19,7 @@ using OleDbConnection = System.Data.OleDb.OleDbConnection;
 using OleDbCommand = System.Data.OleDb.OleDbCommand;
 using OleDbDataAdapter = System.Data.OleDb.OleDbDataAdapter;
 using Vellevia.LibCore.Utils;
+using Vellevia.LibCore.Enums;
 
 namespace VelnoTix
 {
@@ -982,6 +983,7 @@ namespace VelnoTix
             switch (category)
             {
                 case DBCategory.Access:
+                    OleDbSupport.Check();
                     var oleconn = new OleDbConnection(ConnectionString);
 
                     var Command = new OleDbCommand();
@@ -1128,6 +1130,7 @@ namespace VelnoTix
                 case DBCategory.ORACLE:
                     break;
                 case DBCategory.SQL:
+                    OleDbSupport.Check();
                     var sqlconn = new OleDbConnection(ConnectionString);
                     var cmd = new OleDbCommand();
                     cmd.Connection = sqlconn;

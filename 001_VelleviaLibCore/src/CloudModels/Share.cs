@@ -73,6 +73,8 @@ namespace Vellevia.LibCore.CloudModels
         public static readonly string PackageName_ZalterioEditor = "Zalterio.Editor";
         public static readonly string PackageName_HangulEditor = "Hangul.Editor";
         public static readonly string PackageName_TalvalixEditor = "Talvalix.Editor";
+        public static readonly string PackageName_HandylabelsEditor = "Handylabels.Editor";
+        public static readonly string PackageName_LansaVioEditor = "LansaVio.Editor";
         /// <summary>
         /// Environment starts as an empty string, which matches none of these three names until it
         /// is set.

@@ -117,8 +117,22 @@ namespace Vellevia.LibCore.DrawObjects
 
         protected override bool PointInObject(Point point)
         {
-            CreateObjects();
-            return AreaRegion != null && AreaRegion.IsVisible(point);
+            if (this is DrawCurve)
+            {
+                CreateObjects();
+                return AreaRegion != null && AreaRegion.IsVisible(point);
+            }
+            // 到线段的距离不超过半个线宽（至少 3.5）即命中
+            return DistanceToSegment(point) <= Math.Max(3.5f, PenWidth / 2);
+        }
+
+        private float DistanceToSegment(PointF p)
+        {
+            float dx = _endPoint.X - _startPoint.X, dy = _endPoint.Y - _startPoint.Y;
+            float len2 = dx * dx + dy * dy;
+            float t = len2 == 0 ? 0 : Math.Max(0, Math.Min(1, ((p.X - _startPoint.X) * dx + (p.Y - _startPoint.Y) * dy) / len2));
+            float x = _startPoint.X + t * dx - p.X, y = _startPoint.Y + t * dy - p.Y;
+            return (float)Math.Sqrt(x * x + y * y);
         }
 
         public override bool Contains(Point pt)
@@ -126,10 +140,14 @@ namespace Vellevia.LibCore.DrawObjects
             return PointInObject(pt);
         }
 
+        /// <summary>
+        /// 与矩形相交：外接矩形（按线宽放大）与之相交
+        /// </summary>
         public override bool IntersectsWith(RectangleF rectangle)
         {
-            CreateObjects();
-            return AreaRegion != null && AreaRegion.IsVisible(rectangle);
+            RectangleF bounds = Bounds;
+            bounds.Inflate(Math.Max(1, PenWidth / 2), Math.Max(1, PenWidth / 2));
+            return bounds.IntersectsWith(rectangle);
         }
 
         public override Cursor GetHandleCursor(int handleNumber)
@@ -230,7 +248,7 @@ namespace Vellevia.LibCore.DrawObjects
         }
 
         /// <summary>
-        /// 创建命中测试的区域
+        /// 创建命中测试的区域（曲线重写）
         /// </summary>
         protected virtual void CreateObjects()
         {
@@ -239,14 +257,6 @@ namespace Vellevia.LibCore.DrawObjects
             AreaPath = new GraphicsPath();
             AreaPath.AddLine(_startPoint, _endPoint);
             AreaPen = new Pen(Color.Black, PenWidth < 7 ? 7 : PenWidth);
-            try
-            {
-                AreaPath.Widen(AreaPen);
-            }
-            catch (Exception)
-            {
-                // 长度为零的线无法加宽，保留原路径
-            }
             AreaRegion = new Region(AreaPath);
         }
 

@@ -10,7 +10,7 @@ namespace Vellevia.LibCore.Utils
     /// <summary>
     /// 常用转换、字体和图片工具
     /// </summary>
-    public static class CommonUtil
+    public static partial class CommonUtil
     {
         /// <summary>
         /// 转为 float，无法转换时为 0

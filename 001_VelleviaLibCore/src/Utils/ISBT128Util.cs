@@ -19,28 +19,23 @@ namespace Vellevia.LibCore.Utils
                 // 可读文字后附校验字符
                 text = content + " " + ISBT128Helper.CalculateChecksum(content.TrimStart('=', '&'));
             }
+            int moduleWidth;
+            // 条占三分之二高度，文字在下方，字号缩小到不超过条的宽度
+            using (Bitmap bars = ZintBarcodeGenerator.GenerateBarcode(out moduleWidth, content, width, Math.Max(1, height * 2 / 3), BarcodeFormatEx.Code128, false, 0f, 0f, 1, false))
             using (Font font = new Font(CommonUtil.GetFontFamily(fontName), fontSize, GraphicsUnit.Pixel))
             {
-                Font drawFont = font;
                 SizeF size = CommonUtil.MeasureString(font, text);
-                // 文字不超过图片宽度和三分之一高度
-                float scale = Math.Min(1f, Math.Min(width / Math.Max(1f, size.Width), height / 3f / Math.Max(1f, size.Height)));
-                if (scale < 1f)
-                    drawFont = new Font(font.FontFamily, Math.Max(1f, fontSize * scale), GraphicsUnit.Pixel);
-                float textHeight = CommonUtil.MeasureString(drawFont, text).Height;
-                int barsHeight = Math.Max(1, height - (int)Math.Ceiling(textHeight));
-                int moduleWidth;
-                using (Bitmap bars = ZintBarcodeGenerator.GenerateBarcode(out moduleWidth, content, width, barsHeight, BarcodeFormatEx.Code128, false, 0f, 0f, 1, false))
+                float scale = Math.Min(1f, Math.Min(bars.Width / Math.Max(1f, size.Width), (height - bars.Height) / Math.Max(1f, size.Height)));
+                using (Font drawFont = new Font(font.FontFamily, Math.Max(1f, fontSize * scale), GraphicsUnit.Pixel))
                 {
                     Bitmap result = new Bitmap(bars.Width, height);
                     using (Graphics g = Graphics.FromImage(result))
                     {
                         g.Clear(Color.White);
                         g.DrawImage(bars, 0, 0, bars.Width, bars.Height);
-                        StringFormat sf = new StringFormat() { Alignment = StringAlignment.Center };
-                        g.DrawString(text, drawFont, Brushes.Black, new RectangleF(0, bars.Height, bars.Width, textHeight + 1), sf);
+                        StringFormat sf = new StringFormat(StringFormatFlags.NoWrap) { Alignment = StringAlignment.Center };
+                        g.DrawString(text, drawFont, Brushes.Black, new RectangleF(0, bars.Height, bars.Width, height - bars.Height), sf);
                     }
-                    if (drawFont != font) drawFont.Dispose();
                     return result;
                 }
             }

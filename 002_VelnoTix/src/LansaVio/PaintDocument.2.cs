@@ -28,6 +28,7 @@ using static Vellevia.LibCore.CloudModels.ShareMemery;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 using Vellevia.LibCore.Lansavio;
+using MultiLanguage = Vellevia.LibCore.Lansavio.MultiLanguage;
 using Vellevia.LibCore.Utils;
 using ZXing.Common;
 using VelnoTix.LansaVio;

@@ -11,6 +11,7 @@ using Vellevia.LibCore.Enums;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Lansavio;
+using MultiLanguage = Vellevia.LibCore.Lansavio.MultiLanguage;
 using Vellevia.LibCore.Utils;
 using VelnoTix.Global;
 using VelnoTix.LansaVio.UserControls;

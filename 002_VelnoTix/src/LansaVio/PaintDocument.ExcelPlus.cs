@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Lansavio;
+using MultiLanguage = Vellevia.LibCore.Lansavio.MultiLanguage;
 using Vellevia.LibCore.Utils;
 using Vellevia.Forms.LansaVioUI;
 using Vellevia.Forms.LansaVioUI.Forms;
@@ -15,6 +16,7 @@ using System.Drawing.Imaging;
 using ZXing;
 using HorizontalAlignment = Vellevia.LibCore.HorizontalAlignment;
 using ShareMemery = Vellevia.LibCore.CloudModels.ShareMemery;
+using PageBackgrounds = Vellevia.LibCore.DrawObjects.PageBackgrounds;
 
 namespace VelnoTix.LansaVio
 {

@@ -8,6 +8,7 @@ using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 using Vellevia.LibCore.DrawTools;
 using Vellevia.LibCore.Lansavio;
+using MultiLanguage = Vellevia.LibCore.Lansavio.MultiLanguage;
 using Vellevia.LibCore.Utils;
 using Vellevia.Utils;
 using VelnoTix;

@@ -30,6 +30,11 @@ namespace VelnoTix.Properties
             get { return resourceCulture; }
             set { resourceCulture = value; }
         }
+
+        // Toolbar backgrounds of two other editions; no property for them stands in the Designer files.
+        internal static Bitmap zalterio => (Bitmap)ResourceManager.GetObject("zalterio", resourceCulture);
+
+        internal static Bitmap talvalix_toolbar_background => (Bitmap)ResourceManager.GetObject("talvalix_toolbar_background", resourceCulture);
     }
 
     /// <summary>

@@ -141,7 +141,11 @@ namespace WeifenLuo.WinFormsUI.Docking
 
         private sealed class PlainAutoHideStrip : AutoHideStripBase
         {
-            public PlainAutoHideStrip(DockPanel panel) : base(panel) { }
+            public PlainAutoHideStrip(DockPanel panel) : base(panel) { Visible = false; }
+
+            // The strip spans the whole panel and relies on a window region to let the panes show
+            // through; X11 child windows take no region, so the strip (no auto-hide tabs here) stays hidden.
+            protected override void SetVisibleCore(bool value) => base.SetVisibleCore(false);
 
             protected override int MeasureHeight() => Font.Height + 8;
 

@@ -533,7 +533,7 @@ namespace VelnoTix.UserControls
                 Pen drawPen = new Pen(Color.Black);
                 drawPen.DashStyle = style;
                 // When no pattern is returned, the pen keeps the stock pattern of its DashStyle.
-                var dashPatten = DashPatternManager.GetDefaultDashPattern(style, 2f);
+                var dashPatten = DashPatternManager.GetDefaultDashPattern(style);
                 if (dashPatten != null)
                 {
                     drawPen.DashPattern = dashPatten;

@@ -622,7 +622,7 @@ namespace VelnoTix.UserControls
                     }
                 }
                 // IsAuto mirrors the box even when the paper type does not allow auto-size.
-                PCUserAction.IsAuto = cbAutoSize.Checked;
+                ShareMemery.PCUserAction.IsAuto = cbAutoSize.Checked;
             }
             catch { }
         }
@@ -806,9 +806,9 @@ namespace VelnoTix.UserControls
             }
             // Runs after every read that did not return early. The remaining-ribbon label is shown
             // only when RibSurplus is non-zero.
-            if (PCUserAction.RibSurplus != 0)
+            if (ShareMemery.PCUserAction.RibSurplus != 0)
             {
-                MainForm.Instance.tsbRibSurplus.Text = "色带剩余：" + PCUserAction.RibSurplus.ToString();
+                MainForm.Instance.tsbRibSurplus.Text = "色带剩余：" + ShareMemery.PCUserAction.RibSurplus.ToString();
                 MainForm.Instance.tsbRibSurplus.Visible = true;
 
             }
@@ -1270,7 +1270,7 @@ namespace VelnoTix.UserControls
 
 
                         }
-                        PCUserAction.LableSn = lbleid;
+                        ShareMemery.PCUserAction.LableSn = lbleid;
                     }
                     // The thumbnail falls back to the dialog's image name when the stored
                     // background was cleared.
@@ -1871,7 +1871,7 @@ namespace VelnoTix.UserControls
                 string strHostName = "";
                 string strHostTime = "";
                 List<string> listModels = new List<string>();
-                UsbCtrlFunc.IsXMJX(MainForm.Instance.DevPath, ref strHostName, ref strHostTime, ref listModels);
+                UsbCtrlFunc.IsXMJX(MainForm.Instance.DevPath, out strHostName, out strHostTime, out listModels);
                 _labelKinds = PrinterManager.GetLabelKinds(_drawArea?.PrinterSerie, false, strHostName, strHostTime, listModels);
                 if (_labelKinds == null) return;
                 //导入当前设备的模版数据
@@ -1995,14 +1995,14 @@ namespace VelnoTix.UserControls
                         //指定机型的内置材料需匹配 SN
                         bool matchSn = true;
                         // Built-in models on these T50 series must also have an ID equal to
-                        // PCUserAction.LableSn. Models with a template file match by name alone.
+                        // ShareMemery.PCUserAction.LableSn. Models with a template file match by name alone.
                         bool needSnMatch = string.IsNullOrEmpty(pageModelData.TemplateFilePath)
                             && (curPs == PrinterSeries.T50Plus80 || curPs == PrinterSeries.T50Plus
                                 || curPs == PrinterSeries.T50Plus600 || curPs == PrinterSeries.T50od
                                 || curPs == PrinterSeries.T50Plus2);
                         if (needSnMatch)
                         {
-                            matchSn = pageModelData.ID == PCUserAction.LableSn;
+                            matchSn = pageModelData.ID == ShareMemery.PCUserAction.LableSn;
                         }
 
                         if (pageModelData.Name == model && matchSn)
@@ -2021,7 +2021,7 @@ namespace VelnoTix.UserControls
                         // If that fails, the current series is tried, and any hit is appended to
                         // the list. Other series get only the current-series lookup.
                         LabelKindVO tmpLabelKind = null;
-                        string sn = PCUserAction.LableSn;
+                        string sn = ShareMemery.PCUserAction.LableSn;
                         if (curPs == PrinterSeries.T50Plus80 || curPs == PrinterSeries.T50Plus
                             || curPs == PrinterSeries.T50Plus600 || curPs == PrinterSeries.T50od)
                         {

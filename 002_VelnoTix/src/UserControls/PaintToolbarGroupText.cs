@@ -638,7 +638,7 @@ namespace VelnoTix.UserControls
 
             // At the last entry, or within 1 of its value, the selection stays on the last entry.
             if (index == comboBoxFontSize.Items.Count - 1
-                || Math.Abs(size.FloatParse() - (comboBoxFontSize.Items[comboBoxFontSize.Items.Count - 1] as ComboxItem).Values.FloatParse()) < 1)
+                || Math.Abs(ValidationUtil.FloatParse(size) - ValidationUtil.FloatParse((comboBoxFontSize.Items[comboBoxFontSize.Items.Count - 1] as ComboxItem).Values)) < 1)
             {
                 comboBoxFontSize.SelectedIndex = comboBoxFontSize.Items.Count - 1;
             }
@@ -649,7 +649,7 @@ namespace VelnoTix.UserControls
                     if (i < comboBoxFontSize.Items.Count - 1)
                     {
                         string itemSize = (comboBoxFontSize.Items[i + 1] as ComboxItem).Values;
-                        if (itemSize.FloatParse() >= size.FloatParse())
+                        if (ValidationUtil.FloatParse(itemSize) >= ValidationUtil.FloatParse(size))
                         {
                             i += 2;
                             comboBoxFontSize.SelectedItem = (comboBoxFontSize.Items.Count > i ? comboBoxFontSize.Items[i] 
@@ -691,8 +691,8 @@ namespace VelnoTix.UserControls
                 for (int i = comboBoxFontSize.Items.Count; i > 0; i--)
                 {
                     string itemSize = (comboBoxFontSize.Items[i - 1] as ComboxItem).Values;
-                    if (itemSize.FloatParse() < size.FloatParse() 
-                        && Math.Abs(itemSize.FloatParse() - size.FloatParse()) > 1)
+                    if (ValidationUtil.FloatParse(itemSize) < ValidationUtil.FloatParse(size) 
+                        && Math.Abs(ValidationUtil.FloatParse(itemSize) - ValidationUtil.FloatParse(size)) > 1)
                     {
                         i--;
                         comboBoxFontSize.SelectedIndex = i;
@@ -1171,7 +1171,7 @@ namespace VelnoTix.UserControls
             comboBoxFontSize.SelectedIndex = defaultSizeIndex;
 
             // DrawArea must already be set here; there is no null check.
-            DrawArea.DefaultFontFormat.FontSize = (comboBoxFontSize.Items[defaultSizeIndex] as ComboxItem).Values.FloatParse();
+            DrawArea.DefaultFontFormat.FontSize = ValidationUtil.FloatParse((comboBoxFontSize.Items[defaultSizeIndex] as ComboxItem).Values);
 
             // Filled only while empty, with sizes 8 to 999, so repeated calls do not append
             // duplicates.
@@ -1206,7 +1206,7 @@ namespace VelnoTix.UserControls
                 for (int i = 0; i < comboBoxFontSize.Items.Count; i++)
                 {
                     string itemSize = (comboBoxFontSize.Items[i] as ComboxItem).Values;
-                    if (itemSize.FloatParse() - size > 0 && (comboBoxFontSize.Items[i] as ComboxItem).Text != MultiLanguage.GetContorlText("自动"))
+                    if (ValidationUtil.FloatParse(itemSize) - size > 0 && (comboBoxFontSize.Items[i] as ComboxItem).Text != MultiLanguage.GetContorlText("自动"))
                     {
                         comboBoxFontSize.Items.RemoveAt(i);
                         i--;
@@ -1230,7 +1230,7 @@ namespace VelnoTix.UserControls
 
                 for (int i = 1; i < comboBoxFontSize.Items.Count; i++)
                 {
-                    int fontsize = (int)((comboBoxFontSize.Items[i] as ComboxItem).Values.FloatParse() + 0.5);
+                    int fontsize = (int)(ValidationUtil.FloatParse((comboBoxFontSize.Items[i] as ComboxItem).Values) + 0.5);
                     _fontSizeList.Add(fontsize);
                 }
                 int currentSize = size;
@@ -1265,7 +1265,7 @@ namespace VelnoTix.UserControls
                     // An entry within 1 of the snapped size counts as a match. Selecting it raises
                     // SelectedIndexChanged, so callers set _ignoreStateChangedFlag first to keep
                     // OnFontSizeChanged from writing back.
-                    if (Math.Abs(fontsize.FloatParse() - currentSize) < 1)
+                    if (Math.Abs(ValidationUtil.FloatParse(fontsize) - currentSize) < 1)
                     {
                         Max = true;
                         comboBoxFontSize.SelectedIndex = i;
@@ -1376,7 +1376,7 @@ namespace VelnoTix.UserControls
 
             if (selectedItem != null && string.Equals(selectedItem.Text?.Trim(), currText, StringComparison.OrdinalIgnoreCase))
             {
-                fontSize = selectedItem.Values.FloatParse();
+                fontSize = ValidationUtil.FloatParse(selectedItem.Values);
             }
             else
             {
@@ -1388,7 +1388,7 @@ namespace VelnoTix.UserControls
                 }
                 else if (selectedItem != null)
                 {
-                    fontSize = selectedItem.Values.FloatParse();
+                    fontSize = ValidationUtil.FloatParse(selectedItem.Values);
                 }
                 else
                 {

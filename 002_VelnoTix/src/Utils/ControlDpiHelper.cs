@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Vellevia.Forms.LansaVioUI;
+using ListView = System.Windows.Forms.ListView;
 using Vellevia.LibCore.CloudModels;
 
 namespace VelnoTix.Utils

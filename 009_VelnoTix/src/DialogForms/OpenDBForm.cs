@@ -13,6 +13,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Vellevia.LibCore;
 using ExcelDataReader;
+using Vellevia.LibCore.Enums;
 
 namespace VelnoTix.DialogForms
 {
@@ -364,6 +365,7 @@ namespace VelnoTix.DialogForms
                             constr = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + textBox_dbFileName.Text.Trim();
                             GlobalParam.ConnectionString = constr;
                             this.nav_dbFileChoice.Visible = true;
+                            OleDbSupport.Check();
                             OleDbConnection con = new OleDbConnection(constr);
                             try
                             {
@@ -403,6 +405,7 @@ namespace VelnoTix.DialogForms
                             constr = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + textBox_dbFileName.Text.Trim();
                             GlobalParam.ConnectionString = constr;
                             this.nav_dbFileChoice.Visible = true;
+                            OleDbSupport.Check();
                             OleDbConnection con = new OleDbConnection(constr);
                             try
                             {
@@ -626,9 +629,10 @@ namespace VelnoTix.DialogForms
             DataTable dt = new DataTable();
             // Each row is named schema.[table], for example "dbo.[Orders]". Only type 'U' (user
             // tables) is listed. This text becomes GlobalParam.TableName when the node is picked.
-            OleDbDataAdapter adp = new OleDbDataAdapter("select sys.schemas.name + '.['+ sys.objects.name + ']' as name from sys.objects left join sys.schemas on sys.objects.schema_id = sys.schemas.schema_id where sys.objects.type='U' ORDER BY sys.schemas.name", constr);
             try
             {
+                OleDbSupport.Check();
+                OleDbDataAdapter adp = new OleDbDataAdapter("select sys.schemas.name + '.['+ sys.objects.name + ']' as name from sys.objects left join sys.schemas on sys.objects.schema_id = sys.schemas.schema_id where sys.objects.type='U' ORDER BY sys.schemas.name", constr);
                 lock (adp)
                 {
                     adp.Fill(dt);
@@ -655,7 +659,7 @@ namespace VelnoTix.DialogForms
 
                 nav_dbFileChoice.Visible = true;
             }
-            catch (OleDbException ex)
+            catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
             }
@@ -729,9 +733,10 @@ namespace VelnoTix.DialogForms
                 constr = "Provider=sqloledb;Data Source=" + txtServerName.Text + ";Initial Catalog=master;uid=" + usrer + ";pwd=" + pwd;
             }
             DataTable dt = new DataTable();
-            OleDbDataAdapter adp = new OleDbDataAdapter("select name from master..sysdatabases", constr);
             try
             {
+                OleDbSupport.Check();
+                OleDbDataAdapter adp = new OleDbDataAdapter("select name from master..sysdatabases", constr);
                 lock (adp)
                 {
                     adp.Fill(dt);
@@ -743,7 +748,7 @@ namespace VelnoTix.DialogForms
                 }
                 comboBox_dbName.SelectedIndex = 0;
             }
-            catch (OleDbException ex)
+            catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
             }

@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Vellevia.LibCore.Lansavio;
+using MultiLanguage = Vellevia.LibCore.Lansavio.MultiLanguage;
 using Vellevia.Forms.LansaVioUI;
 using Vellevia.Forms.LansaVioUI.Forms;
 using Vellevia.LibCore.Utils;

@@ -937,7 +937,7 @@ namespace VelnoTix.LansaVio
                 //条形码
                 codeType = "CODE128";
             }
-            QuavitixMainFrom.Instance.CurrentActivatedPaintDocument?.ExcelDataToLayoutByBarCode(codeType: codeType);
+            QuavitixMainFrom.Instance.CurrentActivatedPaintDocument?.ExcelDataToLayoutByBarCode(format: codeType);
             QuavitixMainFrom.Instance.CurrentActivatedPaintDocument.InitDrawItemsPreview();
             Close();
             Application.DoEvents();

@@ -12,6 +12,7 @@ namespace VelnoTix.LansaVio.UserControls
     using Vellevia.LibCore;
     using Vellevia.LibCore.DrawObjects;
     using Vellevia.LibCore.Lansavio;
+    using MultiLanguage = Vellevia.LibCore.Lansavio.MultiLanguage;
 
     /// <summary>
     /// Import panel: adds one picture or a batch of pictures to the canvas, or opens the

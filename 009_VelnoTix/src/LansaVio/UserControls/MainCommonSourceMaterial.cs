@@ -3,6 +3,7 @@ using Vellevia.Forms.LansaVioUI.SymbolUI;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Lansavio;
+using MultiLanguage = Vellevia.LibCore.Lansavio.MultiLanguage;
 using Vellevia.LibCore.PathDatas;
 using Vellevia.LibCore.PersistentObjects;
 using Vellevia.LibCore.Pools;

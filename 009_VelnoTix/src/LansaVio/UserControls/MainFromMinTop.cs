@@ -6,6 +6,7 @@ using Vellevia.Forms.Kit._Windows;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Lansavio;
+using MultiLanguage = Vellevia.LibCore.Lansavio.MultiLanguage;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -3,6 +3,7 @@ using Vellevia.Forms.LansaVioUI.Forms;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Lansavio;
+using MultiLanguage = Vellevia.LibCore.Lansavio.MultiLanguage;
 using Vellevia.Utils;
 using System;
 using System.Collections.Generic;

@@ -11,6 +11,7 @@ using Vellevia.Forms.LansaVioUI.Round;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Lansavio;
+using MultiLanguage = Vellevia.LibCore.Lansavio.MultiLanguage;
 using Vellevia.LibCore.Utils;
 
 namespace VelnoTix.LansaVio.UserControls

@@ -8,6 +8,7 @@ using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
 using System.IO;
 using Vellevia.LibCore.Lansavio;
+using MultiLanguage = Vellevia.LibCore.Lansavio.MultiLanguage;
 using Vellevia.Utils;
 
 namespace VelnoTix.LansaVio.UserControls

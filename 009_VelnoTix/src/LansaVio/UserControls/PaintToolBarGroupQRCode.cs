@@ -1,8 +1,10 @@
 using Vellevia.Forms.LansaVioUI;
 using Vellevia.Forms.LansaVioUI.Forms;
+using Round = Vellevia.Forms.LansaVioUI.Round;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Lansavio;
+using MultiLanguage = Vellevia.LibCore.Lansavio.MultiLanguage;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore;
 using Vellevia.LibCore.Lansavio;
+using MultiLanguage = Vellevia.LibCore.Lansavio.MultiLanguage;
 using VelnoTix.LansaVio;
 using Vellevia.Forms.LansaVioUI.Round;
 

@@ -1,5 +1,6 @@
 using Vellevia.LibCore;
 using Vellevia.LibCore.Lansavio;
+using MultiLanguage = Vellevia.LibCore.Lansavio.MultiLanguage;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.DrawTools;
 using Vellevia.Forms.LansaVioUI;

@@ -1,0 +1,40 @@
+using System.Windows.Forms;
+using Vellevia.LibCore;
+using Xunit;
+
+namespace Vellevia.Tests
+{
+    public class LanguageTests
+    {
+        [Fact]
+        public void SwitchingLanguageRelabelsAFormAndIsKept()
+        {
+            string before = MultiLanguage.GetDefaultLanguage();
+            try
+            {
+                using (var form = new Form())
+                {
+                    var panel = new Panel();
+                    var start = new Button { Text = "开始" };
+                    var cancel = new Button { Text = "取消" };
+                    panel.Controls.Add(cancel);
+                    form.Controls.Add(start);
+                    form.Controls.Add(panel);
+
+                    Assert.True(MultiLanguage.SetDefaultLanguage("English", out _));
+                    Assert.Equal("English", MultiLanguage.GetDefaultLanguage());
+                    Assert.True(MultiLanguage.LoadLanguage(form, "Chinese", out _));
+                    Assert.Equal("Start", start.Text);
+                    Assert.Equal("Cancel", cancel.Text);
+
+                    Assert.False(MultiLanguage.SetDefaultLanguage("Klingon", out _));
+                    Assert.Equal("English", MultiLanguage.GetDefaultLanguage());
+                }
+            }
+            finally
+            {
+                MultiLanguage.SetDefaultLanguage(before, out _);
+            }
+        }
+    }
+}
