@@ -5,7 +5,7 @@ using System.Drawing.Imaging;
 
 namespace Vellevia.LibCore
 {
-    public static class BarcodeHelper
+    public static partial class BarcodeHelper
     {
         /// <summary>
         /// 计算条码+文字总高度

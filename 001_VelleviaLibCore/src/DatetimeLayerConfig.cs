@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 namespace Vellevia.LibCore
 {
     [XmlRoot("DatetimeLayer")]
-    public class DatetimeLayerConfig
+    public partial class DatetimeLayerConfig
     {
         /// 图层名称
         /// </summary>

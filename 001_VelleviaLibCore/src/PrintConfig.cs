@@ -11,7 +11,7 @@ namespace Vellevia.LibCore
     [XmlInclude(typeof(ImageLayerConfig)), XmlInclude(typeof(TextLayerConfig)), XmlInclude(typeof(LineLayerConfig))
     , XmlInclude(typeof(RectangleLayerConfig)), XmlInclude(typeof(DiamondLayerConfig)), XmlInclude(typeof(EllipseLayerConfig))
     , XmlInclude(typeof(RoundRectangleLayerConfig)), XmlInclude(typeof(TriangleLayerConfig)), XmlInclude(typeof(PolylineLayerConfig)), XmlInclude(typeof(BarCodeLayerConfig))]
-    public class PrintConfig
+    public partial class PrintConfig
     {
         /// 图层名称
         /// </summary>

@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 namespace Vellevia.LibCore
 {
     [XmlRoot("SerialNumberLayer")]
-    public class SerialNumberLayerConfig
+    public partial class SerialNumberLayerConfig
     {
         /// 图层名称
         /// </summary>

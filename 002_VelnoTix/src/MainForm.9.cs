@@ -228,7 +228,7 @@ namespace VelnoTix
                             else if ((int)g.TapeWidth <= 12) mat = 9;
                             else mat = 8;
                         }
-                        else if (ShareMemery.PCUserAction.MaterialType == (Vellevia_Web.Services.MaterialType.FIBER))
+                        else if (ShareMemery.PCUserAction.MaterialType == (MaterialType.FIBER))
                         {
                             mat = 10;
                         }

@@ -340,7 +340,7 @@ namespace VelnoTix
 				}
 
 			}
-			else if (drawObject is DrawObjectGroup)
+			else if (drawObject is DrawGroup)
 			{
 				// Groups have no dialog, so they return before the final redraw and panel refresh.
 				return;

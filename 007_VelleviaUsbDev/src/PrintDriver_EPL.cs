@@ -87,7 +87,7 @@ namespace Vellevia.UsbDev
             // In Hex form the content is kept as typed. When its length is not a multiple of four,
             // pairs of "0" characters are appended. char_len is then half the padded length,
             // counting hex digit pairs.
-            if (rlc.WForm == DrawRfid.DataTypeEnum.Hex)
+            if (rlc.WForm == DrawRfid.DataTypeEnum.HEX)
             {
                 data = rlc.Content;
                 if (rlc.Content.Length % 4 != 0)
@@ -100,7 +100,7 @@ namespace Vellevia.UsbDev
                 }
                 char_len = data.Length / 2;
             }
-            else if (rlc.WForm == DrawRfid.DataTypeEnum.Char)
+            else if (rlc.WForm == DrawRfid.DataTypeEnum.ASCII)
             {
                 data = rlc.Content;
                 if (rlc.Content.Length % 2 != 0)

@@ -1136,9 +1136,9 @@ namespace Vellevia.UsbDev
 
             // In GS H, 0 means no human-readable text, 1 means above and 2 means below.
             // IsShowText=false is applied last, so it overrides Position.
-            if (blc.Position == TextPosition.bottom)
+            if (blc.Position == TextPosition.UnderPath)
                 LiteralPosition = 2;
-            if (blc.Position == TextPosition.top)
+            if (blc.Position == TextPosition.OverPath)
                 LiteralPosition = 1;
             if (!blc.IsShowText)
                 LiteralPosition = 0;
@@ -1493,9 +1493,9 @@ namespace Vellevia.UsbDev
             cmds = cmds + "GS w " + BarCodeWidth + "\r\n";
             HCreateAddArrayToCommand(new byte[] { GS, 0x77, (byte)BarCodeWidth });
 
-            if (blc.Position == TextPosition.bottom)
+            if (blc.Position == TextPosition.UnderPath)
                 LiteralPosition = 2;
-            if (blc.Position == TextPosition.top)
+            if (blc.Position == TextPosition.OverPath)
                 LiteralPosition = 1;
             if (!blc.IsShowText)
                 LiteralPosition = 0;

@@ -6,7 +6,7 @@ namespace Vellevia.LibCore.CloudModels
     /// <summary>
     /// 场景模板（身份码）
     /// </summary>
-    public class SceneTemplate
+    public partial class SceneTemplate
     {
         public string Id { get; set; }
 

@@ -6,7 +6,7 @@ namespace Vellevia.LibCore.CloudModels
     /// <summary>
     /// 全局字段数据
     /// </summary>
-    public static class ShareMemery
+    public static partial class ShareMemery
     {
         /// <summary>
         /// 用户名

@@ -13,7 +13,7 @@ namespace Vellevia.LibCore.DrawObjects
     /// When it is on it either draws one of the named preset shapes or tiles a border from the
     /// eight pieces in SudokuPathDatas.
     /// </summary>
-    public class DrawDecorativeFrame : DrawRectangle
+    public partial class DrawDecorativeFrame : DrawRectangle
     {
         /// <summary>
         /// Settings shared by every Clone call. The custom resolver keeps the shape geometry out of

@@ -11,7 +11,7 @@ using Vellevia.LibCore;
 
 namespace Vellevia.LibCore.DrawObjects
 {
-	public abstract class DrawObject : IComparable
+	public abstract partial class DrawObject : IComparable
 	{
 		public delegate void SelectedChangedHandle(object sender, EventArgs e);
 		public delegate void ModifiedHandle(object sender, EventArgs e);

@@ -25,12 +25,16 @@ namespace Vellevia.LibCore.DrawObjects
             TID = 2,
             USER = 3,
             RESERVE = 4,
+            // 打印驱动中的写法
+            RPF = RESERVE,
         }
 
         public enum DataTypeEnum
         {
             HEX = 1,
             ASCII = 2,
+            // 打印驱动中的写法
+            Hex = HEX,
         }
 
         public enum EPCT
@@ -93,7 +97,34 @@ namespace Vellevia.LibCore.DrawObjects
             ITIP212 = 38,
             ITIPPlus = 39,
 
-            ADIVar = 40
+            ADIVar = 40,
+
+            // 打印驱动（ZPL）中的写法
+            SGTIN_64 = SGTIN64,
+            SGTIN_96 = SGTIN96,
+            SGTIN_198 = SGTIN198,
+            SSCC_64 = SSCC64,
+            SSCC_96 = SSCC96,
+            GLN_96 = SGLN96,
+            GLN_195 = SGLN195,
+            GRAI_96 = GRAI96,
+            GRAI_170 = GRAI170,
+            GIAI_96 = GIAI96,
+            GDTI_96 = GDTI96,
+            GDTI_174 = GDTI174,
+            GSRN_96 = GSRN96,
+            GSRNP_96 = GSRNP96,
+            // 只在打印驱动中出现的编码方式
+            SGTIN_64_10 = 41,
+            SSCC_64_10 = 42,
+            GLN_96_13 = 43,
+            GLN_195_13 = 44,
+            GRAI_202 = 45,
+            GDTI_96_13 = 46,
+            GSRN_170 = 47,
+            GSRN_174 = 48,
+            GSRN_195 = 49,
+            GSRN_198 = 50,
         }
 
         public enum ReaderTypeEnum
@@ -102,7 +133,11 @@ namespace Vellevia.LibCore.DrawObjects
             EPC_Gen2 = 2,
             ISO_14443A = 3,
             ISO_15693 = 4,
-            NTAG = 5
+            NTAG = 5,
+            ISO18000_6B = 6,
+            // 打印驱动中的写法
+            Gen2 = EPC_Gen2,
+            iso15693 = ISO_15693,
         }
 
         public int DataColumn { get; set; }

@@ -18,7 +18,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 
 namespace Vellevia.LibCore.DrawObjects {
-    public class DrawText : DrawRectangle {
+    public partial class DrawText : DrawRectangle {
         public const int BOUNDS_PADDING = 1;
 
         public delegate void TextSelectionChangedHandle(object sender, EventArgs e);

@@ -57,6 +57,22 @@ namespace Vellevia.LibCore.DrawObjects
         /// 0000 0001 0002
         /// </summary>
         SNStyle0000_9999,
+        /// <summary>
+        /// 英文月份 Jan Feb Mar
+        /// </summary>
+        EnglishMonth,
+        // 打印驱动（ZPL）中的写法，与上面的样式一一对应
+        NumericalValue = SNStyle0_999,
+        PreciseNumericalValue = SNStyle000_999,
+        HandleNumericalValue = SNStyle00_999,
+        AlphabetUppercase = SNStyleA_Z,
+        AlphabetLowercase = SNStylea_z,
+        OctalSequence = SNStyle000_077,
+        OctalSequence2 = SNStyle00_77,
+        HexSequence = SNStyle0x00_0xFF,
+        HexSequence2 = SNStyle00_FF,
+        KBaseNumericalValue = SNStyle0_9999,
+        KBaseNumericalValue2 = SNStyle0000_9999,
 	}
 	#endregion
 
@@ -125,6 +141,8 @@ namespace Vellevia.LibCore.DrawObjects
 		/// 文字行在線路的下方
 		/// </summary>
 		UnderPath,
+		// 条码文字位置的别名（打印驱动中的写法）：上方 / 下方
+		Up = OverPath,
 	}
 	#endregion
     /// <summary>
@@ -421,7 +439,11 @@ namespace Vellevia.LibCore.DrawObjects
 		/// <summary>
 		/// 270
 		/// </summary>
-		Angle_270=270
+		Angle_270=270,
+		// 打印驱动中的写法
+		EightyNinety = Angle_90,
+		OneEighty = Angle_180,
+		TwoSeventy = Angle_270,
 	}
 	#endregion
 

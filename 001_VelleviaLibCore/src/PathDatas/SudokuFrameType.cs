@@ -12,5 +12,6 @@ namespace Vellevia.LibCore.PathDatas
         Thin = 1,
         Thick = 2,
         Quavitix = 3,
+        Normal = 4,
     }
 }

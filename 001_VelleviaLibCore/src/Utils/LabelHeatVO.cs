@@ -6,7 +6,7 @@ namespace Vellevia.LibCore.Utils
     /// Plain data holder for a label serial number with two lists of integer values; no rule ties
     /// the lengths of the two lists together.
     /// </summary>
-    public class LabelHeatVO
+    public partial class LabelHeatVO
     {
         public LabelHeatVO()
         {

@@ -12,7 +12,7 @@ namespace Vellevia.LibCore.Utils
     /// also written to JSON.
     /// </summary>
     [JsonObject(MemberSerialization.OptOut)]
-    public class ProjectVO
+    public partial class ProjectVO
     {
         public PageModelData PageModel { get; set; }
         public PrinterSerieVO PrinterSerie { get; set; }

@@ -105,6 +105,30 @@ namespace Vellevia.LibCore.Utils
         T50PlusPlus = 22,
         BP_DPI_600 = 23,
         Unkonw = -1,
+        // 打印驱动（UsbDev）按设备识别出的系列，编号接在上面之后
+        K6h = 24,
+        KP500 = 25,
+        KP_400 = 26,
+        LCP_PLATE = 27,
+        MP50_series = 28,
+        ND3 = 29,
+        NT3 = 30,
+        P50L_Pro = 31,
+        P76 = 32,
+        SC42 = 33,
+        ST = 34,
+        T3 = 35,
+        T5 = 36,
+        T5080 = 37,
+        T6 = 38,
+        T6_Mini = 39,
+        TP98 = 40,
+        TX6 = 41,
+        V20 = 42,
+        V50 = 43,
+        V900 = 44,
+        // 打印驱动中的写法
+        Unknown = Unkonw,
     }
 
     /// <summary>

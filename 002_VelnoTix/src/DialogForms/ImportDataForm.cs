@@ -59,12 +59,12 @@ namespace VelnoTix.DialogForms
 			this.cbVercitalText.Checked = this.ImportOptions.IsVerticalText;
 			this.cbInsertTable.Checked = this.ImportOptions.InsertTable;
 
-			this.btnLeft.Checked = this.ImportOptions.HorizontalAlignment == HorizontalAlignment.HALeft;
-			this.btnCenter.Checked = this.ImportOptions.HorizontalAlignment == HorizontalAlignment.HACenter;
-			this.btnRight.Checked = this.ImportOptions.HorizontalAlignment == HorizontalAlignment.HARight;
-			this.btnTop.Checked = this.ImportOptions.VerticalAlignment == VerticalAlignment.VATop;
-			this.btnMiddle.Checked = this.ImportOptions.VerticalAlignment == VerticalAlignment.VAMiddle;
-			this.btnBottom.Checked = this.ImportOptions.VerticalAlignment == VerticalAlignment.VABottom;
+			this.btnLeft.Checked = this.ImportOptions.HorizontalAlignment == HorizontalAlignment.Left;
+			this.btnCenter.Checked = this.ImportOptions.HorizontalAlignment == HorizontalAlignment.Center;
+			this.btnRight.Checked = this.ImportOptions.HorizontalAlignment == HorizontalAlignment.Right;
+			this.btnTop.Checked = this.ImportOptions.VerticalAlignment == VerticalAlignment.Top;
+			this.btnMiddle.Checked = this.ImportOptions.VerticalAlignment == VerticalAlignment.Middle;
+			this.btnBottom.Checked = this.ImportOptions.VerticalAlignment == VerticalAlignment.Bottom;
 		}
 
 		/// <summary>
@@ -81,18 +81,18 @@ namespace VelnoTix.DialogForms
 			// When no button of a group is checked, the previous alignment is kept. When several
 			// are checked, the later check wins.
 			if (this.btnLeft.Checked)
-				this.ImportOptions.HorizontalAlignment = HorizontalAlignment.HALeft;
+				this.ImportOptions.HorizontalAlignment = HorizontalAlignment.Left;
 			if (this.btnCenter.Checked)
-				this.ImportOptions.HorizontalAlignment = HorizontalAlignment.HACenter;
+				this.ImportOptions.HorizontalAlignment = HorizontalAlignment.Center;
 			if (this.btnRight.Checked)
-				this.ImportOptions.HorizontalAlignment = HorizontalAlignment.HARight;
+				this.ImportOptions.HorizontalAlignment = HorizontalAlignment.Right;
 
 			if (this.btnTop.Checked)
-				this.ImportOptions.VerticalAlignment = VerticalAlignment.VATop;
+				this.ImportOptions.VerticalAlignment = VerticalAlignment.Top;
 			if (this.btnMiddle.Checked)
-				this.ImportOptions.VerticalAlignment = VerticalAlignment.VAMiddle;
+				this.ImportOptions.VerticalAlignment = VerticalAlignment.Middle;
 			if (this.btnBottom.Checked)
-				this.ImportOptions.VerticalAlignment = VerticalAlignment.VABottom;
+				this.ImportOptions.VerticalAlignment = VerticalAlignment.Bottom;
 		}
 
 		/// <summary>

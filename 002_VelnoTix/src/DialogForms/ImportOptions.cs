@@ -31,7 +31,7 @@ namespace VelnoTix.DialogForms
         /// <summary>
         /// 导入数据在文本中的垂直对齐方式。
         /// </summary>
-        public VerticalAlignment VerticalAlignment { get; set; } = VerticalAlignment.Center;
+        public VerticalAlignment VerticalAlignment { get; set; } = VerticalAlignment.Middle;
 
         /// <summary>
         /// 是否自动换行。

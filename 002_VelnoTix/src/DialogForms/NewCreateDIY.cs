@@ -347,7 +347,7 @@ namespace VelnoTix.DialogForms
                 pal5SPHold.Visible = true;
                 pal4PaperCutSet.Visible = false;
                 pal1PaperType.Visible = false;
-                cmbHoldStyle.Source = LibCore.MultiLanguage.DefaultLanguage == "Chinese" ? holestyleCn : holestyleEn;
+                cmbHoldStyle.Source = Vellevia.LibCore.MultiLanguage.DefaultLanguage == "Chinese" ? holestyleCn : holestyleEn;
                 // A stored hole style past the end of the list falls back to the first entry.
                 cmbHoldStyle.SelectedIndex = cmbHoldStyle.Source.Count > diyHoleStyle ? diyHoleStyle : 0;
             }
@@ -367,7 +367,7 @@ namespace VelnoTix.DialogForms
                 numHeight.MaxValue = 800;
                 // Both BlackStick and BlackStickFolding select the single combined card/sticker
                 // entry.
-                if (LibCore.MultiLanguage.DefaultLanguage != "Chinese")
+                if (Vellevia.LibCore.MultiLanguage.DefaultLanguage != "Chinese")
                 {
                     cmbPaperType.Source = paperTypeEN;
                     if (PaperType == PaperType.Gap)
@@ -585,8 +585,8 @@ namespace VelnoTix.DialogForms
             {
                 if (string.IsNullOrEmpty(textBoxDIYName.InputText.Trim()))
                 {
-                    MessageBox.Show(this, LibCore.MultiLanguage.GetContorlText("名称不能为空！"),
-                        LibCore.MultiLanguage.GetContorlText("错误"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, Vellevia.LibCore.MultiLanguage.GetContorlText("名称不能为空！"),
+                        Vellevia.LibCore.MultiLanguage.GetContorlText("错误"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     DialogResult = DialogResult.None;
                     return;
                 }
@@ -595,8 +595,8 @@ namespace VelnoTix.DialogForms
                 // are removed, so the stored name can be shorter than what was checked.
                 if (selectedDiyNane.Length > 128)
                 {
-                    MessageBox.Show(this, LibCore.MultiLanguage.GetContorlText("名称不能超过128个字符！"),
-                        LibCore.MultiLanguage.GetContorlText("错误"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, Vellevia.LibCore.MultiLanguage.GetContorlText("名称不能超过128个字符！"),
+                        Vellevia.LibCore.MultiLanguage.GetContorlText("错误"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     DialogResult = DialogResult.None;
                     return;
                 }
@@ -729,7 +729,7 @@ namespace VelnoTix.DialogForms
                 numColmunNumber.Num = 1;
                 numBlackLength.Visible = lblBlackLength.Visible = labBlackLengthMM.Visible = true;
 
-                lblCut.Text = LibCore.MultiLanguage.GetContorlText("黑标高度");
+                lblCut.Text = Vellevia.LibCore.MultiLanguage.GetContorlText("黑标高度");
             }
             else if (isGap)
             {
@@ -737,7 +737,7 @@ namespace VelnoTix.DialogForms
                 pal4PaperCutSet.Visible = true;
                 numBlackLength.Visible = lblBlackLength.Visible = labBlackLengthMM.Visible = false;
 
-                lblCut.Text = LibCore.MultiLanguage.GetContorlText("间隙");
+                lblCut.Text = Vellevia.LibCore.MultiLanguage.GetContorlText("间隙");
             }
             else
             {
@@ -933,12 +933,12 @@ namespace VelnoTix.DialogForms
                 // Each label's Tag holds a format template. It is translated first, then filled
                 // with the current value. The width label uses numWidth and the height label uses
                 // numHeight.
-                lblPreviewBottomMargin.Text = string.Format(LibCore.MultiLanguage.GetContorlText(lblPreviewBottomMargin.Tag.ToString()), numMarginBottom.Num);//下边距：
-                lblPreviewHeight.TextContent = string.Format(LibCore.MultiLanguage.GetContorlText(lblPreviewHeight.Tag.ToString()), numHeight.Num);//高度
-                lblPreviewLeftMargin.TextContent = string.Format(LibCore.MultiLanguage.GetContorlText(lblPreviewLeftMargin.Tag.ToString()), numMarginLeft.Num);//左边距
-                lblPreviewRightMargin.TextContent = string.Format(LibCore.MultiLanguage.GetContorlText(lblPreviewRightMargin.Tag.ToString()), numMarginRight.Num);//右边距
-                lblPreviewTopMargin.Text = string.Format(LibCore.MultiLanguage.GetContorlText(lblPreviewTopMargin.Tag.ToString()), numMarginTop.Num);//上边距
-                lblPreviewWidth.Text = string.Format(LibCore.MultiLanguage.GetContorlText(lblPreviewWidth.Tag.ToString()), numWidth.Num);//宽度
+                lblPreviewBottomMargin.Text = string.Format(Vellevia.LibCore.MultiLanguage.GetContorlText(lblPreviewBottomMargin.Tag.ToString()), numMarginBottom.Num);//下边距：
+                lblPreviewHeight.TextContent = string.Format(Vellevia.LibCore.MultiLanguage.GetContorlText(lblPreviewHeight.Tag.ToString()), numHeight.Num);//高度
+                lblPreviewLeftMargin.TextContent = string.Format(Vellevia.LibCore.MultiLanguage.GetContorlText(lblPreviewLeftMargin.Tag.ToString()), numMarginLeft.Num);//左边距
+                lblPreviewRightMargin.TextContent = string.Format(Vellevia.LibCore.MultiLanguage.GetContorlText(lblPreviewRightMargin.Tag.ToString()), numMarginRight.Num);//右边距
+                lblPreviewTopMargin.Text = string.Format(Vellevia.LibCore.MultiLanguage.GetContorlText(lblPreviewTopMargin.Tag.ToString()), numMarginTop.Num);//上边距
+                lblPreviewWidth.Text = string.Format(Vellevia.LibCore.MultiLanguage.GetContorlText(lblPreviewWidth.Tag.ToString()), numWidth.Num);//宽度
             }
             catch (Exception)
             {

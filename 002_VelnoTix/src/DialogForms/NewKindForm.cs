@@ -14,7 +14,7 @@ namespace VelnoTix.DialogForms
 
         public string FolderName { get { return tbName.Text.Trim(); } }
 
-        public NewKindForm(PrinterSerieVO printer) : this(printer != null ? printer.PrinterSerie : PrinterSeries.None)
+        public NewKindForm(PrinterSerieVO printer) : this(printer != null ? printer.PrinterSerie : default(PrinterSeries))
         {
         }
 

@@ -559,7 +559,7 @@ namespace VelnoTix.DialogForms
             // Checked means 1, unchecked means 0.
             objectTagMark.FillMode = chkFillMode.Checked ? 1 : 0;
             objectTagMark.FillFormat.LineStyle =
-                (Vellevia.LibCore.LineStyle) LineStyle.LineEdge0;
+                (Vellevia.LibCore.LineStyle) LineStyle.Solid;
             objectTagMark.ColorFormat = pd.PaintBoard.DrawArea.DefaultColorFormat.Clone();
 
             //缩放图形,使在一行上

@@ -804,14 +804,14 @@ namespace VelnoTix.DrawObjectPropertyForms
         private System.Windows.Forms.Label label22;
         private System.Windows.Forms.NumericUpDown nudCableSize;
         private System.Windows.Forms.Label label21;
-        private Forms.ButtonEx btnDiameter;
+        private Vellevia.Forms.ButtonEx btnDiameter;
         private System.Windows.Forms.Label label17;
-        private Forms.ButtonEx btnPerimeter;
+        private Vellevia.Forms.ButtonEx btnPerimeter;
         private System.Windows.Forms.GroupBox gbCableLayout;
-        private Forms.ButtonEx btnAABBV;
-        private Forms.ButtonEx btnAAAAV;
-        private Forms.ButtonEx btnAABB;
-        private Forms.ButtonEx btnAAAA;
+        private Vellevia.Forms.ButtonEx btnAABBV;
+        private Vellevia.Forms.ButtonEx btnAAAAV;
+        private Vellevia.Forms.ButtonEx btnAABB;
+        private Vellevia.Forms.ButtonEx btnAAAA;
         private System.Windows.Forms.ComboBox cbbCableStyles;
         private System.Windows.Forms.Label label16;
         private System.Windows.Forms.Panel cableContainer2;
@@ -819,10 +819,10 @@ namespace VelnoTix.DrawObjectPropertyForms
         private System.Windows.Forms.RadioButton rbDirectionVertical;
         private System.Windows.Forms.RadioButton rbDirectionHorizontal;
         private System.Windows.Forms.GroupBox groupBox6;
-        private Forms.ButtonEx btnSplitDash;
-        private Forms.ButtonEx btnSplitSolid;
-        private Forms.ButtonEx btnSplitDot;
-        private Forms.ButtonEx btnSplitNone;
+        private Vellevia.Forms.ButtonEx btnSplitDash;
+        private Vellevia.Forms.ButtonEx btnSplitSolid;
+        private Vellevia.Forms.ButtonEx btnSplitDot;
+        private Vellevia.Forms.ButtonEx btnSplitNone;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.NumericUpDown nudBlockCount;
         private System.Windows.Forms.Label label5;
@@ -832,8 +832,8 @@ namespace VelnoTix.DrawObjectPropertyForms
         private System.Windows.Forms.Button btnRatio;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label6;
-        private Forms.ButtonEx btnStyleHalf;
-        private Forms.ButtonEx btnStyleFull;
+        private Vellevia.Forms.ButtonEx btnStyleHalf;
+        private Vellevia.Forms.ButtonEx btnStyleFull;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Panel panel1;
     }

@@ -9,6 +9,7 @@ using Vellevia.LibCore.Enums;
 using Vellevia.LibCore.Utils;
 using static Vellevia.LibCore.Utils.GS1Util;
 using Vellevia.Forms.LansaVioUI;
+using RadioButton = System.Windows.Forms.RadioButton;
 using ZXing.Common;
 using System.Collections.Generic;
 using System.Text;

@@ -72,7 +72,7 @@ namespace VelnoTix.LansaVio
                 //缩略图的实际长宽，缩略图绘制的图形要匹配耗材的正常比例
                 int width = (int)(DrawArea.PageBackground.Model.TapeLength * DrawArea.DPI);
                 int height = (int)(DrawArea.PageBackground.Model.TapeWidth * DrawArea.DPI);
-                if (DrawArea.PageBackground.Orientation == Orientation.vertical)
+                if (DrawArea.PageBackground.Orientation == Orientation.Vertical)
                 {
                     // In vertical orientation the length runs along the height. A page's own
                     // PageLength is used when it is set; a value of 0 falls back to the tape
@@ -153,7 +153,7 @@ namespace VelnoTix.LansaVio
 
                 // A vertical label is drawn lying down and turned by 270 degrees, so the thumbnail
                 // reads the way it prints.
-                bool neetRotate90DegLander = paintBoard.DrawArea.PageBackground.Orientation == Orientation.vertical;
+                bool neetRotate90DegLander = paintBoard.DrawArea.PageBackground.Orientation == Orientation.Vertical;
                 //再旋转90度
                 if (neetRotate90DegLander)
                 {
@@ -524,11 +524,11 @@ namespace VelnoTix.LansaVio
 
                         if (isVertical)
                         {
-                            cTextElement.Orientation = Orientation.vertical;
+                            cTextElement.Orientation = Orientation.Vertical;
                         }
                         else
                         {
-                            cTextElement.Orientation = Orientation.horizontal;
+                            cTextElement.Orientation = Orientation.Horizontal;
                         }
 
 
@@ -595,11 +595,11 @@ namespace VelnoTix.LansaVio
 
                         if (isVertical)
                         {
-                            cTextElement.Orientation = Orientation.vertical;
+                            cTextElement.Orientation = Orientation.Vertical;
                         }
                         else
                         {
-                            cTextElement.Orientation = Orientation.horizontal;
+                            cTextElement.Orientation = Orientation.Horizontal;
                         }
 
 
@@ -664,11 +664,11 @@ namespace VelnoTix.LansaVio
 
                             if (isVertical)
                             {
-                                cTextElement.Orientation = Orientation.vertical;
+                                cTextElement.Orientation = Orientation.Vertical;
                             }
                             else
                             {
-                                cTextElement.Orientation = Orientation.horizontal;
+                                cTextElement.Orientation = Orientation.Horizontal;
                             }
 
 
@@ -720,11 +720,11 @@ namespace VelnoTix.LansaVio
 
                             if (isVertical)
                             {
-                                cTextElement.Orientation = Orientation.vertical;
+                                cTextElement.Orientation = Orientation.Vertical;
                             }
                             else
                             {
-                                cTextElement.Orientation = Orientation.horizontal;
+                                cTextElement.Orientation = Orientation.Horizontal;
                             }
                             cTextElement.IsBdExcel = true;
 

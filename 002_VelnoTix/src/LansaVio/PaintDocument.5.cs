@@ -162,7 +162,7 @@ namespace VelnoTix.LansaVio
                 Rectangle rect = DrawArea.PageBackground.PaperAvailableBounds;
                 int width = DrawArea.PageBackground.PaperBounds.Width;
                 int height = DrawArea.PageBackground.PaperBounds.Height;
-                if (DrawArea.PageBackground.Orientation == Vellevia.LibCore.DrawObjects.Orientation.Landscape)
+                if (DrawArea.PageBackground.Orientation == Vellevia.LibCore.DrawObjects.Orientation.Horizontal)
                 {
                 }
                 if (DrawArea.PageBackground.Model.VCount > 1)
@@ -213,7 +213,7 @@ namespace VelnoTix.LansaVio
 
                     }
                 }
-                if (DrawArea.PageBackground.Orientation == Vellevia.LibCore.DrawObjects.Orientation.Landscape)
+                if (DrawArea.PageBackground.Orientation == Vellevia.LibCore.DrawObjects.Orientation.Horizontal)
                 {
                 }
                 int newWidth = bounds.Width - 50;

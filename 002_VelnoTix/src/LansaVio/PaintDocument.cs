@@ -790,7 +790,7 @@ namespace VelnoTix.LansaVio
             format.FontName = "Arial";
             format.FontSize = 27;
             format.HorizontalAlignment = LibCore.HorizontalAlignment.Center;
-            format.VerticalAlignment = VerticalAlignment.Center;
+            format.VerticalAlignment = VerticalAlignment.Middle;
 
             DrawArea.DefaultFontFormat = format;
 

@@ -38,6 +38,8 @@ namespace VelnoTix.DialogForms
         public OpenDBForm()
         {
             InitializeComponent();
+            // Mono drops the child nodes of a TreeNode read from resources; the table list needs the root's group node.
+            if (treeView_tableSelect.Nodes.Count > 0 && treeView_tableSelect.Nodes[0].Nodes.Count == 0) treeView_tableSelect.Nodes[0].Nodes.Add(new TreeNode());
             // This must follow InitializeComponent because it works on the controls that method
             // creates.
             Localize();

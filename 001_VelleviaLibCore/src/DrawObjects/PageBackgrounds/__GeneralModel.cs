@@ -114,7 +114,7 @@ namespace Vellevia.LibCore.DrawObjects.PageBackgrounds
     /// <summary>
     /// 打印格式模型类
     /// </summary>
-    public class GeneralModel
+    public partial class GeneralModel
     {
         public string ID { get; set; }
         public Orientation Orientation { get; set; }

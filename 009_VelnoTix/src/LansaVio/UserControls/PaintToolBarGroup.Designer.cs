@@ -222,7 +222,7 @@ namespace VelnoTix.LansaVio.UserControls
             drawtext.Content = "123456789";
             drawtext.BarcodeFormat = ZXing.BarcodeFormat.QR_CODE;
             drawtext.InitBarCode(ZXing.BarcodeFormat.QR_CODE);
-            drawtext.RotationAngle = Vellevia.LibCore.DrawObjects.RotationAngle.Angle0;
+            drawtext.RotationAngle = Vellevia.LibCore.DrawObjects.RotationAngle.Angle_0;
             RectangleF rectaglePaper = DrawArea.PaperAvailableBounds;
             rectaglePaper.Width = 200;
             rectaglePaper.Height = 200;
@@ -251,7 +251,7 @@ namespace VelnoTix.LansaVio.UserControls
             if (DrawArea == null) return;
             Vellevia.LibCore.DrawObjects.DrawBarCode drawBarCode = new Vellevia.LibCore.DrawObjects.DrawBarCode();
             drawBarCode.BarcodeFormat = ZXing.BarcodeFormat.UPC_A;
-            drawBarCode.RotationAngle = Vellevia.LibCore.DrawObjects.RotationAngle.Angle0;
+            drawBarCode.RotationAngle = Vellevia.LibCore.DrawObjects.RotationAngle.Angle_0;
             drawBarCode.Content = "12345678900";
             drawBarCode.PaperAvailableBounds = DrawArea.PageBackground.PaperAvailableBounds;
             DrawArea.AddNewObject(drawBarCode);

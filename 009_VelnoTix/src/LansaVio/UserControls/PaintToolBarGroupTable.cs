@@ -270,7 +270,7 @@ namespace VelnoTix.LansaVio.UserControls
             // or 0.
             if (notDrawArea != null && notDrawArea.FirstSelectionObject != null && notDrawArea.FirstSelectionObject is DrawTable)
             {
-                notDrawArea.CommandChangedTable((DrawTable)notDrawArea.FirstSelectionObject, TableChanged.IsKeepTableBounds, switchStyle.Checked ? 1 : 0);
+                notDrawArea.CommandChangedTable((DrawTable)notDrawArea.FirstSelectionObject, TableChanged.KeepTableBounds, switchStyle.Checked ? 1 : 0);
             }
         }
 
@@ -279,7 +279,7 @@ namespace VelnoTix.LansaVio.UserControls
             if (notDrawArea != null && notDrawArea.FirstSelectionObject != null && notDrawArea.FirstSelectionObject is DrawTable)
             {
                 // Merge and split carry no value of their own, so 0 is passed.
-                notDrawArea.CommandChangedTable((DrawTable)notDrawArea.FirstSelectionObject, TableChanged.MergeCell, 0);
+                notDrawArea.CommandChangedTable((DrawTable)notDrawArea.FirstSelectionObject, TableChanged.Join, 0);
             }
         }
 
@@ -287,7 +287,7 @@ namespace VelnoTix.LansaVio.UserControls
         {
             if (notDrawArea != null && notDrawArea.FirstSelectionObject != null && notDrawArea.FirstSelectionObject is DrawTable)
             {
-                notDrawArea.CommandChangedTable((DrawTable)notDrawArea.FirstSelectionObject, TableChanged.SplitCell, 0);
+                notDrawArea.CommandChangedTable((DrawTable)notDrawArea.FirstSelectionObject, TableChanged.Split, 0);
             }
         }
 
@@ -295,7 +295,7 @@ namespace VelnoTix.LansaVio.UserControls
         {
             if (notDrawArea != null && notDrawArea.FirstSelectionObject != null && notDrawArea.FirstSelectionObject is DrawTable)
             {
-                notDrawArea.CommandChangedTable((DrawTable)notDrawArea.FirstSelectionObject, TableChanged.LineWidth, (int)numLineWidth.Num);
+                notDrawArea.CommandChangedTable((DrawTable)notDrawArea.FirstSelectionObject, TableChanged.SetLineWidth, (int)numLineWidth.Num);
             }
         }
 
@@ -303,7 +303,7 @@ namespace VelnoTix.LansaVio.UserControls
         {
             if (notDrawArea != null && notDrawArea.FirstSelectionObject != null && notDrawArea.FirstSelectionObject is DrawTable)
             {
-                notDrawArea.CommandChangedTable((DrawTable)notDrawArea.FirstSelectionObject, TableChanged.RowNum, (int)numRows.Num);
+                notDrawArea.CommandChangedTable((DrawTable)notDrawArea.FirstSelectionObject, TableChanged.SetRowNum, (int)numRows.Num);
             }
 
         }
@@ -312,7 +312,7 @@ namespace VelnoTix.LansaVio.UserControls
         {
             if (notDrawArea != null && notDrawArea.FirstSelectionObject != null && notDrawArea.FirstSelectionObject is DrawTable)
             {
-                notDrawArea.CommandChangedTable((DrawTable)notDrawArea.FirstSelectionObject, TableChanged.ColumnNum, (int)numColumns.Num);
+                notDrawArea.CommandChangedTable((DrawTable)notDrawArea.FirstSelectionObject, TableChanged.SetColumnNum, (int)numColumns.Num);
             }
         }
 
@@ -321,7 +321,7 @@ namespace VelnoTix.LansaVio.UserControls
             if (notDrawArea != null && notDrawArea.FirstSelectionObject != null && notDrawArea.FirstSelectionObject is DrawTable)
             {
                 // Same conversion as the row height: a width of 12 at DPI 10 sends 120.
-                notDrawArea.CommandChangedTable((DrawTable)notDrawArea.FirstSelectionObject, TableChanged.ColumnWidth, (int)((float)numColumnWidth.Num * QuavitixMainFrom.Instance.CurrentActivatedPaintDocument.DrawArea.DPI));
+                notDrawArea.CommandChangedTable((DrawTable)notDrawArea.FirstSelectionObject, TableChanged.SetColumnWidth, (int)((float)numColumnWidth.Num * QuavitixMainFrom.Instance.CurrentActivatedPaintDocument.DrawArea.DPI));
             }
         }
 
@@ -331,7 +331,7 @@ namespace VelnoTix.LansaVio.UserControls
             {
                 // Inverse of the conversion in ChangeObjectContainer: 10 in the box at DPI 10
                 // sends 100. A fraction dropped when the value was shown is not restored here.
-                notDrawArea.CommandChangedTable((DrawTable)notDrawArea.FirstSelectionObject, TableChanged.RowHeight, (int)((float)numRowHeight.Num * QuavitixMainFrom.Instance.CurrentActivatedPaintDocument.DrawArea.DPI));
+                notDrawArea.CommandChangedTable((DrawTable)notDrawArea.FirstSelectionObject, TableChanged.SetRowHeight, (int)((float)numRowHeight.Num * QuavitixMainFrom.Instance.CurrentActivatedPaintDocument.DrawArea.DPI));
             }
         }
         /// <summary>
@@ -594,7 +594,7 @@ namespace VelnoTix.LansaVio.UserControls
         {
             // The step buttons send AddRow or DeleteRow commands, not the new count that
             // NumChanged sends.
-            notDrawArea.CommandChangedTable((DrawTable)notDrawArea.SelectionObjects[0], TableChanged.AddRow, 0);
+            notDrawArea.CommandChangedTable((DrawTable)notDrawArea.SelectionObjects[0], TableChanged.InsertRow, 0);
         }
 
         private void numRows_MinusClick(object sender, EventArgs e)
@@ -604,7 +604,7 @@ namespace VelnoTix.LansaVio.UserControls
 
         private void numColumns_AddClick(object sender, EventArgs e)
         {
-            notDrawArea.CommandChangedTable((DrawTable)notDrawArea.SelectionObjects[0], TableChanged.AddColumn, 0);
+            notDrawArea.CommandChangedTable((DrawTable)notDrawArea.SelectionObjects[0], TableChanged.InsertColumn, 0);
         }
 
         private void numColumns_MinusClick(object sender, EventArgs e)

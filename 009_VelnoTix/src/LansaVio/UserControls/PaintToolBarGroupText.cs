@@ -427,12 +427,12 @@ namespace VelnoTix.LansaVio.UserControls
                         btnFontABCB.Image = VelnoTix.Properties.Resources.ktBend;
                     }
 
-                    if (textObj.FontFormat.SSScript == SSScript.Super)
+                    if (textObj.FontFormat.SSScript == SSScript.Superscript)
                     {
                         btnFontSup.FillColor = System.Drawing.Color.FromArgb(8, 102, 222);
                         btnFontSup.Image = VelnoTix.Properties.Resources.ktFontSup;
                     }
-                    else if (textObj.FontFormat.SSScript == SSScript.Sub)
+                    else if (textObj.FontFormat.SSScript == SSScript.Subscript)
                     {
                         btnFontSub.FillColor = System.Drawing.Color.FromArgb(8, 102, 222);
                         btnFontSub.Image = VelnoTix.Properties.Resources.ktFontSub;
@@ -1200,7 +1200,7 @@ namespace VelnoTix.LansaVio.UserControls
         private void btnFontSup_BtnClick(object sender, EventArgs e)
         {
             // With no active document, Super is sent as is, without the toggle check.
-            SSScript newscript = SSScript.Super;
+            SSScript newscript = SSScript.Superscript;
             if (QuavitixMainFrom.Instance.CurrentActivatedPaintDocument != null)
             {
                 if (QuavitixMainFrom.Instance.CurrentActivatedPaintDocument.DrawArea.SelectionObjects == null ||
@@ -1218,7 +1218,7 @@ namespace VelnoTix.LansaVio.UserControls
                     {
                         btnFontSup.FillColor = System.Drawing.Color.Transparent;
                         btnFontSup.Image = VelnoTix.Properties.Resources.ktFontSupNo;
-                        newscript = SSScript.Normal;
+                        newscript = SSScript.None;
                     }
                     else
                     {
@@ -1235,7 +1235,7 @@ namespace VelnoTix.LansaVio.UserControls
         }
         private void btnFontSub_BtnClick(object sender, EventArgs e)
         {
-            SSScript newscript = SSScript.Sub;
+            SSScript newscript = SSScript.Subscript;
             if (QuavitixMainFrom.Instance.CurrentActivatedPaintDocument != null)
             {
                 if (QuavitixMainFrom.Instance.CurrentActivatedPaintDocument.DrawArea.SelectionObjects == null ||
@@ -1252,7 +1252,7 @@ namespace VelnoTix.LansaVio.UserControls
                     {
                         btnFontSub.FillColor = System.Drawing.Color.Transparent;
                         btnFontSub.Image = VelnoTix.Properties.Resources.ktFontSubNo;
-                        newscript = SSScript.Normal;
+                        newscript = SSScript.None;
                     }
                     else
                     {
