@@ -21,7 +21,7 @@ using Orientation = Vellevia.LibCore.DrawObjects.Orientation;
 
 namespace Vellevia.LibCore
 {
-    public class DrawArea : UserControl
+    public partial class DrawArea : UserControl
     {
         public static readonly Color DEFAULT_BACKCOLOR = ColorTranslator.FromHtml("#AFAFAF");
 
@@ -866,7 +866,7 @@ namespace Vellevia.LibCore
         /// <summary>
         /// 颜色图元默认格式
         /// </summary>
-        public ColorFormat DefaultColorFormat { get; set; }
+        public ColorFormat DefaultColorFormat { get { return _defaultColorFormat; } set { _defaultColorFormat = value; DefaultColorFormatChanged?.Invoke(this, EventArgs.Empty); } }
 
         public bool Line690 { get; set; }
 

@@ -11,6 +11,9 @@ namespace Vellevia.LibCore
         White = 1001,
         /// <summary>黑色</summary>
         Black = 1002,
+        // 属性窗口中的写法
+        NoneWhite = White,
+        NoneBlack = Black,
     }
 
     /// <summary>
@@ -56,6 +59,9 @@ namespace Vellevia.LibCore
         DashDot = 3,
         /// <summary>双点划线</summary>
         DashDotDot = 4,
+        // 其它窗口中的写法
+        Dashed = Dash,
+        Transparent = None,
     }
 
     /// <summary>
@@ -81,6 +87,17 @@ namespace Vellevia.LibCore
         SetColumnNum = 11,
         SetLineWidth = 12,
         KeepTableBounds = 13,
+        // 表格工具栏中的写法
+        insertRow = InsertRow,
+        insertColumn = InsertColumn,
+        deleteRow = DeleteRow,
+        deleteColumn = DeleteColumn,
+        joinCell = Join,
+        splitCell = Split,
+        rowHeight = SetRowHeight,
+        columnWidth = SetColumnWidth,
+        sameColumnWidth = SameColumnWidth,
+        sameRowHeight = SameRowHeight,
     }
 
     /// <summary>

@@ -10,7 +10,7 @@ namespace Vellevia.LibCore
   /// Represents a list of drawobjects
   /// </summary>
   [Serializable]
-  public class GraphicsList
+  public partial class GraphicsList
   {
     private List<DrawObject> graphicsList;
     private bool _isDirty;

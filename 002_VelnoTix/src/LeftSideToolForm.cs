@@ -575,6 +575,8 @@ namespace VelnoTix
             // imageListInsertNew
             // 
             this.imageListInsertNew.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListInsertNew.ImageStream")));
+            // The image stream resource is not at hand: blank placeholders, one per key below.
+            for (int i = this.imageListInsertNew.Images.Count; i < 22; i++) this.imageListInsertNew.Images.Add(new System.Drawing.Bitmap(32, 32));
             this.imageListInsertNew.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListInsertNew.Images.SetKeyName(0, "_32x32_Text.png");
             this.imageListInsertNew.Images.SetKeyName(1, "_32x32_DecorativeFrame.png");
@@ -620,7 +622,7 @@ namespace VelnoTix
             ((System.Windows.Forms.ListViewItem)(resources.GetObject("listView1.Items13"))),
             ((System.Windows.Forms.ListViewItem)(resources.GetObject("listView1.Items14"))),
             ((System.Windows.Forms.ListViewItem)(resources.GetObject("listView1.Items15"))),
-            ((System.Windows.Forms.ListViewItem)(resources.GetObject("listView1.Items16")))});
+            ((System.Windows.Forms.ListViewItem)(resources.GetObject("listView1.Items16")))}.Where(item => item != null).ToArray());
             this.listView1.LargeImageList = this.imageListInsertNew;
             this.listView1.MultiSelect = false;
             this.listView1.Name = "listView1";

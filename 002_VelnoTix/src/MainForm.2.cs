@@ -148,7 +148,8 @@ namespace VelnoTix
             InitPropertyPaletteMenuStrip();
             Buses.MainBus.Publish(new SwitchLanguageEvent("zh"));
 
-            InitUsbEvent();
+            // Mono's System.Management has no WMI and throws: no plug events then, as when starting the watchers fails.
+            try { InitUsbEvent(); } catch (Exception) { StopUSBEventWatcher(); }
             updateLabel = new UpdateLabel(UpdateLabelMethod);
             // These title and icon branches run after ApplyConfig and override it. The last
             // matching branch wins, so a non-empty Environment with AppConfig overrides both

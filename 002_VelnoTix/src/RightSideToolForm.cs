@@ -2436,6 +2436,8 @@ namespace VelnoTix
             // imageListInsertNew
             // 
             this.imageListInsertNew.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListInsertNew.ImageStream")));
+            // The image stream resource is not at hand: blank placeholders, one per key below.
+            for (int i = this.imageListInsertNew.Images.Count; i < 13; i++) this.imageListInsertNew.Images.Add(new System.Drawing.Bitmap(32, 32));
             this.imageListInsertNew.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListInsertNew.Images.SetKeyName(0, "_32x32_文本.png");
             this.imageListInsertNew.Images.SetKeyName(1, "_32x32_排列文本.png");
@@ -2570,6 +2572,8 @@ namespace VelnoTix
             // imageList100_60
             // 
             this.imageList100_60.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList100_60.ImageStream")));
+            // The image stream resource is not at hand: blank placeholders, one per key below.
+            for (int i = this.imageList100_60.Images.Count; i < 7; i++) this.imageList100_60.Images.Add(new System.Drawing.Bitmap(20, 20));
             this.imageList100_60.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList100_60.Images.SetKeyName(0, "_20x20_收藏.png");
             this.imageList100_60.Images.SetKeyName(1, "_20x20_新建对象.png");
@@ -2718,6 +2722,8 @@ namespace VelnoTix
             // imageList100_80
             // 
             this.imageList100_80.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList100_80.ImageStream")));
+            // The image stream resource is not at hand: blank placeholders, one per key below.
+            for (int i = this.imageList100_80.Images.Count; i < 7; i++) this.imageList100_80.Images.Add(new System.Drawing.Bitmap(20, 20));
             this.imageList100_80.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList100_80.Images.SetKeyName(0, "_20x20_收藏.png");
             this.imageList100_80.Images.SetKeyName(1, "_20x20_新建对象.png");
@@ -2814,6 +2820,8 @@ namespace VelnoTix
             // imageListTabs
             // 
             this.imageListTabs.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListTabs.ImageStream")));
+            // The image stream resource is not at hand: blank placeholders, one per key below.
+            for (int i = this.imageListTabs.Images.Count; i < 8; i++) this.imageListTabs.Images.Add(new System.Drawing.Bitmap(20, 20));
             this.imageListTabs.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListTabs.Images.SetKeyName(0, "_20x20_新建对象.png");
             this.imageListTabs.Images.SetKeyName(1, "_20x20_收藏.png");

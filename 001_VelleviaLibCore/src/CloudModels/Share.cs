@@ -771,7 +771,31 @@ public enum MaterialType
     /// member.
     /// </summary>
     BoxShrinkTube_4_8= 9,
-    MATERIAL_PLAT =8
+    MATERIAL_PLAT =8,
+    // 其它窗口和打印驱动按名称用到的类型；编号接在上面之后（不是产品原有的编号）
+    COMMON = 10,
+    CR = 11,
+    E_FIBER = 12,
+    E_FLEX = 13,
+    E_POLYESTER = 14,
+    E_PVC = 15,
+    E_RUBBER = 16,
+    EggTube = 17,
+    FIBER = 18,
+    flexiable = 19,
+    Heat = 20,
+    Heat_Colour = 21,
+    HeatShrinkable = 22,
+    Hybrid = 23,
+    IDCard = 24,
+    Tape = 25,
+    TapeNT = 26,
+    Tlpe = 27,
+    空心纸带 = 28,
+    缆线套管 = 29,
+    耐高温热缩标签纸 = 30,
+    资料纸 = 31,
+    铜牌 = 32,
 }
 
 /// <summary>

@@ -28,7 +28,7 @@ namespace Vellevia.LibCore.DrawObjects
     /// helper utilities. All other formats are encoded with ZXing, and the bars and digits are
     /// painted here.
     /// </summary>
-    public class DrawBarCode : DrawImage
+    public partial class DrawBarCode : DrawImage
     {
         #region 定义变量和属性
         #region Code11

@@ -9,7 +9,7 @@ namespace Vellevia.LibCore.DrawObjects
     /// <summary>
     ///     椭圆绘图对象
     /// </summary>
-    public class DrawEllipse : DrawRectangle
+    public partial class DrawEllipse : DrawRectangle
     {
         public override string Title => "椭圆";
 

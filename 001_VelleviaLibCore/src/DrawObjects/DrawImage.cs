@@ -14,7 +14,7 @@ namespace Vellevia.LibCore.DrawObjects
     /// An image object that keeps its encoded file bytes and decodes them on demand, with optional
     /// clipping and a color key for transparency.
     /// </summary>
-    public class DrawImage : DrawRectangle
+    public partial class DrawImage : DrawRectangle
     {
         /// <summary>
         /// 文件流

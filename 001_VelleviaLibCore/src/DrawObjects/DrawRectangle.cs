@@ -12,7 +12,7 @@ namespace Vellevia.LibCore.DrawObjects
 	/// Axis-aligned rectangle shape; the subclasses reuse its bounds, handle, hit-test and fill
 	/// logic by overriding AvailableBounds, FillShape and BuildGraphicPath.
 	/// </summary>
-	public class DrawRectangle : DrawObject
+	public partial class DrawRectangle : DrawObject
 	{
 		/// <summary>
 		/// Holds the bounds from before the most recent SetRectangle call, so Undo can roughly

@@ -20,7 +20,7 @@ namespace Vellevia.LibCore.DrawObjects
     /// key "row-column".
     /// </summary>
     [JsonObject(MemberSerialization.OptOut)]
-    public class DrawTable : DrawRectangle
+    public partial class DrawTable : DrawRectangle
     {
         int _rowNum = 2;
         int _columnNum = 2;

@@ -13,7 +13,7 @@ namespace Vellevia.LibCore.DrawObjects
     /// A mark drawn from a vector path, scaled into its bounds and either filled or outlined
     /// depending on FillMode.
     /// </summary>
-    public class DrawTagMark : DrawRectangle
+    public partial class DrawTagMark : DrawRectangle
     {
         private PathData _PathData;
         /// <summary>
@@ -45,7 +45,7 @@ namespace Vellevia.LibCore.DrawObjects
                 if (this._graphicsPath == null)
                 {
                     // 注意 PathData  中也有 Point 类型，
-                    this._graphicsPath = new GraphicsPath(this.PathData.Points, this.PathData.Types);
+                    this._graphicsPath = new GraphicsPath(this.PathData.Points, this.PathData.Types, this.PathFillMode);
                 }
                 return this._graphicsPath;
             }

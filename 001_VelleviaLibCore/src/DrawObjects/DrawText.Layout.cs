@@ -3,10 +3,11 @@ namespace Vellevia.LibCore.DrawObjects
     public partial class DrawText
     {
         /// <summary>
-        /// 内容在外部改变后标记需要重绘（文字每次绘制时重新排版）
+        /// 内容在外部改变后重新排列字符并标记需要重绘
         /// </summary>
         public void MarkLayoutDirty()
         {
+            BuildCharacterAttributes();
             Dirty = true;
         }
     }

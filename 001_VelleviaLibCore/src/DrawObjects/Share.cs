@@ -73,6 +73,30 @@ namespace Vellevia.LibCore.DrawObjects
         HexSequence2 = SNStyle00_FF,
         KBaseNumericalValue = SNStyle0_9999,
         KBaseNumericalValue2 = SNStyle0000_9999,
+        // 序号工具栏（LansaVio）中的写法："0-999" "00-999" "000-999" "a-z" "A-Z"
+        thousand = SNStyle0_999,
+        tenthousand = SNStyle00_999,
+        hundred = SNStyle000_999,
+        low = SNStylea_z,
+        upper = SNStyleA_Z,
+        // 数据源面板中的写法（补零位数、八进制、十六进制、字母）
+        Number = SNStyle0_999,
+        Two = SNStyle00_999,
+        Three = SNStyle000_999,
+        Octet2 = SNStyle00_77,
+        Octet3 = SNStyle000_077,
+        HEX2 = SNStyle00_FF,
+        HEX3 = SNStyle0x00_0xFF,
+        UpperCase = SNStyleA_Z,
+        English = SNStylea_z,
+        TimeHour_Minute = SNStyle0_9999,
+        TimeMinute_Second = SNStyle0000_9999,
+        /// <summary>
+        /// 设备序号（读取设备数据时）：递增定位数、递增随机、递减定位数
+        /// </summary>
+        UpFixedDigital = 13,
+        UpRandom = 14,
+        DownFixedDigital = 15,
 	}
 	#endregion
 
@@ -444,6 +468,13 @@ namespace Vellevia.LibCore.DrawObjects
 		EightyNinety = Angle_90,
 		OneEighty = Angle_180,
 		TwoSeventy = Angle_270,
+		Angle0 = Angle_0,
+		Rotate90 = Angle_90,
+		Rotate180 = Angle_180,
+		Rotate270 = Angle_270,
+		Degree_90 = Angle_90,
+		Degree_180 = Angle_180,
+		Degree_270 = Angle_270,
 	}
 	#endregion
 
@@ -461,6 +492,9 @@ namespace Vellevia.LibCore.DrawObjects
 		/// 垂直
 		/// </summary>
 		Vertical,
+		// 横向 / 纵向 的另一种写法
+		Landscape = Horizontal,
+		Portrait = Vertical,
 	}
 	#endregion
 

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using Newtonsoft.Json;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 
 namespace Vellevia.LibCore.Utils
@@ -26,6 +27,18 @@ namespace Vellevia.LibCore.Utils
                 g.DrawImageUnscaled(image, 0, 0);
             }
             return padded;
+        }
+
+        /// <summary>
+        /// 打印用的标签模型：有尾长时长度包含尾部（与 PadInlineTail 补齐后的打印图一致），
+        /// 返回副本，原模型不变；无尾长时原样返回
+        /// </summary>
+        public static GeneralModel GetPrintModel(GeneralModel model)
+        {
+            if (model == null || model.TapeTailLength <= 0) return model;
+            GeneralModel printModel = (GeneralModel)JsonConvert.DeserializeObject(JsonConvert.SerializeObject(model), model.GetType());
+            printModel.TapeLength = model.TapeLength + model.TapeTailLength;
+            return printModel;
         }
     }
 }

@@ -21,7 +21,6 @@ namespace VelnoTix.DialogForms
     using Vellevia.LibCore.DrawObjects.PageBackgrounds;
     using DateTime = System.DateTime;
     using System.Linq.Expressions;
-    using PrintPreview = Vellevia.LibCore.PrintPreviewRender2.PrintPreview;
     using System.Windows.Forms.VisualStyles;
     using System.Threading;
     using System.Timers;

@@ -11,7 +11,6 @@ using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
-using Vellevia.LibCore.Printer;
 using Vellevia.LibCore.Utils;
 using Vellevia.UsbDev;
 using Newtonsoft.Json;

@@ -198,7 +198,7 @@ namespace VelnoTix.LansaVio
                 textSymbol.ColorFormat = DrawArea.DefaultColorFormat.Clone();
                 textSymbol.DataGridViewRowIndex = rowIndex;
                 textSymbol.DataGridViewColumnIndexList = columnIndexList;
-                textSymbol.BindDbData();
+                textSymbol.BindDbData(false);
                 textSymbol.Text.Trim();
                
                 DrawArea.AddNewObject(textSymbol, false, true);
@@ -220,7 +220,7 @@ namespace VelnoTix.LansaVio
             barCode.DataGridViewRowIndex = rowIndex;
             barCode.DataGridViewColumnIndexList = columnIndexList;
 
-            barCode.BindDbData();
+            barCode.BindDbData(false);
             DrawArea.AddNewObject(barCode, false, true);
             this.DrawArea.Invalidate();
         }
@@ -377,7 +377,7 @@ namespace VelnoTix.LansaVio
             try
             {
                 System.Diagnostics.Process.Start("iexplore.exe", "http://www.labelshop.example/");
-                PCUserAction.LinkUseCount++;
+                ShareMemery.PCUserAction.LinkUseCount++;
             }
             catch { };
         }

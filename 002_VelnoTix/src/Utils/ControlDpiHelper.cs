@@ -66,10 +66,10 @@ namespace VelnoTix.Utils
                 fieldInfoNameList = new List<string> { };
                 foreach (System.Reflection.FieldInfo fieldInfo in FieldInfos)
                 {
-                    var fieldObj = fieldInfo.GetValue(this);
+                    var fieldObj = fieldInfo.GetValue(Controls.Owner);
                     if (fieldObj != null)
                     {
-                        Control fieldControl = (Control)fieldObj;
+                        Control fieldControl = fieldObj as Control;
                         if (fieldControl != null)
                         {
                             // This runs before the container's own font is replaced, because the

@@ -61,6 +61,7 @@ namespace Vellevia.Forms.LansaVioUI
         public object text { get; private set; }
         public object tag { get; private set; }
         public object id { get; private set; }
+        public object Id { get { return id; } }
         protected Font SymbolFont;
         private bool _frame;
 

@@ -249,7 +249,7 @@ namespace VelnoTix.LansaVio
                     var obj = drawArea.GetObjectByTypeName(typeof(Vellevia.LibCore.DrawObjects.DrawKTFrame).ToString());
                     if (obj != null)
                     {
-                        ((Vellevia.LibCore.DrawObjects.DrawKTFrame)obj).SetDirection(Vellevia.LibCore.DrawObjects.Orientation.Horizontal, drawArea.PaperAvailableBounds);
+                        ((Vellevia.LibCore.DrawObjects.DrawKTFrame)obj).SetDirection((int)Vellevia.LibCore.DrawObjects.Orientation.Horizontal, drawArea.PaperAvailableBounds);
 
                     }
 
@@ -281,7 +281,7 @@ namespace VelnoTix.LansaVio
                     var obj = drawArea.GetObjectByTypeName(typeof(Vellevia.LibCore.DrawObjects.DrawKTFrame).ToString());
                     if (obj != null)
                     {
-                        ((Vellevia.LibCore.DrawObjects.DrawKTFrame)obj).SetDirection(Vellevia.LibCore.DrawObjects.Orientation.Vertical, drawArea.PaperAvailableBounds);
+                        ((Vellevia.LibCore.DrawObjects.DrawKTFrame)obj).SetDirection((int)Vellevia.LibCore.DrawObjects.Orientation.Vertical, drawArea.PaperAvailableBounds);
 
                     }
 

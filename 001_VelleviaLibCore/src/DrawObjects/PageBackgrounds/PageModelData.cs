@@ -6,7 +6,7 @@ namespace Vellevia.LibCore.DrawObjects.PageBackgrounds
     /// <summary>
     /// 基底类型模型
     /// </summary>
-    public class PageModelData
+    public partial class PageModelData
     {
         /// <summary>
         /// 唯一标识

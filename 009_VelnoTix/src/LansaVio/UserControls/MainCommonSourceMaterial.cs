@@ -5,7 +5,6 @@ using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Lansavio;
 using MultiLanguage = Vellevia.LibCore.Lansavio.MultiLanguage;
 using Vellevia.LibCore.PathDatas;
-using Vellevia.LibCore.PersistentObjects;
 using Vellevia.LibCore.Pools;
 using System;
 using System.Collections.Generic;
