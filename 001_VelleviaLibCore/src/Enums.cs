@@ -11,9 +11,6 @@ namespace Vellevia.LibCore
         White = 1001,
         /// <summary>黑色</summary>
         Black = 1002,
-        // 属性窗口中的写法
-        NoneWhite = White,
-        NoneBlack = Black,
     }
 
     /// <summary>
@@ -29,6 +26,9 @@ namespace Vellevia.LibCore
         Right = 3,
         /// <summary>两端对齐</summary>
         FullJustify = 4,
+        // 其它窗口中的写法
+        HorCenter = Center,
+        Justify = FullJustify,
     }
 
     /// <summary>
@@ -59,9 +59,6 @@ namespace Vellevia.LibCore
         DashDot = 3,
         /// <summary>双点划线</summary>
         DashDotDot = 4,
-        // 其它窗口中的写法
-        Dashed = Dash,
-        Transparent = None,
     }
 
     /// <summary>
@@ -190,5 +187,8 @@ namespace Vellevia.LibCore
         Middle = 2,
         /// <summary>底部</summary>
         Bottom = 3,
+        // 其它窗口中的写法
+        Center = Middle,
+        VerCenter = Middle,
     }
 }

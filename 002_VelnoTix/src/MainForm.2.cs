@@ -140,8 +140,9 @@ namespace VelnoTix
             toolStripZoom.Renderer = RendererHelper.ToolStripBorderRenderer;
             //不知道为什么，设计器就是识别不到theme类型，所以改代码了。
             dockPanel.Theme = vS2015LightTheme1;
-            // Mono gives child windows no region, so the dock panel would cover the MDI children: documents dock in panes there.
-            if (Type.GetType("Mono.Runtime") != null) dockPanel.DocumentStyle = DocumentStyle.DockingWindow;
+            // Mono gives child windows no region, so the dock panel would cover the MDI documents: there the code's
+            // SystemMdi style is used, with the MDI client (sized to the document area) on top.
+            if (Type.GetType("Mono.Runtime") != null) { dockPanel.DocumentStyle = DocumentStyle.SystemMdi; Controls.OfType<MdiClient>().FirstOrDefault()?.BringToFront(); }
             EnableVSRenderer(VisualStudioToolStripExtender.VsVersion.Vs2015, vS2015LightTheme1);
             InitMainMenu();
             InitLayoutSettings();

@@ -610,7 +610,12 @@ namespace Vellevia.LibCore.CloudModels
     public enum FaultType
     {
         UnKnown = 0,
-        EXCEPTION =1
+        EXCEPTION =1,
+        /// <summary>
+        /// 程序异常（Code）与界面线程上报的故障（UI）
+        /// </summary>
+        Code = EXCEPTION,
+        UI = 2,
     }
     #endregion
 

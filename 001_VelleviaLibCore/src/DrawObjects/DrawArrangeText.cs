@@ -9,7 +9,7 @@ namespace Vellevia.LibCore.DrawObjects
     /// <summary>
     /// 排列文本对象
     /// </summary>
-    public class DrawArrangeText : DrawRectangle
+    public partial class DrawArrangeText : DrawRectangle
     {
         #region 排列文本属性
         /// <summary>

@@ -17,6 +17,14 @@ namespace Vellevia.LibCore.DrawObjects
             PERMANENT_UNLOCK = 5,
             UNLOCK_RELOCK = 6,
             UNLOCK_PERMANENT_LOCK = 7,
+            // RFID 属性窗口中的写法
+            TheOpen = OPEN,
+            Locked = LOCK,
+            PermanentlyLocked = PERMANENT_LOCK,
+            TheUnlock = UNLOCK,
+            PermanentlyUnlock = PERMANENT_UNLOCK,
+            UnlockRelock = UNLOCK_RELOCK,
+            UnlockRelocking = UNLOCK_PERMANENT_LOCK,
         }
 
         public enum DataBlockPositionEnum
@@ -27,6 +35,9 @@ namespace Vellevia.LibCore.DrawObjects
             RESERVE = 4,
             // 打印驱动中的写法
             RPF = RESERVE,
+            Epc = EPC,
+            Tid = TID,
+            User = USER,
         }
 
         public enum DataTypeEnum
@@ -138,6 +149,12 @@ namespace Vellevia.LibCore.DrawObjects
             // 打印驱动中的写法
             Gen2 = EPC_Gen2,
             iso15693 = ISO_15693,
+            ISO18000_6C = ISO_18000_6C,
+            EPCGen2 = EPC_Gen2,
+            /// <summary>
+            /// 未设置
+            /// </summary>
+            Unknow = 0,
         }
 
         public int DataColumn { get; set; }

@@ -74,6 +74,15 @@ namespace Vellevia.LibCore.DrawObjects
         KBaseNumericalValue = SNStyle0_9999,
         KBaseNumericalValue2 = SNStyle0000_9999,
         // 序号工具栏（LansaVio）中的写法："0-999" "00-999" "000-999" "a-z" "A-Z"
+        SN_DigiBit1 = SNStyle0_999,
+        SN_DigiBit2 = SNStyle00_999,
+        SN_DigiBit3 = SNStyle000_999,
+        SN_ALetterU = SNStyleA_Z,
+        SN_ALetterL = SNStylea_z,
+        SN_OctBit2 = SNStyle00_77,
+        SN_OctBit3 = SNStyle000_077,
+        SN_HexBit2 = SNStyle0x00_0xFF,
+        SN_HexBit2L = SNStyle00_FF,
         thousand = SNStyle0_999,
         tenthousand = SNStyle00_999,
         hundred = SNStyle000_999,
@@ -81,6 +90,23 @@ namespace Vellevia.LibCore.DrawObjects
         upper = SNStyleA_Z,
         // 数据源面板中的写法（补零位数、八进制、十六进制、字母）
         Number = SNStyle0_999,
+        Arabic = SNStyle0_999,
+        // 序号属性窗口中的写法（"0 - 999" "00 - 999" "000 - 999" "A - Z" "a - z" "000 - 077" "0x00 - 0xFF" "00 - 77" "00 - FF"）
+        Standard10_3 = SNStyle0_999,
+        Standard10_2 = SNStyle00_999,
+        Standard10_4 = SNStyle000_999,
+        Standard26B = SNStyleA_Z,
+        Standard26L = SNStylea_z,
+        Standard8_6 = SNStyle000_077,
+        Standard16_4 = SNStyle0x00_0xFF,
+        Standard8_4 = SNStyle00_77,
+        Standard16_2 = SNStyle00_FF,
+        Standard10 = SNStyle0_9999,
+        Standard10_5 = SNStyle0000_9999,
+        /// <summary>
+        /// 多行文字
+        /// </summary>
+        MultiText = 16,
         Two = SNStyle00_999,
         Three = SNStyle000_999,
         Octet2 = SNStyle00_77,
@@ -165,8 +191,10 @@ namespace Vellevia.LibCore.DrawObjects
 		/// 文字行在線路的下方
 		/// </summary>
 		UnderPath,
-		// 条码文字位置的别名（打印驱动中的写法）：上方 / 下方
+		// 条码文字位置的别名（打印驱动、打印预览中的写法）：上方 / 居中 / 下方
 		Up = OverPath,
+		Center = CenterPath,
+		BelowCenter = UnderPath,
 	}
 	#endregion
     /// <summary>
@@ -186,6 +214,8 @@ namespace Vellevia.LibCore.DrawObjects
         /// 下标
         /// </summary>
         Subscript,
+        // 其它窗口中的写法
+        Normal = None,
     }
 	#region TimeOffsetUnit
 	/// <summary>
@@ -277,6 +307,35 @@ namespace Vellevia.LibCore.DrawObjects
 		/// 白框黑色體
 		/// </summary>
 		InvertColor,//白底黑字.
+		// 各工具栏的效果列表（同样八项、同样次序）中的写法
+		NoEffect = None,
+		LightShadow = ShadowLight,
+		Horizontal = Horizantal,
+		OutLines = Outline,
+		Surroundings = Surround,
+		Frame = FrameOut,
+		Reverse = InvertColor,
+		Level = Horizantal,
+		Profile = Outline,
+		Baowei = Surround,
+		Out = FrameOut,
+		Gradient = ShadowLight,
+		bStress = Surround,
+		ILighter = FrameOut,
+		ColorFlip = InvertColor,
+		Faded = ShadowLight,
+		InOutlinedLine = Shadow,
+		Embossed = Horizantal,
+		OutlinedBorders = Outline,
+		Surrounded = Surround,
+		BorderAroundCharacters = FrameOut,
+		ColorReverse = InvertColor,
+		HollowOut = ShadowLight,
+		HollowSolid = Horizantal,
+		InlineSolid = Outline,
+		SolidSolid = Surround,
+		SoliidHollow = FrameOut,
+		InlineHollow = InvertColor,
 	}
 	#endregion
 
@@ -475,6 +534,16 @@ namespace Vellevia.LibCore.DrawObjects
 		Degree_90 = Angle_90,
 		Degree_180 = Angle_180,
 		Degree_270 = Angle_270,
+		Zero = Angle_0,
+		Ninety = Angle_90,
+		OneHundredAndEighty = Angle_180,
+		TwoHundredAndSeventy = Angle_270,
+		Angle90 = Angle_90,
+		Angle180 = Angle_180,
+		Angle270 = Angle_270,
+		_90 = Angle_90,
+		Clockwise90 = Angle_90,
+		Clockwise270 = Angle_270,
 	}
 	#endregion
 
@@ -495,6 +564,9 @@ namespace Vellevia.LibCore.DrawObjects
 		// 横向 / 纵向 的另一种写法
 		Landscape = Horizontal,
 		Portrait = Vertical,
+		LANDSCAPE = Horizontal,
+		Left2Right = Horizontal,
+		Up2Down = Vertical,
 	}
 	#endregion
 
@@ -520,6 +592,11 @@ namespace Vellevia.LibCore.DrawObjects
 		/// 橫向左右排版
 		/// </summary>
 		AABBV,
+		// 线缆属性窗口中的写法（按钮 AAAA、AABB、AAAAV、AABBV 依次对应）
+		TwoRow = AAAA,
+		TwoRowIncline = AABB,
+		ThreeRow = AAAAV,
+		ThreeRowIncline = AABBV,
 	}
 	#endregion
 

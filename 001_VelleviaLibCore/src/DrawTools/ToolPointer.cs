@@ -473,6 +473,7 @@ namespace Vellevia.LibCore.DrawTools
         public override void OnMouseUp(MouseEventArgs e)
         {
             int activeLayer = _drawArea.TheLayers.ActiveLayerIndex;
+            if (isSelectCell) _drawArea.DispatchTableCellSelectionChangedEvent();
             Point mousePoint = _drawArea.BackTrackMouse(e.Location);
             // The rubber band ends, and objects inside the normalized box are selected.
             if (selectMode == SelectionMode.NetSelection)

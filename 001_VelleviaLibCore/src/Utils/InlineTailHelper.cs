@@ -20,7 +20,6 @@ namespace Vellevia.LibCore.Utils
             int fullWidth = (int)Math.Round((model.TapeLength + model.TapeTailLength) * dpi);
             if (image.Width >= fullWidth) return image;
             Bitmap padded = new Bitmap(fullWidth, image.Height);
-            padded.SetResolution(image.HorizontalResolution, image.VerticalResolution);
             using (Graphics g = Graphics.FromImage(padded))
             {
                 g.Clear(Color.White);

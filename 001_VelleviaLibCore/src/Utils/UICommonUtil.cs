@@ -350,14 +350,15 @@ namespace Vellevia.Utils
         const int SliceSize = 3000;
 
         /// <summary>
-        /// 生成 width x height 的画布并调用 draw 绘制；任一边超过 3000 像素时分块绘制再拼合，
+        /// 生成 width x height 的画布并调用 draw 绘制；任一边超过 sliceSize（默认 3000）像素时分块绘制再拼合，
         /// 避免 GDI+ 无法在大图上创建 Graphics
         /// </summary>
-        public static Bitmap RenderSlicedCanvas(int width, int height, Action<Graphics> draw)
+        public static Bitmap RenderSlicedCanvas(int width, int height, Action<Graphics> draw, int sliceSize = SliceSize)
         {
             width = Math.Max(1, width);
             height = Math.Max(1, height);
-            if (width <= SliceSize && height <= SliceSize)
+            if (sliceSize <= 0) sliceSize = SliceSize;
+            if (width <= sliceSize && height <= sliceSize)
             {
                 Bitmap bmp = new Bitmap(width, height);
                 using (Graphics g = Graphics.FromImage(bmp))
@@ -366,7 +367,7 @@ namespace Vellevia.Utils
                 }
                 return bmp;
             }
-            return ComposeSlices(new Rectangle(0, 0, width, height), 0, SliceSize, (g, world) => draw?.Invoke(g));
+            return ComposeSlices(new Rectangle(0, 0, width, height), 0, sliceSize, (g, world) => draw?.Invoke(g));
         }
 
         /// <summary>

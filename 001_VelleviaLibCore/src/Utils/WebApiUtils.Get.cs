@@ -20,11 +20,11 @@ namespace Vellevia.LibCore.Utils
         }
 
         /// <summary>
-        /// 以 Uri 形式（先转义）发送 GET 请求，返回响应内容
+        /// 以 Uri 形式（非 ASCII 字符按 Uri 规则转义）发送 GET 请求，带浏览器 UserAgent，返回响应内容
         /// </summary>
         public static string HttpGetUri(string url)
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(Uri.EscapeUriString(Uri.UnescapeDataString(url))));
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(url));
             request.Method = "GET";
             request.Timeout = 15000;
             request.UserAgent = "Mozilla/5.0";

@@ -481,11 +481,19 @@ namespace Vellevia.LibCore.Utils
         沪铁十三路 = 394,
         沪铁十四路 = 395,
         沪铁十路 = 396,
+        P20Max = 397,
+        Apollo = 398,
+        Dinosaur = 399,
+        Hercule = 400,
+        Kitty = 401,
+        Spirit = 402,
+        Table = 403,
         // 未知系列的其它写法
         Unknown = Unkonw,
         NONE = Unkonw,
         None = Unkonw,
         Unkown = Unkonw,
+        Type_Unknown = Unkonw,
     }
 
     /// <summary>

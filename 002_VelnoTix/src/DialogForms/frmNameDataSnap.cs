@@ -330,7 +330,7 @@ namespace VelnoTix.DialogForms
                     // drawing that is not an ExcelPicture adds nothing.
                     if (workSheet.Drawings.Where(o => o.From.Row == i - 1).FirstOrDefault() is ExcelPicture excelPicture)
                     {
-                        this.Images.Add(Image.FromStream(new MemoryStream(excelPicture.Image.ImageBytes)));
+                        this.Images.Add(new Bitmap(excelPicture.Image));
                     }
                 }
             }

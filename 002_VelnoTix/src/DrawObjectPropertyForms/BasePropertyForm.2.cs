@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using System.Linq;
-using static VelnoTix.Resources;
 using VelnoTix.Utils;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
@@ -167,7 +166,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                     //excel
                     if (cmbDataSource.SelectedIndex == 2)
                     {
-                        ((DrawRfid)DrawObject).DataColumnIndex = cmbDataType.SelectedIndex;
+                        ((DrawRfid)DrawObject).DataColumn = cmbDataType.SelectedIndex;
                         ((DrawRfid)DrawObject).IsBdExcel = true;
                     }
                     //流水号

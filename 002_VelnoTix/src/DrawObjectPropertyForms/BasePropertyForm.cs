@@ -16,6 +16,7 @@ using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Enums;
+using Vellevia.LibCore.Helpers;
 using Vellevia.LibCore.Utils;
 using ZXing;
 using HorizontalAlignment = Vellevia.LibCore.HorizontalAlignment;
@@ -647,7 +648,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                         cmbDataSource.SelectedIndex = 2;
                         // DataColumnIndex and IncType are used as list positions, so they must
                         // fall within cmbDataType's items.
-                        cmbDataType.SelectedIndex = dr.DataColumnIndex;
+                        cmbDataType.SelectedIndex = dr.DataColumn;
                     }
                     else if (dr.IsSerialNumber)
                     {

@@ -136,10 +136,10 @@ namespace VelnoTix.DrawObjectPropertyForms
         {
             DrawArea drawArea = MainForm.Instance.CurrentActivatedPaintDocument.DrawArea;
             drawCable.FontFormat = drawArea.DefaultFontFormat.Clone();
-            drawCable.FontFormat.HorizontalAlignment = LibCore.HorizontalAlignment.Center;
+            drawCable.FontFormat.HorizontalAlignment = Vellevia.LibCore.HorizontalAlignment.Center;
             // Wrap text is centred vertically; every other style sits at the bottom.
-            if (drawCable is DrawCableWrap) drawCable.FontFormat.VerticalAlignment = LibCore.VerticalAlignment.Center;
-            else drawCable.FontFormat.VerticalAlignment = LibCore.VerticalAlignment.Bottom;
+            if (drawCable is DrawCableWrap) drawCable.FontFormat.VerticalAlignment = Vellevia.LibCore.VerticalAlignment.Center;
+            else drawCable.FontFormat.VerticalAlignment = Vellevia.LibCore.VerticalAlignment.Bottom;
 
             drawCable.FillFormat = drawArea.DefaultFillFormat.Clone();
             drawCable.FillFormat.LineStyle = LineStyle.Transparent;

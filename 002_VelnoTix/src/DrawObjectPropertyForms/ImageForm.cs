@@ -1,5 +1,6 @@
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
+using Vellevia.LibCore.Utils;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

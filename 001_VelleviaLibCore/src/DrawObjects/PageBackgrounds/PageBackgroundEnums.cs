@@ -222,6 +222,7 @@ namespace Vellevia.LibCore.DrawObjects.PageBackgrounds
     {
         UnKonwn = 0,
         Rectangle = 1,
+        Rectangular = Rectangle,
         Square = 2,
         Round = 3,
     }
