@@ -141,8 +141,17 @@ namespace VelnoTix
             //不知道为什么，设计器就是识别不到theme类型，所以改代码了。
             dockPanel.Theme = vS2015LightTheme1;
             // Mono gives child windows no region, so the dock panel would cover the MDI documents: there the code's
-            // SystemMdi style is used, with the MDI client (sized to the document area) on top.
-            if (Type.GetType("Mono.Runtime") != null) { dockPanel.DocumentStyle = DocumentStyle.SystemMdi; Controls.OfType<MdiClient>().FirstOrDefault()?.BringToFront(); }
+            // SystemMdi style is used, with the MDI client on top, kept on the document area.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                dockPanel.DocumentStyle = DocumentStyle.SystemMdi;
+                MdiClient mdiClient = Controls.OfType<MdiClient>().First();
+                mdiClient.Dock = DockStyle.None;
+                mdiClient.BringToFront();
+                EventHandler keepOnDocumentArea = (s, e) => { Rectangle r = Rectangle.Intersect(dockPanel.DocumentWindowBounds, dockPanel.ClientRectangle); r.Offset(dockPanel.Location); if (mdiClient.Bounds != r) mdiClient.Bounds = r; };
+                dockPanel.Layout += (s, e) => keepOnDocumentArea(s, e);
+                mdiClient.Move += keepOnDocumentArea;
+            }
             EnableVSRenderer(VisualStudioToolStripExtender.VsVersion.Vs2015, vS2015LightTheme1);
             InitMainMenu();
             InitLayoutSettings();

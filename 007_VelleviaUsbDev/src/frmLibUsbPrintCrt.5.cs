@@ -130,7 +130,7 @@ namespace Vellevia.UsbDev
                     return false;
                 }
 
-                if (DevCheckErrMsg())
+                if (DevCheckErrMsg(true))
                 {
                     return false;
                 }
@@ -842,7 +842,7 @@ namespace Vellevia.UsbDev
                             return false;
                         }
 
-                        if (DevCheckErrMsg())
+                        if (DevCheckErrMsg(true))
                         {
                             return false;
                         }
@@ -886,7 +886,7 @@ namespace Vellevia.UsbDev
                     }
                 }
 
-                if (DevCheckErrMsg())
+                if (DevCheckErrMsg(true))
                 {
                     return false;
                 }

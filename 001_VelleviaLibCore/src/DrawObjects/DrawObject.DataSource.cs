@@ -29,6 +29,12 @@ namespace Vellevia.LibCore.DrawObjects
 		public int DataGridViewRowIndex { get; set; } = 0;
 
 		/// <summary>
+		/// 打印时绑定的数据表格（与 DataGridViewRowIndex 一起给出当前行，不保存）
+		/// </summary>
+		[JsonIgnore]
+		public System.Windows.Forms.DataGridView DataGridView { get; set; }
+
+		/// <summary>
 		/// 打印预览按碳带颜色分色时，该元素当前所用的颜色（不保存）
 		/// </summary>
 		[JsonIgnore]

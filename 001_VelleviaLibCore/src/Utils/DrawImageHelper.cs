@@ -8,7 +8,7 @@ namespace Vellevia.LibCore.Utils
     /// <summary>
     /// 图片裁剪
     /// </summary>
-    public static class DrawImageHelper
+    public static partial class DrawImageHelper
     {
         /// <summary>
         /// 按裁剪模型（图片坐标中的路径）裁剪图片：结果为路径外接矩形大小，路径外透明；无裁剪数据时为 null

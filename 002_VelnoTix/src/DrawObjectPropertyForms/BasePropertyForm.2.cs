@@ -607,12 +607,12 @@ namespace VelnoTix.DrawObjectPropertyForms
                 if (data.FillPattern >= 1000)
                 {
                     var hatchStyleEx = (HatchStyleEx)data.FillPattern;
-                    if (hatchStyleEx == HatchStyleEx.NoneWhite)
+                    if (hatchStyleEx == HatchStyleEx.White)
                     {
                         graphics.FillRectangle(Brushes.White, bounds);
                     }
 
-                    if (hatchStyleEx == HatchStyleEx.NoneBlack)
+                    if (hatchStyleEx == HatchStyleEx.Black)
                     {
                         graphics.FillRectangle(Brushes.Black, bounds);
                     }
@@ -717,7 +717,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 {
                     pen.DashStyle = dashStyle;
                     // Null keeps the pen's built-in pattern for that DashStyle.
-                    float[] pattern = DashPatternManager.GetDefaultDashPattern(dashStyle, 2f);
+                    float[] pattern = DashPatternManager.GetDefaultDashPattern(dashStyle);
                     if (pattern != null) pen.DashPattern = pattern;
 
                     int offsetY = e.Bounds.Top + (e.Bounds.Bottom - e.Bounds.Top) / 2;

@@ -250,7 +250,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             PreviewDrawText = new DrawText();
             PreviewDrawText.FontFormat = DrawObject.FontFormat?.Clone();
             // The preview's fill format uses LineStyle.无 and takes nothing else from the object.
-            PreviewDrawText.FillFormat = new FillFormat { LineStyle = LineStyle.无 };
+            PreviewDrawText.FillFormat = new FillFormat { LineStyle = LineStyle.None };
             PreviewDrawText.ColorFormat = DrawObject.ColorFormat?.Clone();
         }
 
@@ -335,10 +335,10 @@ namespace VelnoTix.DrawObjectPropertyForms
             // LineStyle.无 goes first and is added only in Chinese. Every other LineStyle value
             // follows in enum order.
             if (MultiLanguage.DefaultLanguage == "Chinese")
-                cbbLineStyle.Items.Add(LineStyle.无);
+                cbbLineStyle.Items.Add(LineStyle.None);
             foreach (LineStyle item in Enum.GetValues(typeof(LineStyle)))
             {
-                if (item == LineStyle.无) { continue; }
+                if (item == LineStyle.None) { continue; }
                 cbbLineStyle.Items.Add(item);
             }
 

@@ -292,8 +292,8 @@ namespace VelnoTix.DrawObjectPropertyForms
                 pictureBox1.Image?.Dispose();
                 pictureBox1.Image = null;
                 int reVal = 0;
-                Bitmap previewBitmap = ZintBarcodeGenerator.GenerateBarcode(ref reVal, content, 300, 70,
-                    BarcodeFormatEx.BarcodeFormat_GS1_128, true, 10, 0, 1);
+                Bitmap previewBitmap = ZintBarcodeGenerator.GenerateBarcode(out reVal, content, 300, 70,
+                    BarcodeFormatEx.BarcodeFormat_GS1_128, true, 10, 0, 1, false);
                 
                 // A null bitmap means the generator rejected the content.
                 if (previewBitmap == null)

@@ -362,7 +362,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 DashStyle dashstyle = (DashStyle)style;
                 Pen pen = new Pen(Color.Black);
                 pen.DashStyle = dashstyle;
-                float[] pattern = DashPatternManager.GetDefaultDashPattern(dashstyle, 2);
+                float[] pattern = DashPatternManager.GetDefaultDashPattern(dashstyle);
                 if (pattern != null)
                 {
                     pen.DashPattern = pattern;
