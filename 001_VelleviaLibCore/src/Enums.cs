@@ -59,6 +59,10 @@ namespace Vellevia.LibCore
         DashDot = 3,
         /// <summary>双点划线</summary>
         DashDotDot = 4,
+        // 其它窗口中“无线条”的写法（与 None 同值；列举线型的列表都按值跳过 None）
+        Transparent = None,
+        LineDriverNull = None,
+        无 = None,
     }
 
     /// <summary>

@@ -187,7 +187,7 @@ namespace VelnoTix
                     drawSN.FontFormat.Underline = new bool?((infs[i].desreg & 2) > 0);
                     drawSN.FontFormat.Effect = new FontEffect?((((infs[i].desreg & 1) > 0) ? FontEffect.Bold : 0));
                     drawSN.Orientation = (Orientation)(infs[i].desreg & 4);
-                    drawSN.FillFormat.LineStyle = new LineStyle?(LineStyle.Dashed);
+                    drawSN.FillFormat.LineStyle = new LineStyle?(LineStyle.Dash);
                     drawSN.PrefixContent = "";
                     drawSN.SuffixContent = "";
                     drawSN.StartValue = "1";

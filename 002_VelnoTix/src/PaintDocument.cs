@@ -379,8 +379,8 @@ namespace VelnoTix
                 {
                     DrawArea.LabelKind = labelKindVOs.Where(g => g.KindName.Equals(ProjectVO.LabelKindName)).FirstOrDefault();
                     if (DrawArea.LabelKind == null) {   //isE1 或者 E注册的用户绘制安卓的 Nt208号纸兼容处理
-                        string errMsg = null, t;
-                        LabelKindVO labelKindVO = PrinterManager.GetLabelKind(ProjectVO.PageModel.ID, ProjectVO.PrinterSerie, out errMsg, out t, "", "", null);
+                        string errMsg = null, t = null;
+                        LabelKindVO labelKindVO = PrinterManager.GetLabelKind(ProjectVO.PageModel.ID, ProjectVO.PrinterSerie, ref errMsg, ref t, "", "", null);
                         DrawArea.LabelKind = labelKindVO;
                     }
                 }

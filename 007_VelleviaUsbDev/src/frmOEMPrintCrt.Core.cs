@@ -1,5 +1,10 @@
 using System;
+using System.Drawing;
+using System.Linq;
 using System.Net.Sockets;
+using Newtonsoft.Json;
+using Vellevia.LibCore.CloudModels;
+using Vellevia.LibCore.Utils;
 using System.Threading;
 using System.Windows.Forms;
 using Vellevia.LibCore;
@@ -38,6 +43,16 @@ namespace Vellevia.UsbDev
         /// </summary>
         private int _userVOffset = 0;
         private int _userHOffset = 0;
+
+        /// <summary>
+        /// 上一次打印线程未结束时，启动定时器（默认间隔 100 ms）最多再等的次数；固件升级等待时也用作每次休眠毫秒数。
+        /// </summary>
+        private const int RestartWaitTicksMax = 50;
+
+        /// <summary>
+        /// JcPrint 走纸进度轮询间隔（毫秒）。
+        /// </summary>
+        private const int JcPollIntervalMs = 200;
 
         /// <summary>
         /// Posts to the UI thread; a missing delegate, a form without handle or a disposed form is
@@ -338,6 +353,105 @@ namespace Vellevia.UsbDev
                 }
             }
             return false;
+        }
+
+        /// <summary>
+        /// 展开本次要打印的页：普通打印按份数展开（逐份模式 A B A B，否则 A A B B），缺页长的页沿用最后一个页长；
+        /// 彩色打印每个颜色层一张图、只打一次，颜色取调用方给的 Colors/ColorNames。LocalDevice 语言由打印时的驱动出图，这里不展开。
+        /// </summary>
+        private void InitPrintImages()
+        {
+            _allPageTapLengths.Clear();
+            _allImages.Clear();
+            _allCutPaths.Clear();
+            _allColors.Clear();
+            _allColorNames.Clear();
+            if (Images == null || Images.Count == 0) return;
+            if (CurrentSetting.Option.ChromaticPrinting)
+            {
+                for (int j = 0; j < Images.Count; j++)
+                {
+                    _allImages.Add(Images[j]);
+                    _allPageTapLengths.Add(PageTapLengthAt(0));
+                    _allColors.Add(j < Colors.Count ? Colors[j] : Color.Black);
+                    _allColorNames.Add(j < ColorNames.Count ? ColorNames[j] : string.Empty);
+                }
+                if (CutPaths != null && CutPaths.Count > 0) _allCutPaths.Add(CutPaths[0]);
+                return;
+            }
+            int copies = Math.Max(1, _currentsetting.Copy);
+            if (_currentsetting.OneByOne)
+            {
+                for (int c = 0; c < copies; c++)
+                    for (int j = 0; j < Images.Count; j++) AddPrintPage(j);
+            }
+            else
+            {
+                for (int j = 0; j < Images.Count; j++)
+                    for (int c = 0; c < copies; c++) AddPrintPage(j);
+            }
+        }
+
+        private float PageTapLengthAt(int index)
+        {
+            if (PageTapLengths == null || PageTapLengths.Count == 0) return 0;
+            return PageTapLengths.Count > index ? PageTapLengths[index] : PageTapLengths.Last();
+        }
+
+        private void AddPrintPage(int index)
+        {
+            _allImages.Add(Images[index]);
+            _allPageTapLengths.Add(PageTapLengthAt(index));
+            if (CutPaths != null && CutPaths.Count > index) _allCutPaths.Add(CutPaths[index]);
+        }
+
+        /// <summary>
+        /// 上传打印记录（用户行为）。
+        /// </summary>
+        public void UploadCould()
+        {
+            SaveUserAction();
+        }
+
+        /// <summary>
+        /// Uploads only when labels were printed; the counters are reset only when the service
+        /// answers ResultCode 0, so after a failure they are kept for the next attempt.
+        /// </summary>
+        private bool SaveUserAction()
+        {
+            try
+            {
+                if (ShareMemery.PCUserAction.PrintLabelCount > 0)
+                {
+                    if (!CheckNet()) return false;
+                    var res = WebApiUtils.HttpPost("https://api.labelcloud.example:8788/api/upload/SavePCUserAction", JsonConvert.SerializeObject(ShareMemery.PCUserAction));
+                    var result = JsonConvert.DeserializeObject<Result>(res);
+                    if (result != null && result.ResultCode == 0)
+                    {
+                        ShareMemery.PCUserAction.PrintLength = 0;
+                        ShareMemery.PCUserAction.PrintLabelCount = 0;
+                        ShareMemery.PCUserAction.LinkUseCount = 0;
+                        return true;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return false;
+        }
+
+        private bool CheckNet()
+        {
+            try
+            {
+                System.Net.Dns.GetHostEntry("www.baidu.com");
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         /// <summary>

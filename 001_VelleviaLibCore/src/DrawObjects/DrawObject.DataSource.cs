@@ -35,6 +35,16 @@ namespace Vellevia.LibCore.DrawObjects
 		public System.Windows.Forms.DataGridView DataGridView { get; set; }
 
 		/// <summary>
+		/// 解除与数据库（数据表格）的绑定：清除绑定的列和表格
+		/// </summary>
+		public void ReleaseDbBind()
+		{
+			DataGridViewColumnIndexList = new List<int>();
+			DataGridView = null;
+			DataGridViewRowIndex = 0;
+		}
+
+		/// <summary>
 		/// 打印预览按碳带颜色分色时，该元素当前所用的颜色（不保存）
 		/// </summary>
 		[JsonIgnore]

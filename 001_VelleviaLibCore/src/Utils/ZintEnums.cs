@@ -488,6 +488,12 @@ namespace Vellevia.LibCore.Utils
         Kitty = 401,
         Spirit = 402,
         Table = 403,
+        CircularPrinter = 404,
+        CylinderPrinter = 405,
+        PrivaliaAndroidPrinter = 406,
+        PrivaliaCircularPrinter = 407,
+        PrivaliaTablePrinter = 408,
+        System = 409,
         // 未知系列的其它写法
         Unknown = Unkonw,
         NONE = Unkonw,

@@ -11,9 +11,8 @@ using Vellevia.Utils;
 using VelnoTix.Events;
 using Vellevia.UsbDev;
 using VelnoTix.Properties;
-using static Vellevia.Ext.IniHelper.IniHelper;
 using Vellevia.LibCore.CloudModels;
-using Vellevia.LibCore.CloudModels.ShareMemery;
+using static Vellevia.LibCore.CloudModels.ShareMemery;
 
 namespace VelnoTix.DialogForms
 {

@@ -191,12 +191,12 @@ namespace VelnoTix.DialogForms
 		private System.Windows.Forms.NumericUpDown nuddiecutGap;
 		private System.Windows.Forms.Button btnsetcutor;
 
-		public Utils.PrinterSeries CurrentPrinter
+		public Vellevia.LibCore.Utils.PrinterSeries CurrentPrinter
 		{
 			get { return _currentPrinter; }
 			set { _currentPrinter = value; }
 		}
-		private Utils.PrinterSeries _currentPrinter = Utils.PrinterSeries.P20Max;
+		private Vellevia.LibCore.Utils.PrinterSeries _currentPrinter = Vellevia.LibCore.Utils.PrinterSeries.P20Max;
 		// 设备路径
 		private string _strDevPath = "";
 		/// <summary>

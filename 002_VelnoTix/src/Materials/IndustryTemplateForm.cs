@@ -147,7 +147,7 @@ namespace VelnoTix.Materials
                 // Device query and kind lookup failures are swallowed, leaving kinds null and the
                 // template list empty.
                 UsbCtrlFunc.IsXMJX(MainForm.Instance != null ? MainForm.Instance.DevPath : null,
-                    ref ggg, ref brandName, ref driverRuntime);
+                    out ggg, out brandName, out driverRuntime);
                 kinds = PrinterManager.GetLabelKinds(_printerSerie, true, ggg, brandName, driverRuntime);
             }
             catch { }

@@ -649,7 +649,7 @@ namespace VelnoTix.Materials
                 string xmjxName = "";
                 string xmjxCode = "";
                 List<string> xmjxItems = null;
-                UsbCtrlFunc.IsXMJX(MainForm.Instance.DevPath, ref xmjxName, ref xmjxCode, ref xmjxItems);
+                UsbCtrlFunc.IsXMJX(MainForm.Instance.DevPath, out xmjxName, out xmjxCode, out xmjxItems);
                 List<LabelKindVO> produced = PrinterManager.GetLabelKinds(new PrinterSerieVO { PrinterSerie = _currentPrinter }, true, xmjxName, xmjxCode, xmjxItems);
                 if (produced != null) scopeKinds.AddRange(produced.Where(g => g != null));
             }

@@ -184,13 +184,13 @@ namespace VelnoTix.LansaVio.UserControls
                     // All three line-style buttons are cleared first. If the style is none of
                     // Simple, Generic or Dash, none stays highlighted.
                     clearBtnStyle();
-                    if (selectObjList[0].FillFormat.LineStyle == LineStyle.Simple)
+                    if (selectObjList[0].FillFormat.LineStyle == LineStyle.Solid)
                     {
                         this.btnLine1.FillColor = Color.FromArgb(8, 102, 222);
                         this.btnLine1.BtnForeColor = Color.White;
 
                     }
-                    if (selectObjList[0].FillFormat.LineStyle == LineStyle.Generic)
+                    if (selectObjList[0].FillFormat.LineStyle == LineStyle.Dot)
                     {
                         this.btnLine2.FillColor = Color.FromArgb(8, 102, 222);
                         this.btnLine2.BtnForeColor = Color.White;
@@ -392,7 +392,7 @@ namespace VelnoTix.LansaVio.UserControls
             this.btnLine1.BtnForeColor = Color.White;
             if (this.notDrawArea == null) return;
 
-            notDrawArea.DefaultFillFormat.LineStyle = LineStyle.Simple;
+            notDrawArea.DefaultFillFormat.LineStyle = LineStyle.Solid;
             if (this.isFirst)
             {
                 // After the first load the new style is applied to every selected object, provided
@@ -415,7 +415,7 @@ namespace VelnoTix.LansaVio.UserControls
             this.btnLine2.BtnForeColor = Color.White;
             if (this.notDrawArea == null) return;
 
-            notDrawArea.DefaultFillFormat.LineStyle = LineStyle.Generic;
+            notDrawArea.DefaultFillFormat.LineStyle = LineStyle.Dot;
             if (this.isFirst)
             {
                 if (this.notDrawArea.SelectionObjects.Count <= 0) return;
