@@ -387,7 +387,8 @@ namespace VelnoTix
         private void mainMenu_ItemAdded(object sender, ToolStripItemEventArgs e)
         {
             // Menu items with empty text are hidden when they are added.
-            if (e.Item.Text.Length == 0)
+            // Under Mono the MDI control items of a maximized child come with a null Text.
+            if (string.IsNullOrEmpty(e.Item.Text))
             {
                 e.Item.Visible = false;
             }

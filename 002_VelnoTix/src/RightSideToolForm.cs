@@ -1984,7 +1984,7 @@ namespace VelnoTix
         private void listViewFavorites_SizeChanged(object sender, EventArgs e)
         {
             listViewFavorites.Columns[0].Width = listViewFavorites.Width - 4;
-            ShowScrollBar(listViewFavorites.Handle, SB_HORZ, 0);
+            try { ShowScrollBar(listViewFavorites.Handle, SB_HORZ, 0); } catch (EntryPointNotFoundException) { /* Mono has no ShowScrollBar */ }
         }
 
         private void listViewDrawItems_SizeChanged(object sender, EventArgs e)
@@ -1992,7 +1992,7 @@ namespace VelnoTix
             if (listViewDrawItems.Columns.Count != 0)
             {
                 listViewDrawItems.Columns[0].Width = listViewDrawItems.Width - 4;
-                ShowScrollBar(listViewDrawItems.Handle, SB_HORZ, 0);
+                try { ShowScrollBar(listViewDrawItems.Handle, SB_HORZ, 0); } catch (EntryPointNotFoundException) { /* Mono has no ShowScrollBar */ }
             }
         }
 
@@ -2286,7 +2286,7 @@ namespace VelnoTix
         {
             if (listViewObject == null || listViewObject.Columns.Count == 0 || listViewObject.Columns[0] == null) return;
             listViewObject.Columns[0].Width = listViewObject.Width - 4;
-            ShowScrollBar(listViewObject.Handle, SB_HORZ, 0);
+            try { ShowScrollBar(listViewObject.Handle, SB_HORZ, 0); } catch (EntryPointNotFoundException) { /* Mono has no ShowScrollBar */ }
         }
 
         private void btnTopObject_Click(object sender, EventArgs e)

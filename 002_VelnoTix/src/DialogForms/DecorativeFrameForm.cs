@@ -11,7 +11,7 @@ using Vellevia.LibCore.PathDatas;
 namespace VelnoTix.DialogForms
 {
     /// <summary>
-    /// Picks a decorative frame: a plain outline (PathData) or one of the library's nine-grid frames (SudokuData),
+    /// Picks a decorative frame: a plain ring outline (PathData) or one of the library's nine-grid frames (SudokuData),
     /// with a preview drawn by DrawDecorativeFrame itself.
     /// </summary>
     public class DecorativeFrameForm : Form
@@ -49,9 +49,17 @@ namespace VelnoTix.DialogForms
 
         private void AddShape(string name, Action<GraphicsPath> build)
         {
+            // A ring: the shape and a copy shrunk to 92% about its centre; the alternate fill leaves the inside open.
             using (GraphicsPath path = new GraphicsPath())
+            using (GraphicsPath inner = new GraphicsPath())
+            using (Matrix m = new Matrix())
             {
                 build(path);
+                build(inner);
+                m.Translate(4, 4);
+                m.Scale(0.92f, 0.92f);
+                inner.Transform(m);
+                path.AddPath(inner, false);
                 _frames.Add(path.PathData);
             }
             lbFrames.Items.Add(MultiLanguage.GetContorlText(name));

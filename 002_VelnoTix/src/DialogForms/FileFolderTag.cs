@@ -15,7 +15,7 @@ namespace VelnoTix.DialogForms
     {
         public ItemType ItemType { get; }
         public string Path { get; }
-        public string AliasName { get; }
+        public string AliasName { get; set; }
 
         public FileFolderTag(ItemType itemType, string path, string aliasName = null)
         {

@@ -364,7 +364,7 @@ namespace VelnoTix.DialogForms
                                 catch
                                 {
                                 }
-                                if (MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.PageBackground.Orientation == LibCore.DrawObjects.Orientation.Horizontal)
+                                if (MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.PageBackground.Orientation == Vellevia.LibCore.DrawObjects.Orientation.Horizontal)
                                 {
                                     MainForm.Instance.paintToolbarGroupPage.tsbHorizontal.Checked=true;
                                     MainForm.Instance.paintToolbarGroupPage.tsbVertical.Checked = false;
@@ -513,7 +513,7 @@ namespace VelnoTix.DialogForms
                                 _currentPrinter = project.PrinterSerie.PrinterSerie;
                             }
 
-                            if (_PageBackgroundOrientation == LibCore.DrawObjects.Orientation.Horizontal)
+                            if (_PageBackgroundOrientation == Vellevia.LibCore.DrawObjects.Orientation.Horizontal)
                             {
                                 MainForm.Instance.paintToolbarGroupPage.tsbHorizontal.Checked = true;
                                 MainForm.Instance.paintToolbarGroupPage.tsbVertical.Checked = false;
@@ -2022,7 +2022,7 @@ namespace VelnoTix.DialogForms
                     if (!string.IsNullOrEmpty(_templateId))
                     {
                         string _lableKind = "";
-                        PrinterManager.GetLabelKind(_templateId,new PrinterSerieVO() { PrinterSerie = _currentPrinter },out _lableKind, out _selectLabel);
+                        PrinterManager.GetLabelKind(_templateId,new PrinterSerieVO() { PrinterSerie = _currentPrinter },ref _lableKind, ref _selectLabel);
                         for (int i = 0; i < this.lvLabelKinds.Items.Count; i++)
                         {
                             if (MultiLanguage.GetContorlText(_lableKind) == this.lvLabelKinds.Items[i].Text)

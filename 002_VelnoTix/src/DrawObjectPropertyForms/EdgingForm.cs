@@ -1,15 +1,9 @@
 using System.Windows.Forms;
 using VelnoTix.DialogForms;
+using Vellevia.Utils;
 
 namespace VelnoTix.DrawObjectPropertyForms
 {
-    /// <summary>How the cut outline follows a selected object: Normal keeps the object's own shape, Outline follows its drawn outline.</summary>
-    public enum DrawingObjectMode
-    {
-        Normal,
-        Outline
-    }
-
     /// <summary>
     /// Edging (cut frame) settings: margin in mm around the selected objects (Widen, in drawing units) and the outline mode.
     /// </summary>
