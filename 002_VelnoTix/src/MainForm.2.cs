@@ -75,7 +75,7 @@ namespace VelnoTix
         #endregion
 
         public bool isNewDIY = false;
-        public HCreatePrintHelper.ProgrammingLanguage PrinterProgrammingLanguage = HCreatePrintHelper.ProgrammingLanguage.None;
+        public HCreatePrintHelper.ProgrammingLanguage PrinterProgrammingLanguage = HCreatePrintHelper.ProgrammingLanguage.NONE;
         public int CodePage = 0;
         public string SystemPrintDevice = "";
         private int readLabelWorkerRunning = 0;
@@ -374,7 +374,7 @@ namespace VelnoTix
                 float RibbonMargin = 0f;
                 DevPath = "";
                 tsblblPrintName.Text = "";
-                PrinterProgrammingLanguage = HCreatePrintHelper.ProgrammingLanguage.None;
+                PrinterProgrammingLanguage = HCreatePrintHelper.ProgrammingLanguage.NONE;
                 List<String> devpaths = new List<string>();
                 devpaths.AddRange(HidUsbCtrlFunc.GetDevPaths());
                 devpaths.AddRange(UsbCtrlFunc.GetDevPaths());
