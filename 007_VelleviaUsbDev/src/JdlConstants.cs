@@ -9,22 +9,6 @@ namespace Vellevia.UsbDev {
         HorizontalAndVertical
     }
 
-    /// <summary>
-    /// Stored as a byte; the order of the members sets their numeric values, starting at zero.
-    /// </summary>
-    public enum RibLabColor : byte {
-        Orange,
-        Transparent,
-        White,
-        Black,
-        Red,
-        Blue,
-        Yellow,
-        Green,
-        Pink,
-        Silver
-    }
-
     [Serializable]
     public enum FullCutOption {
         None,

@@ -3,12 +3,11 @@ using Vellevia.UsbDev;
 
 namespace Vellevia.UsbDev
 {
+    // Moved here from UsbDev's JdlConstants.cs: PrinterManager's colour mapping needs it in LibCore.
     /// <summary>
-    /// 碳带/标签颜色编号（按字节存储，成员顺序即编号，从 0 开始）。
-    /// PrinterManager 的颜色换算要用它，所以放在 LibCore；UsbDev 的 JdlConstants.cs 里是同一枚举的重复
+    /// Stored as a byte; the order of the members sets their numeric values, starting at zero.
     /// </summary>
-    public enum RibLabColor : byte
-    {
+    public enum RibLabColor : byte {
         Orange,
         Transparent,
         White,
