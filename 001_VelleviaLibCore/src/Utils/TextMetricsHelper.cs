@@ -145,6 +145,8 @@ namespace Vellevia.LibCore.Utils
         {
             // 获取设备上下文
             IntPtr hdc = g.GetHdc();
+            try
+            {
             // ToHfont creates a new GDI font that this method owns. The old font must be selected
             // back into the DC before DeleteObject, because a font still selected cannot be
             // deleted.
@@ -162,6 +164,13 @@ namespace Vellevia.LibCore.Utils
             g.ReleaseHdc(hdc);
 
             return size.cx;
+            }
+            catch (TypeLoadException)
+            {
+                // No gdi32 (Mono on Linux): the DC is handed back and GDI+ measures instead.
+                g.ReleaseHdc(hdc);
+                return g.MeasureString(text, font, PointF.Empty, StringFormat.GenericTypographic).Width;
+            }
         }
     }
 }

@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Text;
+using Vellevia.LibCore;
+using Vellevia.UsbDev;
+using Xunit;
+
+namespace Vellevia.Tests
+{
+    public class PrinterLanguageTests
+    {
+        static PrintConfig Label(params object[] layers) => new PrintConfig
+        {
+            PageWidth = 50, PageHeight = 30, DPIX = 8, DPIY = 8, Gap = 3, Copy = 1,
+            Layers = new List<object>(layers),
+        };
+
+        static TextLayerConfig Text(string content) => new TextLayerConfig
+        {
+            Content = content, FontName = "Arial", FontSize = 10, X = 2, Y = 2, Width = 30, Height = 8,
+            ContentColor = Color.Black, Var = "",
+        };
+
+        static string Zpl(IEnumerable<byte> bytes) => Encoding.UTF8.GetString(new List<byte>(bytes).ToArray());
+
+        [Fact]
+        public void ZplJobCarriesTheLabelsTextBetweenStartAndEnd()
+        {
+            var zpl = new PrintDriver_ZPL { printSettingConfig = Label(Text("HELLO 123")) };
+            string job = Zpl(zpl.HCreatePrint());
+            Assert.StartsWith("^XA", job);
+            Assert.Contains("HELLO 123", job);
+            Assert.Contains("^PQ1,", job);
+            Assert.EndsWith("^XZ" + System.Environment.NewLine, job);
+        }
+
+        [Fact]
+        public void ZplSettingsGiveSizeInDotsAndThePaperSensor()
+        {
+            var config = Label();
+            config.PaperType = 0; // continuous
+            string settings = Zpl(new PrintDriver_ZPL { printSettingConfig = config }.HCreatePrintSetting());
+            Assert.Contains("^PW400", settings);
+            Assert.Contains("^LL240", settings);
+            Assert.Contains("^MNN,0", settings);
+
+            config.PaperType = (Vellevia.LibCore.DrawObjects.PageBackgrounds.PaperType)1; // die-cut: gap sensing
+            settings = Zpl(new PrintDriver_ZPL { printSettingConfig = config }.HCreatePrintSetting());
+            Assert.Contains("^MNW,3", settings);
+        }
+
+        [Fact]
+        public void EmptyLabelGivesNoFieldsButStillEndsTheJob()
+        {
+            string job = Zpl(new PrintDriver_ZPL { printSettingConfig = Label() }.HCreatePrint());
+            Assert.DoesNotContain("^XA", job);
+            Assert.Contains("^XZ", job);
+        }
+    }
+}
