@@ -121,7 +121,7 @@ namespace Vellevia.UsbDev
 								TerminalPackageName = ShareMemery.PackageName,
 								TerminalVerNo = ShareMemery.Version
 							};
-							if (ShareMemery.Location.content != null)
+							if (ShareMemery.Location.result != null)
 							{
 								fvp.Area = ShareMemery.PCUserAction.Area;
 								fvp.City = ShareMemery.PCUserAction.City;

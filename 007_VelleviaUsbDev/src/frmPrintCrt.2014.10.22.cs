@@ -29,7 +29,7 @@ namespace Vellevia.UsbDev
                 // cannot abort the job from the worker thread.
                 base.BeginInvoke(this.updateBtn, new object[]
                 {
-                    MultiLanguage.GetContorlText(this.CLOSE)
+                    MultiLanguage.GetContorlText(CLOSE)
                 });
             }
             catch
@@ -287,7 +287,7 @@ namespace Vellevia.UsbDev
                                 {
                                     base.BeginInvoke(this.updateBtn, new object[]
                                     {
-                                        MultiLanguage.GetContorlText(this.STOP)
+                                        MultiLanguage.GetContorlText(STOP)
                                     });
                                 }
                                 catch
@@ -325,7 +325,7 @@ namespace Vellevia.UsbDev
                                         {
                                             base.BeginInvoke(this.updateBtn, new object[]
                                             {
-                                                MultiLanguage.GetContorlText(this.CLOSE)
+                                                MultiLanguage.GetContorlText(CLOSE)
                                             });
                                         }
                                         catch
@@ -344,7 +344,7 @@ namespace Vellevia.UsbDev
                                 {
                                     base.BeginInvoke(this.updateBtn, new object[]
                                     {
-                                        MultiLanguage.GetContorlText(this.CLOSE)
+                                        MultiLanguage.GetContorlText(CLOSE)
                                     });
                                 }
                                 catch
@@ -479,7 +479,7 @@ namespace Vellevia.UsbDev
                                         {
                                             base.BeginInvoke(this.updateBtn, new object[]
                                             {
-                                                MultiLanguage.GetContorlText(this.CLOSE)
+                                                MultiLanguage.GetContorlText(CLOSE)
                                             });
                                         }
                                         catch
@@ -493,7 +493,7 @@ namespace Vellevia.UsbDev
                                         {
                                             base.BeginInvoke(this.updateBtn, new object[]
                                             {
-                                                MultiLanguage.GetContorlText(this.STOP)
+                                                MultiLanguage.GetContorlText(STOP)
                                             });
                                         }
                                         catch
@@ -511,7 +511,7 @@ namespace Vellevia.UsbDev
                                                     {
                                                         base.BeginInvoke(this.updateBtn, new object[]
                                                         {
-                                                            MultiLanguage.GetContorlText(this.CLOSE)
+                                                            MultiLanguage.GetContorlText(CLOSE)
                                                         });
                                                     }
                                                     catch
@@ -536,7 +536,7 @@ namespace Vellevia.UsbDev
                                                     {
                                                         base.BeginInvoke(this.updateBtn, new object[]
                                                         {
-                                                            MultiLanguage.GetContorlText(this.CLOSE)
+                                                            MultiLanguage.GetContorlText(CLOSE)
                                                         });
                                                     }
                                                     catch
@@ -570,7 +570,7 @@ namespace Vellevia.UsbDev
                                                 {
                                                     base.BeginInvoke(this.updateBtn, new object[]
                                                     {
-                                                        MultiLanguage.GetContorlText(this.CLOSE)
+                                                        MultiLanguage.GetContorlText(CLOSE)
                                                     });
                                                 }
                                                 catch
@@ -588,7 +588,7 @@ namespace Vellevia.UsbDev
                                         {
                                             base.BeginInvoke(this.updateBtn, new object[]
                                             {
-                                                MultiLanguage.GetContorlText(this.CLOSE)
+                                                MultiLanguage.GetContorlText(CLOSE)
                                             });
                                         }
                                         catch
@@ -715,7 +715,7 @@ namespace Vellevia.UsbDev
                         {
                             base.BeginInvoke(this.updateBtn, new object[]
                             {
-                                MultiLanguage.GetContorlText(this.CLOSE)
+                                MultiLanguage.GetContorlText(CLOSE)
                             });
                         }
                         catch
@@ -732,7 +732,7 @@ namespace Vellevia.UsbDev
                             {
                                 base.BeginInvoke(this.updateBtn, new object[]
                                 {
-                                    MultiLanguage.GetContorlText(this.CLOSE)
+                                    MultiLanguage.GetContorlText(CLOSE)
                                 });
                             }
                             catch
@@ -769,7 +769,7 @@ namespace Vellevia.UsbDev
                             {
                                 base.BeginInvoke(this.updateBtn, new object[]
                                 {
-                                    MultiLanguage.GetContorlText(this.CLOSE)
+                                    MultiLanguage.GetContorlText(CLOSE)
                                 });
                             }
                             catch
@@ -785,7 +785,7 @@ namespace Vellevia.UsbDev
                             {
                                 base.BeginInvoke(this.updateBtn, new object[]
                                 {
-                                    MultiLanguage.GetContorlText(this.CLOSE)
+                                    MultiLanguage.GetContorlText(CLOSE)
                                 });
                             }
                             catch
@@ -798,7 +798,7 @@ namespace Vellevia.UsbDev
                     {
                         base.BeginInvoke(this.updateBtn, new object[]
                         {
-                            MultiLanguage.GetContorlText(this.CLOSE)
+                            MultiLanguage.GetContorlText(CLOSE)
                         });
                     }
                     catch
@@ -907,7 +907,7 @@ namespace Vellevia.UsbDev
                                 {
                                     base.BeginInvoke(this.updateBtn, new object[]
                                     {
-                                        MultiLanguage.GetContorlText(this.STOP)
+                                        MultiLanguage.GetContorlText(STOP)
                                     });
                                 }
                                 catch
@@ -926,7 +926,7 @@ namespace Vellevia.UsbDev
                                         {
                                             base.BeginInvoke(this.updateBtn, new object[]
                                             {
-                                                MultiLanguage.GetContorlText(this.CLOSE)
+                                                MultiLanguage.GetContorlText(CLOSE)
                                             });
                                         }
                                         catch
@@ -951,7 +951,7 @@ namespace Vellevia.UsbDev
                                     {
                                         base.BeginInvoke(this.updateBtn, new object[]
                                         {
-                                            MultiLanguage.GetContorlText(this.CLOSE)
+                                            MultiLanguage.GetContorlText(CLOSE)
                                         });
                                     }
                                     catch
@@ -1014,7 +1014,7 @@ namespace Vellevia.UsbDev
                                     {
                                         base.BeginInvoke(this.updateBtn, new object[]
                                         {
-                                            MultiLanguage.GetContorlText(this.CLOSE)
+                                            MultiLanguage.GetContorlText(CLOSE)
                                         });
                                     }
                                     catch
@@ -1039,7 +1039,7 @@ namespace Vellevia.UsbDev
                             {
                                 base.BeginInvoke(this.updateBtn, new object[]
                                 {
-                                    MultiLanguage.GetContorlText(this.STOP)
+                                    MultiLanguage.GetContorlText(STOP)
                                 });
                             }
                             catch
@@ -1056,7 +1056,7 @@ namespace Vellevia.UsbDev
                                 {
                                     base.BeginInvoke(this.updateBtn, new object[]
                                     {
-                                        MultiLanguage.GetContorlText(this.CLOSE)
+                                        MultiLanguage.GetContorlText(CLOSE)
                                     });
                                 }
                                 catch
@@ -1076,7 +1076,7 @@ namespace Vellevia.UsbDev
                                 {
                                     base.BeginInvoke(this.updateBtn, new object[]
                                     {
-                                        MultiLanguage.GetContorlText(this.CLOSE)
+                                        MultiLanguage.GetContorlText(CLOSE)
                                     });
                                 }
                                 catch
@@ -1128,7 +1128,7 @@ namespace Vellevia.UsbDev
                             {
                                 base.BeginInvoke(this.updateBtn, new object[]
                                 {
-                                    MultiLanguage.GetContorlText(this.CLOSE)
+                                    MultiLanguage.GetContorlText(CLOSE)
                                 });
                             }
                             catch
@@ -1198,7 +1198,7 @@ namespace Vellevia.UsbDev
                             {
                                 base.BeginInvoke(this.updateBtn, new object[]
                                 {
-                                    MultiLanguage.GetContorlText(this.CLOSE)
+                                    MultiLanguage.GetContorlText(CLOSE)
                                 });
                             }
                             catch
@@ -1263,7 +1263,7 @@ namespace Vellevia.UsbDev
                     {
                         base.BeginInvoke(this.updateBtn, new object[]
                         {
-                            MultiLanguage.GetContorlText(this.CLOSE)
+                            MultiLanguage.GetContorlText(CLOSE)
                         });
                     }
                     catch
