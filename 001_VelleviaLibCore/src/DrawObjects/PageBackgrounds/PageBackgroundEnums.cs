@@ -213,6 +213,18 @@ namespace Vellevia.LibCore.DrawObjects.PageBackgrounds
         Wrap = 165,
         Wrist = 166,
         XB34 = 167,
+        普通标签纸 = 168,
+        不干胶纸 = 169,
+        一般 = 170,
+        除草 = 171,
+        除味 = 172,
+        除尘 = 173,
+        镜头纸 = 174,
+        收缩 = 175,
+        哑银 = 176,
+        超粘 = 177,
+        亚银 = 178,
+        透明 = 179,
     }
 
     /// <summary>
