@@ -63,6 +63,7 @@ namespace Vellevia.LibCore
         Transparent = None,
         LineDriverNull = None,
         无 = None,
+        initial = None,
     }
 
     /// <summary>

@@ -361,7 +361,7 @@ namespace VelnoTix
                             {
                                 // dpi goes in holding the drawing area's DPI and may be
                                 // overwritten by the printer's value.
-                                readOk = printCrt.GetMatSpecail(printer, ref kind, ref model, ref matFlag, ref dpi, ref matInfo);
+                                readOk = printCrt.GetMatSpecail(printer, out kind, out model, out matFlag, out dpi, out matInfo);
                                 if (readOk)
                                 {
                                     if (!kindCurrent.Equals(kind) || !modelCurrent.Equals(model))

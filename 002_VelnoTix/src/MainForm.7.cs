@@ -61,7 +61,7 @@ namespace VelnoTix
                         return;
                     // 查找耗材型号 用户输入型号 ....结束
 
-                    int errorCode = deviceCrtForm.SetExemption(matId, ref errorDesc);
+                    int errorCode = deviceCrtForm.SetExemption(matId, out errorDesc);
                     // SetExemption reuses errorDesc by ref, so its text may still hold whatever
                     // CheckExemptionState left there.
                     if (errorCode == 0)

@@ -24,9 +24,10 @@ namespace Vellevia.LibCore.DrawObjects
 		public string ReferencedVariableName { get; set; } = "";
 
 		/// <summary>
-		/// 绑定数据表时所用的行号
+		/// 绑定数据表时所用的行号：the other version's name for RowIndex, which BindDbData reads
 		/// </summary>
-		public int DataGridViewRowIndex { get; set; } = 0;
+		[JsonIgnore]
+		public int DataGridViewRowIndex { get => RowIndex; set => RowIndex = value; }
 
 		/// <summary>
 		/// 打印时绑定的数据表格（与 DataGridViewRowIndex 一起给出当前行，不保存）

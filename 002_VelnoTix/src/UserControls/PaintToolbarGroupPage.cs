@@ -690,7 +690,7 @@ namespace VelnoTix.UserControls
                 using (frmLibUsbPrintCrt frmusbprint = new frmLibUsbPrintCrt(MainForm.Instance.DevPath))
                 {
                     bool nResult;
-                    nResult = frmusbprint.GetMatSpecail(tmpseries, ref sType, ref sID, ref bBoolean, ref fOffset, ref strError);  //调用并获取打印机的材料
+                    nResult = frmusbprint.GetMatSpecail(tmpseries, out sType, out sID, out bBoolean, out fOffset, out strError);  //调用并获取打印机的材料
                     if (nResult)
                     {
                         SetSelectedPageModel(sType, sID);

@@ -938,7 +938,7 @@ namespace VelnoTix.LansaVio.UserControls
             string labelName = "";
 
             bool isdone = false;
-            bool ret = frm.GetMatSpecail(printerSeries, out labelKind, out labelName, out isdone, out errInfo);
+            bool ret = frm.GetMatSpecail(printerSeries, out labelKind, out labelName, out isdone, out _, out errInfo);
 
             // An empty label name means nothing usable was read, whatever the return value.
             if (string.IsNullOrEmpty(labelName))
