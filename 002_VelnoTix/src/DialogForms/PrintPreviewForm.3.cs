@@ -198,7 +198,7 @@ namespace VelnoTix.DialogForms
                                     // truncates to 40. A length is added only when an image was
                                     // produced.
                                     int addTail = 0;
-                                    if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.landscape)
+                                    if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                                     {
                                         addTail = (int)(paperBounds.Height / this.DPI + 0.5);
                                     }
@@ -308,15 +308,15 @@ namespace VelnoTix.DialogForms
                                         }
                                         else if (obj is DrawBarCode)
                                         {
-                                            DrawBarCode drawBarCode = obj as DrawBarCode;
-                                            if (drawBarCode.IsBdExcel)
+                                            DrawBarCode barCodeItem = obj as DrawBarCode;
+                                            if (barCodeItem.IsBdExcel)
                                             {
-                                                drawBarCode.RowIndex = rowIndex;
-                                                drawBarCode.BindDbData(pageVO.IncludeTitle, 0);
+                                                barCodeItem.RowIndex = rowIndex;
+                                                barCodeItem.BindDbData(pageVO.IncludeTitle, 0);
                                                 //更新集合后面步骤取从集合取值
                                                 //更新集合后面步骤取从集合取值
-                                                pageVO.Items[elemIndex].Json = Newtonsoft.Json.JsonConvert.SerializeObject(drawBarCode, this.jsonSerializerSettings);
-                                                this._currentPageGraphics.Add(drawBarCode);
+                                                pageVO.Items[elemIndex].Json = Newtonsoft.Json.JsonConvert.SerializeObject(barCodeItem, this.jsonSerializerSettings);
+                                                this._currentPageGraphics.Add(barCodeItem);
                                             }
                                             else
                                             {
@@ -366,7 +366,7 @@ namespace VelnoTix.DialogForms
                                     {
                                         printImageList.Add(image);
                                         int addTail = 0;
-                                        if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.landscape)
+                                        if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                                         {
                                             addTail = (int)(paperBounds.Height / this.DPI + 0.5);
                                         }
@@ -394,7 +394,7 @@ namespace VelnoTix.DialogForms
                                     _pageTapLengths.RemoveAt(0); // 去除单张长度
                                     printImageList.Add(image);
                                     int addTail = 0;
-                                    if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.landscape)
+                                    if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                                     {
                                         addTail = (int)(paperBounds.Height / this.DPI + 0.5);
                                     }
@@ -548,7 +548,7 @@ namespace VelnoTix.DialogForms
                                         {
                                             printImageList.Add(image);
                                             int addTail = 0;
-                                            if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.landscape)
+                                            if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                                             {
                                                 addTail = (int)(paperBounds.Height / this.DPI + 0.5);
                                             }
@@ -891,7 +891,7 @@ namespace VelnoTix.DialogForms
                                                 int addTail = 0;
 
                                                 //每张打印图片的长度
-                                                if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.landscape)
+                                                if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                                                 {
                                                     {
                                                         addTail = (int)(paperBounds.Height / this.DPI + 0.5);

@@ -761,7 +761,7 @@ namespace VelnoTix.DialogForms
             // A null model falls back to 1 column and a gap of 0.
             var model = JsonConvert.DeserializeObject<GeneralModel>(drawArea.PageModel.ModelJson);
             // A missing model and a column count of 0 both display 1.
-            nuddiecutCount.Value = model == null ? 1 : model.ColumnCount == 0 ? 1 : model.ColumnCount;
+            nuddiecutCount.Value = (decimal)(model == null ? 1 : model.ColumnCount == 0 ? 1 : model.ColumnCount);
             cmbdirect.SelectedIndex = drawArea.PageModel.DiecutDirect;
 
             chkdiecutSame.Checked = CurrentSettings.DieCutSame;
@@ -779,7 +779,7 @@ namespace VelnoTix.DialogForms
             {
                 radioRIBBONOFF.Checked = true;
             }
-            nuddiecutGap.Value = model == null ? 0 : model.ColumnGap;
+            nuddiecutGap.Value = (decimal)(model == null ? 0 : model.ColumnGap);
 
             // This overrides the direction taken from the page model above, so the saved setting
             // wins. It must be 0 or 1 to match the two items in cmbdirect.

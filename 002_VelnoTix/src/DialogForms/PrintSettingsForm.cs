@@ -251,26 +251,26 @@ namespace VelnoTix.DialogForms
                     // ±3 mm vertical and ±12 mm horizontal. Dpi must not be zero, because the
                     // float division gives infinity and the decimal cast throws. NumericUpDown
                     // clamps a restored value that falls outside the new range.
-                    this.nudVOffset.Maximum = (decimal) (24f / this.CurrentSettings.Dpi);
-                    this.nudVOffset.Minimum = (decimal) (-24f / this.CurrentSettings.Dpi);
-                    this.nudHOffset.Maximum = (decimal) (96f / this.CurrentSettings.Dpi);
-                    this.nudHOffset.Minimum = (decimal) (-96f / this.CurrentSettings.Dpi);
+                    this.nudVOffset.Maximum = (decimal) (24f / CurrentSettings.Dpi);
+                    this.nudVOffset.Minimum = (decimal) (-24f / CurrentSettings.Dpi);
+                    this.nudHOffset.Maximum = (decimal) (96f / CurrentSettings.Dpi);
+                    this.nudHOffset.Minimum = (decimal) (-96f / CurrentSettings.Dpi);
                 }
                 else
                 {
-                    this.nudHOffset.Maximum = (decimal) (24f / this.CurrentSettings.Dpi);
-                    this.nudHOffset.Minimum = (decimal) (-24f / this.CurrentSettings.Dpi);
+                    this.nudHOffset.Maximum = (decimal) (24f / CurrentSettings.Dpi);
+                    this.nudHOffset.Minimum = (decimal) (-24f / CurrentSettings.Dpi);
                     // On a non-TP20 device, DIY support widens the vertical range from ±12 to ±48
                     // dots.
                     if (UsbCtrlFunc.IsSupportDIY(this._strDevPath))
                     {
-                        this.nudVOffset.Maximum = (decimal) (48f / this.CurrentSettings.Dpi);
-                        this.nudVOffset.Minimum = (decimal) (-48f / this.CurrentSettings.Dpi);
+                        this.nudVOffset.Maximum = (decimal) (48f / CurrentSettings.Dpi);
+                        this.nudVOffset.Minimum = (decimal) (-48f / CurrentSettings.Dpi);
                     }
                     else
                     {
-                        this.nudVOffset.Maximum = (decimal) (12f / this.CurrentSettings.Dpi);
-                        this.nudVOffset.Minimum = (decimal) (-12f / this.CurrentSettings.Dpi);
+                        this.nudVOffset.Maximum = (decimal) (12f / CurrentSettings.Dpi);
+                        this.nudVOffset.Minimum = (decimal) (-12f / CurrentSettings.Dpi);
                     }
                 }
                 if ((UsbCtrlFunc.IsSupportPrtbc(this._strDevPath) && (MultiLanguage.DefaultLanguage == "Chinese")))
@@ -281,26 +281,26 @@ namespace VelnoTix.DialogForms
             else if (_currentPrinter == PrinterSeries.TP3000A|| _currentPrinter == PrinterSeries.GT380)
             {
                 this.lblUsbCableHint.Visible = string.IsNullOrEmpty(this._strDevPath);
-                this.nudHOffset.Maximum = (decimal)(8f / this.CurrentSettings.Dpi);
-                this.nudHOffset.Minimum = (decimal)(-8f / this.CurrentSettings.Dpi);
-                this.nudVOffset.Maximum = (decimal)(5f / this.CurrentSettings.Dpi);
-                this.nudVOffset.Minimum = (decimal)(-5f / this.CurrentSettings.Dpi);
+                this.nudHOffset.Maximum = (decimal)(8f / CurrentSettings.Dpi);
+                this.nudHOffset.Minimum = (decimal)(-8f / CurrentSettings.Dpi);
+                this.nudVOffset.Maximum = (decimal)(5f / CurrentSettings.Dpi);
+                this.nudVOffset.Minimum = (decimal)(-5f / CurrentSettings.Dpi);
             }
             else if (_currentPrinter == PrinterSeries.KPSpeedMin)
             {
                 this.lblUsbCableHint.Visible = string.IsNullOrEmpty(this._strDevPath);
-                this.nudHOffset.Maximum = (decimal)(8f / this.CurrentSettings.Dpi);
-                this.nudHOffset.Minimum = (decimal)(-8f / this.CurrentSettings.Dpi);
-                this.nudVOffset.Maximum = (decimal)(8f / this.CurrentSettings.Dpi);
-                this.nudVOffset.Minimum = (decimal)(-8f / this.CurrentSettings.Dpi);
+                this.nudHOffset.Maximum = (decimal)(8f / CurrentSettings.Dpi);
+                this.nudHOffset.Minimum = (decimal)(-8f / CurrentSettings.Dpi);
+                this.nudVOffset.Maximum = (decimal)(8f / CurrentSettings.Dpi);
+                this.nudVOffset.Minimum = (decimal)(-8f / CurrentSettings.Dpi);
             }
              else if (_currentPrinter == PrinterSeries.KP699)
             {
                 this.lblUsbCableHint.Visible = string.IsNullOrEmpty(this._strDevPath);
-                this.nudHOffset.Maximum = (decimal)(12f / this.CurrentSettings.Dpi);
-                this.nudHOffset.Minimum = (decimal)(-12f / this.CurrentSettings.Dpi);
-                this.nudVOffset.Maximum = (decimal)(12f / this.CurrentSettings.Dpi);
-                this.nudVOffset.Minimum = (decimal)(-12f / this.CurrentSettings.Dpi);
+                this.nudHOffset.Maximum = (decimal)(12f / CurrentSettings.Dpi);
+                this.nudHOffset.Minimum = (decimal)(-12f / CurrentSettings.Dpi);
+                this.nudVOffset.Maximum = (decimal)(12f / CurrentSettings.Dpi);
+                this.nudVOffset.Minimum = (decimal)(-12f / CurrentSettings.Dpi);
             }
             // Cut depth can be edited only on TP20, Kt3X and GP3120TNU. The GP3120TNU block
             // re-enables it and raises its maximum.
@@ -594,16 +594,16 @@ namespace VelnoTix.DialogForms
                 this.cmbCutType.Items.Clear();
                 this.cmbCutType.Items.AddRange(new string[] { MultiLanguage.GetContorlText("无"), MultiLanguage.GetContorlText("方点"), MultiLanguage.GetContorlText("圆点"), MultiLanguage.GetContorlText("双圆点") });
                 // Any CutLineType other than NONE, SQUARE or CIRCULAR maps to the last entry.
-                if (this.CurrentSettings.CutLineType == CutLineType.NONE)
+                if (CurrentSettings.CutLineType == CutLineType.NONE)
                 {
                     this.cmbCutType.SelectedIndex = 0;
 
                 }
-                else if (this.CurrentSettings.CutLineType == CutLineType.SQUARE)
+                else if (CurrentSettings.CutLineType == CutLineType.SQUARE)
                 {
                     this.cmbCutType.SelectedIndex = 1;
                 }
-                else if (this.CurrentSettings.CutLineType == CutLineType.CIRCULAR)
+                else if (CurrentSettings.CutLineType == CutLineType.CIRCULAR)
                 {
                     this.cmbCutType.SelectedIndex = 2;
                 }

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using System.Data;
+using Vellevia.LibCore.CloudModels;
+using Vellevia.LibCore.DrawObjects;
+using Xunit;
+
+namespace Vellevia.Tests
+{
+    public class DataBindingTests
+    {
+        [Fact]
+        public void TextBindsTheRowAndColumnOfTheImportedSheet()
+        {
+            var sheet = new DataTable();
+            sheet.Columns.Add("Name");
+            sheet.Columns.Add("Code");
+            sheet.Rows.Add("名称", "编码");
+            sheet.Rows.Add("Bolt", "B-001");
+            sheet.Rows.Add("Nut", "N-002");
+            ShareMemery.PrintExcel = new PrintExcelModel { ExcelData = sheet };
+
+            var text = new DrawText();
+            text.InitText("placeholder");
+            text.DataGridViewColumnIndexList = new List<int> { 1 };
+            text.DataGridViewRowIndex = 2;
+            text.BindDbData(false);
+            Assert.Equal("N-002", text.Text.TrimEnd((char)0));
+
+            text.RowIndex = 1;
+            text.BindDbData(true);
+            Assert.Equal("编码：B-001", text.Text.TrimEnd((char)0));
+        }
+    }
+}
