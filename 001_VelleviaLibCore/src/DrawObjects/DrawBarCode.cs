@@ -848,7 +848,7 @@ namespace Vellevia.LibCore.DrawObjects
         /// 根据excel内容显示条码值
         /// </summary>
         /// <param name="includeTitle"></param>
-        public override void BindDbData(bool includeTitle, int length = 0)
+        public override void BindDbData(bool includeTitle = false, int length = 0)
         {
             string content = "";
             // Without a column mapping there is nothing to bind, so Content is left as it was.

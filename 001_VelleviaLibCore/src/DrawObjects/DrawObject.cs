@@ -317,7 +317,7 @@ namespace Vellevia.LibCore.DrawObjects
 		}
 
 		// 绑定Excel数据
-		public virtual void BindDbData(bool includeTitle, int length = 0)
+		public virtual void BindDbData(bool includeTitle = false, int length = 0)
 		{
 
 		}

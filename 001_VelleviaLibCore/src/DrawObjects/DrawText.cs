@@ -271,7 +271,7 @@ namespace Vellevia.LibCore.DrawObjects {
         /// <summary>
         /// bind db data
         /// </summary>
-        public override void BindDbData(bool includeTitle, int length = 0) {
+        public override void BindDbData(bool includeTitle = false, int length = 0) {
             string text = "";
             if (DataGridViewColumnIndexList == null)
                 return;

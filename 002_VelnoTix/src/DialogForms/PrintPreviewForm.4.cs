@@ -201,11 +201,11 @@ namespace VelnoTix.DialogForms
                                 bar.InitBitmap();
                                 // Code128 and QRCode map to fixed codes; every other format takes
                                 // its code from GetZPLCodeType.
-                                if (bar.BarcodeFormat == Vellevia.LibCore.DrawObjects.Enums.BarcodeFormat.Code128)
+                                if (bar.BarcodeFormat == ZXing.BarcodeFormat.CODE_128)
                                 {
                                     barcode.CodeType = 0;
                                 }
-                                else if (bar.BarcodeFormat == Vellevia.LibCore.DrawObjects.Enums.BarcodeFormat.QRCode)
+                                else if (bar.BarcodeFormat == ZXing.BarcodeFormat.QR_CODE)
                                 {
                                     barcode.CodeType = 87;
                                 }
@@ -402,11 +402,11 @@ namespace VelnoTix.DialogForms
                                                 barcode.LayerNumber = 1;
                                                 barcode.Content = drawText.BindDbDataStr(page.IncludeTitle, 0);
                                                 drawText.InitBitmap();
-                                                if (drawText.BarcodeFormat == Vellevia.LibCore.DrawObjects.Enums.BarcodeFormat.Code128)
+                                                if (drawText.BarcodeFormat == ZXing.BarcodeFormat.CODE_128)
                                                 {
                                                     barcode.CodeType = 0;
                                                 }
-                                                else if (drawText.BarcodeFormat == Vellevia.LibCore.DrawObjects.Enums.BarcodeFormat.QRCode)
+                                                else if (drawText.BarcodeFormat == ZXing.BarcodeFormat.QR_CODE)
                                                 {
                                                     barcode.CodeType = 87;
                                                 }
@@ -797,11 +797,11 @@ namespace VelnoTix.DialogForms
                                     barcode.LayerName = "条形码";
                                     barcode.LayerNumber = 1;
                                     barcode.Content = bar.Content;
-                                    if (bar.BarcodeFormat == Vellevia.LibCore.DrawObjects.Enums.BarcodeFormat.Code128)
+                                    if (bar.BarcodeFormat == ZXing.BarcodeFormat.CODE_128)
                                     {
                                         barcode.CodeType = 0;
                                     }
-                                    else if (bar.BarcodeFormat == Vellevia.LibCore.DrawObjects.Enums.BarcodeFormat.QRCode)
+                                    else if (bar.BarcodeFormat == ZXing.BarcodeFormat.QR_CODE)
                                     {
                                         barcode.CodeType = 87;
                                     }
@@ -1227,11 +1227,11 @@ namespace VelnoTix.DialogForms
                                                     barcode.LayerName = "条形码";
                                                     barcode.LayerNumber = 1;
                                                     barcode.Content = drawText.BindDbDataStr(page.IncludeTitle, 0);
-                                                    if (drawText.BarcodeFormat == Vellevia.LibCore.DrawObjects.Enums.BarcodeFormat.Code128)
+                                                    if (drawText.BarcodeFormat == ZXing.BarcodeFormat.CODE_128)
                                                     {
                                                         barcode.CodeType = 0;
                                                     }
-                                                    else if (drawText.BarcodeFormat == Vellevia.LibCore.DrawObjects.Enums.BarcodeFormat.QRCode)
+                                                    else if (drawText.BarcodeFormat == ZXing.BarcodeFormat.QR_CODE)
                                                     {
                                                         barcode.CodeType = 87;
                                                     }

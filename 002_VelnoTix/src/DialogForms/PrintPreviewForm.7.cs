@@ -496,7 +496,7 @@ namespace VelnoTix.DialogForms
                     {
                         int offset = Math.Min(Math.Abs(paperBounds.Width - paperAvailableBounds.Width), 2);
                         resizeImage = Vellevia.Utils.UICommonUtil.BuildSlicedPrintImage(paperAvailableBounds, offset,
-                            (g, sliceWorld) => BuildImage(g, null, sliceWorld), maxPrint);
+                            (g, sliceWorld) => DrawPageGraphics(g, null, sliceWorld), maxPrint);
                     }
                     else
                     {
@@ -505,7 +505,7 @@ namespace VelnoTix.DialogForms
                             using (var g = Graphics.FromImage(bitmap))
                             {
                                 g.FillRectangle(Brushes.White, paperBounds);
-                                BuildImage(g, bitmap, RectangleF.Empty);
+                                DrawPageGraphics(g, bitmap, RectangleF.Empty);
                             }
 
                             // Adds up to 2 px when the paper is wider than the available area.

@@ -470,7 +470,7 @@ namespace VelnoTix.DialogForms
                 {
                     var item = JsonConvert.DeserializeObject<DrawObject>(itemVO.Json, jsonSerializerSettings);
 
-                    if (item is DrawObjectGroup)
+                    if (item is DrawGroup)
                     {
                         continue;
                     }

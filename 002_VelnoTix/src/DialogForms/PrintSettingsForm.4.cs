@@ -229,7 +229,7 @@ namespace VelnoTix.DialogForms
 									MainForm.Instance.DevPath = strDevPath;
 									int intType = 0;
 									string devName = "";
-									if (UsbCtrlFunc.GetKP_Type_Name(ShareMemery.PCUserAction.DeviceSn, ref devName, ref intType))
+									if (UsbCtrlFunc.GetKP_Type_Name(ShareMemery.PCUserAction.DeviceSn, out devName, out intType))
 									{
 										MainForm.Instance.tsblblPrintName.Text = MultiLanguage.GetContorlText("当前机型：") + devName;
 									}
@@ -251,7 +251,7 @@ namespace VelnoTix.DialogForms
 									string strMsg = "";
 									int Type = 0;
 
-									if (UsbCtrlFunc.GetBP_Type_Name(ShareMemery.PCUserAction.DeviceSn, ref strMsg, ref Type))
+									if (UsbCtrlFunc.GetBP_Type_Name(ShareMemery.PCUserAction.DeviceSn, out strMsg, out Type))
 									{
 										MainForm.Instance.tsblblPrintName.Text = MultiLanguage.GetContorlText("当前机型：") + strMsg;
 									}
@@ -272,7 +272,7 @@ namespace VelnoTix.DialogForms
 									MainForm.Instance.DevPath = strDevPath;
 									int intType = 0;
 									string devName2 = "";
-									if (UsbCtrlFunc.GetMP_Type_Name(ShareMemery.PCUserAction.DeviceSn, ref devName2, ref intType))
+									if (UsbCtrlFunc.GetMP_Type_Name(ShareMemery.PCUserAction.DeviceSn, out devName2, out intType))
 									{
 										MainForm.Instance.tsblblPrintName.Text = MultiLanguage.GetContorlText("当前机型：") + devName2;
 									}
@@ -508,7 +508,7 @@ namespace VelnoTix.DialogForms
 						int iPort = 0;
 						// A saved DevPath that parses as IP and port is shown as typed text with
 						// no list selection.
-						if (ValidationUtil.IPPortParse(CurrentSettings.DevPath, ref strIP, ref iPort))
+						if (ValidationUtil.IPPortParse(CurrentSettings.DevPath, out strIP, out iPort))
 						{
 							cbbModels.SelectedIndex = -1;
 							cbbModels.Text = CurrentSettings.DevPath;
@@ -604,7 +604,7 @@ namespace VelnoTix.DialogForms
 					// before the dialog opens.
 					if (item.Title == "剪切框")
 					{
-						CurrentSettings.Option.Method = UsbDev.OutputtingMethod.Forward;
+						CurrentSettings.Option.Method = Vellevia.UsbDev.OutputtingMethod.Forward;
 						CurrentSettings.Option.CutPrintableArea = false;
 						break;
 					}
@@ -624,7 +624,7 @@ namespace VelnoTix.DialogForms
 			if (cbbModels.SelectedIndex != -1 && cbbModels.SelectedItem.ToString() != ""&& DevPathList != null &&DevPathList.Count > 0)
 			{
 				_strDevPath = DevPathList[cbbModels.SelectedIndex];
-				PrinterSeries DevSeries = UsbDev.UsbCtrlFunc.GetPrinterSeries(_strDevPath);
+				PrinterSeries DevSeries = Vellevia.UsbDev.UsbCtrlFunc.GetPrinterSeries(_strDevPath);
                 InitCutOption(DevSeries);
 			}
 			else

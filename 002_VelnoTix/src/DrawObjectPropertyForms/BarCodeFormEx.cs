@@ -1985,101 +1985,101 @@ namespace VelnoTix.DrawObjectPropertyForms
                     {
                         case BarcodeFormatEx.CODE128:
                             value = "12345678";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
                         case BarcodeFormatEx.UPCA:
                             value = "12";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
                         case BarcodeFormatEx.EAN14:
                             value = "123456";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 50, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 50, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
 
                         case BarcodeFormatEx.UPC_E0:
                             value = "12345";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
 
                         case BarcodeFormatEx.GS1_CODE128:
                             value = "ABC123";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
                         case BarcodeFormatEx.CODABLOCK_F:
                             value = "A-123(B)";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
                         case BarcodeFormatEx.MICROQR:
                             value = "123456";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
                         case BarcodeFormatEx.PLESSEY:
                             value = "123456";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
                         case BarcodeFormatEx.PLANET:
                             value = "12345";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
 
                         case BarcodeFormatEx.EAN_8:
                             value = "1234567890";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
 
                         case BarcodeFormatEx.EAN_13:
                             value = "123456789";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
 
                         case BarcodeFormatEx.UPC_A_2digit:
                             value = "12345678";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
                         case BarcodeFormatEx.EAN128:
                             value = "1234567890";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
 
                         case BarcodeFormatEx.ISBN:
                             value = "123456";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
 
                         case BarcodeFormatEx.EAN82:
                             value = "12345678900";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
 
                         case BarcodeFormatEx.Postnet:
                             value = "12345";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
                         case BarcodeFormatEx.ITF_14:
                             value = "12345";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
                         case BarcodeFormatEx.PDF417:
                             value = "12345";
                             // These formats use a square 100 x 100 preview instead of the 200 x 50
                             // used by the others.
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 100, 100, BarcodeFormatEx, false, 10f, 0f, 1, true);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 100, 100, BarcodeFormatEx, false, 10f, 0f, 1, true);
                             break;
                         case BarcodeFormatEx.DPD:
                             value = "12345";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
                         case BarcodeFormatEx.MAXCODE:
                             value = "123456";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 100, 100, BarcodeFormatEx, false, 10f, 0f, 1, true);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 100, 100, BarcodeFormatEx, false, 10f, 0f, 1, true);
                             break;
                         case BarcodeFormatEx.DATAMATRIX:
                             value = "123456";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 100, 100, BarcodeFormatEx, false, 10f, 0f, 1, true);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 100, 100, BarcodeFormatEx, false, 10f, 0f, 1, true);
                             break;
                         case BarcodeFormatEx.GS1_DATAMATRIX:
                             value = "123456";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
                         case BarcodeFormatEx.ISBT128:
                             value = "W12340412345600";
@@ -2091,11 +2091,11 @@ namespace VelnoTix.DrawObjectPropertyForms
                             break;
                         case BarcodeFormatEx.AZTEC:
                             value = "10614141999993";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
                         case BarcodeFormatEx.LOGMARS:
                             value = "123456789";
-                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(ref rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
+                            _bitmap = ZintBarcodeGenerator.GenerateBarcode(out rotationAngle, value, 200, 50, BarcodeFormatEx, true, 10f, 0f, 1, false);
                             break;
                     }
 
