@@ -64,6 +64,9 @@ namespace Vellevia.LibCore
         LineDriverNull = None,
         无 = None,
         initial = None,
+        // 新建条码、排列文字时的写法（新对象不带边框，与 None 同值）
+        LightHorizontal = None,
+        Stratchy = None,
     }
 
     /// <summary>

@@ -506,7 +506,8 @@ namespace Vellevia.UsbDev
             TPCL,
             EPS,
             LocalDevice,
-            NONE
+            NONE,
+            HPRTPPLB,//编号接在上面之后（不是产品原有的编号）
         };
     }
 }

@@ -119,6 +119,11 @@ namespace Vellevia.UsbDev {
         PrintOnly = 1,//只打印标签内容不进行标签裁切走刀为0，（当需要两次打印的时候：比如印刷标签。第一次先启动切刀裁切，第二次使用后代码只打印不裁切）
 
         CutOnly = 2,//只裁切不打印
+
+        PlaidBoard = 3,//编号接在上面之后（不是产品原有的编号）
+        Forward = 4,//编号接在上面之后（不是产品原有的编号）
+        ChromaticPrinting = 5,//编号接在上面之后（不是产品原有的编号）
+        PrintingAndCutMarked = 6,//编号接在上面之后（不是产品原有的编号）
     }
 
     /// <summary>
@@ -222,7 +227,19 @@ namespace Vellevia.UsbDev {
 
         Full = 0x03,//全裁
 
-        All = 0x04//全裁打孔
+        All = 0x04,//全裁打孔
+
+        // 另一版本打印设置窗口使用的名称
+        CUT_NONE = None,
+        CUT_HALF = Line,//画分隔线
+        CUT_PART = Half,//半切
+        CUT_FULL = Full,
+        Cut0 = None,
+        Cut1 = Line,
+        Cut2 = Half,
+        Cut3 = Full,
+        All2 = 0x05,//编号接在上面之后（不是产品原有的编号）
+        CutT50 = 0x06,//编号接在上面之后（不是产品原有的编号）
     }
 
     /// <summary>
@@ -235,7 +252,15 @@ namespace Vellevia.UsbDev {
 
         Vercital = 0x02,//垂直镜像
 
-        Mirror = 0x03//中心镜像
+        Mirror = 0x03,//中心镜像
+
+        // 另一版本使用的名称
+        Vertical = Vercital,
+        HorizontalVertical = Mirror,
+        NoneFlip = None,
+        HorizontalFlip = Horizontal,
+        VercTicalFlip = Vercital,
+        MirrorFlip = Mirror,
     }
 #pragma warning restore 1591
 

@@ -129,5 +129,6 @@ namespace Vellevia.UsbDev {
         PVC = 0x01,
         Reflective = 0x02,        
         AluminumFilm = 0x03,
+        OFFICIAL = Official,
     }
 }

@@ -265,5 +265,12 @@ namespace Vellevia.UsbDev
         SquareCut = Square,
         RoundCut = Round,
         DoubleRoundCut = DoubleRound,
+        NONE = None,
+        SQUARE = Square,
+        CIRCULAR = Round,
+        CUT_LINE_NOT = None,
+        CUT_LINE_SINGLE = 4,//编号接在上面之后（不是产品原有的编号）
+        CUT_LINE_HALF = 5,//编号接在上面之后（不是产品原有的编号）
+        CUT_LINE_ALL = 6,//编号接在上面之后（不是产品原有的编号）
     }
 }

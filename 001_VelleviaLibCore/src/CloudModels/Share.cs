@@ -729,7 +729,10 @@ public enum DeviceType
     Vellevia_LP5125BT = 5125,
     Vellevia_A4 = 22337,
     Vellevia_KP=8449,
-    Vellevia_TP20=8329
+    Vellevia_TP20=8329,
+    // 其它窗口和打印驱动按名称用到的类型；编号接在上面之后（不是产品原有的编号）
+    CW = 22338,
+    CNW = 22339,
 
 
 }

@@ -123,6 +123,25 @@ namespace Vellevia.LibCore.DrawObjects
         UpFixedDigital = 13,
         UpRandom = 14,
         DownFixedDigital = 15,
+        // 条码属性窗口中的写法（"0 - 999" "00 - 999" "000 - 999" "A - Z" "a - z" "0 - 9999" "0000 - 9999" 16进制 8进制）
+        XStyle = SNStyle0_999,
+        XXStyle = SNStyle00_999,
+        XXXStyle = SNStyle000_999,
+        ZhStyle = SNStyleA_Z,
+        XhStyle = SNStylea_z,
+        ShStyle = SNStyle0_9999,
+        ShStyle2 = SNStyle0000_9999,
+        BatxZhZeOneStyle = SNStyle00_FF,
+        BatxZhZeTwoStyle = SNStyle0x00_0xFF,
+        BatxZhZeThreeStyle = SNStyle00_77,
+        BatxZhZeFourStyle = SNStyle000_077,
+        // 打印预览（图层导出）中的写法：十六进制、字母
+        HexUp = SNStyle0x00_0xFF,
+        HexDown = SNStyle00_FF,
+        Alphabet = SNStyleA_Z,
+        // 其它窗口和打印驱动按名称用到的类型；编号接在上面之后（不是产品原有的编号）
+        Month = 17,
+        Year = 18,
 	}
 	#endregion
 

@@ -184,5 +184,11 @@ namespace Vellevia.LibCore.Enums
         BarcodeFormat_MaxiCode = MaxiCode,
         BarcodeFormat_Aztec_Code = Aztec,
         BarcodeFormat_Han_Xin = HanXin,
+        UPC_A_2digit = UPC2Digit,
+        // 其它窗口和打印驱动按名称用到的类型；编号接在上面之后（不是产品原有的编号）
+        Auto = 165,
+        GS1_CODE128 = 166,
+        EAN82 = 167,
+        GS1_DATAMATRIX = 168,
     }
 }

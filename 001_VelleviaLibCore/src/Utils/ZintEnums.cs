@@ -494,6 +494,7 @@ namespace Vellevia.LibCore.Utils
         PrivaliaCircularPrinter = 407,
         PrivaliaTablePrinter = 408,
         System = 409,
+        S255 = 410,
         // 未知系列的其它写法
         Unknown = Unkonw,
         NONE = Unkonw,

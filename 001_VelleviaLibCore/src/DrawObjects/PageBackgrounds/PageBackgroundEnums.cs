@@ -237,5 +237,9 @@ namespace Vellevia.LibCore.DrawObjects.PageBackgrounds
         Rectangular = Rectangle,
         Square = 2,
         Round = 3,
+        // 耗材同步按云端形状编号用到的写法
+        Circle = Round,
+        // 其它窗口和打印驱动按名称用到的类型；编号接在上面之后（不是产品原有的编号）
+        Ellipse = 4,
     }
 }

@@ -1,0 +1,62 @@
+// 设备查询的替身：这些查询/命令的设备协议在本树中没有任何文件提供。
+// 每个成员都按“没有设备应答”时的表现实现：返回 false，输出保持为空/不变，
+// 错误文本用程序已有的“设备未连接”提示。
+using System.Drawing;
+using Vellevia.LibCore;
+using Vellevia.LibCore.Utils;
+
+namespace Vellevia.UsbDev
+{
+    public partial class frmOEMPrintCrt
+    {
+        private static string NoDeviceMsg
+        {
+            get { return MultiLanguage.GetContorlText("请检查USB连线是否正确连接，并重启打印机！"); }
+        }
+
+        public bool GetMatColor(PrinterSeries ps, ref Color backgroundColor, ref Color frontColor, ref string partNo, ref string labelStyleNo, ref string errMsg)
+        {
+            errMsg = NoDeviceMsg;
+            return false;
+        }
+
+        public bool GetMatColor(PrinterSeries ps, ref Color backgroundColor, ref Color frontColor, ref string partNo, ref string labelStyleNo, ref int custom, ref string errMsg)
+        {
+            errMsg = NoDeviceMsg;
+            return false;
+        }
+
+        public bool GetMatSpecail(PrinterSeries ps, out string kind, out string model, out bool isDiecut, out string errMsg)
+        {
+            kind = "";
+            model = "";
+            isDiecut = false;
+            errMsg = NoDeviceMsg;
+            return false;
+        }
+
+        public bool FirmwareUpdate(out string errMsg)
+        {
+            errMsg = NoDeviceMsg;
+            return false;
+        }
+
+        public bool ConfigWiFi(ref string errMsg, ref string ip, string devicePath, string ssid, string pwd)
+        {
+            errMsg = NoDeviceMsg;
+            return false;
+        }
+
+        public bool SetTP2000Cutor(out string errMsg, string devicePath)
+        {
+            errMsg = NoDeviceMsg;
+            return false;
+        }
+
+        public bool GetMatUsed(ref string errMsg, string devicePath, ref string labused, ref string ribused)
+        {
+            errMsg = NoDeviceMsg;
+            return false;
+        }
+    }
+}
