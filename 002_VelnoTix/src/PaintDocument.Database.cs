@@ -13,7 +13,7 @@ using ZXing.Common;
 namespace VelnoTix
 {
     /// <summary>
-    /// The database merge and bind members the database window (009 DatabaseForm) calls, joined
+    /// The database merge and bind members the database window (009 DatabaseForm) calls, moved
     /// from the 009 copy of PaintDocument (its PaintDocument.2.cs and PaintDocument.4.cs).
     /// </summary>
     public partial class PaintDocument : DockContent
@@ -48,7 +48,7 @@ namespace VelnoTix
                     vtext.DataGridView = dbView;
                     vtext.DataGridViewRowIndex = rowIndex;
                     vtext.DataGridViewColumnIndexList = columnIndexList;
-                    vtext.BindDbData(false);
+                    vtext.BindDbData();
                     this.DrawArea.AddNewObject(vtext, false, true);
                     // The following row fills sub-area 1. When the merged row is the last in the
                     // grid, only sub-area 0 gets text.
@@ -67,7 +67,7 @@ namespace VelnoTix
                         text.DataGridView = dbView;
                         text.DataGridViewRowIndex = rowIndex;
                         text.DataGridViewColumnIndexList = columnIndexList;
-                        text.BindDbData(false);
+                        text.BindDbData();
                         this.DrawArea.AddNewObject(text, false, true);
 
                     }
@@ -102,7 +102,7 @@ namespace VelnoTix
                     text.DataGridView = dbView;
                     text.DataGridViewRowIndex = rowIndex;
                     text.DataGridViewColumnIndexList = columnIndexList;
-                    text.BindDbData(false);
+                    text.BindDbData();
                     text.Text.Trim();
                     this.DrawArea.AddNewObject(text, false, true);
 
@@ -146,7 +146,7 @@ namespace VelnoTix
                 vbarcode.DataGridView = dbView;
                 vbarcode.DataGridViewRowIndex = rowIndex;
                 vbarcode.DataGridViewColumnIndexList = columnIndexList;
-                vbarcode.BindDbData(false);
+                vbarcode.BindDbData();
                 this.DrawArea.AddNewObject(vbarcode, false, true);
                 rowIndex++;
                 if (rowIndex < dbView.RowCount)
@@ -159,7 +159,7 @@ namespace VelnoTix
                     barcode.DataGridView = dbView;
                     barcode.DataGridViewRowIndex = rowIndex;
                     barcode.DataGridViewColumnIndexList = columnIndexList;
-                    barcode.BindDbData(false);
+                    barcode.BindDbData();
                     this.DrawArea.AddNewObject(barcode, false, true);
                 }
             }
@@ -172,7 +172,7 @@ namespace VelnoTix
                 barcode.DataGridView = dbView;
                 barcode.DataGridViewRowIndex = rowIndex;
                 barcode.DataGridViewColumnIndexList = columnIndexList;
-                barcode.BindDbData(false);
+                barcode.BindDbData();
                 this.DrawArea.AddNewObject(barcode, false, true);
             }
             this.DrawArea.Invalidate();

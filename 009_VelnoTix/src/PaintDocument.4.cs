@@ -286,42 +286,6 @@ namespace VelnoTix
             tsmProperty_Click(sender, e);
         }
 
-        internal void ReleaseDbBind()
-        {
-            // Only the active layer is released.
-            for (var i = 0; i < DrawArea.ActiveLayer.Graphics.Count; i++)
-            {
-                var item = DrawArea.ActiveLayer.Graphics[i];
-                item.ReleaseDbBind();
-            }
-        }
-        /// <summary>
-        /// 关联数据库数据
-        /// </summary>
-        /// <param name="dataGridView">数据源</param>
-        /// <param name="isConnect">是否连接数据标识</param>
-        internal void BuildDbBind(DataGridView dataGridView, bool isConnect)
-        {
-            // Only objects bound to at least one column are attached to or detached from the grid.
-            for (var i = 0; i < DrawArea.ActiveLayer.Graphics.Count; i++)
-            {
-                var drawObject = DrawArea.ActiveLayer.Graphics[i];
-                if (drawObject.DataGridViewColumnIndexList != null)
-                {
-                    if (drawObject.DataGridViewColumnIndexList.Count > 0)
-                    {
-                        if (!isConnect)
-                        {
-                            drawObject.DataGridView = null;
-                        }
-                        else
-                        {
-                            drawObject.DataGridView = dataGridView;
-                        }
-                    }
-                }
-            }
-        }
 
 
         private void tsmLock_Click(object sender, EventArgs e)
