@@ -185,7 +185,7 @@ namespace VelnoTix
                     // Bit 0 of desreg sets bold, bit 1 underline; bit 2 is cast straight to
                     // Orientation, so that value is 0 or 4.
                     drawSN.FontFormat.Underline = new bool?((infs[i].desreg & 2) > 0);
-                    drawSN.FontFormat.Effect = new FontEffect?((((infs[i].desreg & 1) > 0) ? FontEffect.Bold : 0));
+                    drawSN.FontFormat.Bold = new bool?((infs[i].desreg & 1) > 0);
                     drawSN.Orientation = (Orientation)(infs[i].desreg & 4);
                     drawSN.FillFormat.LineStyle = new LineStyle?(LineStyle.Dash);
                     drawSN.PrefixContent = "";
@@ -271,7 +271,7 @@ namespace VelnoTix
                     drawText.FontFormat.CharacterSpacing = new int?((fcStruct.Ziju > 127) ? (int)(fcStruct.Ziju - 256) : (int)fcStruct.Ziju);
                     drawText.FontFormat.FontSize = new float?(FindFontIndex(infs[i].desreg & 240));
                     drawText.FontFormat.Underline = new bool?((infs[i].desreg & 2) > 0);
-                    drawText.FontFormat.Effect = new FontEffect?(((infs[i].desreg & 1) > 0) ? FontEffect.Bold : 0);
+                    drawText.FontFormat.Bold = new bool?((infs[i].desreg & 1) > 0);
                     drawText.Orientation = (Orientation)(infs[i].desreg & 4);
                     drawText.InitText(text);
                     drawText.BuildCharacterAttributes(false);

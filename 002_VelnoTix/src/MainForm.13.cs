@@ -13,6 +13,7 @@ using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 using Vellevia.Utils;
 using Vellevia.UsbDev;
 using Vellevia.LibCore.Utils;
+using Vellevia.LibCore.Utils.Materials;
 using VelnoTix.Materials;
 using VelnoTix.UserControls;
 using Vellevia.Forms;

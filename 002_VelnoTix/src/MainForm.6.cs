@@ -101,7 +101,7 @@ namespace VelnoTix
                 // at the area's top-left.
                 var ratio = Math.Min(Math.Min(rect.Width / di.Bounds.Width, rect.Height / di.Bounds.Height), 1);//等比缩放
                 di.SetBounds(new RectangleF(rect.X, rect.Y, di.Bounds.Width * ratio, di.Bounds.Height * ratio));
-                area.AddNewObject(di, defaultLocation: false, autoAlignType: true);
+                area.AddNewObject(di);
                 area.Invalidate();
             }
             ofdChooseImage.Dispose();
@@ -274,7 +274,7 @@ namespace VelnoTix
             // The field starts at the top-left of the printable area and is capped at 400x200. For
             // example, a 300x500 area gives a 300x200 field.
             var drawIc = new DrawRfid((int)rect.X, (int)rect.Y, Math.Min((int)rect.Width, 400), Math.Min((int)rect.Height, 200));
-            area.AddNewObject(drawIc, defaultLocation: false, autoAlignType: true);
+            area.AddNewObject(drawIc);
             area.Invalidate();
             _currentActivatedPaintDocument.Show();
         }

@@ -335,7 +335,7 @@ namespace VelnoTix
                                 lUnder = true;
                             }
 
-                           if (dt.FontFormat.Effect == FontEffect.Italic)
+                           if (dt.FontFormat.Italic == true)
                             {
                                 if (lItatic == false)
                                     isItalicTitle = true;
@@ -437,7 +437,7 @@ namespace VelnoTix
                                     lUnder = true;
                                 }
 
-                                if (dc.FontFormat.Effect == FontEffect.Italic)
+                                if (dc.FontFormat.Italic == true)
                                 {
                                     if (lItatic == false)
                                         isItalicTitle = true;
@@ -583,7 +583,7 @@ namespace VelnoTix
                                     lUnder = true;
                                 }
 
-                                if (dt.FontFormat.Effect == FontEffect.Italic)
+                                if (dt.FontFormat.Italic == true)
                                 {
                                     if (lItatic == false)
                                         isItalicTitle = true;

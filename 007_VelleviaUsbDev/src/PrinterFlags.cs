@@ -273,4 +273,22 @@ namespace Vellevia.UsbDev
         CUT_LINE_HALF = 5,//编号接在上面之后（不是产品原有的编号）
         CUT_LINE_ALL = 6,//编号接在上面之后（不是产品原有的编号）
     }
+
+    /// <summary>TP 系列打印机的耗材编号（与另一版本打印设置窗口按宽度返回的数字相同）</summary>
+    public enum TpMaterialType
+    {
+        PvcBlackWhite = 1,
+        Pvc9YellowBlack = 2,
+        PvcTape12m = 3,
+        Pet5EcologicalTransparency = 4,
+        Pet7EcologicalTransparency = 5,
+        Pet9EcologicalTransparency = 6,
+        TransparentPet6EcologicalTransparency = 7,
+        TransparentPet9EcologicalTransparency = 8,
+        TransparentPet12EcologicalTransparency = 9,
+        TransparentPvcTape = 10,
+        PetTransparentTape4 = 11,
+        PtransparentPetSmall = 12,
+        MatrixTape = 13,//编号接在上面之后（不是产品原有的编号）
+    }
 }

@@ -1,6 +1,7 @@
 // 设备查询的替身：这些查询/命令的设备协议在本树中没有任何文件提供。
 // 每个成员都按“没有设备应答”时的表现实现：返回 false，输出保持为空/不变，
 // 错误文本用程序已有的“设备未连接”提示。
+using System.Collections.Generic;
 using System.Drawing;
 using Vellevia.LibCore;
 using Vellevia.LibCore.Utils;
@@ -53,10 +54,45 @@ namespace Vellevia.UsbDev
             return false;
         }
 
-        public bool GetMatUsed(ref string errMsg, string devicePath, ref string labused, ref string ribused)
+        public bool GetMatUsed(out string errMsg, string devicePath, out string labused, out string ribused)
+        {
+            labused = "";
+            ribused = "";
+            errMsg = NoDeviceMsg;
+            return false;
+        }
+
+        public bool GetKPDeviceInf(out KP_DEVICE_INF inf, out string errMsg)
+        {
+            inf = new KP_DEVICE_INF();
+            errMsg = NoDeviceMsg;
+            return false;
+        }
+
+        public bool SetKPDeviceInf(KP_DEVICE_INF inf, out string errMsg)
         {
             errMsg = NoDeviceMsg;
             return false;
         }
+
+        public bool GetKPMatUsed(out string errMsg, string devicePath, List<string> dates, out List<KP_MAT_USED_TABLE> tables)
+        {
+            tables = new List<KP_MAT_USED_TABLE>();
+            errMsg = NoDeviceMsg;
+            return false;
+        }
+
+        public bool SendCmdKP(PrintCmd cmd, ushort value)
+        {
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// KP/LCP 设备命令（命令号不是设备原有的编号：没有设备时命令不会发出）
+    /// </summary>
+    public enum PrintCmd : byte
+    {
+        LCP_CMD_RESTART_FACTORY
     }
 }

@@ -306,8 +306,6 @@ namespace VelnoTix.DialogForms
                             barCodeLayerConfig.CodeType = 3;
                         else if (dt.BarcodeFormat == ZXing.BarcodeFormat.CODE_39)
                             barCodeLayerConfig.CodeType = 1;
-                        else if (dt.BarcodeFormat == ZXing.BarcodeFormat.TOTE_CODE)
-                            barCodeLayerConfig.CodeType = 88;
                         else if (dt.BarcodeFormat == ZXing.BarcodeFormat.EAN_13)
                             barCodeLayerConfig.CodeType = 21;
                         else if (dt.BarcodeFormat == ZXing.BarcodeFormat.EAN_8)

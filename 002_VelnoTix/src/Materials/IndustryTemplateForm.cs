@@ -8,6 +8,7 @@ using Vellevia.Forms.NewStyle;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 using Vellevia.LibCore.Utils;
+using Vellevia.LibCore.Utils.Materials;
 using Vellevia.UsbDev;
 
 namespace VelnoTix.Materials

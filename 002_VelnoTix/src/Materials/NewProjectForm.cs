@@ -18,6 +18,7 @@ using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
 using Vellevia.LibCore.Utils;
+using Vellevia.LibCore.Utils.Materials;
 using Vellevia.UsbDev;
 using Vellevia.Utils;
 

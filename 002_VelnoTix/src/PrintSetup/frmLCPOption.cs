@@ -84,7 +84,7 @@ namespace PrintSetup
                 using (frmOEMPrintCrt frm = new frmOEMPrintCrt())
                 {
                     string err = "", matValue = "", matLength = "";
-                    if (frm.GetMatUsed(ref err, MainForm.Instance.DevPath, ref matLength, ref matValue))
+                    if (frm.GetMatUsed(out err, MainForm.Instance.DevPath, out matLength, out matValue))
                     {
                         this.numRibUsed.Value = decimal.Parse(matValue);
                         this.numLabUsed.Value = decimal.Parse(matLength);

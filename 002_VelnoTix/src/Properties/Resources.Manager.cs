@@ -35,6 +35,8 @@ namespace VelnoTix.Properties
         internal static Bitmap zalterio => (Bitmap)ResourceManager.GetObject("zalterio", resourceCulture);
 
         internal static Bitmap talvalix_toolbar_background => (Bitmap)ResourceManager.GetObject("talvalix_toolbar_background", resourceCulture);
+
+        internal static Bitmap talvalix_left => (Bitmap)ResourceManager.GetObject("talvalix_left", resourceCulture);
     }
 
     /// <summary>
