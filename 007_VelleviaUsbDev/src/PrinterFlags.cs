@@ -291,4 +291,19 @@ namespace Vellevia.UsbDev
         PtransparentPetSmall = 12,
         MatrixTape = 13,//编号接在上面之后（不是产品原有的编号）
     }
+
+    /// <summary>ktfrmPrintCrt 所比较的 T 系列机型（编号不是产品原有的编号：设备类型的取值不在任何文件里）</summary>
+    public enum VelleviaType
+    {
+        T0 = 1,
+        T10,
+        T15,
+        T20,
+        T30W,
+        T40WPro3,
+        T50AutoMate,
+        T50WMini,
+        T60VInk,
+        T60WInk,
+    }
 }

@@ -733,6 +733,12 @@ public enum DeviceType
     // 其它窗口和打印驱动按名称用到的类型；编号接在上面之后（不是产品原有的编号）
     CW = 22338,
     CNW = 22339,
+    SDK_VSeries7_24 = 22340,
+    SDK_0Series7_24 = 22341,
+    SDK_HSeries7_24 = 22342,
+    SDK_MSeries7_24 = 22343,
+    SDK_M0Series7_24 = 22344,
+    SDK_0HSeries7_24 = 22345,
 
 
 }
