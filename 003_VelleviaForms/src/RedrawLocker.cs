@@ -64,9 +64,15 @@ namespace Vellevia.Forms
         public static void EnableClipChildren(Control control)
         {
             if (control == null || control.IsDisposed || !control.IsHandleCreated) return;
-            int style = GetWindowLong(control.Handle, GWL_STYLE);
-            if ((style & WS_CLIPCHILDREN) == 0)
-                SetWindowLong(control.Handle, GWL_STYLE, style | WS_CLIPCHILDREN);
+            try
+            {
+                int style = GetWindowLong(control.Handle, GWL_STYLE);
+                if ((style & WS_CLIPCHILDREN) == 0)
+                    SetWindowLong(control.Handle, GWL_STYLE, style | WS_CLIPCHILDREN);
+            }
+            catch (Exception)
+            {
+            }
         }
 
         public void Dispose()

@@ -32,5 +32,11 @@ namespace Vellevia.LibCore.Utils
         /// 该种类下的标签模型
         /// </summary>
         public List<PageModelData> PageModels { get; set; } = new List<PageModelData>();
+
+        /// <summary>列表控件（页面工具栏的种类下拉框）显示种类名</summary>
+        public override string ToString()
+        {
+            return KindName;
+        }
     }
 }
