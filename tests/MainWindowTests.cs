@@ -2,29 +2,67 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Vellevia.LibCore.DrawObjects;
 using VelnoTix;
+using VelnoTix.Materials;
 using Xunit;
 
 namespace Vellevia.Tests
 {
-    public class MainWindowTests
+    /// <summary>The program has one main window a process; the tests share it.</summary>
+    public class MainWindowFixture
     {
+        public static readonly string StartTemplate = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "templates", "System", "TP", "default.sef");
+        public readonly MainForm Form;
+
+        public MainWindowFixture()
+        {
+            // The start template that the program ships, given as the file to open (Program.Main's args[0]).
+            Form = new MainForm(StartTemplate, true);
+            Form.Show();
+            Application.DoEvents();
+        }
+
+        public ToolStripItem MenuItem(string name) => All(Form.MainMenuStrip.Items).Single(i => i.Name == name);
+
+        static System.Collections.Generic.IEnumerable<ToolStripItem> All(ToolStripItemCollection items) =>
+            items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem d ? All(d.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+    }
+
+    public class MainWindowTests : IClassFixture<MainWindowFixture>
+    {
+        readonly MainWindowFixture main;
+
+        public MainWindowTests(MainWindowFixture main) => this.main = main;
+
         [Fact]
         public void MainFormComesUpWithMenusAndTheLabelCanvas()
         {
-            // The start template that the program ships, given as the file to open (Program.Main's args[0]).
-            string sef = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "templates", "System", "TP", "default.sef");
-            using (var form = new MainForm(sef, true))
-            {
-                form.Show();
-                Application.DoEvents();
-                string[] menus = form.MainMenuStrip.Items.Cast<ToolStripItem>().Where(i => i.Available).Select(i => i.Text).ToArray();
-                Assert.Equal(new[] { "File", "Edit", "View", "Insert", "Layout", "Table", "Window", "Tools", "Help" }, menus);
-                var document = form.CurrentActivatedPaintDocument;
-                Assert.NotNull(document);
-                Assert.True(document.DrawArea.PageBackground.PaperAvailableBounds.Width > 0);
-                form.Close();
-            }
+            string[] menus = main.Form.MainMenuStrip.Items.Cast<ToolStripItem>().Where(i => i.Available).Select(i => i.Text).ToArray();
+            Assert.Equal(new[] { "File", "Edit", "View", "Insert", "Layout", "Table", "Window", "Tools", "Help" }, menus);
+            var document = main.Form.CurrentActivatedPaintDocument;
+            Assert.NotNull(document);
+            Assert.True(document.DrawArea.PageBackground.PaperAvailableBounds.Width > 0);
+        }
+
+        [Fact]
+        public void SavedLabelOpensAgainWithItsText()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "saved-" + Guid.NewGuid().ToString("N") + ".sef");
+            File.Copy(MainWindowFixture.StartTemplate, file);
+            ProjectLauncher.LaunchOpen(file);
+            var text = new DrawText();
+            text.InitText("Hello label");
+            main.Form.CurrentActivatedPaintDocument.DrawArea.AddNewObject(text);
+            main.MenuItem("tsmSave").PerformClick();
+            Assert.False(main.Form.CurrentActivatedPaintDocument.ModifyFlag);
+            main.MenuItem("menuItemClose").PerformClick();
+            Application.DoEvents();
+
+            ProjectLauncher.LaunchOpen(file);
+            var texts = main.Form.CurrentActivatedPaintDocument.DrawArea.ActiveLayer.Graphics.Items.OfType<DrawText>();
+            Assert.Contains(texts, t => t.Text.TrimEnd((char)0) == "Hello label");
+            File.Delete(file);
         }
     }
 }

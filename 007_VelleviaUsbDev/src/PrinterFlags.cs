@@ -306,4 +306,33 @@ namespace Vellevia.UsbDev
         T60VInk,
         T60WInk,
     }
+
+    /// <summary>
+    /// KP 耗材记录（色带/标签）：MatType 0 色带、1 标签，MatId 耗材编号，Color 颜色。
+    /// 记录的字节布局在本树中没有文件提供：FromBytes 不解析，返回空记录（编号 0，即没读到耗材，与没有设备时相同）。
+    /// </summary>
+    public class KP_MAT
+    {
+        public int MatType;
+        public int MatId;
+        public int Color;
+
+        public static KP_MAT FromBytes(byte[] b) { return new KP_MAT(); }
+    }
+
+    /// <summary>送图结果（与各 Transfer 的返回值相同：1 完成，2 出错）</summary>
+    public enum LabelMakingEnum
+    {
+        OK = 1,
+        ERROR = 2,
+    }
+
+    /// <summary>用量统计的耗材种类（frmOEMPrintCrt 按纸张类型选）：Label 即 MaterialType.Label，其余编号接在上面之后（不是产品原有的编号）</summary>
+    public static class E_MateriaType
+    {
+        public const MaterialType Label = MaterialType.Label;
+        public const MaterialType Label_Tape = (MaterialType)37;
+        public const MaterialType Label_Wristband = (MaterialType)38;
+        public const MaterialType Label_Continuous = (MaterialType)39;
+    }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Vellevia.UsbDev
 {
@@ -27,5 +28,24 @@ namespace Vellevia.UsbDev
             Array.Copy(Data, 0, b, 2, Data.Length);
             return b;
         }
+    }
+
+    /// <summary>
+    /// TP3000 页数据帧（frmUdpPrintCrt 逐页发送）：帧头字段、16 字节 FrameData、随后若干 62 字节的 TP3000_RXFRAME_DATA。
+    /// 帧头的字节布局在本树中没有文件提供：ToBytes 不编帧，返回空数组（不发送页数据）。
+    /// </summary>
+    public class TP3000_RXFRAME_DATAINF
+    {
+        public byte UserId { get; set; }
+        public byte DataType { get; set; }
+        public uint TargetAdr { get; set; }
+        public ushort PageSn { get; set; }
+        public byte LastPage { get; set; }
+        public ushort PageSize { get; set; }
+        public byte FrameSn { get; set; }
+        public byte[] FrameData = new byte[16];
+        public List<TP3000_RXFRAME_DATA> dataList = new List<TP3000_RXFRAME_DATA>();
+
+        public byte[] ToBytes() { return new byte[0]; }
     }
 }

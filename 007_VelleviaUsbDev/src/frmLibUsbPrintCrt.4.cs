@@ -220,7 +220,7 @@ namespace Vellevia.UsbDev
         /// </summary>
         /// <param name="inpbuf"></param>
         /// <returns></returns>
-        byte[] LzmaCompress(byte[] inpbuf)
+        internal static byte[] LzmaCompress(byte[] inpbuf)
         {
             // LZMA encoder settings, given in the same order as the property values in the array
             // below; each value pairs with the property ID at the same index.

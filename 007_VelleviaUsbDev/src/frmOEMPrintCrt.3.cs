@@ -1008,7 +1008,7 @@ namespace Vellevia.UsbDev {
                         // The start word carries cut depth in the high byte and a tube size group
                         // (0 to 3) in the low byte. For example, depth 2 with a 20 mm tube gives
                         // 0x0200. Names not listed leave the group at 0.
-                        mCMD_STATR_PRINT |= CurrentSetting.CutDeepness;
+                        mCMD_STATR_PRINT |= (ushort)CurrentSetting.CutDeepness;
                         mCMD_STATR_PRINT <<= 8;
                         //,7.0, "12", ,8.0,"14" ,9.0,"16",10.0,"17",11.0,"18",12.0,"20"
                         if (CurrentSetting.PageModel.Name.Equals("Φ7.0(12mm)") ||

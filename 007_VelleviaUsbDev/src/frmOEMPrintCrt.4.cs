@@ -520,7 +520,7 @@ namespace Vellevia.UsbDev
                 {
                     // Heat time and speed from the heat table, when present, override the deepness
                     // and speed settings.
-                    prtPara.HeatTime = ((UInt16)MatHeatTable.TuneHeatTime(prtPara.HeatTime, CurrentSetting.HeatTimeOffset));
+                    prtPara.HeatTime = ((UInt16)MatHeatTable.TuneHeatTime(prtPara.HeatTime, CurrentSetting.HeatTimeOffset, 0));
                 }
             }
             if (CurrentSetting.Speed > 0)
@@ -543,7 +543,7 @@ namespace Vellevia.UsbDev
 
             if (CurrentSetting.CutType == CutType.Line)//B1S 2018-09-18 新增
             {
-                prtPara.SeparLins = ((UInt16)(4)); //断点切纸
+                prtPara.SeparLins = ((byte)(4)); //断点切纸
             }
 
             prtPara.PrtMode = ((byte)CurrentSetting.RIBBONType);

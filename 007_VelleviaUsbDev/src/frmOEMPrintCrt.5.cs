@@ -76,7 +76,7 @@ namespace Vellevia.UsbDev
                         SetMsg("", MultiLanguage.GetContorlText("状态查询命令失败!"));
                         return false;
                     }
-                    if (DevCheckErrMsg(bPageTransport: true))
+                    if (DevCheckErrMsg(true))
                         return false;
                 }
                 return true;
@@ -344,8 +344,8 @@ namespace Vellevia.UsbDev
                 }
                 else if (CurrentSetting.UsePrinterSet)
                 {
-                    wHeatL = (ushort)MatHeatTable.TuneHeatTime(wHeatL, CurrentSetting.HeatTimeOffset);
-                    wHeatH = (ushort)MatHeatTable.TuneHeatTime(wHeatH, CurrentSetting.HeatTimeOffset);
+                    wHeatL = (ushort)MatHeatTable.TuneHeatTime(wHeatL, CurrentSetting.HeatTimeOffset, 0);
+                    wHeatH = (ushort)MatHeatTable.TuneHeatTime(wHeatH, CurrentSetting.HeatTimeOffset, 0);
                 }
             }
 
@@ -545,7 +545,7 @@ namespace Vellevia.UsbDev
                             }
                             return false;
                         }
-                        if (ChromaticPrintingWait() != (int)LabelMakingEnum.OK || DevCheckErrMsg(bPageTransport: true))
+                        if (ChromaticPrintingWait() != (int)LabelMakingEnum.OK || DevCheckErrMsg(true))
                         {
                             StopPrint();
                             SendCmd((short)CMDUSB_REL_CTRL);

@@ -86,6 +86,37 @@ namespace Vellevia.UsbDev
         {
             return false;
         }
+
+        // 以下打印机家族的送印流程（命令、帧格式）在本树中没有文件提供：不发送任何数据，报“设备未连接”，返回 false。
+        private bool NoDevicePrint()
+        {
+            SetMsg(string.Empty, NoDeviceMsg);
+            return false;
+        }
+
+        private bool T5080DoPrint() { return NoDevicePrint(); }
+        private bool MP50DoPrint() { return NoDevicePrint(); }
+        private bool JcDoPrint() { return NoDevicePrint(); }
+        private bool BrotherDoPrint() { return NoDevicePrint(); }
+        private bool BradyDoPrint() { return NoDevicePrint(); }
+        private bool LCPDoPrint() { return NoDevicePrint(); }
+        private bool BPPrintImage(Image printImg, float pageTapLength) { return NoDevicePrint(); }
+        private bool DTPrintImage(Image printImg, float pageTapLength) { return NoDevicePrint(); }
+
+        /// <summary>BP 命令语言（ZPL/TSPL/CPCL）逐页下发</summary>
+        private bool ProcessPrintPages() { return NoDevicePrint(); }
+
+        /// <summary>BP 下发前的设备状态检查</summary>
+        private bool CanSendBPPrintData() { return NoDevicePrint(); }
+
+        /// <summary>BP 告知设备本批张数：不发送</summary>
+        private bool SendBPPrintNumber(int count) { return false; }
+
+        /// <summary>TP3000 实时状态流的读线程：不启动</summary>
+        private void TP3000BulkReadStateThread() { }
+
+        /// <summary>刷新状态命令的数据（实时状态开/关的格式没有文件提供）：null，即 TP3000DoPrint 所发的普通刷新</summary>
+        private byte[] BuildRefreshStaData(int realtime) { return null; }
     }
 
     /// <summary>

@@ -1,0 +1,231 @@
+// frmOEMPrintCrt 打印流程（.3/.4/.5）所用、而没有任何文件提供的辅助成员：
+// 排版、压缩、TP2000 送图、彩色等待与发热表按同类窗口（frmUdpPrintCrt、frmLibUsbPrintCrt、frmPrintCrt）已有的写法；
+// RFID 内容按 RfidLayerConfig 展开。
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using Vellevia.LibCore;
+using Vellevia.LibCore.CloudModels;
+using Vellevia.LibCore.DrawObjects;
+
+namespace Vellevia.UsbDev
+{
+    public partial class frmOEMPrintCrt
+    {
+        /// <summary>RFID 数据格式（.3/.4 中的写法）</summary>
+        private static class DataTypeEnum
+        {
+            public const DrawRfid.DataTypeEnum HEX = DrawRfid.DataTypeEnum.HEX;
+            public const DrawRfid.DataTypeEnum HexType = DrawRfid.DataTypeEnum.HEX;
+        }
+
+        /// <summary>RFID 区域访问控制（.3 中的写法）；Readable 三项在 DrawRfid 里没有，编号接在上面之后（不是产品原有的编号）</summary>
+        private static class AccessControlEnum
+        {
+            public const DrawRfid.AccessControlEnum Lock = DrawRfid.AccessControlEnum.LOCK;
+            public const DrawRfid.AccessControlEnum PermanentLock = DrawRfid.AccessControlEnum.PERMANENT_LOCK;
+            public const DrawRfid.AccessControlEnum Unlock = DrawRfid.AccessControlEnum.UNLOCK;
+            public const DrawRfid.AccessControlEnum Readable = (DrawRfid.AccessControlEnum)8;
+            public const DrawRfid.AccessControlEnum ReadableLock = (DrawRfid.AccessControlEnum)9;
+            public const DrawRfid.AccessControlEnum PermanentReadableLock = (DrawRfid.AccessControlEnum)10;
+        }
+
+        /// <summary>
+        /// RFID 内容：第一条 RFID 图层配置为本次配置，每条配置的 Content 为一张的内容；
+        /// 字节数按最长的内容（十六进制两字符一字节）。
+        /// </summary>
+        private List<string> GetRFIDContents(out RfidLayerConfig config, out int nBytes)
+        {
+            config = null;
+            nBytes = 0;
+            List<string> contents = new List<string>();
+            foreach (RfidLayerConfig c in allRfidLayerConfigs ?? new List<RfidLayerConfig>())
+            {
+                if (c == null) continue;
+                if (config == null) config = c;
+                string s = ToRFIDDouble(c.Content);
+                contents.Add(s);
+                nBytes = Math.Max(nBytes, c.WForm == DrawRfid.DataTypeEnum.HEX ? (s.Length + 1) / 2 : Encoding.ASCII.GetByteCount(s));
+            }
+            return contents;
+        }
+
+        /// <summary>RFID 原始内容：去掉空格（null 为空串）</summary>
+        private static string ToRFIDDouble(string content)
+        {
+            return (content ?? string.Empty).Replace(" ", "");
+        }
+
+        /// <summary>十六进制内容补齐到 nBytes 字节（左补 0，超长截去前面）；不是十六进制的文本先按 ASCII 转成十六进制</summary>
+        private static string ToRFIDHex(string text, int nBytes)
+        {
+            string hex = ToRFIDDouble(text).ToUpper();
+            if (!hex.All(Uri.IsHexDigit))
+                hex = BitConverter.ToString(Encoding.ASCII.GetBytes(text)).Replace("-", "");
+            if (nBytes <= 0) return hex;
+            hex = hex.PadLeft(nBytes * 2, '0');
+            return hex.Substring(hex.Length - nBytes * 2);
+        }
+
+        /// <summary>ASCII 内容补齐到 nBytes 字节（右补 \0，超长截断）</summary>
+        private static string ToRFIDAsi(string text, int nBytes)
+        {
+            string s = text ?? string.Empty;
+            if (nBytes <= 0) return s;
+            return s.Length > nBytes ? s.Substring(0, nBytes) : s.PadRight(nBytes, '\0');
+        }
+
+        /// <summary>
+        /// 一页图像排到打印画布上（宽为页长的列数，高为 MaxDotValue）交给 _imgCnvt，
+        /// 与 frmUdpPrintCrt.InitImageData 相同；SP850Pro 的 ZPL 路径改为生成 _sp850ProZplPage。
+        /// </summary>
+        private void InitImageData(Image printImg)
+        {
+            GC.Collect();
+            SetMsg(MultiLanguage.GetContorlText("正在收集图像数据... ..."), string.Empty);
+            _nColumnTotalCnt = (int)(_currentprintPageLength * CurrentSetting.Dpi + 0.5);
+            float validHeight = (int)((currentGeneral.TapeWidth - (currentGeneral.Padding.Bottom + currentGeneral.Padding.Top)) * CurrentSetting.Dpi + 0.5);
+            _nColumnLeft = _nColumnTotalCnt;
+            _nCurrentFrame = 0;
+
+            Bitmap dst = new Bitmap(_nColumnTotalCnt, CurrentSetting.MaxDotValue, PixelFormat.Format24bppRgb);
+            using (Bitmap src = new Bitmap(printImg))
+            using (Graphics g = Graphics.FromImage(dst))
+            {
+                g.Clear(Color.White);
+                int offsetX = (int)((dst.Width - src.Width) / 2.0 + 0.5 + CurrentSetting.HOffset);
+                int offsetY = OEMUsbCtrlFunc.IsTP3000(_devtype) ? (int)((dst.Height - validHeight) / 2.0 + 0.5) : dst.Height - src.Height;
+                g.DrawImage(src, new RectangleF(offsetX, offsetY, src.Width, src.Height), new RectangleF(0, 0, src.Width, src.Height), GraphicsUnit.Pixel);
+            }
+            if (CurrentSetting.PaperModel.PrintRotate == 3)
+                dst.RotateFlip(RotateFlipType.Rotate180FlipNone);
+            if (_sp850ProZplBuilding)
+                _sp850ProZplPage = BuildSP850ProZpl(dst);
+            else
+                _imgCnvt.SetImg(dst);
+            dst.Dispose();
+            GC.Collect(0);
+        }
+
+        /// <summary>
+        /// 把 bufferList 开头的若干块压成一块不超过 maxLength 的 LZMA 数据（frmLibUsbPrintCrt.GenerateLZMAData 的写法）；
+        /// bufferCount 比压进去的块数少 1，调用方按此移除。
+        /// </summary>
+        byte[] GenerateLZMAData(out int bufferCount, out int needbufferCount, int maxLength)
+        {
+            bufferCount = 0;
+            needbufferCount = 0;
+            byte[] outbuffer = null;
+            try
+            {
+                if (bufferList.Count > 0)
+                {
+                    bufferCount = Math.Min(bufferMAXCount, bufferList.Count);
+                    needbufferCount = bufferCount;
+                }
+                do
+                {
+                    bool isMust = false;
+                    List<byte> inputList = new List<byte>();
+                    for (int i = 0; i < bufferCount; i++)
+                    {
+                        if (bufferList[i] == null)
+                        {
+                            Thread.Sleep(20);
+                            isMust = true;
+                            break;
+                        }
+                        inputList.AddRange(bufferList[i]);
+                    }
+                    if (!isMust)
+                    {
+                        outbuffer = frmLibUsbPrintCrt.LzmaCompress(inputList.ToArray());
+                        bufferCount -= 1;
+                    }
+                } while (outbuffer == null || outbuffer.Length > maxLength);
+            }
+            catch
+            {
+            }
+            return outbuffer;
+        }
+
+        /// <summary>TP2000 送一页图像（frmPrintCrt.printImage 的流程，传输用 TP2000Transfer）</summary>
+        private bool TP2000PrintImage(Image printImg, float pageTapLength)
+        {
+            if (CurrentSetting.IsAutoSize)
+                _currentprintPageLength = pageTapLength == 0 ? (int)(CurrentSetting.PaperModel.TapeWidth / printImg.Height * printImg.Width) : (int)pageTapLength;
+            else
+                _currentprintPageLength = pageTapLength == 0 ? (int)(CurrentSetting.PaperModel.TapeLength) : (int)pageTapLength;
+            if (_bCancelled) return false;
+
+            InitImageData(printImg);
+            if (_btBuf == null)
+                _btBuf = new byte[_bufLength];
+
+            SetMsg(MultiLanguage.GetContorlText("打印中..."), string.Empty);
+            while (true)
+            {
+                Thread.Sleep(20);
+                if (_bCancelled) return false;
+                if (!SendCmd(CMD_INQUIRY_STA, 0))
+                {
+                    SetMsg(string.Empty, MultiLanguage.GetContorlText("状态查询命令失败!"));
+                    return false;
+                }
+                if (DevCheckErrMsg(true)) return false;
+                if (_nCurrentFrame >= _nColumnTotalCnt) return true;
+                if (_ptFlag.MSTA_REG.BufSta == 0)
+                {
+                    if (_bCancelled) return false;
+                    if (TP2000Transfer() != 1) return false;
+                    if (_ptFlag.FSTA_REG.PrtSta == 1)
+                        SetMsg(MultiLanguage.GetContorlText("打印中..."), string.Empty);
+                }
+            }
+        }
+
+        /// <summary>
+        /// KP 彩色打印：等本色层打完（设备离开打印状态）。取消返回 0，状态查询失败返回 -1，
+        /// 打完返回 LabelMakingEnum.OK（frmPrintCrt.ChromaticPrintingWait 的返回值）。
+        /// </summary>
+        private int ChromaticPrintingWait()
+        {
+            SetMsg(MultiLanguage.GetContorlText("打印中..."), string.Empty);
+            while (true)
+            {
+                if (_bCancelled) return 0;
+                Thread.Sleep(300);
+                if (!SendCmd(CMD_INQUIRY_STA)) return -1;
+                if (!_KPFlag.FSTA_REG.PrtSta) return (int)LabelMakingEnum.OK;
+            }
+        }
+
+        /// <summary>
+        /// BP 按当前耗材查发热表（耗材由 MatAntiVerify 放进 ShareMemery）：有结果时取其速度，
+        /// 有按温度得出的发热时间时取其发热时间（不读温度时为 0，不采用）。
+        /// </summary>
+        private void PrepareBPTableHeat()
+        {
+            _bpTableHeatValid = false;
+            _bpTableHeatTime = 0;
+            _bpTableSpeed = 0;
+            MatHeatResult result = MatHeatTable.Instance.Resolve(new MatHeatRequest
+            {
+                LabelMedID = ShareMemery.MatLabelMedID,
+                RibbonMedID = ShareMemery.MatRibbonMedID,
+                Speed = CurrentSetting.Speed,
+                Tune = CurrentSetting.UsePrinterSet,
+                HeatOffset = CurrentSetting.HeatTimeOffset
+            });
+            if (result == null) return;
+            _bpTableSpeed = result.Speed;
+            _bpTableHeatTime = result.HeatTime;
+            _bpTableHeatValid = result.HeatTime > 0;
+        }
+    }
+}
