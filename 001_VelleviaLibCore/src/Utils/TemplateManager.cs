@@ -133,7 +133,7 @@ namespace Vellevia.LibCore.Utils
                 labelKindVO.KindName = folderName;
                 labelKindVO.ImageKey = "DIY.png";
                 list.Add(labelKindVO);
-                var siblingTempletePath = TemplateBasePath + printerSerie.PrinterSerie.ToString() + "\\custom";
+                var siblingTempletePath = TemplateBasePath + printerSerie.PrinterSerie.ToString() + "\\" + folderName;
                 if (!System.IO.Directory.Exists(siblingTempletePath))
                 {
                     System.IO.Directory.CreateDirectory(siblingTempletePath);
@@ -383,16 +383,16 @@ namespace Vellevia.LibCore.Utils
             {
                 return;
             }
-            // Expects backslash separators; a path with no backslash makes Substring throw. Each
-            // level from the drive root down is created if it is missing.
-            string dirFullPath = fileFullPath.Substring(0, fileFullPath.LastIndexOf('\\'));
-            string[] strs = dirFullPath.Split('\\');
+            // Path.GetFullPath gives the platform's separators. Each level from the root down is
+            // created if it is missing.
+            string dirFullPath = fileFullPath.Substring(0, fileFullPath.LastIndexOf(Path.DirectorySeparatorChar));
+            string[] strs = dirFullPath.Split(Path.DirectorySeparatorChar);
             if (strs.Length > 1)
             {
                 string path = strs[0];
                 for (int i = 1; i < strs.Length; i++)
                 {
-                    path += "\\" + strs[i];
+                    path += Path.DirectorySeparatorChar + strs[i];
                     if (!System.IO.Directory.Exists(path))
                     {
                         System.IO.Directory.CreateDirectory(path);
