@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.DrawObjects;
+using VelnoTix.DialogForms;
 using Xunit;
 
 namespace Vellevia.Tests
@@ -29,6 +31,19 @@ namespace Vellevia.Tests
             text.RowIndex = 1;
             text.BindDbData(true);
             Assert.Equal("编码：B-001", text.Text.TrimEnd((char)0));
+        }
+        [Fact]
+        public void ImportFormReadsTheSheetOfTheChosenFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(file, "Name,Code\nBolt,B-001\nNut,N-002\n");
+            using (var form = new ImportDataForm())
+            {
+                form.OpenFile(file);
+                Assert.Equal(3, form.SheetData.Rows.Count);
+                Assert.Equal("N-002", form.SheetData.Rows[2][1].ToString());
+            }
+            File.Delete(file);
         }
     }
 }

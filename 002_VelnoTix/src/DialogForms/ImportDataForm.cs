@@ -300,6 +300,7 @@ namespace VelnoTix.DialogForms
 				sheetData = new DataTable();
 			else
 				sheetData = tab.Tag as DataTable;
+			this.SheetData = sheetData;
 
 			this.lvHeaders.Items.Clear();
 			// Adding checked items raises ItemChecked. The flag stops a preview rebuild for every
