@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Reflection;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Vellevia.LibCore.DrawObjects;
 using VelnoTix;
+using VelnoTix.DialogForms;
 using VelnoTix.Materials;
 using Xunit;
 
@@ -63,6 +67,46 @@ namespace Vellevia.Tests
             var texts = main.Form.CurrentActivatedPaintDocument.DrawArea.ActiveLayer.Graphics.Items.OfType<DrawText>();
             Assert.Contains(texts, t => t.Text.TrimEnd((char)0) == "Hello label");
             File.Delete(file);
+        }
+        [Fact]
+        public void PrintImageOfTheLabelCarriesItsText()
+        {
+            ProjectLauncher.LaunchOpen(MainWindowFixture.StartTemplate);
+            var document = main.Form.CurrentActivatedPaintDocument;
+            var text = new DrawText();
+            text.InitText("PRINT ME");
+            document.DrawArea.AddNewObject(text);
+            document.BuildCurrentPageVO();
+            using (var preview = new PrintPreviewForm(document.ProjectVO))
+            {
+                var images = preview.BuildPrintImageList(out bool ok);
+                Assert.True(ok);
+                var label = (System.Drawing.Bitmap)images.Single();
+                bool dark = false;
+                for (int x = 0; x < label.Width && !dark; x++)
+                    for (int y = 0; y < label.Height && !dark; y++)
+                        dark = label.GetPixel(x, y).GetBrightness() < 0.5f;
+                Assert.True(dark);
+            }
+        }
+        static void Invoke(object target, string method, params object[] args) =>
+            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+
+        [Fact]
+        public void DatabaseRowMergedAsTextShowsItsValue()
+        {
+            ProjectLauncher.LaunchOpen(MainWindowFixture.StartTemplate);
+            var table = new DataTable("Goods");
+            table.Columns.Add("Name");
+            table.Columns.Add("Code");
+            table.Rows.Add("Name", "Code");
+            table.Rows.Add("Gear", "G-207");
+            table.Rows.Add("Spring", "S-318");
+            var database = main.Form.m_databaseWindow;
+            Invoke(database, "SetData", table, true);
+            Invoke(database, "MergeDataToLayoutByText", 2, new List<int> { 1 });
+            var texts = main.Form.CurrentActivatedPaintDocument.DrawArea.ActiveLayer.Graphics.Items.OfType<DrawText>();
+            Assert.Contains(texts, t => t.Text.TrimEnd((char)0) == "S-318");
         }
     }
 }

@@ -905,6 +905,9 @@ namespace VelnoTix
                 if (dataTable != null && dataTable.Rows.Count > 1)
                 {
                     dbView.DataSource = dataTable;
+                    // 合并到标签的元素（BindDbData）从 ShareMemery.PrintExcel 读当前数据表
+                    if (Vellevia.LibCore.CloudModels.ShareMemery.PrintExcel == null) Vellevia.LibCore.CloudModels.ShareMemery.PrintExcel = new Vellevia.LibCore.CloudModels.PrintExcelModel();
+                    Vellevia.LibCore.CloudModels.ShareMemery.PrintExcel.ExcelData = dataTable;
                     tsbTableName.Text = dataTable.TableName;
                      // With FirstIsTitle, the shown total is one less than Rows.Count, so 11 rows
                      // show "0/10". _tablecount keeps the full count and is shown when no row is

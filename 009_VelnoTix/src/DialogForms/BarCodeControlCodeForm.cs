@@ -9,6 +9,9 @@ namespace VelnoTix.DialogForms
         public BarCodeControlCodeForm()
         {
             InitializeComponent();
+            // The designer wires no button: each code button sends its caption, the close button closes.
+            foreach (Control c in flowlayoutpanel_controlcode.Controls)
+                if (c is Button b) b.Click += b == flpanel_btn_close ? (EventHandler)p128_btn_close_Click : ShowText;
         }
 
         public event BarCodeControlCodeHandler BarCodeControlCodeEvent;

@@ -659,25 +659,6 @@ namespace VelnoTix.DialogForms
         }
 
         /// <summary>
-        /// Returns true if any element on the current page overlaps the area, and false for an
-        /// empty page. IntersectsWith uses strict comparisons, so an element that only touches an
-        /// edge does not count.
-        /// </summary>
-        private bool HasItemInAvailableBounds(RectangleF paperAvailableBounds)
-        {
-            RectangleF bounds = paperAvailableBounds;
-            foreach (DrawObject drawObject in this._currentPageGraphics)
-            {
-                if (drawObject.Bounds.IntersectsWith(bounds))
-                {
-                    return true;
-                }
-            }
-
-            return false;
-        }
-
-        /// <summary>
         /// 计算纸张边界和有效边界
         /// </summary>
         /// <param name="pageNum"></param>
@@ -761,31 +742,6 @@ namespace VelnoTix.DialogForms
 
             paperAvailableBounds = drawArea.PageBackground.PaperAvailableBounds;
             paperBounds = drawArea.PageBackground.PaperBounds;
-        }
-
-        /// <summary>
-        /// 根据对象名称，获取对象内容
-        /// </summary>
-        /// <param name="name"></param>
-        /// <returns></returns>
-        private string GetObjectContentByName(string name)
-        {
-            // Only DrawText objects are matched, and the first one with that Name wins. Its text
-            // is returned trimmed and with NUL characters removed. When nothing matches, the
-            // result is an empty string. The name must not be null, because name.Equals is called
-            // on it.
-            foreach (DrawObject drawObject in _currentPageGraphics)
-            {
-                if (drawObject is DrawText)
-                {
-                    if (name.Equals(drawObject.Name) && drawObject is DrawText)
-                    {
-                        return ((DrawText)drawObject).Text.Trim().Replace("\0", "");
-                    }
-                }
-            }
-
-            return "";
         }
 
         #endregion

@@ -189,19 +189,6 @@ namespace VelnoTix.DialogForms
             }
             return drawSerialNumber;
         }
-        private List<DrawObject> GetDBDrawObjectList()
-        {
-            List<DrawObject> drawObjects = new List<DrawObject>();
-            foreach (DrawObject drawObject in _currentPageGraphics)
-            {
-                if (drawObject.DataGridViewColumnIndexList != null && drawObject.DataGridViewColumnIndexList.Count > 0 && GlobalParam.ConnectionString != null)
-                {
-                    drawObjects.Add(drawObject);
-                }
-            }
-
-            return drawObjects;
-        }
         private DrawBarCode GetDrawDrawBarCode()
         {
             foreach (DrawObject drawObject in _currentPageGraphics)
@@ -632,18 +619,6 @@ namespace VelnoTix.DialogForms
                 }
             }
             return pages;
-        }
-
-        private void SetSerialNumber(DrawSerialNumber dsn)
-        {
-            for (var j = 0; j < this._currentPageGraphics.Count; j++)
-            {
-                if (_currentPageGraphics[j] is DrawSerialNumber)
-                {
-                    _currentPageGraphics[j] = dsn;
-                    return;
-                }
-            }
         }
     }
 }

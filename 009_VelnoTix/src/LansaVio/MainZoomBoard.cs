@@ -337,7 +337,7 @@ namespace VelnoTix.LansaVio
             // DWM calls exist only from major version 6 on. Checking first keeps dwmapi.dll from
             // being called on older systems. The return code is ignored, and enabled stays 0 on
             // failure, which reads as "off".
-            if (Environment.OSVersion.Version.Major >= 6)
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major >= 6)
             {
                 int enabled = 0; DwmIsCompositionEnabled(ref enabled);
                 return (enabled == 1) ? true : false;
