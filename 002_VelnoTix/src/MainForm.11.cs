@@ -159,7 +159,8 @@ public partial class MainForm : MdiNo3DForm, IScreenShoterObserver
         if (string.IsNullOrEmpty(DevPath)) DevPath = ShareMemery.NetWorkIP;
         var dlgResult = settingsForm.ShowDialog(this);
         // The form's own fonts are released before the form itself.
-        Utils.ControlFontDisposer.DisposeOwnedFonts(settingsForm);
+        // Mono draws a closing form's controls again (on hide and dispose) with these Font objects, so there the fonts are left to the GC.
+        if (Type.GetType("Mono.Runtime") == null) Utils.ControlFontDisposer.DisposeOwnedFonts(settingsForm);
         settingsForm.Dispose();
 
         if (dlgResult == DialogResult.OK)
@@ -473,7 +474,8 @@ public partial class MainForm : MdiNo3DForm, IScreenShoterObserver
             }
             finally
             {
-                Utils.ControlFontDisposer.DisposeOwnedFonts(printPreviewForm);
+                // Mono draws a closing form's controls again (on hide and dispose) with these Font objects, so there the fonts are left to the GC.
+                if (Type.GetType("Mono.Runtime") == null) Utils.ControlFontDisposer.DisposeOwnedFonts(printPreviewForm);
 
                 printPreviewForm.Dispose();
             }

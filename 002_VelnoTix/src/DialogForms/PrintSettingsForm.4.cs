@@ -93,7 +93,8 @@ namespace VelnoTix.DialogForms
 
 		private void PrintSettingsForm_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			Utils.ControlFontDisposer.DisposeOwnedFonts(this);
+			// Mono draws a closing form's controls again (on hide and dispose) with these Font objects, so there the fonts are left to the GC.
+			if (Type.GetType("Mono.Runtime") == null) Utils.ControlFontDisposer.DisposeOwnedFonts(this);
 			// Resetting the flag lets the next close of this instance save again.
 			_settingsSavedOnClosing = false;
 		}

@@ -321,7 +321,7 @@ namespace VelnoTix.DialogForms
 
                 if (!imageListTagMark.Images.ContainsKey(key))
                 {
-                    using var previewImage = CreatePathPreview(gp);
+                    var previewImage = CreatePathPreview(gp);
                     // A path with zero-width or zero-height bounds, such as a straight horizontal
                     // line, gives no preview and is skipped.
                     if (previewImage == null)

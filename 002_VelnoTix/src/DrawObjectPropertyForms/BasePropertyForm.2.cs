@@ -329,7 +329,8 @@ namespace VelnoTix.DrawObjectPropertyForms
                 }
             }
             catch { }
-            DisposeOwnedFonts();
+            // Mono draws a closing form's controls again (on hide and dispose) with these Font objects, so there the fonts are left to the GC.
+            if (Type.GetType("Mono.Runtime") == null) DisposeOwnedFonts();
             DisposeOrphanedTabPages();
         }
 
