@@ -53,5 +53,31 @@ namespace Vellevia.Tests
                 Assert.Equal(0, area.ActiveLayer.Graphics.Count);
             }
         }
+        [Fact]
+        public void CutFrameOutlineIsKeptThroughSaveAndLoad()
+        {
+            var outline = new System.Drawing.Drawing2D.GraphicsPath();
+            outline.AddPolygon(new[] { new PointF(10, 10), new PointF(60, 10), new PointF(35, 50) });
+            var frame = new DrawCutFrame(outline);
+            Assert.Equal(CutFrameType.Custom, frame.Type);
+            Assert.Equal(new RectangleF(10, 10, 50, 40), frame.Bounds);
+            var page = new PageVO(1)
+            {
+                PageLength = 100,
+                Items = new List<DrawItemVO> { new DrawItemVO { ClassName = typeof(DrawCutFrame).FullName, Json = Json(frame) } },
+            };
+            using (var area = new DrawArea())
+            using (var image = new Bitmap(80, 80))
+            using (var g = Graphics.FromImage(image))
+            {
+                area.InitByPageVO(page);
+                var loaded = (DrawCutFrame)area.ActiveLayer.Graphics[0];
+                Assert.Equal(CutFrameType.Custom, loaded.Type);
+                Assert.Equal(frame.Bounds, loaded.Bounds);
+                g.Clear(Color.White);
+                loaded.Draw(g);
+                Assert.True(image.GetPixel(35, 10).GetBrightness() < 0.9f);
+            }
+        }
     }
 }
