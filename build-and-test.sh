@@ -6,7 +6,7 @@ dotnet build tests/Vellevia.Tests.csproj -nologo -v q -clp:ErrorsOnly || exit 1
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export MONO_IOMAP=all
 out=$(mktemp)
-xvfb-run -a mono "$runner" bin/tests/Vellevia.Tests.dll -noshadow -parallel none | tee "$out"
+timeout 900 xvfb-run -a mono "$runner" bin/tests/Vellevia.Tests.dll -noshadow -parallel none | tee "$out"
 rc=${PIPESTATUS[0]}
 line=$(grep -E "^=== TEST EXECUTION SUMMARY ===" -A20 "$out" | grep -E "Total: [0-9]+" | tail -1)
 total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/'); failed=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')

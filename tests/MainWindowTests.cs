@@ -27,6 +27,17 @@ namespace Vellevia.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Opens a fresh copy of the start template (an open file would be reused), as File > Open does.</summary>
+        public VelnoTix.PaintDocument OpenCopy(out string file)
+        {
+            file = Path.Combine(Path.GetTempPath(), "label-" + Guid.NewGuid().ToString("N") + ".sef");
+            File.Copy(StartTemplate, file);
+            // The program keeps one document: opening another asks to save an edited one first. A test's edits are dropped.
+            if (Form.CurrentActivatedPaintDocument != null) Form.CurrentActivatedPaintDocument.ModifyFlag = false;
+            ProjectLauncher.LaunchOpen(file);
+            return Form.CurrentActivatedPaintDocument;
+        }
+
         public ToolStripItem MenuItem(string name) => All(Form.MainMenuStrip.Items).Single(i => i.Name == name);
 
         static System.Collections.Generic.IEnumerable<ToolStripItem> All(ToolStripItemCollection items) =>
@@ -52,15 +63,13 @@ namespace Vellevia.Tests
         [Fact]
         public void SavedLabelOpensAgainWithItsText()
         {
-            string file = Path.Combine(Path.GetTempPath(), "saved-" + Guid.NewGuid().ToString("N") + ".sef");
-            File.Copy(MainWindowFixture.StartTemplate, file);
-            ProjectLauncher.LaunchOpen(file);
+            var document = main.OpenCopy(out string file);
             var text = new DrawText();
             text.InitText("Hello label");
-            main.Form.CurrentActivatedPaintDocument.DrawArea.AddNewObject(text);
+            document.DrawArea.AddNewObject(text);
             main.MenuItem("tsmSave").PerformClick();
-            Assert.False(main.Form.CurrentActivatedPaintDocument.ModifyFlag);
-            main.MenuItem("menuItemClose").PerformClick();
+            Assert.False(document.ModifyFlag);
+            document.Close();
             Application.DoEvents();
 
             ProjectLauncher.LaunchOpen(file);
@@ -68,11 +77,11 @@ namespace Vellevia.Tests
             Assert.Contains(texts, t => t.Text.TrimEnd((char)0) == "Hello label");
             File.Delete(file);
         }
+
         [Fact]
         public void PrintImageOfTheLabelCarriesItsText()
         {
-            ProjectLauncher.LaunchOpen(MainWindowFixture.StartTemplate);
-            var document = main.Form.CurrentActivatedPaintDocument;
+            var document = main.OpenCopy(out _);
             var text = new DrawText();
             text.InitText("PRINT ME");
             document.DrawArea.AddNewObject(text);
@@ -95,7 +104,7 @@ namespace Vellevia.Tests
         [Fact]
         public void DatabaseRowMergedAsTextShowsItsValue()
         {
-            ProjectLauncher.LaunchOpen(MainWindowFixture.StartTemplate);
+            main.OpenCopy(out _);
             var table = new DataTable("Goods");
             table.Columns.Add("Name");
             table.Columns.Add("Code");
@@ -107,6 +116,24 @@ namespace Vellevia.Tests
             Invoke(database, "MergeDataToLayoutByText", 2, new List<int> { 1 });
             var texts = main.Form.CurrentActivatedPaintDocument.DrawArea.ActiveLayer.Graphics.Items.OfType<DrawText>();
             Assert.Contains(texts, t => t.Text.TrimEnd((char)0) == "S-318");
+        }
+        [Fact]
+        public void SerialNumberSeriesPrintsOneLabelPerValue()
+        {
+            var document = main.OpenCopy(out _);
+            var serial = new DrawSerialNumber(new System.Drawing.Point(20, 20), new System.Drawing.Size(120, 40))
+            {
+                SNStyle = SNStyle.SNStyle000_999, StartValue = "7", EndValue = "11", Interval = 2,
+            };
+            serial.BuildText();
+            Assert.Equal(3, serial.SNCount);
+            document.DrawArea.AddNewObject(serial);
+            document.BuildCurrentPageVO();
+            using (var preview = new PrintPreviewForm(document.ProjectVO))
+            {
+                Assert.Equal(3, preview.BuildPrintImageList(out bool ok).Count);
+                Assert.True(ok);
+            }
         }
     }
 }
