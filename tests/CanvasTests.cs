@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using Newtonsoft.Json;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
@@ -77,6 +78,38 @@ namespace Vellevia.Tests
                 g.Clear(Color.White);
                 loaded.Draw(g);
                 Assert.True(image.GetPixel(35, 10).GetBrightness() < 0.9f);
+            }
+        }
+        [Fact]
+        public void DateTextFollowsItsFormatAndOffset()
+        {
+            var fixedDate = new DrawDatetime { DateFormat = "m3d1y4", TimeFormat = "HH:mm", SplitChar = "", Datetime = new System.DateTime(2026, 3, 5, 14, 7, 0) };
+            fixedDate.BuildDatetimeStr(true);
+            Assert.Equal("Mar.05,2026 14:07", fixedDate.Text.TrimEnd((char)0));
+
+            var dueDate = new DrawDatetime { DateFormat = "y4m2d2", TimeFormat = "无", SplitChar = "-", UseSystemTime = true, TimeOffsetUnit = TimeOffsetUnit.Week, TimeOffsetCycle = 2 };
+            dueDate.BuildDatetimeStr();
+            Assert.Equal(System.DateTime.Now.AddDays(14).ToString("yyyy-MM-dd"), dueDate.Text.TrimEnd((char)0).Trim());
+        }
+        [Fact]
+        public void TableKeepsItsCellTextsThroughSaveAndLoad()
+        {
+            var table = new DrawTable(2, 2, false);
+            table.ChangeBounds(new Rectangle(10, 10, 200, 80));
+            string[] cells = { "Part", "Qty", "Bolt", "12" };
+            for (int i = 0; i < cells.Length; i++) table.DrawTexts[i].InitText(cells[i]);
+            table.BuildCells();
+            var page = new PageVO(1)
+            {
+                PageLength = 100,
+                Items = new List<DrawItemVO> { new DrawItemVO { ClassName = typeof(DrawTable).FullName, Json = Json(table) } },
+            };
+            using (var area = new DrawArea())
+            {
+                area.InitByPageVO(page);
+                var loaded = (DrawTable)area.ActiveLayer.Graphics[0];
+                Assert.Equal(cells, loaded.DrawTexts.Select(x => x.Text.TrimEnd((char)0)).ToArray());
+                Assert.Equal(table.Bounds, loaded.Bounds);
             }
         }
     }
