@@ -112,5 +112,35 @@ namespace Vellevia.Tests
                 Assert.Equal(table.Bounds, loaded.Bounds);
             }
         }
+        [Fact]
+        public void ImageKeepsItsPictureThroughSaveAndLoad()
+        {
+            byte[] png;
+            using (var picture = new Bitmap(40, 20))
+            using (var g = Graphics.FromImage(picture))
+            using (var stream = new System.IO.MemoryStream())
+            {
+                g.Clear(Color.Red);
+                picture.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                png = stream.ToArray();
+            }
+            var image = new DrawImage(png);
+            image.SetBounds(new RectangleF(0, 0, 40, 20));
+            var page = new PageVO(1)
+            {
+                PageLength = 100,
+                Items = new List<DrawItemVO> { new DrawItemVO { ClassName = typeof(DrawImage).FullName, Json = Json(image) } },
+            };
+            using (var area = new DrawArea())
+            using (var canvas = new Bitmap(60, 40))
+            using (var g = Graphics.FromImage(canvas))
+            {
+                area.InitByPageVO(page);
+                g.Clear(Color.White);
+                area.ActiveLayer.Graphics[0].Draw(g);
+                Color middle = canvas.GetPixel(20, 10);
+                Assert.True(middle.R > 200 && middle.G < 60 && middle.B < 60, middle.ToString());
+            }
+        }
     }
 }
