@@ -278,8 +278,16 @@ namespace Vellevia.UsbDev
         /// <returns>error : null</returns>
         byte[] GenerateLZMAData(out int bufferCount,out int needbufferCount)
         {
+            return GenerateLZMAData(bufferList, bufferMAXCount, _bufLength, out bufferCount, out needbufferCount);
+        }
+
+        /// <summary>
+        /// 同上，队列、块数上限与压缩后长度上限由调用方给出（frmOEMPrintCrt 也用）
+        /// </summary>
+        internal static byte[] GenerateLZMAData(List<byte[]> bufferList, int bufferMAXCount, int maxLength, out int bufferCount, out int needbufferCount)
+        {
             // If bufferList is empty, both counts stay 0, so each pass compresses an empty input.
-            // If that compressed output is already larger than _bufLength, the loop never ends.
+            // If that compressed output is already larger than maxLength, the loop never ends.
             bufferCount = 0;
             needbufferCount = 0;
             byte[] outbuffer = null;
@@ -292,7 +300,7 @@ namespace Vellevia.UsbDev
                     // while bufferCount shrinks with each retry.
                     needbufferCount = bufferCount;
                 }
-                // Keep retrying until the compressed block fits in _bufLength. Each pass drops the
+                // Keep retrying until the compressed block fits in maxLength. Each pass drops the
                 // last buffer from the input, so the output gets smaller.
                 do
                 {
@@ -319,7 +327,7 @@ namespace Vellevia.UsbDev
                         // outbuffer. Callers have to allow for this off-by-one.
                         bufferCount -= 1;
                     }
-                } while (outbuffer == null || outbuffer.Length > _bufLength);
+                } while (outbuffer == null || outbuffer.Length > maxLength);
             }
             catch
             {

@@ -111,47 +111,10 @@ namespace Vellevia.UsbDev
             GC.Collect(0);
         }
 
-        /// <summary>
-        /// 把 bufferList 开头的若干块压成一块不超过 maxLength 的 LZMA 数据（frmLibUsbPrintCrt.GenerateLZMAData 的写法）；
-        /// bufferCount 比压进去的块数少 1，调用方按此移除。
-        /// </summary>
+        /// <summary>把 bufferList 开头的若干块压成一块不超过 maxLength 的 LZMA 数据（frmLibUsbPrintCrt 的同一循环）</summary>
         byte[] GenerateLZMAData(out int bufferCount, out int needbufferCount, int maxLength)
         {
-            bufferCount = 0;
-            needbufferCount = 0;
-            byte[] outbuffer = null;
-            try
-            {
-                if (bufferList.Count > 0)
-                {
-                    bufferCount = Math.Min(bufferMAXCount, bufferList.Count);
-                    needbufferCount = bufferCount;
-                }
-                do
-                {
-                    bool isMust = false;
-                    List<byte> inputList = new List<byte>();
-                    for (int i = 0; i < bufferCount; i++)
-                    {
-                        if (bufferList[i] == null)
-                        {
-                            Thread.Sleep(20);
-                            isMust = true;
-                            break;
-                        }
-                        inputList.AddRange(bufferList[i]);
-                    }
-                    if (!isMust)
-                    {
-                        outbuffer = frmLibUsbPrintCrt.LzmaCompress(inputList.ToArray());
-                        bufferCount -= 1;
-                    }
-                } while (outbuffer == null || outbuffer.Length > maxLength);
-            }
-            catch
-            {
-            }
-            return outbuffer;
+            return frmLibUsbPrintCrt.GenerateLZMAData(bufferList, bufferMAXCount, maxLength, out bufferCount, out needbufferCount);
         }
 
         /// <summary>TP2000 送一页图像（frmPrintCrt.printImage 的流程，传输用 TP2000Transfer）</summary>
