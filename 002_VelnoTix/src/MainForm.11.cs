@@ -159,8 +159,7 @@ public partial class MainForm : MdiNo3DForm, IScreenShoterObserver
         if (string.IsNullOrEmpty(DevPath)) DevPath = ShareMemery.NetWorkIP;
         var dlgResult = settingsForm.ShowDialog(this);
         // The form's own fonts are released before the form itself.
-        // Mono draws a closing form's controls again (on hide and dispose) with these Font objects, so there the fonts are left to the GC.
-        if (Type.GetType("Mono.Runtime") == null) Utils.ControlFontDisposer.DisposeOwnedFonts(settingsForm);
+        Utils.ControlFontDisposer.DisposeOwnedFonts(settingsForm);
         settingsForm.Dispose();
 
         if (dlgResult == DialogResult.OK)
@@ -474,8 +473,7 @@ public partial class MainForm : MdiNo3DForm, IScreenShoterObserver
             }
             finally
             {
-                // Mono draws a closing form's controls again (on hide and dispose) with these Font objects, so there the fonts are left to the GC.
-                if (Type.GetType("Mono.Runtime") == null) Utils.ControlFontDisposer.DisposeOwnedFonts(printPreviewForm);
+                Utils.ControlFontDisposer.DisposeOwnedFonts(printPreviewForm);
 
                 printPreviewForm.Dispose();
             }

@@ -93,8 +93,7 @@ namespace VelnoTix.DialogForms
 
 		private void PrintSettingsForm_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			// Mono draws a closing form's controls again (on hide and dispose) with these Font objects, so there the fonts are left to the GC.
-			if (Type.GetType("Mono.Runtime") == null) Utils.ControlFontDisposer.DisposeOwnedFonts(this);
+			Utils.ControlFontDisposer.DisposeOwnedFonts(this);
 			// Resetting the flag lets the next close of this instance save again.
 			_settingsSavedOnClosing = false;
 		}

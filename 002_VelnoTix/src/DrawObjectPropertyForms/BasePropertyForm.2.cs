@@ -329,8 +329,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 }
             }
             catch { }
-            // Mono draws a closing form's controls again (on hide and dispose) with these Font objects, so there the fonts are left to the GC.
-            if (Type.GetType("Mono.Runtime") == null) DisposeOwnedFonts();
+            DisposeOwnedFonts();
             DisposeOrphanedTabPages();
         }
 

@@ -43,6 +43,16 @@ namespace VelnoTix.Utils
             if (control == null) return;
             var fonts = new HashSet<Font>();
             Collect(control, fonts);
+            // Mono paints a closing form's controls once more while it hides and disposes them, so
+            // there the fonts go once the control is disposed.
+            if (Type.GetType("Mono.Runtime") != null && !control.IsDisposed)
+                control.Disposed += (s, e) => DisposeFonts(fonts);
+            else
+                DisposeFonts(fonts);
+        }
+
+        private static void DisposeFonts(HashSet<Font> fonts)
+        {
             foreach (Font font in fonts)
                 font.Dispose();
         }
