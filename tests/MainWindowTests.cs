@@ -44,7 +44,12 @@ namespace Vellevia.Tests
             items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem d ? All(d.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
     }
 
-    public class MainWindowTests : IClassFixture<MainWindowFixture>
+    /// <summary>Every test class that drives the main window joins this collection, so they share the one window.</summary>
+    [CollectionDefinition("MainWindow")]
+    public class MainWindowCollection : ICollectionFixture<MainWindowFixture> { }
+
+    [Collection("MainWindow")]
+    public class MainWindowTests
     {
         readonly MainWindowFixture main;
 
