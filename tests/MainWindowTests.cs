@@ -59,7 +59,7 @@ namespace Vellevia.Tests
         public void MainFormComesUpWithMenusAndTheLabelCanvas()
         {
             string[] menus = main.Form.MainMenuStrip.Items.Cast<ToolStripItem>().Where(i => i.Available).Select(i => i.Text).ToArray();
-            Assert.Equal(new[] { "File", "Edit", "View", "Insert", "Layout", "Table", "Window", "Tools", "Help" }, menus);
+            Assert.Equal(new[] { "文件", "编辑", "视图", "插入", "布局", "表格", "窗口", "工具", "帮助" }, menus);
             var document = main.Form.CurrentActivatedPaintDocument;
             Assert.NotNull(document);
             Assert.True(document.DrawArea.PageBackground.PaperAvailableBounds.Width > 0);

@@ -60,15 +60,8 @@ namespace VelnoTix
         private void Language_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem menuItem = sender as ToolStripMenuItem;
-            string defalut = "";
-            if (System.Configuration.ConfigurationManager.AppSettings["DefaultLanguage"] != null)
-            {
-                defalut = System.Configuration.ConfigurationManager.AppSettings["DefaultLanguage"].Clone().ToString();
-            }
-            else
-            {
-                defalut = "Chinese";
-            }
+            // The old language is the one the interface shows (AppSettings is not read again after a switch under Mono).
+            string defalut = MultiLanguage.DefaultLanguage;
             // The early return matches only when the menu text equals the configured identifier
             // itself, as with English or Polish.
             if (menuItem.Text == defalut)
@@ -186,6 +179,8 @@ namespace VelnoTix
                 LeftAndRightLanguage(language, oldLanguage);
 
                 this.Refresh();
+                // Mono's Refresh repaints only the form's own children; the toolbar groups draw their titles when painted.
+                foreach (Control group in flowLayoutPanel1.Controls) group.Refresh();
             }
             else
             {

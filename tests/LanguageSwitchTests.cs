@@ -1,0 +1,45 @@
+using System.Linq;
+using System.Windows.Forms;
+using Vellevia.LibCore;
+using Xunit;
+
+namespace Vellevia.Tests
+{
+    [Collection("MainWindow")]
+    public class LanguageSwitchTests
+    {
+        readonly MainWindowFixture main;
+
+        public LanguageSwitchTests(MainWindowFixture main) => this.main = main;
+
+        [Fact]
+        public void HelpLanguageSwitchesMenusAndPalettesToEnglishAndBack()
+        {
+            string saved = MultiLanguage.GetDefaultLanguage();
+            string shown = MultiLanguage.DefaultLanguage;
+            Control newButton = main.Form.Controls.Find("flatButtonNew", true).Single();
+            Control autoSize = main.Form.paintToolbarGroupPage.Controls.Find("cbAutoSize", true).Single();
+            try
+            {
+                main.MenuItem("englishToolStripMenuItem").PerformClick();
+                Assert.Equal("File", main.MenuItem("menuItemFile").Text);
+                Assert.Equal("Layout", main.MenuItem("menuItemLayout").Text);
+                Assert.Equal("New", newButton.Text);
+                Assert.Equal("Auto", autoSize.Text);
+                Assert.Equal("Media", MultiLanguage.GetContorlText("材料"));
+                Assert.Equal("English", MultiLanguage.GetDefaultLanguage());
+
+                main.MenuItem("ToolStripMenuItem").PerformClick();
+                Assert.Equal("文件", main.MenuItem("menuItemFile").Text);
+                Assert.Equal("布局", main.MenuItem("menuItemLayout").Text);
+                Assert.Equal("新建", newButton.Text);
+                Assert.Equal("自动", autoSize.Text);
+            }
+            finally
+            {
+                if (MultiLanguage.DefaultLanguage != shown) main.Form.ChangeLanguage(shown, MultiLanguage.DefaultLanguage);
+                MultiLanguage.SetDefaultLanguage(saved, out _);
+            }
+        }
+    }
+}
