@@ -300,6 +300,7 @@ namespace VelnoTix
             // capture. The image comes back through Update.
             WindowState = FormWindowState.Minimized;
             System.Threading.Thread.Sleep(200);
+            new AsNum.Aliexpress.Forms.ScreenShoter(this).Show();
         }
 
         /// <summary>
@@ -323,7 +324,17 @@ namespace VelnoTix
                 _currentActivatedPaintDocument.Show();
                 _currentActivatedPaintDocument.Activate();
                 _currentActivatedPaintDocument.DrawArea.Focus();
-                _currentActivatedPaintDocument.DrawArea.HandleClipboardInput(Point.Empty);
+                // Mono's X11 clipboard carries no images (Clipboard.GetImage gives null there): the
+                // capture is added as HandleClipboardInput adds a pasted picture.
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    _currentActivatedPaintDocument.DrawArea.AddNewObject(new DrawImage(CommonUtil.BitmapToBytes(img)), false, true);
+                    _currentActivatedPaintDocument.DrawArea.Invalidate();
+                }
+                else
+                {
+                    _currentActivatedPaintDocument.DrawArea.HandleClipboardInput(Point.Empty);
+                }
             }
         }
         #endregion
