@@ -3465,7 +3465,7 @@ namespace Vellevia.LibCore
         /// </summary>
         public void CommandZIndexFront()
         {
-            this.ActiveLayer.Graphics.MoveSelectionToFront(1);
+            this.ActiveLayer.Graphics.MoveSelectionToBack(1);
             if (this.ItemsChanged != null)
             {
                 this.ItemsChanged(this, new EventArgs());
@@ -3478,7 +3478,7 @@ namespace Vellevia.LibCore
         /// </summary>
         public void CommandZIndexBack()
         {
-            this.ActiveLayer.Graphics.MoveSelectionToBack(1);
+            this.ActiveLayer.Graphics.MoveSelectionToFront(1);
             if (this.ItemsChanged != null)
             {
                 this.ItemsChanged(this, new EventArgs());

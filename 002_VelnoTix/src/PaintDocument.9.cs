@@ -435,7 +435,13 @@ namespace VelnoTix
                 switch (result)
                 {
                     case DialogResult.Cancel:
+                        // The recent file is written under its own name; the label stays open as it was, with its
+                        // name and still modified, so the next Close asks again.
+                        string openedFileName = CurrentOpenedFileName, title = Text;
                         SaveRecentFile();
+                        CurrentOpenedFileName = openedFileName;
+                        Text = title;
+                        ModifyFlag = true;
                         e.Cancel = true;
                         break;
 

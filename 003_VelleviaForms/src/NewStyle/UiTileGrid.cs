@@ -164,8 +164,9 @@ namespace Vellevia.Forms.NewStyle
                 HashSet<object> wantedTags = new HashSet<object>();
                 foreach (UiTileItem old in oldSelection) if (old.Tag != null) wantedTags.Add(old.Tag);
                 HashSet<object> seenTags = new HashSet<object>();
+                HashSet<UiTileItem> shown = new HashSet<UiTileItem>();
                 foreach (UiTileSection s in _sections)
-                    foreach (UiTileItem it in s.Items) if (it.Tag != null) seenTags.Add(it.Tag);
+                    foreach (UiTileItem it in s.Items) { shown.Add(it); if (it.Tag != null) seenTags.Add(it.Tag); }
 
                 _selected.Clear();
                 _selectedSet.Clear();
@@ -175,9 +176,9 @@ namespace Vellevia.Forms.NewStyle
                     // An old item whose Tag reappears is dropped here and replaced by the new
                     // instance below; this keeps one selection per logical item instead of both.
                     if (old.Tag != null && seenTags.Contains(old.Tag)) continue;
-                    // Untagged or vanished old items stay selected even if they no longer appear
-                    // in any section, and the set guards against duplicates in the old list.
-                    if (_selectedSet.Add(old)) _selected.Add(old);
+                    // An old item stays selected only while it is still shown (a search that
+                    // hides it drops it), and the set guards against duplicates in the old list.
+                    if (shown.Contains(old) && _selectedSet.Add(old)) _selected.Add(old);
                 }
                 // Re-select logical items still present after the refresh.
                 foreach (UiTileSection s in _sections)

@@ -1,0 +1,87 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Vellevia.Forms.NewStyle;
+using Vellevia.LibCore.DrawObjects;
+using VelnoTix.Materials;
+using Xunit;
+
+namespace Vellevia.Tests
+{
+    /// <summary>Slips on jobs of the main window: z-order steps, the New dialog's selection after a search, Cancel on Close.</summary>
+    [Collection("MainWindow")]
+    public class EditingSlipTests
+    {
+        readonly MainWindowFixture main;
+
+        public EditingSlipTests(MainWindowFixture main) => this.main = main;
+
+        static object Field(object owner, string name) =>
+            owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+
+        [Fact]
+        public void OneStepForwardAndBackwardMoveTheSelectionOneLayer()
+        {
+            var document = main.OpenCopy(out _);
+            var layer = document.DrawArea.ActiveLayer.Graphics;
+            int start = layer.Items.Count();
+            foreach (string name in new[] { "A", "B", "C" })
+            {
+                var text = new DrawText();
+                text.InitText(name);
+                document.DrawArea.AddNewObject(text); // the last added, C, is selected and on top
+            }
+            System.Func<string> order = () => string.Concat(layer.Items.Skip(start).Select(o => ((DrawText)o).Text.TrimEnd((char)0)));
+
+            // The list paints from index 0 up, so a later index lies above.
+            main.MenuItem("tsmZIndexBack").PerformClick();
+            Assert.Equal("ACB", order());
+            main.MenuItem("tsmZIndexFront").PerformClick();
+            Assert.Equal("ABC", order());
+        }
+
+        [Fact]
+        public void NewDialogHasNoSelectionWhenTheSearchShowsNothing()
+        {
+            main.OpenCopy(out _);
+            using (var dialog = new NewProjectForm(""))
+            {
+                dialog.Show();
+                Application.DoEvents();
+                var grid = (UiTileGrid)Field(dialog, "_grid");
+                Assert.NotEmpty(grid.SelectedItems);
+
+                ((Control)Field(dialog, "_search")).Text = "no such label";
+                Assert.Empty(grid.SelectedItems);
+            }
+        }
+
+        [Fact]
+        public void CancelOnCloseKeepsTheLabelOpenUnderItsNameAndModified()
+        {
+            var document = main.OpenCopy(out string file);
+            var text = new DrawText();
+            text.InitText("not saved yet");
+            document.DrawArea.AddNewObject(text);
+            Assert.True(document.ModifyFlag);
+            string title = document.Text;
+
+            // The save question is answered Cancel.
+            var answer = new Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                if (box == null) return;
+                answer.Dispose();
+                box.Controls.OfType<Button>().First(b => b.Text == "Cancel").PerformClick();
+            };
+            answer.Start();
+            document.Close();
+
+            Assert.False(document.IsDisposed);
+            Assert.Equal(title, document.Text);
+            Assert.Equal(file, document.CurrentOpenedFileName);
+            Assert.True(document.ModifyFlag);
+        }
+    }
+}
