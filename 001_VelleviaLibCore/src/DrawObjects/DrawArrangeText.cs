@@ -683,6 +683,14 @@ namespace Vellevia.LibCore.DrawObjects
             //释放
             g.Dispose();
             bi.Dispose();
+            // An empty text lays out no glyphs, and GDI+ builds no path from no points: there is
+            // nothing to scale, and Draw finds no glyph data to paint.
+            if (_pdArrangeText.Points.Length == 0)
+            {
+                _pdArrangeText = null;
+                _bounds = rfDest;
+                return;
+            }
 
 
             //缩放path
