@@ -371,12 +371,10 @@ namespace VelnoTix
             }
             else
             {
-                // The executable's folder is the text before the last backslash. For example,
-                // C:\App\Editor.exe gives C:\App\help\index.html.
-                string helpPath = Application.ExecutablePath;
-                int helpIndex = helpPath.LastIndexOf("\\");
-                helpPath = helpPath.Substring(0, helpIndex);
-                string helpOSPath = helpPath + "\\help\\index.html";
+                // help\index.html in the executable's folder. For example, C:\App\Editor.exe gives
+                // C:\App\help\index.html.
+                string helpPath = Path.GetDirectoryName(Application.ExecutablePath);
+                string helpOSPath = Path.Combine(helpPath, "help", "index.html");
                 if (!File.Exists(helpOSPath))
                 {
                     MessageBox.Show(this, MultiLanguage.GetContorlText("无法打开帮助文件！指定的文件不存在！"), MultiLanguage.GetContorlText("提示"));
