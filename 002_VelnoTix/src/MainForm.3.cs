@@ -341,6 +341,7 @@ namespace VelnoTix
 
         private void MainForm_Shown(object sender, EventArgs e)
         {
+            SetSplashScreen();
             try
             {
                 // A failure here is ignored, and startup continues without the clipping change.

@@ -294,6 +294,30 @@ namespace VelnoTix
             }
         }
 
+        /// <summary>
+        /// A WinForms timer, which ticks on the UI thread, hides the splash after about one second.
+        /// The tick disables the timer so it fires once, and clearing _showSplash stops
+        /// ResizeSplash from moving the splash.
+        /// </summary>
+        private void SetSplashScreen()
+        {
+            _showSplash = true;
+            _splashScreen = new SplashScreen();
+            ResizeSplash();
+            _splashScreen.Visible = true;
+            _splashScreen.TopMost = true;
+            System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer();
+            _timer.Tick += (object sender, EventArgs e) =>
+            {
+                _splashScreen.Visible = false;
+                _timer.Enabled = false;
+                _showSplash = false;
+            };
+
+            _timer.Interval = 1000;
+            _timer.Enabled = true;
+        }
+
         private void ResizeSplash()
         {
             // Runs only while the splash is shown. The result is clamped at 0 so the splash never
