@@ -300,6 +300,7 @@ namespace VelnoTix
             // capture. The image comes back through Update.
             WindowState = FormWindowState.Minimized;
             System.Threading.Thread.Sleep(200);
+            new AsNum.Aliexpress.Forms.ScreenShoter(this).Show();
         }
 
         /// <summary>
@@ -323,7 +324,17 @@ namespace VelnoTix
                 _currentActivatedPaintDocument.Show();
                 _currentActivatedPaintDocument.Activate();
                 _currentActivatedPaintDocument.DrawArea.Focus();
-                _currentActivatedPaintDocument.DrawArea.HandleClipboardInput(Point.Empty);
+                // Mono's X11 clipboard carries no images (Clipboard.GetImage gives null there): the
+                // capture is added as HandleClipboardInput adds a pasted picture.
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    _currentActivatedPaintDocument.DrawArea.AddNewObject(new DrawImage(CommonUtil.BitmapToBytes(img)), false, true);
+                    _currentActivatedPaintDocument.DrawArea.Invalidate();
+                }
+                else
+                {
+                    _currentActivatedPaintDocument.DrawArea.HandleClipboardInput(Point.Empty);
+                }
             }
         }
         #endregion
@@ -360,12 +371,10 @@ namespace VelnoTix
             }
             else
             {
-                // The executable's folder is the text before the last backslash. For example,
-                // C:\App\Editor.exe gives C:\App\help\index.html.
-                string helpPath = Application.ExecutablePath;
-                int helpIndex = helpPath.LastIndexOf("\\");
-                helpPath = helpPath.Substring(0, helpIndex);
-                string helpOSPath = helpPath + "\\help\\index.html";
+                // help\index.html in the executable's folder. For example, C:\App\Editor.exe gives
+                // C:\App\help\index.html.
+                string helpPath = Path.GetDirectoryName(Application.ExecutablePath);
+                string helpOSPath = Path.Combine(helpPath, "help", "index.html");
                 if (!File.Exists(helpOSPath))
                 {
                     MessageBox.Show(this, MultiLanguage.GetContorlText("无法打开帮助文件！指定的文件不存在！"), MultiLanguage.GetContorlText("提示"));
