@@ -622,7 +622,7 @@ namespace VelnoTix
             ((System.Windows.Forms.ListViewItem)(resources.GetObject("listView1.Items13"))),
             ((System.Windows.Forms.ListViewItem)(resources.GetObject("listView1.Items14"))),
             ((System.Windows.Forms.ListViewItem)(resources.GetObject("listView1.Items15"))),
-            ((System.Windows.Forms.ListViewItem)(resources.GetObject("listView1.Items16")))}.Where(item => item != null).ToArray());
+            ((System.Windows.Forms.ListViewItem)(resources.GetObject("listView1.Items16")))});
             this.listView1.LargeImageList = this.imageListInsertNew;
             this.listView1.MultiSelect = false;
             this.listView1.Name = "listView1";

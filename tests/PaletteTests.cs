@@ -1,0 +1,56 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Vellevia.LibCore.DrawObjects;
+using VelnoTix;
+using VelnoTix.DialogForms;
+using Xunit;
+
+namespace Vellevia.Tests
+{
+    [Collection("MainWindow")]
+    public class PaletteTests
+    {
+        readonly MainWindowFixture main;
+
+        public PaletteTests(MainWindowFixture main) => this.main = main;
+
+        /// <summary>Does what the user does in the dialog of this type once it is open (the dialog's own loop runs the timer).</summary>
+        static Timer OnDialog<TDialog>(Action<TDialog> act) where TDialog : Form
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<TDialog>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                act(dialog);
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>A left click on the item of the left palette that shows this text; OK in the dialog it opens.</summary>
+        static void ClickPaletteItemAndOk<TDialog>(string text) where TDialog : Form
+        {
+            var palette = LeftSideToolForm.Instance;
+            var list = (ListView)typeof(LeftSideToolForm).GetField("listView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(palette);
+            list.Items.Cast<ListViewItem>().Single(i => i.Text == text).Selected = true;
+            using (OnDialog<TDialog>(d => ((Button)d.Controls.Find("btnOk", true).Single()).PerformClick()))
+                typeof(LeftSideToolForm).GetMethod("listView1_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(palette, new object[] { list, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
+        }
+
+        [Fact]
+        public void PaletteItemsInsertTheirObjectsOnTheLabel()
+        {
+            var document = main.OpenCopy(out _);
+            ClickPaletteItemAndOk<SerialNumberForm>("序号");
+            ClickPaletteItemAndOk<DateTimeForm>("日期");
+            var items = document.DrawArea.ActiveLayer.Graphics.Items;
+            Assert.Single(items.OfType<DrawSerialNumber>());
+            Assert.Single(items.OfType<DrawDatetime>());
+        }
+    }
+}
