@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -51,6 +52,32 @@ namespace Vellevia.Tests
             var items = document.DrawArea.ActiveLayer.Graphics.Items;
             Assert.Single(items.OfType<DrawSerialNumber>());
             Assert.Single(items.OfType<DrawDatetime>());
+        }
+
+        [Fact]
+        public void CustomShortcutBarMovesAToolbarButtonUpAndHidesNone()
+        {
+            var document = main.OpenCopy(out _);
+            var bar = document.Controls.Find("toolStripMain", true).OfType<ToolStrip>().Single();
+            string[] Shown() => bar.Items.Cast<ToolStripItem>().Where(i => i.Available && !(i is ToolStripSeparator)).Select(i => i.Text).ToArray();
+            var before = Shown();
+            try
+            {
+                using (OnDialog<frmCustomShortcutBar>(d =>
+                {
+                    d.Controls.OfType<ListBox>().Single().SelectedItem = "表格";
+                    d.Controls.OfType<Button>().Single(b => b.Text == "上移").PerformClick();
+                    d.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+                }))
+                    main.MenuItem("ppTsmCustom").PerformClick();
+            }
+            finally
+            {
+                File.Delete(Path.Combine(Application.StartupPath, "CustomToolsBar.json"));
+            }
+            var after = Shown();
+            Assert.Empty(before.Except(after));
+            Assert.Equal(before[Array.IndexOf(before, "表格") - 1], after[Array.IndexOf(after, "表格") + 1]);
         }
     }
 }

@@ -44,7 +44,8 @@ namespace VelnoTix.DialogForms
             ToolStrip bar = pd?.Controls.Find("toolStripMain", true).OfType<ToolStrip>().FirstOrDefault();
             if (bar != null)
             {
-                foreach (ToolStripItem item in bar.Items)
+                // Only the buttons the toolbar shows: LoadCustomBar makes every listed button visible.
+                foreach (ToolStripItem item in bar.Items.Cast<ToolStripItem>().Where(i => i.Available))
                 {
                     if (item is ToolStripSeparator) lbTools.Items.Add(Separator);
                     else if (!string.IsNullOrEmpty(item.Text)) lbTools.Items.Add(item.Text);
