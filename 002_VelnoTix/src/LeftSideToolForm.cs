@@ -246,6 +246,8 @@ namespace VelnoTix
                     {
                         // A clone goes in at the front, while the original stays in itemsAll.
                         listView1.Items.Insert(0, (ListViewItem)itemsAll[i].Clone());
+                        // Mono's ListViewItem.Clone drops the image key, by which the click handler knows the item.
+                        listView1.Items[0].ImageKey = itemsAll[i].ImageKey;
                         try
                         {
                             // The comparer orders by each item's current Index, so the sort keeps
