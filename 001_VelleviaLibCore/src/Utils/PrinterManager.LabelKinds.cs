@@ -5,16 +5,16 @@ using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
 using Vellevia.LibCore.DrawObjects.PageBackgrounds;
+using Vellevia.LibCore.Utils.Materials;
 
 namespace Vellevia.LibCore.Utils
 {
     public static partial class PrinterManager
     {
         /// <summary>
-        /// 各系列的标签种类放在程序目录 LabelKinds\系列名.json（List&lt;LabelKindVO&gt;），
-        /// 热敏参数放在 LabelHeat.json（List&lt;LabelHeatVO&gt;）。程序不带这些文件时为空。
+        /// 各系列的标签种类来自耗材库（MaterialProvider，Materials\materials.json），
+        /// 热敏参数放在 LabelHeat.json（List&lt;LabelHeatVO&gt;）。程序不带该文件时为空。
         /// </summary>
-        static readonly string LabelKindBasePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LabelKinds");
         static readonly string LabelHeatPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LabelHeat.json");
 
         static List<T> ReadList<T>(string path)
@@ -34,23 +34,26 @@ namespace Vellevia.LibCore.Utils
         }
 
         /// <summary>
-        /// 取打印机系列的标签种类。partNos 为设备屏蔽的标签编号（与 PageModelData.ID 比较），
+        /// 取打印机系列的标签种类（耗材库里该系列按当前语言的分类）。partNos 为设备屏蔽的标签编号（与 PageModelData.ID 比较），
         /// 这些标签不列出；filterWithDevice 时只留下有标签的种类
         /// </summary>
         public static List<LabelKindVO> GetLabelKinds(PrinterSerieVO printerSerie, bool filterWithDevice, string deviceInfo = "", string pesn = "", List<string> partNos = null)
         {
             List<LabelKindVO> kinds = new List<LabelKindVO>();
             if (printerSerie == null) return kinds;
-            List<LabelKindVO> stored = ReadList<LabelKindVO>(Path.Combine(LabelKindBasePath, printerSerie.PrinterSerie.ToString() + ".json"));
-            if (stored == null) return kinds;
-            foreach (LabelKindVO kind in stored)
+            foreach (MaterialKind material in MaterialProvider.GetKinds(printerSerie.PrinterSerie))
             {
-                if (kind == null) continue;
-                if (partNos != null && partNos.Count > 0 && kind.PageModels != null)
+                LabelKindVO kind = new LabelKindVO
                 {
-                    kind.PageModels = kind.PageModels.Where(m => m != null && !partNos.Contains(m.ID)).ToList();
+                    KindName = material.KindName,
+                    LanguageKey = material.LanguageKey,
+                    PageModels = (material.Models ?? new List<MaterialModelItem>()).Where(m => m != null).Select(MaterialProvider.ToPageModelData).ToList()
+                };
+                if (partNos != null && partNos.Count > 0)
+                {
+                    kind.PageModels = kind.PageModels.Where(m => !partNos.Contains(m.ID)).ToList();
                 }
-                if (filterWithDevice && (kind.PageModels == null || kind.PageModels.Count == 0) && (kind.KindName2 == null || kind.KindName2.Count == 0))
+                if (filterWithDevice && kind.PageModels.Count == 0)
                 {
                     continue;
                 }

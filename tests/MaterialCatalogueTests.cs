@@ -1,0 +1,149 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Vellevia.Forms.NewStyle;
+using Vellevia.LibCore;
+using Vellevia.LibCore.DrawObjects;
+using Vellevia.LibCore.Utils;
+using VelnoTix.DialogForms;
+using VelnoTix.Materials;
+using Xunit;
+
+namespace Vellevia.Tests
+{
+    /// <summary>The New-project dialog, templates and .tpf files, with the material catalogue that ships (Materials\materials.json).</summary>
+    [Collection("MainWindow")]
+    public class MaterialCatalogueTests
+    {
+        readonly MainWindowFixture main;
+
+        public MaterialCatalogueTests(MainWindowFixture main) => this.main = main;
+
+        static object Field(object o, string name) =>
+            o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        static void Invoke(object o, string name) =>
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, null);
+
+        static NewProjectForm ShowNewDialog(PrinterSeries series)
+        {
+            var dialog = new NewProjectForm();
+            dialog.Show();
+            var printers = (UiComboBox)Field(dialog, "_cbPrinters");
+            printers.SelectedIndex = Enumerable.Range(0, printers.ItemCount)
+                .First(i => ((PrinterSerieVO)((UiComboItem)printers.GetItem(i)).Tag).PrinterSerie == series);
+            Application.DoEvents();
+            return dialog;
+        }
+
+        static List<LabelKindVO> Kinds(NewProjectForm dialog) =>
+            ((UiSideMenu)Field(dialog, "_kinds")).Items.Cast<UiSideMenuItem>().Select(i => i.Tag as LabelKindVO).Where(k => k != null).ToList();
+
+        static List<UiTileItem> Tiles(NewProjectForm dialog) =>
+            ((IEnumerable)Field(Field(dialog, "_grid"), "_sections")).Cast<UiTileSection>().SelectMany(s => s.Items).ToList();
+
+        static List<DrawText> Texts() =>
+            MainForm().CurrentActivatedPaintDocument.DrawArea.ActiveLayer.Graphics.Items.OfType<DrawText>().ToList();
+
+        static VelnoTix.MainForm MainForm() => VelnoTix.MainForm.Instance;
+
+        static void NewLabel(PrinterSeries series, string kindName = null)
+        {
+            if (MainForm().CurrentActivatedPaintDocument != null) MainForm().CurrentActivatedPaintDocument.ModifyFlag = false;
+            var kind = PrinterManager.GetLabelKinds(new PrinterSerieVO { PrinterSerie = series }, true).First(k => kindName == null || k.KindName == kindName);
+            ProjectLauncher.LaunchNew(new PrinterSerieVO { PrinterSerie = series }, kind, kind.PageModels[0], false, "");
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void NewDialogListsTheCatalogueKindsAndItsIndustryTemplate()
+        {
+            using (var dialog = ShowNewDialog(PrinterSeries.MP))
+            {
+                Assert.Equal(new[] { "标签", "连续纸" }, Kinds(dialog).Select(k => k.KindName));
+                Assert.Equal(new[] { "50x30", "50mm连续纸" }, Tiles(dialog).Select(t => t.Text));
+
+                ((Button[])Field(dialog, "_btnNav"))[2].PerformClick();
+                Assert.Equal(new[] { "仓储物流" }, Kinds(dialog).Select(k => k.KindName));
+                Assert.Equal(new[] { "货架标签" }, Tiles(dialog).Select(t => t.Text));
+            }
+        }
+
+        [Fact]
+        public void LabelSavedAsTemplateShowsInTheNewDialogAndOpens()
+        {
+            var series = new PrinterSerieVO { PrinterSerie = PrinterSeries.SP };
+            string folder = "Shelves " + Guid.NewGuid().ToString("N");
+            Assert.True(TemplateManager.AddTemplateFolder(series, folder));
+            NewLabel(PrinterSeries.SP);
+            var document = MainForm().CurrentActivatedPaintDocument;
+            var text = new DrawText();
+            text.InitText("Bin 7");
+            document.DrawArea.AddNewObject(text);
+            document.BuildCurrentPageVO();
+            TemplateManager.AddTemplate(document.ProjectVO, folder, "Bin label");
+
+            var dialog = ShowNewDialog(PrinterSeries.SP);
+            var menu = (UiSideMenu)Field(dialog, "_kinds");
+            menu.SelectedIndex = menu.Items.Cast<UiSideMenuItem>().ToList().FindIndex(i => (i.Tag as LabelKindVO)?.KindName == folder);
+            var tile = Tiles(dialog).Single(t => t.Text == "Bin label");
+            ((UiTileGrid)Field(dialog, "_grid")).SelectItem(tile, false);
+            document.ModifyFlag = false;
+            Invoke(dialog, "Confirm");
+            dialog.RunPendingLaunch();
+            Application.DoEvents();
+
+            Assert.NotSame(document, MainForm().CurrentActivatedPaintDocument);
+            Assert.Contains(Texts(), t => t.Text.TrimEnd((char)0) == "Bin 7");
+            TemplateManager.DeleteTemplateFolder(series, folder);
+        }
+
+        /// <summary>Answers the export page range and the file dialogs that open while an action runs, with the given file.</summary>
+        static void WithDialogsAnswered(string file, Action action)
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                {
+                    if (f is ExportFileForm) ((Button)f.AcceptButton).PerformClick();
+                    else if (f.GetType().Name == "DialogForm" && f.AcceptButton is Button open)
+                    {
+                        Controls(f).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
+                        open.PerformClick();
+                    }
+                }
+            };
+            timer.Start();
+            try { action(); } finally { timer.Dispose(); }
+        }
+
+        static IEnumerable<Control> Controls(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Controls(k)));
+
+        [Fact]
+        public void DiyCanvasLabelExportsToTpfAndImportsBack()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "labels-" + Guid.NewGuid().ToString("N") + ".tpf");
+            NewLabel(PrinterSeries.Diy画布);
+            Assert.True(main.MenuItem("mniFileExport").Available);
+            Assert.True(main.MenuItem("tsmImportFile").Available);
+            var area = MainForm().CurrentActivatedPaintDocument.DrawArea;
+            area.AddNewDrawText(area.PaperAvailableBounds, "A1-05");
+
+            WithDialogsAnswered(file, () => main.MenuItem("mniFileExport").PerformClick());
+            Assert.StartsWith("Tp series printer files v1.00", Encoding.ASCII.GetString(File.ReadAllBytes(file)));
+
+            NewLabel(PrinterSeries.Diy画布);
+            Assert.Empty(Texts());
+            WithDialogsAnswered(file, () => main.MenuItem("tsmImportFile").PerformClick());
+            Assert.Equal(new[] { "A1-05" }, Texts().Select(t => t.Text.TrimEnd((char)0)));
+            File.Delete(file);
+        }
+    }
+}
