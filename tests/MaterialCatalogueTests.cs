@@ -17,7 +17,7 @@ using Xunit;
 
 namespace Vellevia.Tests
 {
-    /// <summary>The New-project dialog, templates and .tpf files, with the material catalogue that ships (Materials\materials.json).</summary>
+    /// <summary>The New-project dialog, templates, page settings and .tpf files, with the material catalogue that ships (Materials\materials.json).</summary>
     [Collection("MainWindow")]
     public class MaterialCatalogueTests
     {
@@ -102,6 +102,25 @@ namespace Vellevia.Tests
             Assert.NotSame(document, MainForm().CurrentActivatedPaintDocument);
             Assert.Contains(Texts(), t => t.Text.TrimEnd((char)0) == "Bin 7");
             TemplateManager.DeleteTemplateFolder(series, folder);
+        }
+
+        [Fact]
+        public void PageSettingsAutoSizeFitsTheContinuousLabelToItsText()
+        {
+            NewLabel(PrinterSeries.MP, "连续纸");
+            var area = MainForm().CurrentActivatedPaintDocument.DrawArea;
+            float length = area.PageBackground.Model.TapeLength;
+            Rectangle available = area.PaperAvailableBounds;
+            area.AddNewDrawText(new Rectangle(available.X, available.Y, available.Width * 2, available.Height / 2), "A long shelf description");
+
+            using (var settings = new PageSettingsForm(area))
+            {
+                settings.Show();
+                ((CheckBox)Field(settings, "chkAutoSize")).Checked = true;
+                ((Button)settings.AcceptButton).PerformClick();
+            }
+
+            Assert.True(area.PageBackground.Model.TapeLength > length * 1.5f);
         }
 
         /// <summary>Answers the export page range and the file dialogs that open while an action runs, with the given file.</summary>

@@ -29,6 +29,7 @@ namespace VelnoTix.DialogForms
                 if (_drawArea != null)
                 {
                     _drawArea.PageAutoSize = chkAutoSize.Checked;
+                    _drawArea.AutoAdjustPage();
                     _drawArea.Invalidate();
                 }
                 DialogResult = DialogResult.OK;
