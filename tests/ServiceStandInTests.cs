@@ -146,6 +146,9 @@ namespace Vellevia.Tests
                 Assert.Equal("VT-T1240", root.Series.Single(s => s.PrinterSeries == "T50").Kinds.Single().Models.Single().ID);
                 Assert.True(File.Exists(Path.Combine(MaterialProvider.ImagesDir, "vt-g4030-thumb.png")));
                 Assert.True(MaterialProvider.ContainsInCurrentTree(PrinterSeries.G_DPI_300, "VT-G4030"));
+                // The New dialog lists what the sync wrote.
+                var kinds = PrinterManager.GetLabelKinds(new PrinterSerieVO { PrinterSerie = PrinterSeries.T50 }, false);
+                Assert.Contains(kinds.SelectMany(k => k.PageModels), m => m.ID == "VT-T1240");
             });
         }
 
