@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Newtonsoft.Json;
 
 namespace Vellevia.LibCore.DrawObjects
 {
@@ -11,6 +12,10 @@ namespace Vellevia.LibCore.DrawObjects
         public string NewSerialPrefix { get; set; } = "";
         public string NewSerialSuffix { get; set; } = "";
         public int NewSerialCount { get; set; } = 1;
-        public List<int> NewExcelColumnIndexList { get; set; } = new List<int>();
+        /// <summary>
+        /// 数据源面板绑定的 Excel 列：the data source tab's name for DataGridViewColumnIndexList, which BindDbData reads
+        /// </summary>
+        [JsonIgnore]
+        public List<int> NewExcelColumnIndexList { get => DataGridViewColumnIndexList; set => DataGridViewColumnIndexList = value; }
     }
 }

@@ -466,8 +466,10 @@ namespace Vellevia.LibCore.DrawObjects
                             DefaultFontSize = Math.Min(Math.Max(12, (int)FontFormat.FontSize.Value), 72); ;
                         }
                     }
-                    // ZXing-backed formats. Each painter reads _bmPatern, so Content must have
-                    // been assigned after BarcodeFormat was set.
+                    // ZXing-backed formats. Each painter reads _bmPatern, which is encoded again
+                    // here: Content may have been assigned before BarcodeFormat (the property
+                    // dialog and a loaded label both set the text first).
+                    _bmPatern = BuildBitMatrix();
                     switch (BarcodeFormat)
                     {
                         //使用zxing开发的条码

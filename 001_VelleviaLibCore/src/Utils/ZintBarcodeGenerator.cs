@@ -19,6 +19,7 @@ namespace Vellevia.LibCore.Utils
         private static extern uint ZBarcode_Cap(int symbology, uint capFlag);
 
         private const int UNICODE_MODE = 1;
+        private const int GS1PARENS_MODE = 0x0010;
         private const int BARCODE_NO_QUIET_ZONES = 0x1000;
         private const uint ZINT_CAP_FIXED_RATIO = 0x0100;
 
@@ -132,7 +133,8 @@ namespace Vellevia.LibCore.Utils
             try
             {
                 Marshal.WriteInt32(symbol, Offset("symbology"), symbology);
-                Marshal.WriteInt32(symbol, Offset("input_mode"), UNICODE_MODE);
+                // GS1-128 content comes as "(AI)value" (GS1CodeForm): zint reads AIs in parentheses in its GS1 parentheses mode
+                Marshal.WriteInt32(symbol, Offset("input_mode"), symbology == (int)BarcodeFormatEx.GS1128 ? UNICODE_MODE | GS1PARENS_MODE : UNICODE_MODE);
                 Marshal.WriteInt32(symbol, Offset("show_hrt"), 0);
                 Marshal.WriteInt32(symbol, Offset("output_options"), BARCODE_NO_QUIET_ZONES);
 

@@ -148,6 +148,7 @@ namespace VelnoTix
             originalDataTable = result;
             IsSaveExcel = true;
             IsChange = true;
+            if (ShareMemery.PrintExcel == null) ShareMemery.PrintExcel = new PrintExcelModel();
             ShareMemery.PrintExcel.ColumnName = new List<string>();
             SetData(result);
         }

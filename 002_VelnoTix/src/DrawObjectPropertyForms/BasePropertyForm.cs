@@ -174,6 +174,11 @@ namespace VelnoTix.DrawObjectPropertyForms
                 // Each tab caption is translated, and the tooltip gets the same text.
                 tabControlMain.TabPages[i].ToolTipText = tabControlMain.TabPages[i].Text = MultiLanguage.GetContorlText(tabControlMain.TabPages[i].Text);
             }
+            // Mono keeps the index of a removed or displaced selected page and leaves the page now
+            // at that index hidden; selecting it again shows it.
+            int shownPage = tabControlMain.SelectedIndex;
+            tabControlMain.SelectedIndex = -1;
+            tabControlMain.SelectedIndex = shownPage;
 
             Text = MultiLanguage.GetContorlText(Text);
         }
