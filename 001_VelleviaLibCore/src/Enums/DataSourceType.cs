@@ -60,7 +60,7 @@ namespace Vellevia.LibCore.Enums
         DrawObject_Increasement = Rfid,
         SN = Rfid,
         /// <summary>
-        /// 条码属性面板与 Excel 一起判断的来源，没有窗口设置它
+        /// 右侧数据源树与 Excel 一起判断的来源（不可直接编辑），没有窗口设置它
         /// </summary>
         ExcelURL = 7,
     }
