@@ -1398,7 +1398,7 @@ namespace Vellevia.LibCore.DrawObjects
                         }
                         if (rect.Height > fonSize && !BarcodeOptions.PureBarcode)
                         {
-                            var strFormat = StringFormat.GenericDefault;
+                            var strFormat = new StringFormat(); // not GenericDefault: under Mono that is one shared format, and changing it moves every later DrawString
                             strFormat.LineAlignment = StringAlignment.Near;
 
                             strFormat.Alignment = (StringAlignment)Align;
@@ -1959,7 +1959,7 @@ namespace Vellevia.LibCore.DrawObjects
                         {
                             newStr = Content;
                         }
-                        var strFormat = StringFormat.GenericDefault;
+                        var strFormat = new StringFormat();
                         strFormat.LineAlignment = StringAlignment.Near;
                         strFormat.FormatFlags = StringFormatFlags.NoClip;
                         // An Align value above 2 means evenly spaced per-character cells. Values 0
@@ -2065,7 +2065,7 @@ namespace Vellevia.LibCore.DrawObjects
             }
             if (rect.Height > fonSize && !BarcodeOptions.PureBarcode)
             {
-                var strFormat = StringFormat.GenericDefault;
+                var strFormat = new StringFormat();
                 strFormat.LineAlignment = StringAlignment.Near;
                 strFormat.Alignment = StringAlignment.Center;
                 strFormat.FormatFlags = StringFormatFlags.NoClip;
@@ -2232,7 +2232,7 @@ namespace Vellevia.LibCore.DrawObjects
                 }
                 if (rect.Height > fonSize && !BarcodeOptions.PureBarcode)
                 {
-                    var strFormat = StringFormat.GenericDefault;
+                    var strFormat = new StringFormat();
                     strFormat.LineAlignment = StringAlignment.Near;
                     strFormat.Alignment = StringAlignment.Center;
                     strFormat.FormatFlags = StringFormatFlags.NoClip;
@@ -2334,7 +2334,7 @@ namespace Vellevia.LibCore.DrawObjects
             }
             if (rect.Height > fonSize && !BarcodeOptions.PureBarcode)
             {
-                var strFormat = StringFormat.GenericDefault;
+                var strFormat = new StringFormat();
                 strFormat.LineAlignment = StringAlignment.Near;
                 strFormat.Alignment = StringAlignment.Center;
                 strFormat.FormatFlags = StringFormatFlags.NoClip;
@@ -2495,7 +2495,7 @@ namespace Vellevia.LibCore.DrawObjects
                 }
                 if (rect.Height > fonSize && !BarcodeOptions.PureBarcode)
                 {
-                    var strFormat = StringFormat.GenericDefault;
+                    var strFormat = new StringFormat();
                     strFormat.LineAlignment = StringAlignment.Near;
                     strFormat.Alignment = StringAlignment.Center;
                     strFormat.FormatFlags = StringFormatFlags.NoClip;
@@ -2591,7 +2591,7 @@ namespace Vellevia.LibCore.DrawObjects
             }
             if (rect.Height > fonSize && !BarcodeOptions.PureBarcode)
             {
-                var strFormat = StringFormat.GenericDefault;
+                var strFormat = new StringFormat();
                 strFormat.LineAlignment = StringAlignment.Near;
                 strFormat.Alignment = StringAlignment.Center;
                 strFormat.FormatFlags = StringFormatFlags.NoClip;
@@ -2764,7 +2764,7 @@ namespace Vellevia.LibCore.DrawObjects
                 }
                 if (rect.Height > fonSize && !BarcodeOptions.PureBarcode)
                 {
-                    var strFormat = StringFormat.GenericDefault;
+                    var strFormat = new StringFormat();
                     strFormat.LineAlignment = StringAlignment.Near;
                     strFormat.Alignment = StringAlignment.Center;
                     strFormat.FormatFlags = StringFormatFlags.NoClip;
@@ -2863,7 +2863,7 @@ namespace Vellevia.LibCore.DrawObjects
             }
             if (rect.Height > fonSize && !BarcodeOptions.PureBarcode)
             {
-                var strFormat = StringFormat.GenericDefault;
+                var strFormat = new StringFormat();
                 strFormat.LineAlignment = StringAlignment.Near;
                 strFormat.Alignment = StringAlignment.Center;
                 strFormat.FormatFlags = StringFormatFlags.NoClip;
@@ -3052,7 +3052,7 @@ namespace Vellevia.LibCore.DrawObjects
                 }
                 if (rect.Height > fonSize && BarcodeOptions != null && !BarcodeOptions.PureBarcode)
                 {
-                    var strFormat = StringFormat.GenericDefault;
+                    var strFormat = new StringFormat();
                     strFormat.LineAlignment = StringAlignment.Near;
                     strFormat.Alignment = StringAlignment.Center;
                     strFormat.FormatFlags = StringFormatFlags.NoClip;

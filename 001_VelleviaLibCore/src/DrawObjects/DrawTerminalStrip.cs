@@ -124,7 +124,7 @@ namespace Vellevia.LibCore.DrawObjects
             float textHeight = MeasureTextHeight();
             Brush brush = new SolidBrush(ColorFormat.FontColor.Value);
 
-            StringFormat stringFormat = StringFormat.GenericDefault;
+            StringFormat stringFormat = new StringFormat(); // not GenericDefault: under Mono that is one shared format, and changing it moves every later DrawString
             stringFormat.LineAlignment = StringAlignment.Center;
             stringFormat.Alignment = StringAlignment.Center;
 
