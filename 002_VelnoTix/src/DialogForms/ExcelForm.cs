@@ -16,7 +16,8 @@ namespace VelnoTix
     /// <summary>
     /// Excel / TXT data panel: reads the file named by GlobalParam into mainDataTable (column 0 "serialNumber"),
     /// shares it as ShareMemery.PrintExcel.ExcelData; a click on a column header ticks/unticks that column for printing
-    /// (ShareMemery.PrintExcel.ColumnName). In single column mode it is a dialog that returns one chosen column.
+    /// (ShareMemery.PrintExcel.ColumnName); "导入文本" / "导入其他形式" lay the ticked columns onto the label as text or as
+    /// bar code. In single column mode it is a dialog that returns one chosen column.
     /// </summary>
     public class ExcelForm : Form
     {
@@ -34,7 +35,7 @@ namespace VelnoTix
         private ComboBox cbSheet;
         private CheckBox chkFirstIsTitle;
         private Label lblInfo;
-        private Button btnOk, btnCancel;
+        private Button btnOk, btnCancel, btnImportText, btnImportCode;
         private bool _binding;
 
         public ExcelForm()
@@ -50,7 +51,11 @@ namespace VelnoTix
             lblInfo = new Label { Location = new Point(380, 10), AutoSize = true };
             btnOk = new Button { Text = "确定", DialogResult = DialogResult.OK, Visible = false, Location = new Point(540, 5), Width = 75 };
             btnCancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel, Visible = false, Location = new Point(625, 5), Width = 75 };
-            top.Controls.AddRange(new Control[] { new Label { Text = "工作表", Location = new Point(10, 10), AutoSize = true }, cbSheet, chkFirstIsTitle, lblInfo, btnOk, btnCancel });
+            btnImportText = new Button { Text = "导入文本", Location = new Point(540, 5), Width = 75 };
+            btnImportCode = new Button { Text = "导入其他形式", Location = new Point(620, 5), Width = 95, ContextMenuStrip = new ContextMenuStrip() };
+            btnImportCode.ContextMenuStrip.Items.Add("条形码", null, (s, e) => ImportToLabel("CODE128"));
+            btnImportCode.ContextMenuStrip.Items.Add("二维码", null, (s, e) => ImportToLabel("QR CODE"));
+            top.Controls.AddRange(new Control[] { new Label { Text = "工作表", Location = new Point(10, 10), AutoSize = true }, cbSheet, chkFirstIsTitle, lblInfo, btnOk, btnCancel, btnImportText, btnImportCode });
             dgv = new DataGridView
             {
                 Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
@@ -64,6 +69,8 @@ namespace VelnoTix
             dgv.CellClick += (s, e) => { if (IsSingleColumnMode && e.ColumnIndex >= 0) SelectColumn(e.ColumnIndex); };
             dgv.DataBindingComplete += (s, e) => SyncRowSelectColumn();
             btnOk.Click += (s, e) => { if (IsSingleColumnMode && SelectedColumnIndex < 0) DialogResult = DialogResult.None; };
+            btnImportText.Click += (s, e) => ImportToLabel(null);
+            btnImportCode.Click += (s, e) => btnImportCode.ContextMenuStrip.Show(btnImportCode, 0, btnImportCode.Height);
             FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing && !Modal) { e.Cancel = true; Hide(); } };
             string err;
             MultiLanguage.LoadLanguage(this, MultiLanguage.DefaultLanguage, out err);
@@ -160,6 +167,7 @@ namespace VelnoTix
             foreach (DataGridViewColumn col in dgv.Columns) col.SortMode = DataGridViewColumnSortMode.NotSortable;
             lblInfo.Text = (table?.Rows.Count ?? 0) + " " + MultiLanguage.GetContorlText("行");
             btnOk.Visible = btnCancel.Visible = IsSingleColumnMode;
+            btnImportText.Visible = btnImportCode.Visible = !IsSingleColumnMode;
             AcceptButton = IsSingleColumnMode ? btnOk : null;
             SyncRowSelectColumn();
         }
@@ -222,6 +230,16 @@ namespace VelnoTix
             if (!ShareMemery.PrintExcel.ColumnName.Remove(name)) ShareMemery.PrintExcel.ColumnName.Add(name);
             IsChange = true;
             SyncRowSelectColumn();
+        }
+
+        /// <summary>Lays the ticked columns onto the current label, one page per row: as text (format null) or as bar code of that format.</summary>
+        private void ImportToLabel(string format)
+        {
+            PaintDocument document = MainForm.Instance?.CurrentActivatedPaintDocument;
+            if (document == null || ShareMemery.PrintExcel?.ColumnName == null || ShareMemery.PrintExcel.ColumnName.Count <= 0) return;
+            if (format == null) document.ExcelDataToLayoutByText();
+            else document.ExcelDataToLayoutByBarCode(format: format);
+            Hide();
         }
 
         private void SelectColumn(int index)
