@@ -48,6 +48,7 @@ namespace VelnoTix
                     vtext.DataGridView = dbView;
                     vtext.DataGridViewRowIndex = rowIndex;
                     vtext.DataGridViewColumnIndexList = columnIndexList;
+                    vtext.IsMerge = columnIndexList.Count > 1;
                     vtext.BindDbData();
                     this.DrawArea.AddNewObject(vtext, false, true);
                     // The following row fills sub-area 1. When the merged row is the last in the
@@ -67,6 +68,7 @@ namespace VelnoTix
                         text.DataGridView = dbView;
                         text.DataGridViewRowIndex = rowIndex;
                         text.DataGridViewColumnIndexList = columnIndexList;
+                        text.IsMerge = columnIndexList.Count > 1;
                         text.BindDbData();
                         this.DrawArea.AddNewObject(text, false, true);
 
@@ -102,6 +104,7 @@ namespace VelnoTix
                     text.DataGridView = dbView;
                     text.DataGridViewRowIndex = rowIndex;
                     text.DataGridViewColumnIndexList = columnIndexList;
+                    text.IsMerge = columnIndexList.Count > 1;
                     text.BindDbData();
                     text.Text.Trim();
                     this.DrawArea.AddNewObject(text, false, true);
@@ -146,6 +149,7 @@ namespace VelnoTix
                 vbarcode.DataGridView = dbView;
                 vbarcode.DataGridViewRowIndex = rowIndex;
                 vbarcode.DataGridViewColumnIndexList = columnIndexList;
+                vbarcode.IsMerge = columnIndexList.Count > 1;
                 vbarcode.BindDbData();
                 this.DrawArea.AddNewObject(vbarcode, false, true);
                 rowIndex++;
@@ -159,6 +163,7 @@ namespace VelnoTix
                     barcode.DataGridView = dbView;
                     barcode.DataGridViewRowIndex = rowIndex;
                     barcode.DataGridViewColumnIndexList = columnIndexList;
+                    barcode.IsMerge = columnIndexList.Count > 1;
                     barcode.BindDbData();
                     this.DrawArea.AddNewObject(barcode, false, true);
                 }
@@ -172,6 +177,7 @@ namespace VelnoTix
                 barcode.DataGridView = dbView;
                 barcode.DataGridViewRowIndex = rowIndex;
                 barcode.DataGridViewColumnIndexList = columnIndexList;
+                barcode.IsMerge = columnIndexList.Count > 1;
                 barcode.BindDbData();
                 this.DrawArea.AddNewObject(barcode, false, true);
             }

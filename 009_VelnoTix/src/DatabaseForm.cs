@@ -905,9 +905,9 @@ namespace VelnoTix
                 if (dataTable != null && dataTable.Rows.Count > 1)
                 {
                     dbView.DataSource = dataTable;
-                    // 合并到标签的元素（BindDbData）从 ShareMemery.PrintExcel 读当前数据表
+                    // 合并到标签的元素（BindDbData）按表格行号从 ShareMemery.PrintExcel 读当前数据表：只放表格显示的行（已删除的标题行不在内）
                     if (Vellevia.LibCore.CloudModels.ShareMemery.PrintExcel == null) Vellevia.LibCore.CloudModels.ShareMemery.PrintExcel = new Vellevia.LibCore.CloudModels.PrintExcelModel();
-                    Vellevia.LibCore.CloudModels.ShareMemery.PrintExcel.ExcelData = dataTable;
+                    Vellevia.LibCore.CloudModels.ShareMemery.PrintExcel.ExcelData = dataTable.DefaultView.ToTable();
                     tsbTableName.Text = dataTable.TableName;
                      // With FirstIsTitle, the shown total is one less than Rows.Count, so 11 rows
                      // show "0/10". _tablecount keeps the full count and is shown when no row is
@@ -1245,7 +1245,7 @@ namespace VelnoTix
                     columnIndexList.Add(i);
                 }
 
-                var maxRowIndex = 0;
+                var maxRowIndex = mergeForm.RowIndex;
                 var maxStrLen = 0;
                 //如果只选择一列，则选择选择列最长的数据
                 if (columnIndexList.Count == 1)

@@ -6,7 +6,7 @@ using Vellevia.LibCore;
 namespace VelnoTix.DialogForms
 {
     /// <summary>
-    /// What to look for in the data grid: the text, whole-cell match, case, direction (0 down, 1 up) and selection only.
+    /// What to look for in the data grid: the text, whole-cell match, case, direction (0 up, 1 down) and selection only.
     /// </summary>
     public class FindEventArgs : EventArgs
     {
@@ -51,7 +51,7 @@ namespace VelnoTix.DialogForms
                     val = tbValue.Text,
                     isFullCharacter = chkFull.Checked,
                     isCase = chkCase.Checked,
-                    direction = rbDown.Checked ? 0 : 1,
+                    direction = rbDown.Checked ? 1 : 0,
                     isSelected = chkSelected.Checked
                 });
             };
