@@ -573,9 +573,7 @@ namespace VelnoTix
                             {
                                 // The caption is the file name without its extension, so
                                 // "C:\pics\cat.png" gives "cat".
-                                var name = item.Substring(item.LastIndexOf('\\') + 1);
-                                name = name.Substring(0, name.LastIndexOf('.'));
-                                namesData.Add(name);
+                                namesData.Add(Path.GetFileNameWithoutExtension(item));
                             }
                         }
                     }
@@ -601,7 +599,7 @@ namespace VelnoTix
                             namesData = new List<string>();
                             foreach (var item in filePaths)
                             {
-                                var name = DirectoryInfo.Substring(DirectoryInfo.LastIndexOf('\\') + 1);
+                                var name = Path.GetFileName(DirectoryInfo);
                                 namesData.Add(name);
                             }
                         }
