@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using NPOI.XSSF.UserModel;
+using Vellevia.LibCore.CloudModels;
+using Vellevia.LibCore.DrawObjects;
+using Vellevia.LibCore.Enums;
+using VelnoTix;
+using VelnoTix.DialogForms;
+using VelnoTix.Global;
+using Xunit;
+
+namespace Vellevia.Tests
+{
+    /// <summary>Data on the label: the Excel/TXT tab, the database window's paste and search, image captions.</summary>
+    [Collection("MainWindow")]
+    public class DataLabelTests
+    {
+        readonly MainWindowFixture main;
+
+        public DataLabelTests(MainWindowFixture main) => this.main = main;
+
+        const BindingFlags Own = BindingFlags.NonPublic | BindingFlags.Instance;
+        static object Call(object target, string method, params object[] args) => target.GetType().GetMethod(method, Own).Invoke(target, args);
+        static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, Own).GetValue(target);
+
+        /// <summary>Answers the first shown window that isIt picks, from the modal loop that shows it; message boxes are closed so that a failing job cannot hold the test.</summary>
+        static Timer Answer(Func<Form, bool> isIt, Action<Form> answer)
+        {
+            var timer = new Timer { Interval = 50 };
+            bool answered = false;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                {
+                    if (f.GetType().Name == "MessageBoxForm") f.Close();
+                    else if (!answered && isIt(f)) { answered = true; var shown = f; shown.BeginInvoke((Action)(() => answer(shown))); }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        static IEnumerable<Control> Walk(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Walk(k)));
+
+        IEnumerable<DrawText> Texts() => main.Form.CurrentActivatedPaintDocument.DrawArea.ActiveLayer.Graphics.Items.OfType<DrawText>();
+
+        [Fact]
+        public void ExcelTabLaysTheTickedColumnOutAsTextOnePagePerRow()
+        {
+            var document = main.OpenCopy(out _);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(file, "Apple,Red\nBanana,Yellow\n");
+            // What File > Import TXT does once the file is chosen.
+            GlobalParam.ConnectionString = file;
+            GlobalParam.Category = DBCategory.EXCEL;
+            GlobalParam.FirstIsTitle = false;
+            ShareMemery.PrintExcel = new PrintExcelModel();
+            var tab = main.Form.m_excelForm;
+            tab.mainDataTable = null;
+            tab.IsSaveExcel = false;
+            tab.ExcelForm_Load(null, EventArgs.Empty);
+            Call(tab, "Dgv_ColumnHeaderMouseClick", null, new DataGridViewCellMouseEventArgs(2, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            Field<Button>(tab, "btnImportText").PerformClick();
+
+            Assert.Equal("Red", Texts().Single().Text.TrimEnd((char)0));
+            document.BuildCurrentPageVO();
+            using (var preview = new PrintPreviewForm(document.ProjectVO))
+            {
+                var pages = preview.BuildPrintImageList(out _).Cast<Bitmap>().ToList();
+                Assert.Equal(2, pages.Count);
+                Func<Bitmap, string> pixels = b => string.Concat(Enumerable.Range(0, b.Width * b.Height).Select(i => b.GetPixel(i % b.Width, i / b.Width).GetBrightness() < 0.5f ? '1' : '0'));
+                Assert.NotEqual(pixels(pages[0]), pixels(pages[1]));
+            }
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void DatabaseWindowPastesTheChosenRowsTwoColumnsAsText()
+        {
+            main.OpenCopy(out _);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
+            var book = new XSSFWorkbook();
+            var sheet = book.CreateSheet("Goods");
+            string[][] rows = { new[] { "Name", "Color" }, new[] { "Apple", "Red" }, new[] { "Banana", "Yellow" } };
+            for (int r = 0; r < rows.Length; r++)
+                for (int c = 0; c < 2; c++) (sheet.GetRow(r) ?? sheet.CreateRow(r)).CreateCell(c).SetCellValue(rows[r][c]);
+            using (var stream = File.Create(file)) book.Write(stream);
+            var database = main.Form.m_databaseWindow;
+            database.DataBounding(DBCategory.Excel, file, "Goods", true);
+            var grid = database.GetDataGridView();
+            grid.CurrentCell = grid.Rows[1].Cells[1];
+
+            using (Answer(f => f is MergeFieldForm, f =>
+            {
+                var paste = (MergeFieldForm)f;
+                paste.lbDbColumns.SetSelected(0, true);
+                paste.lbDbColumns.SetSelected(1, true);
+                paste.DialogResult = DialogResult.OK;
+            }))
+                Call(database, "DonePaste", 0);
+
+            Assert.Contains(Texts(), t => t.Text.TrimEnd((char)0) == "BananaYellow");
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void DatabaseSearchDownFindsTheNextMatch()
+        {
+            var table = new System.Data.DataTable("Goods");
+            table.Columns.Add("Name");
+            foreach (var name in new[] { "Apple", "Banana", "Cherry" }) table.Rows.Add(name);
+            var database = main.Form.m_databaseWindow;
+            Call(database, "SetData", table, true);
+            var grid = database.GetDataGridView();
+            grid.CurrentCell = grid.Rows[1].Cells[grid.ColumnCount - 1];
+            string found = null;
+
+            using (Answer(f => f is FindDataForm, f =>
+            {
+                Walk(f).OfType<TextBox>().Single().Text = "Cherry";
+                Walk(f).OfType<Button>().Single(b => b.DialogResult == DialogResult.None).PerformClick();
+                found = grid.CurrentCell.Value.ToString();
+                f.Close();
+            }))
+                Call(database, "tsb_search_Click", null, EventArgs.Empty);
+
+            Assert.Equal("Cherry", found);
+        }
+
+        [Fact]
+        public void ImportedImagesAreCaptionedWithTheirFolderName()
+        {
+            main.OpenCopy(out _);
+            string folder = Path.Combine(Path.GetTempPath(), "fruit-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(folder);
+            using (var image = new Bitmap(60, 40)) image.Save(Path.Combine(folder, "red.png"));
+
+            using (Answer(f => Walk(f).Any(c => c.GetType().Name == "FolderBrowserTreeView"), f =>
+            {
+                var tree = Walk(f).First(c => c.GetType().Name == "FolderBrowserTreeView");
+                Field<FolderBrowserDialog>(tree, "parentDialog").SelectedPath = folder;
+                Walk(f).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            }))
+                main.Form.tsmImportImages_Click(main.MenuItem("tsmImportImagesfold"), EventArgs.Empty);
+
+            Assert.Contains(Texts(), t => t.Text.TrimEnd((char)0) == Path.GetFileName(folder));
+            Directory.Delete(folder, true);
+        }
+    }
+}
