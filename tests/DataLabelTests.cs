@@ -60,6 +60,8 @@ namespace Vellevia.Tests
             GlobalParam.Category = DBCategory.EXCEL;
             GlobalParam.FirstIsTitle = false;
             ShareMemery.PrintExcel = new PrintExcelModel();
+            // The import makes the tab anew where another window closed it (the bar code's Excel binding does).
+            if (main.Form.m_excelForm.IsDisposed) main.Form.m_excelForm = new ExcelForm();
             var tab = main.Form.m_excelForm;
             tab.mainDataTable = null;
             tab.IsSaveExcel = false;
