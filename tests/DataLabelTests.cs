@@ -107,6 +107,17 @@ namespace Vellevia.Tests
                 Call(database, "DonePaste", 0);
 
             Assert.Contains(Texts(), t => t.Text.TrimEnd((char)0) == "BananaYellow");
+            // A second paste, with the first one's text on the label, still finds the window's table.
+            grid.CurrentCell = grid.Rows[0].Cells[1];
+            using (Answer(f => f is MergeFieldForm, f =>
+            {
+                var paste = (MergeFieldForm)f;
+                paste.lbDbColumns.SetSelected(0, true);
+                paste.lbDbColumns.SetSelected(1, true);
+                paste.DialogResult = DialogResult.OK;
+            }))
+                Call(database, "DonePaste", 0);
+            Assert.Contains(Texts(), t => t.Text.TrimEnd((char)0) == "AppleRed");
             File.Delete(file);
         }
 

@@ -180,7 +180,7 @@ namespace VelnoTix
             bool hasExcel = false;
             foreach (var item in drawArea.items)
             {
-                if (item != null && item.IsBdExcel) { hasExcel = true; break; }
+                if (item != null && (item.IsBdExcel || item.DataGridView != null)) { hasExcel = true; break; }
             }
             if (!hasExcel)
             {
