@@ -143,9 +143,10 @@ namespace Vellevia.LibCore
         }
 
         /// <summary>
-        /// Allowed types are anything from the assembly that defines DrawObject, primitives, enums,
-        /// string, decimal, and types whose namespace is exactly System.Drawing. Arrays and generic
-        /// types pass only when their element type and type arguments pass too.
+        /// Allowed types are anything from the assembly that defines DrawObject or from ZXing,
+        /// object, primitives, enums, string, decimal, and types whose namespace is exactly
+        /// System.Drawing. Arrays and generic types pass only when their element type and type
+        /// arguments pass too.
         /// </summary>
         private static bool IsDrawObjectContentType(Type type)
         {
@@ -154,8 +155,8 @@ namespace Vellevia.LibCore
             if (type.IsArray)
                 return IsDrawObjectContentType(type.GetElementType());
             // A generic type needs both an allowed definition and allowed arguments, checked
-            // recursively. List<DrawText> and Dictionary<string, Color> pass; List<object> fails,
-            // because object is in none of the allowed groups.
+            // recursively. List<DrawText> and Dictionary<string, Color> pass; List<Uri> fails,
+            // because Uri is in none of the allowed groups.
             if (type.IsGenericType)
             {
                 Type definition = type.GetGenericTypeDefinition();
@@ -170,6 +171,9 @@ namespace Vellevia.LibCore
             // The namespace test is an exact match, so types in System.Drawing.Drawing2D or
             // System.Drawing.Imaging do not pass.
             return type.Assembly == typeof(DrawObject).Assembly
+                // A bar code's content: its ZXing options, whose hints map to plain objects.
+                || type.Assembly == typeof(ZXing.Common.EncodingOptions).Assembly
+                || type == typeof(object)
                 || type.IsPrimitive
                 || type.IsEnum
                 || type == typeof(string)

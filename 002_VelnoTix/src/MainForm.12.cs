@@ -210,6 +210,7 @@ namespace VelnoTix
                     fpc.CutPaths = cutPaths;
                     fpc.PageTapLengths = pagesTapLengths;
                     fpc.ShowDialog(this);
+                    fpc.Dispose();
                 }
                 else // 非热敏打印机
                 {

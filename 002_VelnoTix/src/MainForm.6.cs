@@ -749,7 +749,8 @@ namespace VelnoTix
                         }
                     }
                 }
-                else if (UsbCtrlFunc.IsKP(UsbCtrlFunc.GetDevType(path)))
+                // A network path tells no device type; it passes the check above only for KP.
+                else if (UsbCtrlFunc.IsKP(UsbCtrlFunc.GetDevType(path)) || ValidationUtil.IsNetPort(path))
                 {
                     new frmKPDeviceSet(path).Show();
                 }

@@ -160,7 +160,9 @@ namespace Vellevia.UsbDev
 			Dispose();
 			Bitmap bmp24;
 			bool needDispose = false;
-			if ((bmp.PixelFormat & PixelFormat.Indexed) != 0)
+			// The rotation below works on a copy also when the bitmap was drawn with a Graphics:
+			// libgdiplus (Mono) frees such a bitmap's pixels twice when rotating it in place.
+			if ((bmp.PixelFormat & PixelFormat.Indexed) != 0 || Type.GetType("Mono.Runtime") != null)
 			{
 				bmp24 = bmp.Clone(new Rectangle(0, 0, bmp.Width, bmp.Height),
 					PixelFormat.Format24bppRgb);

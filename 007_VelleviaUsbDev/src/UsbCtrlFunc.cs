@@ -644,9 +644,13 @@ namespace Vellevia.UsbDev
 			settingsVO.HOffset = this.HOffset;
 			settingsVO.HOffsetMM = this.HOffsetMM;
 			settingsVO.OneByOne = this.OneByOne;
+			settingsVO.PaperTypeSet = this.PaperTypeSet;
+			settingsVO.ExcelCopy = this.ExcelCopy;
+			settingsVO.PeelType = this.PeelType;
+			settingsVO.GrayscaleMode = this.GrayscaleMode;
+			settingsVO.VOffset2 = this.VOffset2;
 			// This deep-copies the nested option and model objects so the clone can be edited
-			// separately. PaperTypeSet, ExcelCopy, PeelType, GrayscaleMode, VOffset2 and
-			// DevType-independent flags not listed here are not copied.
+			// separately.
 			settingsVO.Option = this.Option.Clone();
 			settingsVO.TP3000Option = this.TP3000Option.Clone();
 			settingsVO.PageModel = this.PageModel.Clone();

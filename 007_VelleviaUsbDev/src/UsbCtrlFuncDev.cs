@@ -22,7 +22,8 @@ namespace Vellevia.UsbDev
         public static bool IsT5080(int t) { return t == 0x2060 || In(t, 0x2064, 0x206F); }
         public static bool IsG(int t) { return In(t, 0x2090, 0x209F); }
         public static bool IsG_300(int t) { return t == 0x2094 || t == 0x2095 || t == 0x2098; }
-        public static bool IsKP(int t) { return In(t, 0x20A0, 0x20AF); }
+        // 8449 (DeviceType.Vellevia_KP) and 8451: the types the print settings give KP / KP Plus on a network
+        public static bool IsKP(int t) { return In(t, 0x20A0, 0x20AF) || t == (int)global::DeviceType.Vellevia_KP || t == 8451; }
         public static bool IsLCP(int t) { return t == 0x4015 || In(t, 0x4020, 0x4027); }
         public static bool IsTP2000(int t) { return In(t, 0x4000, 0x4009); }
         public static bool IsTP20(int t) { return In(t, 0x400A, 0x400F) || t == 0x402A || t == 0x402B; }

@@ -105,6 +105,12 @@ namespace Vellevia.UsbDev
 					tcpSocket.Receive(btTemp);
 					// The first reply byte is skipped, so answer[0] holds reply byte 1.
 					Array.Copy(btTemp, 1, _btAnswer, 0, Math.Min(btTemp.Length - 1, _btAnswer.Length));
+					// Status replies refresh the KP status that the KP print loop reads.
+					if (wIndex == CMD_BUF_FULL || wIndex == CMD_INQUIRY_STA || wIndex == CMD_CHECK_DEVICE || wIndex == CMD_STATR_PRINT ||
+						wIndex == CMD_STOP_PRINT)
+					{
+						_KPFlag.Refresh(_btAnswer);
+					}
 					return true;
 				}
 				else if (UsbCtrlFunc.IsMP5056(_devtype))

@@ -23,9 +23,9 @@ namespace Vellevia.UsbDev {
     public partial class frmOEMPrintCrt : Form {
         /// <summary>
         /// Sends one print job to whichever printer family is attached, choosing a path by device
-        /// type or device path. Returns true only when that path reports success, and also when no
-        /// path matches or an exception is swallowed, because the method then falls through to the
-        /// final return. The finally block always clears realtime status polling and closes the
+        /// type or device path. Returns true only when that path reports success; when no path
+        /// matches or an exception is swallowed, the method falls through to the final return and
+        /// reports failure. The finally block always clears realtime status polling and closes the
         /// printer, whichever path returned.
         /// </summary>
         private bool DoPrint(PrintSettingsVO setting, List<Image> printImgs) {
@@ -1292,7 +1292,9 @@ namespace Vellevia.UsbDev {
                 ClosePrinter();
             }
 
-            return true;
+            // No printer family took the job, or its transfer broke off: nothing was printed.
+            SetMsg(string.Empty, MultiLanguage.GetContorlText("打印被终止！"));
+            return false;
         }
     }
 }

@@ -282,12 +282,13 @@ namespace Vellevia.UsbDev
         }
 
         /// <summary>
-        /// 状态是否为“打印中”：只看本窗体 SendCmd 会刷新的 T5080 与 MP5056 状态寄存器。
+        /// 状态是否为“打印中”：只看本窗体 SendCmd 会刷新的 T5080、MP5056 与 KP（网络）状态寄存器。
         /// </summary>
         private bool DevPrinting()
         {
             if (UsbCtrlFunc.IsT5080(_devtype)) return _T5080ptFlag.printingStation;
             if (UsbCtrlFunc.IsMP5056(_devtype)) return _MP50ptFlag.PrtSta;
+            if (UsbCtrlFunc.IsKP(_devtype)) return _KPFlag.FSTA_REG.PrtSta;
             return false;
         }
 
@@ -295,6 +296,7 @@ namespace Vellevia.UsbDev
         {
             if (UsbCtrlFunc.IsT5080(_devtype)) return _T5080ptFlag.deviceBusy;
             if (UsbCtrlFunc.IsMP5056(_devtype)) return _MP50ptFlag.ComExeSta;
+            if (UsbCtrlFunc.IsKP(_devtype)) return _KPFlag.FSTA_REG.sDevBusy;
             return false;
         }
 

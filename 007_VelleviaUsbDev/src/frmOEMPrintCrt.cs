@@ -113,6 +113,12 @@ namespace Vellevia.UsbDev
                 _currentsetting = value.Clone();
                 _userVOffset = _currentsetting.VOffset;
                 _userHOffset = _currentsetting.HOffset;
+                // A network or serial path tells no device type; the print settings hold the
+                // type of the series it was set for (a USB path keeps the type read from it).
+                if (!ValidationUtil.IsUsbPort(_strDevPath))
+                {
+                    _devtype = _currentsetting.DevType;
+                }
 
                 // 1. 按模型类名查找类型
                 var type = Type.GetType(_currentsetting.PageModel.ModelClass + ",Vellevia.LibCore");

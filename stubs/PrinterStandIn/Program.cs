@@ -2,7 +2,13 @@
 // device. It is not the printer: it listens on 127.0.0.1 only, writes every byte the print drivers
 // send into a file, and answers the status queries the program makes with an "idle, no error" reply:
 //   TCP (default 9100, the "ip:port" device path, e.g. 127.0.0.1:9100):
-//     - 10-byte KP command frame (C0 40 ...)       -> 64 zero bytes (status all clear)
+//     - KP command frame (C0 40 .., command in byte 4, 8 to 16 bytes) -> 64-byte reply. Replies to the
+//       status commands (10, 12, 13, 14, 18 hex) carry the status as frmOEMPrintCrt reads it (reply byte 0
+//       is skipped, then KP_PRINTER_FLAG): byte 3 bit 2 "printing" from start print (13) until 200 ms
+//       after the frame that ends the job (flag 08), bytes 5-6 the images ended so far (flag 04); all else
+//       zero (no error).
+//       After command 5A the announced number of bytes is one image data frame: stored, answered with
+//       64 zero bytes.
 //     - 16-byte MP5056 frame (7E 5A ...)           -> 128 bytes, header 7E 5A, rest zero
 //     - "~HS" (ZPL host status)                    -> three status lines, all zero
 //     - ESC ! ? (TSPL status)                      -> one byte 00
@@ -82,21 +88,62 @@ namespace PrinterStandIn
                 {
                     byte[] buf = new byte[65536];
                     int n;
+                    Kp kp = new Kp();
                     while ((n = ns.Read(buf, 0, buf.Length)) > 0)
                     {
                         Store(file, buf, n);
-                        byte[] reply = Answer(buf, n);
+                        byte[] reply = kp.Answer(buf, n) ?? Answer(buf, n);
                         if (reply != null) ns.Write(reply, 0, reply.Length);
                     }
+                    if (kp.AllImages > 0) Console.WriteLine("KP: {0} image(s), {1} data frame(s)", kp.AllImages, kp.Frames);
                 }
             }
             catch (IOException) { }
             Console.WriteLine("tcp job stored in " + file);
         }
 
+        /// <summary>The KP state of one connection: printing, images ended, data bytes still expected.</summary>
+        class Kp
+        {
+            bool _printing;
+            DateTime _printingEnds = DateTime.MaxValue;
+            int _dataLeft, _frameLength;
+            public int Images, AllImages, Frames;
+
+            public byte[] Answer(byte[] b, int n)
+            {
+                if (_dataLeft > 0)
+                {
+                    // The first read of a data frame holds its flags in byte 2.
+                    if (_dataLeft == _frameLength)
+                    {
+                        if ((b[2] & 0x04) != 0) { Images++; AllImages++; }
+                        if ((b[2] & 0x08) != 0) _printingEnds = DateTime.Now.AddMilliseconds(200);
+                    }
+                    _dataLeft -= n;
+                    if (_dataLeft > 0) return new byte[0];
+                    Frames++;
+                    return new byte[64];
+                }
+                if (n < 8 || n > 16 || b[0] != 0xC0 || b[1] != 0x40) return null;
+                byte cmd = b[4];
+                if (DateTime.Now >= _printingEnds) { _printing = false; _printingEnds = DateTime.MaxValue; }
+                if (cmd == 0x13) { _printing = true; Images = 0; }
+                if (cmd == 0x14) _printing = false;
+                if (cmd == 0x5A) _dataLeft = _frameLength = (b[2] << 8) | b[3];
+                byte[] r = new byte[64];
+                if (cmd == 0x10 || cmd == 0x12 || cmd == 0x13 || cmd == 0x14 || cmd == 0x18)
+                {
+                    if (_printing) r[3] = 0x04;
+                    r[5] = (byte)Images;
+                    r[6] = (byte)(Images >> 8);
+                }
+                return r;
+            }
+        }
+
         static byte[] Answer(byte[] b, int n)
         {
-            if (n == 10 && b[0] == 0xC0 && b[1] == 0x40) return new byte[64];
             if (n == 16 && b[0] == 0x7E && b[1] == 0x5A)
             {
                 byte[] r = new byte[128];

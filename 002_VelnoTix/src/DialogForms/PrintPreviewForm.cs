@@ -208,15 +208,9 @@ namespace VelnoTix.DialogForms
 
             g.FillRectangle(Brushes.White, paperBounds);
 
-            using (GraphicsPath gp = new GraphicsPath(System.Drawing.Drawing2D.FillMode.Alternate))
-            {
-                gp.AddRectangle(paintBoard.DrawArea.ClientRectangle);
-                gp.AddRectangle(paperAvailableBounds);
-                using (Region r = new Region(gp))
-                {
-                    g.ExcludeClip(r);
-                }
-            }
+            // Objects draw only inside the paper's printable area. (Excluding the ring between the
+            // canvas and that area as a path region leaves an empty clip under libgdiplus.)
+            g.IntersectClip(paperAvailableBounds);
 
             foreach (DrawObject o in _currentPageGraphics)
             { 

@@ -73,6 +73,13 @@ namespace VelnoTix.DialogForms
 					CurrentSettings.DevType = 8548;
 				}
 			}			
+			else
+			{
+				// Any other text names a Windows printer: the job takes the system printer route
+				// instead of going to the device used before.
+				CurrentSettings.DevPath = cbbModels.Text;
+				MainForm.Instance.SystemPrintDevice = cbbModels.Text;
+			}
 			// The series is re-derived from DevType here, and every branch below uses this value,
 			// so the port checks above decide the speed, offset and cut rules. If no port branch
 			// matched, DevType and the series keep the values loaded earlier.

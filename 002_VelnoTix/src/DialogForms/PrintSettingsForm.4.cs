@@ -502,23 +502,19 @@ namespace VelnoTix.DialogForms
 								}
 							}
 						}
+					}
 
-						//IP端口 直接连接
-						string strIP = "";
-						int iPort = 0;
-						// A saved DevPath that parses as IP and port is shown as typed text with
-						// no list selection.
-						if (ValidationUtil.IPPortParse(CurrentSettings.DevPath, out strIP, out iPort))
-						{
-							cbbModels.SelectedIndex = -1;
-							cbbModels.Text = CurrentSettings.DevPath;
-						}
-						else
-						{
-							_strDevPath = "";
-							lblerror.Text = MultiLanguage.GetContorlText("请检查打印机电源是否开启，连线是否正确连接！");
-							lblstate.Text = "";
-						}
+					//IP端口 直接连接
+					string strIP = "";
+					int iPort = 0;
+					// A network address is shown as typed text with no list selection, for every
+					// series that takes one: the saved DevPath, or else the address the network
+					// printer dialog stored, which the main window hands over as its DevPath.
+					string netPath = ValidationUtil.IsNetPort(CurrentSettings.DevPath) ? CurrentSettings.DevPath : _strDevPath;
+					if (ValidationUtil.IPPortParse(netPath, out strIP, out iPort))
+					{
+						cbbModels.SelectedIndex = -1;
+						cbbModels.Text = netPath;
 					}
 					else
 					{
