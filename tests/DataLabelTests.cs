@@ -95,28 +95,24 @@ namespace Vellevia.Tests
             var database = main.Form.m_databaseWindow;
             database.DataBounding(DBCategory.Excel, file, "Goods", true);
             var grid = database.GetDataGridView();
-            grid.CurrentCell = grid.Rows[1].Cells[1];
-
-            using (Answer(f => f is MergeFieldForm, f =>
+            // Row chosen in the grid, then "paste as text" with both columns ticked.
+            void PasteRow(int row)
             {
-                var paste = (MergeFieldForm)f;
-                paste.lbDbColumns.SetSelected(0, true);
-                paste.lbDbColumns.SetSelected(1, true);
-                paste.DialogResult = DialogResult.OK;
-            }))
-                Call(database, "DonePaste", 0);
+                grid.CurrentCell = grid.Rows[row].Cells[1];
+                using (Answer(f => f is MergeFieldForm, f =>
+                {
+                    var paste = (MergeFieldForm)f;
+                    paste.lbDbColumns.SetSelected(0, true);
+                    paste.lbDbColumns.SetSelected(1, true);
+                    paste.DialogResult = DialogResult.OK;
+                }))
+                    Call(database, "DonePaste", 0);
+            }
 
+            PasteRow(1);
             Assert.Contains(Texts(), t => t.Text.TrimEnd((char)0) == "BananaYellow");
             // A second paste, with the first one's text on the label, still finds the window's table.
-            grid.CurrentCell = grid.Rows[0].Cells[1];
-            using (Answer(f => f is MergeFieldForm, f =>
-            {
-                var paste = (MergeFieldForm)f;
-                paste.lbDbColumns.SetSelected(0, true);
-                paste.lbDbColumns.SetSelected(1, true);
-                paste.DialogResult = DialogResult.OK;
-            }))
-                Call(database, "DonePaste", 0);
+            PasteRow(0);
             Assert.Contains(Texts(), t => t.Text.TrimEnd((char)0) == "AppleRed");
             File.Delete(file);
         }
