@@ -89,16 +89,17 @@ namespace Vellevia.UsbDev
         }
 
         /// <summary>
-        /// 把渲染好的画布生成 ZPL 字节数组。
+        /// 把渲染好的画布按当前打印语言（ProgrammingLanguage）的驱动生成一张标签的字节数组；
+        /// 没有能带图像的驱动时返回 null。
         /// </summary>
-        private byte[] BuildSP850ProZpl(Bitmap canvas)
+        private byte[] BuildLanguagePage(Bitmap canvas)
         {
             // Rotating the canvas in place changes Width and Height, so PageWidth, PageHeight and
             // pageHeightDots below are computed from the rotated size and the caller's bitmap
             // stays rotated after this returns.
             canvas.RotateFlip(RotateFlipType.Rotate90FlipX);
 
-            // 把整张画布打包成一个光位图层喂给 PrintDriver_ZPL
+            // 把整张画布打包成一个光位图层喂给打印语言的驱动
             var layer = new ImageLayerConfig
             {
                 LayerName = "图片",
@@ -110,6 +111,8 @@ namespace Vellevia.UsbDev
                 layer.FileData = ms.ToArray();
             }
 
+            // The medium is the one chosen in the print settings (连续 / 黑标 / 黑标卡纸, else the label's).
+            PaperType paperType = SettingsPaperType();
             var cfg = new PrintConfig
             {
                 Layers = new List<object> { layer },
@@ -117,12 +120,12 @@ namespace Vellevia.UsbDev
                 DPIY = DPI_Y,
                 PageWidth = canvas.Width / DPI_X,
                 PageHeight = canvas.Height / DPI_Y,
-                PaperType = CurrentSetting.PaperModel.PaperType,
+                PaperType = paperType,
                 RIBBONNO = CurrentSetting.RIBBONType,
                 PeelType = CurrentSetting.PeelType,
-                Gap = CurrentSetting.PaperModel.PaperType == PaperType.BlackMark
+                Gap = paperType == PaperType.BlackMark
                     ? CurrentSetting.PaperModel.BlackMarkHigh
-                    : (CurrentSetting.PaperModel.PaperType == PaperType.Continue ? 0 : CurrentSetting.Gap),
+                    : (paperType == PaperType.Continue ? 0 : CurrentSetting.Gap),
             };
             if (CurrentSetting.Deepness > 0) cfg.Density = CurrentSetting.Deepness;
             if (CurrentSetting.Speed > 0) cfg.Speed = CurrentSetting.Speed;
@@ -132,16 +135,53 @@ namespace Vellevia.UsbDev
             cfg.IntervalCut = true;
             cfg.CutAfterLabel = fullCut;
 
-            var drv = new PrintDriver_ZPL();
-            drv.printSettingConfig = cfg;
-            drv.pageHeightDots = canvas.Height;
-
-            // The settings block has to come before the image block in the job.
+            // The settings block has to come before the image block in the job; one driver
+            // instance makes both, since the image block uses the resolution the settings load.
             var buf = new System.Collections.Generic.List<byte>();
             // 先打设置包，再打图像包
-            buf.AddRange(drv.HCreatePrintSetting().ToArray());
-            buf.AddRange(drv.HCreatePrint().ToArray());
+            switch (ProgrammingLanguage)
+            {
+                case HCreatePrintHelper.ProgrammingLanguage.ZPL:
+                    var drv = new PrintDriver_ZPL();
+                    drv.printSettingConfig = cfg;
+                    drv.pageHeightDots = canvas.Height;
+                    buf.AddRange(drv.HCreatePrintSetting().ToArray());
+                    buf.AddRange(drv.HCreatePrint().ToArray());
+                    break;
+                case HCreatePrintHelper.ProgrammingLanguage.EPL:
+                    var epl = new PrintDriver_EPL { printSettingConfig = cfg };
+                    buf.AddRange(epl.HCreatePrintSetting());
+                    buf.AddRange(epl.HCreatePrint());
+                    break;
+                case HCreatePrintHelper.ProgrammingLanguage.TSPL:
+                    var tspl = new PrintDriver_TSPL { printSettingConfig = cfg };
+                    buf.AddRange(tspl.HCreatePrintSetting());
+                    buf.AddRange(tspl.HCreatePrint());
+                    break;
+                case HCreatePrintHelper.ProgrammingLanguage.CPCL:
+                    // CPCL has no settings block: its one script holds the page size and medium.
+                    buf.AddRange(Encoding.GetEncoding(cfg.EnCode).GetBytes(new PrintDriver_CPCL { printSettingConfig = cfg }.HCreatePrint()));
+                    break;
+                default:
+                    // PrintDriver_ESC draws no image layer, so no other language carries the page.
+                    return null;
+            }
             return buf.ToArray();
+        }
+
+        /// <summary>
+        /// 打印设置的纸张类型（PaperTypeSet：0 连续、2 黑标、5 黑标卡纸/卡贴）对应的介质；
+        /// 间隙（1，默认）是标签本身的纸张（模切、管等）。
+        /// </summary>
+        private PaperType SettingsPaperType()
+        {
+            switch (CurrentSetting.PaperTypeSet)
+            {
+                case 0: return PaperType.Continuous;
+                case 2: return PaperType.BlackMark;
+                case 5: return PaperType.BlackCard;
+                default: return CurrentSetting.PaperModel.PaperType;
+            }
         }
 
         public int GetSPFrontMargin()

@@ -192,8 +192,8 @@ namespace Vellevia.UsbDev
         }
 
         /// <summary>
-        /// Writes on whichever channel the device path names; the serial port takes the bytes as
-        /// they are.
+        /// Writes on whichever channel the device path names; the serial port and the network
+        /// socket take the bytes as they are.
         /// </summary>
         private bool TP3000BulkWrite(byte[] data)
         {
@@ -201,6 +201,17 @@ namespace Vellevia.UsbDev
             if (ValidationUtil.IsSerialPort(_strDevPath))
             {
                 return serialPortUtil.Write(data);
+            }
+            if (ValidationUtil.IsNetPort(_strDevPath))
+            {
+                try
+                {
+                    return tcpSocket.Send(data) == data.Length;
+                }
+                catch
+                {
+                    return false;
+                }
             }
             return BulkWrite(data, data.Length, 500);
         }

@@ -103,12 +103,6 @@ namespace Vellevia.UsbDev
         private bool BPPrintImage(Image printImg, float pageTapLength) { return NoDevicePrint(); }
         private bool DTPrintImage(Image printImg, float pageTapLength) { return NoDevicePrint(); }
 
-        /// <summary>BP 命令语言（ZPL/TSPL/CPCL）逐页下发</summary>
-        private bool ProcessPrintPages() { return NoDevicePrint(); }
-
-        /// <summary>BP 下发前的设备状态检查</summary>
-        private bool CanSendBPPrintData() { return NoDevicePrint(); }
-
         /// <summary>BP 告知设备本批张数：不发送</summary>
         private bool SendBPPrintNumber(int count) { return false; }
 

@@ -1,6 +1,6 @@
 // frmOEMPrintCrt 打印流程（.3/.4/.5）所用、而没有任何文件提供的辅助成员：
 // 排版、压缩、TP2000 送图、彩色等待与发热表按同类窗口（frmUdpPrintCrt、frmLibUsbPrintCrt、frmPrintCrt）已有的写法；
-// RFID 内容按 RfidLayerConfig 展开。
+// RFID 内容按 RfidLayerConfig 展开；BP 的命令语言（ZPL/EPL/TSPL/CPCL）逐张下发。
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -81,7 +81,8 @@ namespace Vellevia.UsbDev
 
         /// <summary>
         /// 一页图像排到打印画布上（宽为页长的列数，高为 MaxDotValue）交给 _imgCnvt，
-        /// 与 frmUdpPrintCrt.InitImageData 相同；SP850Pro 的 ZPL 路径改为生成 _sp850ProZplPage。
+        /// 与 frmUdpPrintCrt.InitImageData 相同；命令语言的路径（SP850Pro 的 ZPL、BP 的 ProcessPrintPages）
+        /// 改为按打印语言生成一张标签的作业 _sp850ProZplPage。
         /// </summary>
         private void InitImageData(Image printImg)
         {
@@ -103,8 +104,11 @@ namespace Vellevia.UsbDev
             }
             if (CurrentSetting.PaperModel.PrintRotate == 3)
                 dst.RotateFlip(RotateFlipType.Rotate180FlipNone);
+            // BuildLanguagePage rotates the page in place: it gets a copy, since libgdiplus (Mono)
+            // frees the pixels of a bitmap a Graphics drew on twice when rotating it.
             if (_sp850ProZplBuilding)
-                _sp850ProZplPage = BuildSP850ProZpl(dst);
+                using (Bitmap page = dst.Clone(new Rectangle(0, 0, dst.Width, dst.Height), PixelFormat.Format24bppRgb))
+                    _sp850ProZplPage = BuildLanguagePage(page);
             else
                 _imgCnvt.SetImg(dst);
             dst.Dispose();
@@ -150,6 +154,83 @@ namespace Vellevia.UsbDev
                         SetMsg(MultiLanguage.GetContorlText("打印中..."), string.Empty);
                 }
             }
+        }
+
+        /// <summary>
+        /// BP 逐张下发：页图取调用方给的图，没有时（BP 的打印只交来 PrintSetting）由 printDriver_Device 按打印设置画出，
+        /// 再按份数（Copy、OneByOne）展开，去掉续打时已打印的张。有命令语言时每张按 ProgrammingLanguage 的驱动生成一个
+        /// 作业，从打开的端口发出并更新“已发送数量”；设备报错、暂停、发送失败或取消时返回 false。无命令语言时
+        /// （TP3000DoPrint 的预处理线程）把各张压成数据块，由其发送循环下发。
+        /// </summary>
+        private bool ProcessPrintPages()
+        {
+            if (_allImages.Count == 0 && PrintSetting != null)
+            {
+                Images = new List<Image>();
+                PageTapLengths = new List<float>();
+                foreach (PrintDriver_Device.PrintLengthBitmap page in printDriver_Device.BuildPrintImageList(CancellationToken.None))
+                {
+                    Images.Add(page.Bitmap);
+                    PageTapLengths.Add(page.TapeLength);
+                }
+                InitPrintImages();
+                int printed = Math.Min(_printPageIndex, _allImages.Count);
+                _allImages.RemoveRange(0, printed);
+                _allPageTapLengths.RemoveRange(0, printed);
+            }
+            if (ProgrammingLanguage == HCreatePrintHelper.ProgrammingLanguage.NONE)
+            {
+                TP3000GenerateBufferList(null);
+                return true;
+            }
+            _sp850ProZplBuilding = true;
+            try
+            {
+                for (int i = 0; i < _allImages.Count; i++)
+                {
+                    if (!CanSendBPPrintData()) return false;
+                    Image printImg = _allImages[i];
+                    if ((int)_allPageTapLengths[i] != 0)
+                        _currentprintPageLength = (int)_allPageTapLengths[i];
+                    else
+                        _currentprintPageLength = CurrentSetting.IsAutoSize ? (int)(CurrentSetting.PaperModel.TapeWidth / printImg.Height * printImg.Width) : (int)CurrentSetting.PaperModel.TapeLength;
+                    _sp850ProZplPage = null;
+                    InitImageData(printImg);
+                    SetMsg(MultiLanguage.GetContorlText("正在传送数据... ..."), "");
+                    if (_sp850ProZplPage == null || !TP3000BulkWrite(_sp850ProZplPage))
+                    {
+                        SetMsg("", MultiLanguage.GetContorlText("传输数据错误"));
+                        return false;
+                    }
+                    ShareMemery.PCUserAction.PrintLength += _currentprintPageLength;
+                    ShareMemery.PCUserAction.PrintLabelCount += 1;
+                    _nPageSent++;
+                    _lastSentThrough = _printPageIndex + _nPageSent;
+                    SafeBeginInvoke(updatePrtCnt, new object[] { _nPageSent.ToString() });
+                }
+                return true;
+            }
+            finally
+            {
+                _sp850ProZplBuilding = false;
+                _sp850ProZplPage = null;
+            }
+        }
+
+        /// <summary>
+        /// BP 下发数据前查询设备状态：查询失败、设备报错或取消时不再下发。设备停在暂停（按键暂停、续打暂停）时
+        /// 记下 _bpDataSendBlockedByPause，打印任务保持打开（不发结束打印），消息由 DevCheckErrMsg 给出。
+        /// </summary>
+        private bool CanSendBPPrintData()
+        {
+            if (_bCancelled) return false;
+            if (!TP3000SendCmd(TP3000_CMD_GET_DEV_STA, 0, null))
+            {
+                SetMsg(string.Empty, MultiLanguage.GetContorlText("状态查询命令失败!"));
+                return false;
+            }
+            _bpDataSendBlockedByPause = _TP3000ptFlag.mSta.PrintPause || _TP3000ptFlag.mSta.ResumePrinting;
+            return !DevCheckErrMsg(true);
         }
 
         /// <summary>

@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using Vellevia.LibCore.Utils;
+using Vellevia.UsbDev;
+using VelnoTix.DialogForms;
+using Xunit;
+
+namespace Vellevia.Tests
+{
+    [Collection("MainWindow")]
+    public class PrintLanguageRouteTests
+    {
+        readonly MainWindowFixture main;
+
+        public PrintLanguageRouteTests(MainWindowFixture main) => this.main = main;
+
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        static object Get(object o, string name) => o.GetType().GetField(name, Any).GetValue(o);
+        static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, Any).Invoke(o, args);
+
+        /// <summary>
+        /// A BP printer speaking ZPL on loopback: each TP3000 command frame (64 bytes: command, data
+        /// length, data, zero fill) gets the 20-byte answer TP3000SendCmdReturn reads for the language
+        /// (0x61: 1 = ZPL), the model (104) and the resolution (99: none given), else the 64-byte status
+        /// TP3000SendCmd reads: print head down, the labels printed so far. The bytes between frames are ZPL jobs, each ending with ^PQ .. ^XZ.
+        /// </summary>
+        sealed class ZplPrinter : IDisposable
+        {
+            readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            public readonly List<string> Jobs = new List<string>();
+            public string Path => "127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
+
+            public ZplPrinter()
+            {
+                listener.Start();
+                new Thread(Serve) { IsBackground = true }.Start();
+            }
+
+            static bool IsFrame(string s) => s.Length >= 64 && s[1] <= 62 && s.Substring(2 + s[1], 62 - s[1]).Trim('\0').Length == 0;
+
+            void Serve()
+            {
+                try
+                {
+                    using (var client = listener.AcceptTcpClient())
+                    using (var stream = client.GetStream())
+                    {
+                        var latin1 = Encoding.GetEncoding(28591);
+                        var buf = new byte[65536];
+                        string pending = "";
+                        int n;
+                        while ((n = stream.Read(buf, 0, buf.Length)) > 0)
+                        {
+                            pending += latin1.GetString(buf, 0, n);
+                            while (true)
+                            {
+                                if (IsFrame(pending))
+                                {
+                                    var reply = new byte[pending[0] == 0x61 || pending[0] == 104 || pending[0] == 99 ? 20 : 64];
+                                    if (pending[0] == 0x61) reply[0] = 1;
+                                    else if (pending[0] == 104) Encoding.ASCII.GetBytes("BP106").CopyTo(reply, 0);
+                                    else { reply[4] = (byte)Jobs.Count; reply[6] = 0x20; }
+                                    stream.Write(reply, 0, reply.Length);
+                                    pending = pending.Substring(64);
+                                    continue;
+                                }
+                                int pq = pending.IndexOf("^PQ", StringComparison.Ordinal);
+                                int end = pq < 0 ? -1 : pending.IndexOf("^XZ", pq, StringComparison.Ordinal);
+                                if (end < 0) break;
+                                Jobs.Add(pending.Substring(0, end + 3));
+                                pending = pending.Substring(end + 3).TrimStart('\r', '\n');
+                            }
+                        }
+                    }
+                }
+                catch (Exception) { }
+            }
+
+            public void Dispose() => listener.Stop();
+        }
+
+        /// <summary>Whether the job's ^GFA bitmap (Z64: zlib, Base64) has a dot set.</summary>
+        static bool HasInk(string job)
+        {
+            byte[] packed = Convert.FromBase64String(Regex.Match(job, @"\^GFA,[\d,]+:Z64:([A-Za-z0-9+/=]+):").Groups[1].Value);
+            using (var z = new DeflateStream(new MemoryStream(packed, 2, packed.Length - 2), CompressionMode.Decompress))
+                for (int b; (b = z.ReadByte()) >= 0;)
+                    if (b != 0) return true;
+            return false;
+        }
+
+        [Fact]
+        public void NetworkPrintSendsEachCopyAsAZplJobWithTheLabelAndTheBlackMarkMedium()
+        {
+            int devType = PrintSettingsForm.CurrentSettings.DevType;
+            try
+            {
+                using (var printer = new ZplPrinter())
+                {
+                    var document = main.OpenCopy(out _);
+                    document.DrawArea.AddNewDrawText(new Rectangle(20, 20, 300, 40), "LANGUAGE");
+                    document.BuildCurrentPageVO();
+                    // A network path keeps the device type the settings hold: a BP's (BP106).
+                    PrintSettingsForm.CurrentSettings.DevType = 0x3006;
+                    using (var form = new PrintSettingsForm { CurrentPrinter = PrinterSeries.BP_DPI_200 })
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        ((ComboBox)Get(form, "cbbModels")).Text = printer.Path;
+                        ((NumericUpDown)Get(form, "nudCopy")).Value = 2;
+                        ((ComboBox)Get(form, "cmbPapeTyper")).SelectedItem = "黑标";
+                        Call(form, "SaveSettings");
+                    }
+                    // File > Print's network route for a BP: no images, the print setting to draw them from.
+                    var setting = PrintSettingsForm.CurrentSettings;
+                    var window = new frmOEMPrintCrt { DevPath = setting.DevPath, CurrentSetting = setting, PrintCount = setting.Copy };
+                    window.PrintSetting = new PrintSetting
+                    {
+                        CurrentSetting = setting, DrawArea = document.DrawArea, Model = document.Model,
+                        PageIndex = document.ProjectVO.OpenedPageIndex, ProjectVO = document.ProjectVO
+                    };
+                    Assert.True((bool)Call(window, "DoPrint", setting, null), window.error);
+                    window.Dispose();
+                    Assert.Equal(2, printer.Jobs.Count);
+                    Assert.All(printer.Jobs, job =>
+                    {
+                        Assert.Contains("^MNM", job);
+                        Assert.True(HasInk(job));
+                    });
+                }
+            }
+            finally { PrintSettingsForm.CurrentSettings.DevType = devType; }
+        }
+    }
+}
