@@ -9,6 +9,7 @@ using Vellevia.LibCore.DrawObjects;
 using VelnoTix.DialogForms;
 using VelnoTix.DrawObjectPropertyForms;
 using Xunit;
+using static Vellevia.Tests.Reflect;
 using ZXing;
 using GS1Config = Vellevia.LibCore.Utils.GS1Util.GS1Config;
 
@@ -21,16 +22,6 @@ namespace Vellevia.Tests
         readonly MainWindowFixture main;
 
         public BarcodeContentTests(MainWindowFixture main) => this.main = main;
-
-        static T Field<T>(object o, string name)
-        {
-            for (var t = o.GetType(); t != null; t = t.BaseType)
-            {
-                var f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, name);
-        }
 
         /// <summary>What the user does in one window: the window (by type name), what is filled in, the button pressed.</summary>
         class Step

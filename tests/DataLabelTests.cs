@@ -13,6 +13,7 @@ using VelnoTix;
 using VelnoTix.DialogForms;
 using VelnoTix.Global;
 using Xunit;
+using static Vellevia.Tests.Reflect;
 
 namespace Vellevia.Tests
 {
@@ -23,10 +24,6 @@ namespace Vellevia.Tests
         readonly MainWindowFixture main;
 
         public DataLabelTests(MainWindowFixture main) => this.main = main;
-
-        const BindingFlags Own = BindingFlags.NonPublic | BindingFlags.Instance;
-        static object Call(object target, string method, params object[] args) => target.GetType().GetMethod(method, Own).Invoke(target, args);
-        static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, Own).GetValue(target);
 
         /// <summary>Answers the first shown window that isIt picks, from the modal loop that shows it; message boxes are closed so that a failing job cannot hold the test.</summary>
         static Timer Answer(Func<Form, bool> isIt, Action<Form> answer)

@@ -5,6 +5,7 @@ using Vellevia.Forms.NewStyle;
 using Vellevia.LibCore.DrawObjects;
 using VelnoTix.Materials;
 using Xunit;
+using static Vellevia.Tests.Reflect;
 
 namespace Vellevia.Tests
 {
@@ -15,9 +16,6 @@ namespace Vellevia.Tests
         readonly MainWindowFixture main;
 
         public EditingSlipTests(MainWindowFixture main) => this.main = main;
-
-        static object Field(object owner, string name) =>
-            owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 
         [Fact]
         public void OneStepForwardAndBackwardMoveTheSelectionOneLayer()

@@ -10,6 +10,7 @@ using VelnoTix;
 using VelnoTix.DialogForms;
 using VelnoTix.Materials;
 using Xunit;
+using static Vellevia.Tests.Reflect;
 
 namespace Vellevia.Tests
 {
@@ -42,6 +43,27 @@ namespace Vellevia.Tests
 
         static System.Collections.Generic.IEnumerable<ToolStripItem> All(ToolStripItemCollection items) =>
             items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem d ? All(d.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+    }
+
+    /// <summary>Reaches the windows' own fields and handlers, as the tests drive them.</summary>
+    public static class Reflect
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>A field of the object's class or of one of its base classes.</summary>
+        public static T Field<T>(object o, string name)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, Any);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        public static object Field(object o, string name) => Field<object>(o, name);
+
+        public static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, Any).Invoke(o, args);
     }
 
     /// <summary>Every test class that drives the main window joins this collection, so they share the one window.</summary>
@@ -103,9 +125,6 @@ namespace Vellevia.Tests
                 Assert.True(dark);
             }
         }
-        static void Invoke(object target, string method, params object[] args) =>
-            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
-
         [Fact]
         public void DatabaseRowMergedAsTextShowsItsValue()
         {
@@ -117,8 +136,8 @@ namespace Vellevia.Tests
             table.Rows.Add("Gear", "G-207");
             table.Rows.Add("Spring", "S-318");
             var database = main.Form.m_databaseWindow;
-            Invoke(database, "SetData", table, true);
-            Invoke(database, "MergeDataToLayoutByText", 2, new List<int> { 1 });
+            Call(database, "SetData", table, true);
+            Call(database, "MergeDataToLayoutByText", 2, new List<int> { 1 });
             var texts = main.Form.CurrentActivatedPaintDocument.DrawArea.ActiveLayer.Graphics.Items.OfType<DrawText>();
             Assert.Contains(texts, t => t.Text.TrimEnd((char)0) == "S-318");
         }

@@ -14,6 +14,7 @@ using Vellevia.LibCore.Utils;
 using VelnoTix.DialogForms;
 using VelnoTix.Materials;
 using Xunit;
+using static Vellevia.Tests.Reflect;
 
 namespace Vellevia.Tests
 {
@@ -24,12 +25,6 @@ namespace Vellevia.Tests
         readonly MainWindowFixture main;
 
         public MaterialCatalogueTests(MainWindowFixture main) => this.main = main;
-
-        static object Field(object o, string name) =>
-            o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-
-        static void Invoke(object o, string name) =>
-            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, null);
 
         static NewProjectForm ShowNewDialog(PrinterSeries series)
         {
@@ -95,7 +90,7 @@ namespace Vellevia.Tests
             var tile = Tiles(dialog).Single(t => t.Text == "Bin label");
             ((UiTileGrid)Field(dialog, "_grid")).SelectItem(tile, false);
             document.ModifyFlag = false;
-            Invoke(dialog, "Confirm");
+            Call(dialog, "Confirm");
             dialog.RunPendingLaunch();
             Application.DoEvents();
 

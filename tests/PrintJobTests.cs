@@ -13,6 +13,7 @@ using Vellevia.LibCore.Utils;
 using Vellevia.UsbDev;
 using VelnoTix.DialogForms;
 using Xunit;
+using static Vellevia.Tests.Reflect;
 
 namespace Vellevia.Tests
 {
@@ -22,10 +23,6 @@ namespace Vellevia.Tests
         readonly MainWindowFixture main;
 
         public PrintJobTests(MainWindowFixture main) => this.main = main;
-
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-        static object Get(object o, string name) => o.GetType().GetField(name, Any).GetValue(o);
-        static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, Any).Invoke(o, args);
 
         /// <summary>The dark pixels of a control as it paints itself.</summary>
         static List<int> DarkPixels(Control c)
@@ -54,7 +51,7 @@ namespace Vellevia.Tests
             {
                 preview.Show();
                 Application.DoEvents();
-                var canvas = ((PaintBoard)Get(preview, "paintBoard")).DrawArea;
+                var canvas = ((PaintBoard)Field(preview, "paintBoard")).DrawArea;
                 var first = DarkPixels(canvas);
                 Assert.NotEmpty(first);
                 Call(preview, "tsbNext_Click", null, EventArgs.Empty);
@@ -97,7 +94,7 @@ namespace Vellevia.Tests
             try
             {
                 using (var form = SettingsForm())
-                    Assert.Equal("127.0.0.1:9100", ((ComboBox)Get(form, "cbbModels")).Text);
+                    Assert.Equal("127.0.0.1:9100", ((ComboBox)Field(form, "cbbModels")).Text);
             }
             finally { main.Form.DevPath = devPath; }
         }
@@ -108,7 +105,7 @@ namespace Vellevia.Tests
             PrintSettingsForm.CurrentSettings.DevPath = "127.0.0.1:9100";
             using (var form = SettingsForm())
             {
-                ((ComboBox)Get(form, "cbbModels")).Text = "Office Printer";
+                ((ComboBox)Field(form, "cbbModels")).Text = "Office Printer";
                 Call(form, "SaveSettings");
             }
             Assert.Equal("Office Printer", PrintSettingsForm.CurrentSettings.DevPath);
@@ -183,9 +180,9 @@ namespace Vellevia.Tests
             document.BuildCurrentPageVO();
             using (var form = SettingsForm())
             {
-                ((ComboBox)Get(form, "cbbModels")).Text = printer.Path;
-                ((NumericUpDown)Get(form, "nudCopy")).Value = 2;
-                ((ComboBox)Get(form, "cmbPapeTyper")).SelectedItem = "黑标";
+                ((ComboBox)Field(form, "cbbModels")).Text = printer.Path;
+                ((NumericUpDown)Field(form, "nudCopy")).Value = 2;
+                ((ComboBox)Field(form, "cmbPapeTyper")).SelectedItem = "黑标";
                 Call(form, "SaveSettings");
             }
             var setting = PrintSettingsForm.CurrentSettings;
@@ -234,7 +231,7 @@ namespace Vellevia.Tests
             main.Form._currentPrinter = PrinterSeries.KP;
             try
             {
-                ((ToolStripItem)Get(main.Form, "menuItemDeviceSet")).PerformClick();
+                ((ToolStripItem)Field(main.Form, "menuItemDeviceSet")).PerformClick();
                 Application.DoEvents();
                 var window = Application.OpenForms.OfType<frmKPDeviceSet>().Single();
                 window.Close();

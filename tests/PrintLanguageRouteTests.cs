@@ -14,6 +14,7 @@ using Vellevia.LibCore.Utils;
 using Vellevia.UsbDev;
 using VelnoTix.DialogForms;
 using Xunit;
+using static Vellevia.Tests.Reflect;
 
 namespace Vellevia.Tests
 {
@@ -23,10 +24,6 @@ namespace Vellevia.Tests
         readonly MainWindowFixture main;
 
         public PrintLanguageRouteTests(MainWindowFixture main) => this.main = main;
-
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-        static object Get(object o, string name) => o.GetType().GetField(name, Any).GetValue(o);
-        static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, Any).Invoke(o, args);
 
         /// <summary>
         /// A BP printer speaking ZPL on loopback: each TP3000 command frame (64 bytes: command, data
@@ -116,9 +113,9 @@ namespace Vellevia.Tests
                     {
                         form.Show();
                         Application.DoEvents();
-                        ((ComboBox)Get(form, "cbbModels")).Text = printer.Path;
-                        ((NumericUpDown)Get(form, "nudCopy")).Value = 2;
-                        ((ComboBox)Get(form, "cmbPapeTyper")).SelectedItem = "黑标";
+                        ((ComboBox)Field(form, "cbbModels")).Text = printer.Path;
+                        ((NumericUpDown)Field(form, "nudCopy")).Value = 2;
+                        ((ComboBox)Field(form, "cmbPapeTyper")).SelectedItem = "黑标";
                         Call(form, "SaveSettings");
                     }
                     // File > Print's network route for a BP: no images, the print setting to draw them from.
