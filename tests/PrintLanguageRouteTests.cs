@@ -107,9 +107,8 @@ namespace Vellevia.Tests
                     var document = main.OpenCopy(out _);
                     document.DrawArea.AddNewDrawText(new Rectangle(20, 20, 300, 40), "LANGUAGE");
                     document.BuildCurrentPageVO();
-                    // A network path keeps the device type the settings hold: a BP's (BP106).
-                    PrintSettingsForm.CurrentSettings.DevType = 0x3006;
-                    using (var form = new PrintSettingsForm { CurrentPrinter = PrinterSeries.BP_DPI_200 })
+                    // A BPSunjin label on a network path: the print settings give it the device type Vellevia_BP437.
+                    using (var form = new PrintSettingsForm { CurrentPrinter = PrinterSeries.BPSunjin })
                     {
                         form.Show();
                         Application.DoEvents();

@@ -30,7 +30,8 @@ namespace Vellevia.UsbDev
         public static bool IsTP3000(int t) { return In(t, 0x4010, 0x4014); }
         public static bool IsTP6000(int t) { return In(t, 0x4016, 0x401F); }
         public static bool IsTP(int t) { return IsTP2000(t) || IsTP20(t) || IsTP3000(t) || IsTP6000(t); }
-        public static bool IsBP(int t) { return In(t, 0x3000, 0x30FF); }
+        // The BP types of DeviceType (Vellevia_BP106 = 262 … BP108T = 265, Vellevia_BP327 = 13313 … BP325 = 13319)
+        public static bool IsBP(int t) { return In(t, (int)global::DeviceType.Vellevia_BP106, (int)global::DeviceType.Vellevia_BP108T) || In(t, (int)global::DeviceType.Vellevia_BP327, (int)global::DeviceType.Vellevia_BP325); }
         public static bool IsSP850(int t) { return t == 0x3301 || t == 0x3303; }
         public static bool IsA4(int t) { return In(t, 0x5000, 0x50FF); }
 
@@ -57,7 +58,8 @@ namespace Vellevia.UsbDev
 
         /// <summary>序列号/型号字符串以型号前缀开头：前缀 -> 设备类型</summary>
         public static readonly Dictionary<string, int> KPNames = new Dictionary<string, int> { { "KP500", 0x20A0 }, { "KP600", 0x20A1 }, { "KP800", 0x20A2 } };
-        public static readonly Dictionary<string, int> BPNames = new Dictionary<string, int> { { "BP106", 0x3006 }, { "BP108", 0x3008 }, { "BP300", 0x3003 }, { "BP600", 0x3010 } };
+        public static readonly Dictionary<string, int> BPNames = Enum.GetNames(typeof(global::DeviceType)).Where(n => n.StartsWith("Vellevia_BP"))
+            .ToDictionary(n => n.Substring("Vellevia_".Length), n => (int)Enum.Parse(typeof(global::DeviceType), n));
         public static readonly Dictionary<string, int> MPNames = new Dictionary<string, int> { { "MP50", 0x2048 }, { "MP56", 0x2049 }, { "MP", 0x2040 } };
 
         public static bool Lookup(Dictionary<string, int> table, string snOrModel, out string name, out int type)
@@ -171,10 +173,11 @@ namespace Vellevia.UsbDev
         public static bool IsTP20(string path) { return UsbModelTable.IsTP20(GetDevType(path)); }
         public static bool IsA4(int t) { return UsbModelTable.IsA4(t); }
         public static bool IsBPVellevia(int t) { return UsbModelTable.IsBP(t); }
-        public static bool IsBP106(int t) { return t == 0x3006; }
-        public static bool IsBP108(int t) { return t == 0x3008; }
+        public static bool IsBP106(int t) { return t == (int)global::DeviceType.Vellevia_BP106 || t == (int)global::DeviceType.Vellevia_BP106T; }
+        public static bool IsBP108(int t) { return t == (int)global::DeviceType.Vellevia_BP108 || t == (int)global::DeviceType.Vellevia_BP108T; }
         public static bool IsBPDPI600(int t) { return UsbModelTable.IsBP(t) && (t & 0xF0) == 0x10; }
-        public static bool IsBPDPI300(int t) { return UsbModelTable.IsBP(t) && (t & 0xF0) == 0 && (t & 0x0F) == 3; }
+        // 300 dpi: the types that frmOEMPrintCrt prints at 11.8 dots/mm (264, 265) and that share the mc137 templates with them (0x3402, 0x3404)
+        public static bool IsBPDPI300(int t) { return IsBP108(t) || t == (int)global::DeviceType.Vellevia_BP337 || t == (int)global::DeviceType.Vellevia_BP437; }
         public static bool IsBPDPI200(int t) { return UsbModelTable.IsBP(t) && !IsBPDPI300(t) && !IsBPDPI600(t); }
 
         /// <summary>同一系列的两个设备类型可互用同一打印设置</summary>
