@@ -35,39 +35,11 @@ namespace Vellevia.UsbDev
             {
                 for (int i = 0; i < _allImages.Count; i++)
                 {
-                    Image printImg = _allImages[i];
                     if (_bCancelled)
                         return false;
 
-                    if (CurrentSetting.IsAutoSize)
-                    {
-                        // A zero stored length means "derive it". Auto size scales the image
-                        // aspect ratio to the tape width, and fixed size takes the paper model's
-                        // tape length.
-                        _currentprintPageLength = (int)_allPageTapLengths[i] == 0
-                            ? (int)(CurrentSetting.PaperModel.TapeWidth / printImg.Height * printImg.Width)
-                            : (int)_allPageTapLengths[i];
-                    }
-                    else
-                    {
-                        _currentprintPageLength = (int)_allPageTapLengths[i] == 0
-                            ? (int)CurrentSetting.PaperModel.TapeLength
-                            : (int)_allPageTapLengths[i];
-                    }
-
-                    // _sp850ProZplPage is cleared before InitImageData, so a failed build cannot
-                    // resend the previous page. The null check below depends on this reset.
-                    _sp850ProZplPage = null;
-                    InitImageData(printImg);
-                    SetMsg(MultiLanguage.GetContorlText("正在传送数据... ..."), "");
-
-                    if (_sp850ProZplPage == null || !TP3000BulkWrite(_sp850ProZplPage))
-                    {
-                        SetMsg("", MultiLanguage.GetContorlText("传输数据错误"));
+                    if (!SendLanguagePage(i))
                         return false;
-                    }
-                    ShareMemery.PCUserAction.PrintLength += _currentprintPageLength;
-                    ShareMemery.PCUserAction.PrintLabelCount += 1;
                     // The one-second pause gives the printer time to take in the page before its
                     // status is queried.
                     System.Threading.Thread.Sleep(1000);

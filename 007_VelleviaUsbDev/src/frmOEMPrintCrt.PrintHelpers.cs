@@ -189,21 +189,7 @@ namespace Vellevia.UsbDev
                 for (int i = 0; i < _allImages.Count; i++)
                 {
                     if (!CanSendBPPrintData()) return false;
-                    Image printImg = _allImages[i];
-                    if ((int)_allPageTapLengths[i] != 0)
-                        _currentprintPageLength = (int)_allPageTapLengths[i];
-                    else
-                        _currentprintPageLength = CurrentSetting.IsAutoSize ? (int)(CurrentSetting.PaperModel.TapeWidth / printImg.Height * printImg.Width) : (int)CurrentSetting.PaperModel.TapeLength;
-                    _sp850ProZplPage = null;
-                    InitImageData(printImg);
-                    SetMsg(MultiLanguage.GetContorlText("正在传送数据... ..."), "");
-                    if (_sp850ProZplPage == null || !TP3000BulkWrite(_sp850ProZplPage))
-                    {
-                        SetMsg("", MultiLanguage.GetContorlText("传输数据错误"));
-                        return false;
-                    }
-                    ShareMemery.PCUserAction.PrintLength += _currentprintPageLength;
-                    ShareMemery.PCUserAction.PrintLabelCount += 1;
+                    if (!SendLanguagePage(i)) return false;
                     _nPageSent++;
                     _lastSentThrough = _printPageIndex + _nPageSent;
                     SafeBeginInvoke(updatePrtCnt, new object[] { _nPageSent.ToString() });
@@ -215,6 +201,45 @@ namespace Vellevia.UsbDev
                 _sp850ProZplBuilding = false;
                 _sp850ProZplPage = null;
             }
+        }
+
+        /// <summary>
+        /// 命令语言的一张：定出页长，由 InitImageData 生成本张作业（_sp850ProZplBuilding 期间写入 _sp850ProZplPage），
+        /// 从端口发出并计入用量；生成或发送失败时给出“传输数据错误”并返回 false。
+        /// </summary>
+        private bool SendLanguagePage(int i)
+        {
+            Image printImg = _allImages[i];
+            if (CurrentSetting.IsAutoSize)
+            {
+                // A zero stored length means "derive it". Auto size scales the image
+                // aspect ratio to the tape width, and fixed size takes the paper model's
+                // tape length.
+                _currentprintPageLength = (int)_allPageTapLengths[i] == 0
+                    ? (int)(CurrentSetting.PaperModel.TapeWidth / printImg.Height * printImg.Width)
+                    : (int)_allPageTapLengths[i];
+            }
+            else
+            {
+                _currentprintPageLength = (int)_allPageTapLengths[i] == 0
+                    ? (int)CurrentSetting.PaperModel.TapeLength
+                    : (int)_allPageTapLengths[i];
+            }
+
+            // _sp850ProZplPage is cleared before InitImageData, so a failed build cannot
+            // resend the previous page. The null check below depends on this reset.
+            _sp850ProZplPage = null;
+            InitImageData(printImg);
+            SetMsg(MultiLanguage.GetContorlText("正在传送数据... ..."), "");
+
+            if (_sp850ProZplPage == null || !TP3000BulkWrite(_sp850ProZplPage))
+            {
+                SetMsg("", MultiLanguage.GetContorlText("传输数据错误"));
+                return false;
+            }
+            ShareMemery.PCUserAction.PrintLength += _currentprintPageLength;
+            ShareMemery.PCUserAction.PrintLabelCount += 1;
+            return true;
         }
 
         /// <summary>
