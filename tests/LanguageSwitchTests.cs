@@ -1,7 +1,9 @@
 using System.Linq;
 using System.Windows.Forms;
 using Vellevia.LibCore;
+using VelnoTix;
 using Xunit;
+using static Vellevia.Tests.Reflect;
 
 namespace Vellevia.Tests
 {
@@ -13,7 +15,7 @@ namespace Vellevia.Tests
         public LanguageSwitchTests(MainWindowFixture main) => this.main = main;
 
         [Fact]
-        public void HelpLanguageSwitchesMenusAndPalettesToEnglishAndBack()
+        public void HelpLanguageSwitchesMenusAndPalettesToEnglishOrGermanAndBack()
         {
             string saved = MultiLanguage.GetDefaultLanguage();
             string shown = MultiLanguage.DefaultLanguage;
@@ -34,6 +36,12 @@ namespace Vellevia.Tests
                 Assert.Equal("布局", main.MenuItem("menuItemLayout").Text);
                 Assert.Equal("新建", newButton.Text);
                 Assert.Equal("自动", autoSize.Text);
+
+                // German gives 头像 and 图片 one word (Bild); the palette items come back by their own key.
+                main.MenuItem("GermanToolStripMenuItem").PerformClick();
+                main.MenuItem("ToolStripMenuItem").PerformClick();
+                var palette = Field<ListView>(LeftSideToolForm.Instance, "listView1").Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
+                Assert.Empty(new[] { "排列文本", "图片", "线条" }.Except(palette));
             }
             finally
             {

@@ -941,6 +941,14 @@ namespace Vellevia.LibCore
             {
                 foreach (ListViewItem listItem in control.Items)
                 {
+                    // An item with a Name holds its Chinese key there (the left palette's, as menu items hold theirs in
+                    // AccessibleName) and is looked up by it: the text-to-key lookup below drifts where a table gives two
+                    // keys one word (German "Bild" for 头像 and 图片).
+                    if (!string.IsNullOrEmpty(listItem.Name))
+                    {
+                        listItem.Text = listItem.ToolTipText = GetContorlText(listItem.Name);
+                        continue;
+                    }
                     // Without oldlang loaded, the same-language path is used even when the
                     // languages differ, so item texts are then looked up as keys.
                     if (language != oldLanguage && Language.oldlang != null)

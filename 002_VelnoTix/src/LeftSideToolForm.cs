@@ -49,6 +49,8 @@ namespace VelnoTix
             // it itself.
             for (int i = 0; i < listView1.Items.Count; i++)
             {
+                // The designer text is the Chinese key of the language tables; Name keeps it, as a menu item's AccessibleName does.
+                listView1.Items[i].Name = listView1.Items[i].Text;
                 itemsAll.Add(listView1.Items[i]);
             }
 
@@ -78,6 +80,7 @@ namespace VelnoTix
             var industryTemplateItem = new ListViewItem(MultiLanguage.GetContorlText("行业模板"));   // 行业模板
             industryTemplateItem.ImageKey = "_32x32_行业模板.png";    // 无换行版
             industryTemplateItem.Tag = "IndustryTemplate";
+            industryTemplateItem.Name = "行业模板";
 
             if (!imageListInsertNew.Images.ContainsKey("_32x32_文本排列.png"))
             {
@@ -87,6 +90,7 @@ namespace VelnoTix
             var arrangeText = new ListViewItem(MultiLanguage.GetContorlText("排列文本"));   // 文本排列
             arrangeText.ImageKey = "_32x32_文本排列.png";
             arrangeText.Tag = "ArrangeText";
+            arrangeText.Name = "排列文本";
 
             itemsAll.Add(excel);
             itemsAll.Add(aiRecognize);   // AI识图插入位置
