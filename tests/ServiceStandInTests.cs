@@ -115,6 +115,23 @@ namespace Vellevia.Tests
             finally { ShareMemery.PackageName = packageName; }
         }
 
+        [Fact]
+        public void UpdateCheckWithTheServiceStoppedShowsItsErrorMessage()
+        {
+            NetworkCheckPasses();
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            var stopped = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            stopped.Start();
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)stopped.LocalEndpoint).Port);
+            stopped.Stop();
+            try
+            {
+                string text = MessageBoxOf(() => main.MenuItem("menuItemUpdateSoft").PerformClick(), DialogResult.OK);
+                Assert.Equal(MultiLanguage.GetContorlText("版本检测时出现错误"), text);
+            }
+            finally { WebRequest.DefaultWebProxy = proxy; }
+        }
+
         /// <summary>Runs the test with the program's material catalogue folder empty, and puts the old one back after.</summary>
         static void WithEmptyCatalogue(Action test)
         {

@@ -9,14 +9,21 @@ namespace Vellevia.LibCore.Utils
     public static partial class WebApiUtils
     {
         /// <summary>
-        /// GET 请求，返回响应内容
+        /// GET 请求，返回响应内容；请求失败时返回空串（调用方以空串判失败）
         /// </summary>
         public static string HttpGet(string url)
         {
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
             request.Method = "GET";
             request.Timeout = 15000;
-            return ReadResponse(request);
+            try
+            {
+                return ReadResponse(request);
+            }
+            catch (WebException)
+            {
+                return "";
+            }
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace Vellevia.LibCore.Utils
     public static partial class WebApiUtils
     {
         /// <summary>
-        /// 以 JSON 发送 POST，返回响应内容
+        /// 以 JSON 发送 POST，返回响应内容；请求失败时返回空串（调用方以空串判失败）
         /// </summary>
         public static string HttpPost(string url, string json)
         {
@@ -20,14 +20,21 @@ namespace Vellevia.LibCore.Utils
             request.Timeout = 15000;
             byte[] data = Encoding.UTF8.GetBytes(json ?? "");
             request.ContentLength = data.Length;
-            using (Stream stream = request.GetRequestStream())
+            try
             {
-                stream.Write(data, 0, data.Length);
+                using (Stream stream = request.GetRequestStream())
+                {
+                    stream.Write(data, 0, data.Length);
+                }
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+                {
+                    return reader.ReadToEnd();
+                }
             }
-            using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
-            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+            catch (WebException)
             {
-                return reader.ReadToEnd();
+                return "";
             }
         }
     }
