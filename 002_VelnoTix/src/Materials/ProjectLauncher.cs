@@ -57,6 +57,8 @@ namespace VelnoTix.Materials
                         newDocument = mainForm.CreateNewDocument();
                         newDocument.MdiParent = mainForm;
                         MainForm.Instance.CurrentActivatedPaintDocument = newDocument;
+                        // OpenProject 把工程切到主窗口的当前机型：先设为所选机型（启动时主窗口尚无机型）
+                        mainForm._currentPrinter = currentPrinter;
                         bool flag = newDocument.OpenProject(selectedPageModel.TemplateFilePath, null);
                         if (flag)
                             newDocument.Show();
