@@ -10,6 +10,8 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
+using Vellevia.LibCore.DrawObjects;
+using Vellevia.LibCore.Enums;
 using Vellevia.LibCore.Utils;
 using Vellevia.UsbDev;
 using VelnoTix.DialogForms;
@@ -86,14 +88,21 @@ namespace Vellevia.Tests
             public void Dispose() => listener.Stop();
         }
 
-        /// <summary>Whether the job's ^GFA bitmap (Z64: zlib, Base64) has a dot set.</summary>
-        static bool HasInk(string job)
+        /// <summary>The job's ^GFA bitmap (Z64: zlib, Base64; rows of bytes, a set bit is a black dot).</summary>
+        static Bitmap JobBitmap(string job)
         {
-            byte[] packed = Convert.FromBase64String(Regex.Match(job, @"\^GFA,[\d,]+:Z64:([A-Za-z0-9+/=]+):").Groups[1].Value);
+            var gfa = Regex.Match(job, @"\^GFA,\d+,\d+,(\d+),:Z64:([A-Za-z0-9+/=]+):");
+            int rowBytes = int.Parse(gfa.Groups[1].Value);
+            byte[] packed = Convert.FromBase64String(gfa.Groups[2].Value);
+            var dots = new MemoryStream();
             using (var z = new DeflateStream(new MemoryStream(packed, 2, packed.Length - 2), CompressionMode.Decompress))
-                for (int b; (b = z.ReadByte()) >= 0;)
-                    if (b != 0) return true;
-            return false;
+                z.CopyTo(dots);
+            byte[] bits = dots.ToArray();
+            var bitmap = new Bitmap(rowBytes * 8, bits.Length / rowBytes);
+            for (int y = 0; y < bitmap.Height; y++)
+                for (int x = 0; x < bitmap.Width; x++)
+                    bitmap.SetPixel(x, y, (bits[y * rowBytes + x / 8] & (0x80 >> x % 8)) != 0 ? Color.Black : Color.White);
+            return bitmap;
         }
 
         [Fact]
@@ -106,6 +115,13 @@ namespace Vellevia.Tests
                 {
                     var document = main.OpenCopy(out _);
                     document.DrawArea.AddNewDrawText(new Rectangle(20, 20, 300, 40), "LANGUAGE");
+                    var barCode = new DrawBarCode();
+                    barCode.InitBarCode(ZXing.BarcodeFormat.CODE_128);
+                    barCode.BarcodeFormat = 0;
+                    barCode.BarcodeFormatEx = BarcodeFormatEx.Code128;
+                    barCode.Content = "123456789";
+                    barCode.Bounds = new RectangleF(20, 140, 300, 60);
+                    document.DrawArea.AddNewObject(barCode);
                     document.BuildCurrentPageVO();
                     // A BPSunjin label on a network path: the print settings give it the device type Vellevia_BP437.
                     using (var form = new PrintSettingsForm { CurrentPrinter = PrinterSeries.BPSunjin })
@@ -128,10 +144,17 @@ namespace Vellevia.Tests
                     Assert.True((bool)Call(window, "DoPrint", setting, null), window.error);
                     window.Dispose();
                     Assert.Equal(2, printer.Jobs.Count);
+                    // The 50 x 30 mm label at the printer's 8 dots/mm, upright: the bar code reads across in its lower half.
+                    var reader = new ZXing.BarcodeReader { AutoRotate = false };
+                    reader.Options.PossibleFormats = new[] { ZXing.BarcodeFormat.CODE_128 };
                     Assert.All(printer.Jobs, job =>
                     {
                         Assert.Contains("^MNM", job);
-                        Assert.True(HasInk(job));
+                        Assert.Contains("^PW400", job);
+                        Assert.Contains("^LL240", job);
+                        using (var bitmap = JobBitmap(job))
+                        using (var lowerHalf = bitmap.Clone(new Rectangle(0, bitmap.Height / 2, bitmap.Width, bitmap.Height / 2), bitmap.PixelFormat))
+                            Assert.Equal("123456789", reader.Decode(lowerHalf)?.Text);
                     });
                 }
             }

@@ -68,8 +68,10 @@ namespace Vellevia.UsbDev
         {
             // Rotating the canvas in place changes Width and Height, so PageWidth, PageHeight and
             // pageHeightDots below are computed from the rotated size and the caller's bitmap
-            // stays rotated after this returns.
-            canvas.RotateFlip(RotateFlipType.Rotate90FlipX);
+            // stays rotated after this returns. A BP canvas is the label itself (BuildBPLanguagePage):
+            // it is not rotated, and its page is the label's length and tape width in mm.
+            bool bp = UsbCtrlFunc.IsBPVellevia(_devtype);
+            if (!bp) canvas.RotateFlip(RotateFlipType.Rotate90FlipX);
 
             // 把整张画布打包成一个光位图层喂给打印语言的驱动
             var layer = new ImageLayerConfig
@@ -90,8 +92,8 @@ namespace Vellevia.UsbDev
                 Layers = new List<object> { layer },
                 DPIX = DPI_X,
                 DPIY = DPI_Y,
-                PageWidth = canvas.Width / DPI_X,
-                PageHeight = canvas.Height / DPI_Y,
+                PageWidth = bp ? _currentprintPageLength : canvas.Width / DPI_X,
+                PageHeight = bp ? currentGeneral.TapeWidth : canvas.Height / DPI_Y,
                 PaperType = paperType,
                 RIBBONNO = CurrentSetting.RIBBONType,
                 PeelType = CurrentSetting.PeelType,

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Linq;
 using System.Text;
@@ -81,8 +82,8 @@ namespace Vellevia.UsbDev
 
         /// <summary>
         /// 一页图像排到打印画布上（宽为页长的列数，高为 MaxDotValue）交给 _imgCnvt，
-        /// 与 frmUdpPrintCrt.InitImageData 相同；命令语言的路径（SP850Pro 的 ZPL、BP 的 ProcessPrintPages）
-        /// 改为按打印语言生成一张标签的作业 _sp850ProZplPage。
+        /// 与 frmUdpPrintCrt.InitImageData 相同；命令语言的路径（SP850Pro 的 ZPL、ProcessPrintPages 里 BP 以外的机型）
+        /// 改为按打印语言生成一张标签的作业 _sp850ProZplPage。BP 的一张由 BuildBPLanguagePage 生成，不经过这里。
         /// </summary>
         private void InitImageData(Image printImg)
         {
@@ -204,7 +205,8 @@ namespace Vellevia.UsbDev
         }
 
         /// <summary>
-        /// 命令语言的一张：定出页长，由 InitImageData 生成本张作业（_sp850ProZplBuilding 期间写入 _sp850ProZplPage），
+        /// 命令语言的一张：定出页长，BP 由 BuildBPLanguagePage、其他机型由 InitImageData 生成本张作业
+        ///（_sp850ProZplBuilding 期间写入 _sp850ProZplPage），
         /// 从端口发出并计入用量；生成或发送失败时给出“传输数据错误”并返回 false。
         /// </summary>
         private bool SendLanguagePage(int i)
@@ -226,10 +228,13 @@ namespace Vellevia.UsbDev
                     : (int)_allPageTapLengths[i];
             }
 
-            // _sp850ProZplPage is cleared before InitImageData, so a failed build cannot
+            // _sp850ProZplPage is cleared before the page is built, so a failed build cannot
             // resend the previous page. The null check below depends on this reset.
             _sp850ProZplPage = null;
-            InitImageData(printImg);
+            if (UsbCtrlFunc.IsBPVellevia(_devtype))
+                _sp850ProZplPage = BuildBPLanguagePage(printImg);
+            else
+                InitImageData(printImg);
             SetMsg(MultiLanguage.GetContorlText("正在传送数据... ..."), "");
 
             if (_sp850ProZplPage == null || !TP3000BulkWrite(_sp850ProZplPage))
@@ -240,6 +245,31 @@ namespace Vellevia.UsbDev
             ShareMemery.PCUserAction.PrintLength += _currentprintPageLength;
             ShareMemery.PCUserAction.PrintLabelCount += 1;
             return true;
+        }
+
+        /// <summary>
+        /// BP 命令语言的一张：标签按作业的分辨率（宽 DPI_X、高 DPI_Y）画成页长 x 纸宽的画布；页图是标签去掉边距的部分，
+        /// 先还原 PrintDriver_Device 为 BP 点阵做的上下翻转，再排到边距以内，PrintRotate 为 3 时整张转 180 度。
+        /// </summary>
+        private byte[] BuildBPLanguagePage(Image printImg)
+        {
+            var pad = currentGeneral.Padding;
+            using (Bitmap label = new Bitmap((int)(_currentprintPageLength * DPI_X + 0.5f), (int)(currentGeneral.TapeWidth * DPI_Y + 0.5f), PixelFormat.Format24bppRgb))
+            {
+                using (Bitmap src = new Bitmap(printImg))
+                using (Graphics g = Graphics.FromImage(label))
+                {
+                    src.RotateFlip(RotateFlipType.RotateNoneFlipY);
+                    g.Clear(Color.White);
+                    g.InterpolationMode = InterpolationMode.NearestNeighbor;
+                    g.PixelOffsetMode = PixelOffsetMode.Half;
+                    g.DrawImage(src, new RectangleF(pad.Left * DPI_X, pad.Top * DPI_Y,
+                        (_currentprintPageLength - pad.Left - pad.Right) * DPI_X, (currentGeneral.TapeWidth - pad.Top - pad.Bottom) * DPI_Y));
+                }
+                if (CurrentSetting.PaperModel.PrintRotate == 3)
+                    label.RotateFlip(RotateFlipType.Rotate180FlipNone);
+                return BuildLanguagePage(label);
+            }
         }
 
         /// <summary>
