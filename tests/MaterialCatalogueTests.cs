@@ -70,6 +70,19 @@ namespace Vellevia.Tests
             }
         }
 
+        /// <summary>The series whose jobs the program shows only on their own labels each have a label to choose.</summary>
+        [Fact]
+        public void NewDialogOffersALabelForEachSeriesWithItsOwnJobs()
+        {
+            foreach (var series in new[] { PrinterSeries.KP, PrinterSeries.彩印, PrinterSeries.PT5, PrinterSeries.PT5W, PrinterSeries.PT210H,
+                PrinterSeries.PT5C, PrinterSeries.FP_PE15, PrinterSeries.FP_2XXX, PrinterSeries.FP_M100RFID })
+                using (var dialog = ShowNewDialog(series))
+                {
+                    Assert.Equal(new[] { "标签" }, Kinds(dialog).Select(k => k.KindName));
+                    Assert.Single(Tiles(dialog));
+                }
+        }
+
         [Fact]
         public void LabelSavedAsTemplateShowsInTheNewDialogAndOpens()
         {
