@@ -84,6 +84,20 @@ namespace Vellevia.Tests
         }
 
         [Fact]
+        public void TerminalStripOfFourEightMillimetreCoresIsThirtyOneAndAHalfMillimetresLong()
+        {
+            NewLabel(PrinterSeries.FP_2XXX);
+            using (var form = new VelnoTix.DrawObjectPropertyForms.CablePortForm(null))
+            {
+                Field<ComboBox>(form, "cbOrientation").SelectedIndex = 0;   // 横向
+                Field<TextBox>(form, "tbColumns").Text = "4";
+                Call(form, "Ok_Click", null, EventArgs.Empty);
+                form.DrawObject.CalBound();
+                Assert.Equal((4 * 8 - 0.5) * MainForm().CurrentActivatedPaintDocument.DrawArea.DPI, form.DrawObject.Bounds.Width, 0);
+            }
+        }
+
+        [Fact]
         public void LabelSavedAsTemplateShowsInTheNewDialogAndOpens()
         {
             var series = new PrinterSerieVO { PrinterSerie = PrinterSeries.SP };

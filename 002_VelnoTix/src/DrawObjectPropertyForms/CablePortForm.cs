@@ -25,7 +25,8 @@ namespace VelnoTix.DrawObjectPropertyForms
 
         public CablePortForm(DrawCablePort drawObject)
         {
-            DrawObject = drawObject ?? new DrawCablePort { ColumnNum = new List<int> { 10 } };
+            // A new strip takes the canvas's DPI, as CableForm gives its cables, so its sizes in mm are the label's mm.
+            DrawObject = drawObject ?? new DrawCablePort { ColumnNum = new List<int> { 10 }, DPI = MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI };
             SimpleDialog.Setup(this, "出线端子", 360);
             cbOrientation = SimpleDialog.Row(this, "布局方式", SimpleDialog.Combo("横向", "纵向"));
             nudRows = SimpleDialog.Row(this, "每层行数", SimpleDialog.Number(1, 50, DrawObject.RowNum));
