@@ -30,7 +30,7 @@ namespace Vellevia.Tests
         /// <summary>
         /// A BP printer speaking ZPL on loopback: each TP3000 command frame (64 bytes: command, data
         /// length, data, zero fill) gets the 20-byte answer TP3000SendCmdReturn reads for the language
-        /// (0x61: 1 = ZPL), the model (104) and the resolution (99: none given), else the 64-byte status
+        /// (0x61: 1 = ZPL), the model (104) and the resolution (99: dots/mm x 100, 0 for none), else the 64-byte status
         /// TP3000SendCmd reads: print head down, the labels printed so far. The bytes between frames are ZPL jobs, each ending with ^PQ .. ^XZ.
         /// </summary>
         sealed class ZplPrinter : IDisposable
@@ -39,8 +39,11 @@ namespace Vellevia.Tests
             public readonly List<string> Jobs = new List<string>();
             public string Path => "127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
 
-            public ZplPrinter()
+            readonly string model;
+            readonly int dpi;
+            public ZplPrinter(string model, int dpi)
             {
+                this.model = model; this.dpi = dpi;
                 listener.Start();
                 new Thread(Serve) { IsBackground = true }.Start();
             }
@@ -67,7 +70,8 @@ namespace Vellevia.Tests
                                 {
                                     var reply = new byte[pending[0] == 0x61 || pending[0] == 104 || pending[0] == 99 ? 20 : 64];
                                     if (pending[0] == 0x61) reply[0] = 1;
-                                    else if (pending[0] == 104) Encoding.ASCII.GetBytes("BP106").CopyTo(reply, 0);
+                                    else if (pending[0] == 104) Encoding.ASCII.GetBytes(model).CopyTo(reply, 0);
+                                    else if (pending[0] == 99) { reply[0] = (byte)dpi; reply[1] = (byte)(dpi >> 8); }
                                     else { reply[4] = (byte)Jobs.Count; reply[6] = 0x20; }
                                     stream.Write(reply, 0, reply.Length);
                                     pending = pending.Substring(64);
@@ -105,13 +109,15 @@ namespace Vellevia.Tests
             return bitmap;
         }
 
-        [Fact]
-        public void NetworkPrintSendsEachCopyAsAZplJobWithTheLabelAndTheBlackMarkMedium()
+        [Theory]
+        [InlineData("BP106", 0, "^PW400", "^LL240")]
+        [InlineData("BP108", 1180, "^PW590", "^LL354")]
+        public void NetworkPrintSendsEachCopyAsAZplJobWithTheLabelAndTheBlackMarkMedium(string model, int dpi, string width, string length)
         {
             int devType = PrintSettingsForm.CurrentSettings.DevType;
             try
             {
-                using (var printer = new ZplPrinter())
+                using (var printer = new ZplPrinter(model, dpi))
                 {
                     var document = main.OpenCopy(out _);
                     document.DrawArea.AddNewDrawText(new Rectangle(20, 20, 300, 40), "LANGUAGE");
@@ -144,14 +150,14 @@ namespace Vellevia.Tests
                     Assert.True((bool)Call(window, "DoPrint", setting, null), window.error);
                     window.Dispose();
                     Assert.Equal(2, printer.Jobs.Count);
-                    // The 50 x 30 mm label at the printer's 8 dots/mm, upright: the bar code reads across in its lower half.
+                    // The 50 x 30 mm label at the printer's 8 or 11.8 dots/mm, upright: the bar code reads across in its lower half.
                     var reader = new ZXing.BarcodeReader { AutoRotate = false };
                     reader.Options.PossibleFormats = new[] { ZXing.BarcodeFormat.CODE_128 };
                     Assert.All(printer.Jobs, job =>
                     {
                         Assert.Contains("^MNM", job);
-                        Assert.Contains("^PW400", job);
-                        Assert.Contains("^LL240", job);
+                        Assert.Contains(width, job);
+                        Assert.Contains(length, job);
                         using (var bitmap = JobBitmap(job))
                         using (var lowerHalf = bitmap.Clone(new Rectangle(0, bitmap.Height / 2, bitmap.Width, bitmap.Height / 2), bitmap.PixelFormat))
                             Assert.Equal("123456789", reader.Decode(lowerHalf)?.Text);

@@ -1230,6 +1230,8 @@ namespace Vellevia.UsbDev
                             graphics.FillRectangle(Brushes.White, paperBounds);
                         }
 
+                        // 元素按画布（DrawArea）的 DPI 摆放，纸面按项目当前打印机系列的 DPI：按两者之比画上
+                        graphics.ScaleTransform(_projectVO.DPI / printSetting.DrawArea.DPI, _projectVO.DPI / printSetting.DrawArea.DPI);
                         DrawOnPaper(graphics, srcImage, RectangleF.Empty);
                     }
 

@@ -249,7 +249,7 @@ namespace Vellevia.UsbDev
 
         /// <summary>
         /// BP 命令语言的一张：标签按作业的分辨率（宽 DPI_X、高 DPI_Y）画成页长 x 纸宽的画布；页图是标签去掉边距的部分，
-        /// 先还原 PrintDriver_Device 为 BP 点阵做的上下翻转，再排到边距以内，PrintRotate 为 3 时整张转 180 度。
+        /// 先还原 PrintDriver_Device 为 BP 点阵做的上下翻转，再排到边距以内、移过打印设置的水平与垂直偏移（按 Dpi 的点数），PrintRotate 为 3 时整张转 180 度。
         /// </summary>
         private byte[] BuildBPLanguagePage(Image printImg)
         {
@@ -263,7 +263,7 @@ namespace Vellevia.UsbDev
                     g.Clear(Color.White);
                     g.InterpolationMode = InterpolationMode.NearestNeighbor;
                     g.PixelOffsetMode = PixelOffsetMode.Half;
-                    g.DrawImage(src, new RectangleF(pad.Left * DPI_X, pad.Top * DPI_Y,
+                    g.DrawImage(src, new RectangleF((pad.Left + CurrentSetting.HOffset / CurrentSetting.Dpi) * DPI_X, (pad.Top + CurrentSetting.VOffset / CurrentSetting.Dpi) * DPI_Y,
                         (_currentprintPageLength - pad.Left - pad.Right) * DPI_X, (currentGeneral.TapeWidth - pad.Top - pad.Bottom) * DPI_Y));
                 }
                 if (CurrentSetting.PaperModel.PrintRotate == 3)
