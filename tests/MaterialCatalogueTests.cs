@@ -70,17 +70,28 @@ namespace Vellevia.Tests
             }
         }
 
-        /// <summary>The series whose jobs the program shows only on their own labels each have a label to choose.</summary>
+        /// <summary>The series whose jobs the program shows only on their own labels each have a label to choose; series I's,
+        /// opened from the dialog, shows Insert > 线缆标签 when the Insert menu opens.</summary>
         [Fact]
         public void NewDialogOffersALabelForEachSeriesWithItsOwnJobs()
         {
             foreach (var series in new[] { PrinterSeries.KP, PrinterSeries.彩印, PrinterSeries.PT5, PrinterSeries.PT5W, PrinterSeries.PT210H,
-                PrinterSeries.PT5C, PrinterSeries.FP_PE15, PrinterSeries.FP_2XXX, PrinterSeries.FP_M100RFID })
+                PrinterSeries.PT5C, PrinterSeries.FP_PE15, PrinterSeries.FP_2XXX, PrinterSeries.FP_M100RFID, PrinterSeries.I })
                 using (var dialog = ShowNewDialog(series))
                 {
                     Assert.Equal(new[] { "标签" }, Kinds(dialog).Select(k => k.KindName));
                     Assert.Single(Tiles(dialog));
+                    if (series != PrinterSeries.I) continue;
+                    ((UiTileGrid)Field(dialog, "_grid")).SelectItem(Tiles(dialog)[0], false);
+                    if (MainForm().CurrentActivatedPaintDocument != null) MainForm().CurrentActivatedPaintDocument.ModifyFlag = false;
+                    Call(dialog, "Confirm");
+                    dialog.RunPendingLaunch();
+                    Application.DoEvents();
                 }
+            var insert = (ToolStripMenuItem)main.MenuItem("menuItemInsert");
+            insert.ShowDropDown();
+            Assert.True(main.MenuItem("tsmInsertCable").Visible);
+            insert.HideDropDown();
         }
 
         [Fact]
