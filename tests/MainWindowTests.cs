@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Vellevia.LibCore.DrawObjects;
+using Vellevia.LibCore.Utils;
 using VelnoTix;
 using VelnoTix.DialogForms;
 using VelnoTix.Materials;
@@ -103,6 +104,37 @@ namespace Vellevia.Tests
             var texts = main.Form.CurrentActivatedPaintDocument.DrawArea.ActiveLayer.Graphics.Items.OfType<DrawText>();
             Assert.Contains(texts, t => t.Text.TrimEnd((char)0) == "Hello label");
             File.Delete(file);
+        }
+
+        /// <summary>A saved SP label opened with no printer detected, as at the start, keeps its series; on an MP label it becomes MP.</summary>
+        [Fact]
+        public void SavedLabelOpensWithItsOwnSeriesWhenNoneIsDetected()
+        {
+            var sp = new PrinterSerieVO { PrinterSerie = PrinterSeries.SP };
+            var kind = PrinterManager.GetLabelKinds(sp, true).First();
+            main.Form.CurrentActivatedPaintDocument.ModifyFlag = false;
+            ProjectLauncher.LaunchNew(sp, kind, kind.PageModels[0], false, "");
+            var document = main.Form.CurrentActivatedPaintDocument;
+            foreach (var s in new[] { "one", "two" }) { var text = new DrawText(); text.InitText(s); document.DrawArea.AddNewObject(text); }
+            document.CurrentOpenedFileName = Path.Combine(Path.GetTempPath(), "sp-" + Guid.NewGuid().ToString("N") + ".sef");
+            string file = document.CurrentOpenedFileName;
+            main.MenuItem("tsmSave").PerformClick();
+            var series = main.Form._currentPrinter;
+            try
+            {
+                foreach (var detected in new[] { PrinterSeries.Unkown, PrinterSeries.MP })
+                {
+                    main.Form.CurrentActivatedPaintDocument.Close();
+                    Application.DoEvents();
+                    main.Form._currentPrinter = detected;
+                    ProjectLauncher.LaunchOpen(file);
+                    var area = main.Form.CurrentActivatedPaintDocument.DrawArea;
+                    Assert.Equal(detected == PrinterSeries.MP ? detected : PrinterSeries.SP, area.PrinterSerie.PrinterSerie);
+                    Assert.Equal(new[] { 40f, 30f }, new[] { area.PageBackground.Model.TapeLength, area.PageBackground.Model.TapeWidth });
+                    Assert.Equal(new[] { "one", "two" }, area.ActiveLayer.Graphics.Items.OfType<DrawText>().Select(t => t.Text.TrimEnd((char)0)).OrderBy(t => t));
+                }
+            }
+            finally { main.Form._currentPrinter = series; File.Delete(file); }
         }
 
         [Fact]

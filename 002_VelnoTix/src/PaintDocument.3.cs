@@ -443,7 +443,7 @@ namespace VelnoTix
                 // gives 1.5.
                 CommonUtil.FontSizeDpiCompensation = ProjectVO.FontSizeDpiBasis / 96f;
 
-                // The project is switched to the current printer before InitProject lays it out.
+                // The project is switched to the current printer, when one is known, before InitProject lays it out.
                 ProjectVO.ChangePrinter(MainForm.Instance._currentPrinter);
 
                 if (("自定义".Equals(ProjectVO.LabelKindName) || "DIY".Equals(ProjectVO.LabelKindName)) && ".sef".Equals(Path.GetExtension(fileName)))

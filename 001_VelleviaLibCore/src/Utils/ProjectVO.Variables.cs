@@ -20,11 +20,11 @@ namespace Vellevia.LibCore.Utils
         public float FontSizeDpiBasis { get; set; } = 96f;
 
         /// <summary>
-        /// 项目改用检测到的打印机系列
+        /// 项目改用检测到的打印机系列；未检测到（Unkonw）时保留项目自己的系列
         /// </summary>
         public void ChangePrinter(PrinterSeries printerSeries)
         {
-            if (PrinterSerie != null && PrinterSerie.PrinterSerie == printerSeries) return;
+            if (PrinterSerie != null && (PrinterSerie.PrinterSerie == printerSeries || printerSeries == PrinterSeries.Unkonw)) return;
             PrinterSerie = new PrinterSerieVO() { PrinterSerie = printerSeries };
         }
     }
