@@ -183,6 +183,7 @@ namespace Vellevia.Tests
                 ((ComboBox)Field(form, "cbbModels")).Text = printer.Path;
                 ((NumericUpDown)Field(form, "nudCopy")).Value = 2;
                 ((ComboBox)Field(form, "cmbPapeTyper")).SelectedItem = "黑标";
+                ((RadioButton)Field(form, "rbRangeCurrent")).Checked = true;
                 Call(form, "SaveSettings");
             }
             var setting = PrintSettingsForm.CurrentSettings;
@@ -206,6 +207,8 @@ namespace Vellevia.Tests
             {
                 Assert.True(PrintToNetwork(printer, out var window));
                 Assert.Equal(2, window.CurrentSetting.PaperTypeSet);
+                // 当前页 sends the label's whole 50 mm length, as 全部 does
+                Assert.Equal(new[] { 50f }, window.PageTapLengths);
                 window.Dispose();
                 Assert.Equal(2, printer.Images);
                 Assert.True(printer.InkBytes > 0);

@@ -33,6 +33,8 @@ namespace VelnoTix
             if (currentProjectVO == null) return;
 
             VelnoTix.DialogForms.PrintPreviewForm ppf = null;
+            // 对话框打开时已把PageRange存成"#"，所以在打开前记下用户的页码范围
+            string origPageRange = VelnoTix.DialogForms.PrintSettingsForm.CurrentSettings.PageRange;
             // ChromaticPrinting is set on the shared static settings before the dialog opens, so
             // the dialog sees it. This handler never clears it.
             VelnoTix.DialogForms.PrintSettingsForm.CurrentSettings.Option.ChromaticPrinting = true;
@@ -71,7 +73,6 @@ namespace VelnoTix
                 bool singleColumnPending = false;
 
                 // 强制发送后续色带页：临时将PageRange设为"#"，使BuildPrintImageList返回后续色带
-                string origPageRange = settings.PageRange;
                 // PageRange sits on the shared static settings. The finally block restores it even
                 // if building an image throws, so the "#" value never outlives this loop.
                 settings.PageRange = "#";

@@ -193,12 +193,12 @@ namespace VelnoTix.DialogForms
                                 {
                                     printImageList.Add(image);
                                     // Tape length of this image is the paper extent divided by
-                                    // DPI, rounded to nearest: height in landscape, width
-                                    // otherwise. For example, 475 / 11.8 = 40.25, and adding 0.5
+                                    // DPI, rounded to nearest: height on a vertical page,
+                                    // width otherwise. For example, 475 / 11.8 = 40.25, and adding 0.5
                                     // truncates to 40. A length is added only when an image was
                                     // produced.
                                     int addTail = 0;
-                                    if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
+                                    if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Vertical)
                                     {
                                         addTail = (int)(paperBounds.Height / this.DPI + 0.5);
                                     }
@@ -366,7 +366,7 @@ namespace VelnoTix.DialogForms
                                     {
                                         printImageList.Add(image);
                                         int addTail = 0;
-                                        if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
+                                        if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Vertical)
                                         {
                                             addTail = (int)(paperBounds.Height / this.DPI + 0.5);
                                         }
@@ -394,7 +394,7 @@ namespace VelnoTix.DialogForms
                                     _pageTapLengths.RemoveAt(0); // 去除单张长度
                                     printImageList.Add(image);
                                     int addTail = 0;
-                                    if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
+                                    if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Vertical)
                                     {
                                         addTail = (int)(paperBounds.Height / this.DPI + 0.5);
                                     }
@@ -548,7 +548,7 @@ namespace VelnoTix.DialogForms
                                         {
                                             printImageList.Add(image);
                                             int addTail = 0;
-                                            if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
+                                            if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Vertical)
                                             {
                                                 addTail = (int)(paperBounds.Height / this.DPI + 0.5);
                                             }
@@ -891,7 +891,7 @@ namespace VelnoTix.DialogForms
                                                 int addTail = 0;
 
                                                 //每张打印图片的长度
-                                                if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
+                                                if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Vertical)
                                                 {
                                                     {
                                                         addTail = (int)(paperBounds.Height / this.DPI + 0.5);
