@@ -110,10 +110,7 @@ namespace Vellevia.Tests
         [Fact]
         public void SavedLabelOpensWithItsOwnSeriesWhenNoneIsDetected()
         {
-            var sp = new PrinterSerieVO { PrinterSerie = PrinterSeries.SP };
-            var kind = PrinterManager.GetLabelKinds(sp, true).First();
-            main.Form.CurrentActivatedPaintDocument.ModifyFlag = false;
-            ProjectLauncher.LaunchNew(sp, kind, kind.PageModels[0], false, "");
+            MaterialCatalogueTests.NewLabel(PrinterSeries.SP);
             var document = main.Form.CurrentActivatedPaintDocument;
             foreach (var s in new[] { "one", "two" }) { var text = new DrawText(); text.InitText(s); document.DrawArea.AddNewObject(text); }
             document.CurrentOpenedFileName = Path.Combine(Path.GetTempPath(), "sp-" + Guid.NewGuid().ToString("N") + ".sef");

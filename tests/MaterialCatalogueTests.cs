@@ -48,7 +48,7 @@ namespace Vellevia.Tests
 
         static VelnoTix.MainForm MainForm() => VelnoTix.MainForm.Instance;
 
-        static void NewLabel(PrinterSeries series, string kindName = null)
+        internal static void NewLabel(PrinterSeries series, string kindName = null)
         {
             if (MainForm().CurrentActivatedPaintDocument != null) MainForm().CurrentActivatedPaintDocument.ModifyFlag = false;
             var kind = PrinterManager.GetLabelKinds(new PrinterSerieVO { PrinterSerie = series }, true).First(k => kindName == null || k.KindName == kindName);

@@ -1231,7 +1231,8 @@ namespace Vellevia.UsbDev
                         }
 
                         // 元素按画布（DrawArea）的 DPI 摆放，纸面按项目当前打印机系列的 DPI：按两者之比画上
-                        graphics.ScaleTransform(_projectVO.DPI / printSetting.DrawArea.DPI, _projectVO.DPI / printSetting.DrawArea.DPI);
+                        float drawScale = _projectVO.DPI / printSetting.DrawArea.DPI;
+                        graphics.ScaleTransform(drawScale, drawScale);
                         DrawOnPaper(graphics, srcImage, RectangleF.Empty);
                     }
 
