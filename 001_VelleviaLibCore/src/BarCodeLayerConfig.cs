@@ -160,7 +160,7 @@ namespace Vellevia.LibCore
 
 
 
-        [XmlAttribute("Bitmap")]
+        [XmlIgnore]
         public Bitmap Bitmap;
 
         [XmlAttribute("Var")]
