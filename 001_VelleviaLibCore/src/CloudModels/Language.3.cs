@@ -37,7 +37,7 @@ namespace Vellevia.LibCore.CloudModels
             getlang.Add("结束", "End");
             getlang.Add("姓名贴", "Name Sticker");
             getlang.Add("快捷姓名贴", "Name Sticker");
-            getlang.Add("注意：请保证当前所选耗材规格与当前机器安装规格一致，否则打印效果出现偏差！", "14");
+            getlang.Add("注意：请保证当前所选耗材规格与当前机器安装规格一致，否则打印效果出现偏差！", "Note: Please make sure the selected consumable size matches the size installed in the machine, otherwise the print result may be offset!");
             getlang.Add("双数段旋转180°", "Even segment rotation 180°");
             getlang.Add("打印份数按照Excel设置的份数", "Copies set by Excel");
             getlang.Add("如Excel有设置打印份数默认按照Excel的", "If the copies is set in Excel, It will be used by default");
