@@ -441,7 +441,7 @@ namespace Vellevia.LibCore.CloudModels
             getlang.Add("单页", "단일 페이지");
             getlang.Add("多页", "다중 페이지");
             getlang.Add("删除页", "페이지 삭제");
-            getlang.Add("删除后续页", "현재 페이지");
+            getlang.Add("删除后续页", "다음 페이지 삭제");
             getlang.Add("当前页", "현재 페이지");
             getlang.Add("后续页", "다음 페이지");
             getlang.Add("对齐", "정렬");
