@@ -620,7 +620,7 @@ namespace Vellevia.LibCore.CloudModels
             getlang.Add("文本向右对齐", "Rechts");
             getlang.Add("文本两端对齐", "Blocksatz");
 
-            getlang.Add("文本竖排", "Horizontal");
+            getlang.Add("文本竖排", "Vertikal");
             getlang.Add("上标", "Hochgestellt");
             getlang.Add("下标", "Tiefgestellt");
             getlang.Add("文本顶部对齐", "Oben");
@@ -628,7 +628,7 @@ namespace Vellevia.LibCore.CloudModels
             getlang.Add("文本底部对齐", "Unten");
 
             getlang.Add("上对齐(相对打印区域)", "Oben");
-            getlang.Add("垂直居中(相对打印区域)", "Center in Horizontal");
+            getlang.Add("垂直居中(相对打印区域)", "Center in Vertikal");
             getlang.Add("底部对齐(相对打印区域)", "Unten");
             getlang.Add("左对齐(相对打印区域)", "Links");
             getlang.Add("水平居中(相对打印区域)", "Center in Horizontal");
@@ -987,7 +987,7 @@ namespace Vellevia.LibCore.CloudModels
             getlang.Add("垂直间距", "Vertikal Abstand");
             getlang.Add("垂直数量", "Vertikal qty");
             getlang.Add("水平间距", "Horizontal Abstand");
-            getlang.Add("水平数量", "Horizontal Abstand");
+            getlang.Add("水平数量", "Horizontal qty");
             getlang.Add("拼接", "Verbindung");
             getlang.Add("孔样式", "Hole Stil");
             getlang.Add("无孔", "Keine");
