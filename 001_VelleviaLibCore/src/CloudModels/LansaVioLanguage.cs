@@ -949,7 +949,7 @@ namespace Vellevia.LibCore.CloudModels
             getlang.Add("文本方向", "Dirección del texto");
             getlang.Add("新增段", "Nueva sección");
             getlang.Add("文字方向", "Dirección del texto");
-            getlang.Add("保存", "Video Tutorials");
+            getlang.Add("保存", "Guardar");
             getlang.Add("保存文件", "Guardar archivo");
             getlang.Add("保存所有文件", "Guardar todos los archivos");
             getlang.Add("保存为模板", "Guardar como plantilla");
