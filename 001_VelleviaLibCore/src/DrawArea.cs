@@ -1971,8 +1971,9 @@ namespace Vellevia.LibCore
             // Arrow keys move the selection on every KeyDown, auto-repeat included.
             HandleKeyDown(e);
 
-            // Shortcuts fire once per physical press. The lock is set after the first KeyDown and
-            // cleared only on KeyUp, so holding Ctrl+Z undoes one step.
+            // Shortcuts fire once per physical press. The lock is set after the first KeyDown of a
+            // key other than Ctrl or Shift and cleared only on KeyUp, so holding Ctrl+Z undoes one
+            // step.
             if (_hotkeyLocker)
             {
                 return;
@@ -1980,7 +1981,8 @@ namespace Vellevia.LibCore
 
             HandleKeyPress(e);
 
-            _hotkeyLocker = true;
+            if (e.KeyCode != Keys.ControlKey && e.KeyCode != Keys.ShiftKey)
+                _hotkeyLocker = true;
 
             // Matches Shift pressed on its own.
             if (e.KeyData == (Keys.ShiftKey | Keys.Shift))
@@ -3136,7 +3138,7 @@ namespace Vellevia.LibCore
         /// </summary>
         public void CommandAlginLeft()
         {
-            if (this.SelectionObjects.Count == 1)
+            if (this.SelectionObjects.Count <= 1)
             {
                 CommandPaperAlginLeft();
                 return;
@@ -4324,7 +4326,7 @@ namespace Vellevia.LibCore
         /// <returns></returns>
         public ColorFormat GetColorFormatBySelectionObjects()
         {
-            ColorFormat format = new ColorFormat();
+            ColorFormat format = null;
             foreach (DrawObject drawObject in this.ActiveLayer.Graphics.Selection)
             {
                 if (drawObject.ColorFormat == null)
@@ -5376,11 +5378,11 @@ namespace Vellevia.LibCore
             o.Dirty = true;
             // 增加编号
             int count = 0;
-            // Only the last layer's count survives the loop: 3 items there give Id 4. Ids start at
-            // 1.
+            // The new Id is one more than the largest Id on any layer. Ids start at 1.
             for (int i = 0; i < TheLayers.Count; i++)
             {
-                count = TheLayers[i].Graphics.Count;
+                for (int j = 0; j < TheLayers[i].Graphics.Count; j++)
+                    count = Math.Max(count, (int)TheLayers[i].Graphics[j].Id);
             }
             count++;
             o.Id = count;//编号从1开始         
