@@ -93,6 +93,7 @@ namespace Vellevia.LibCore.DrawObjects
             // Glyph outlines from DrawRotatedText are collected here; Zoom replaces it with a
             // fresh path before each layout pass.
             _gpTmp = new GraphicsPath();
+            _pathData = GetPathData();
         }
 
         #endregion
