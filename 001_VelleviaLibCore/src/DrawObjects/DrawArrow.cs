@@ -54,9 +54,8 @@ namespace Vellevia.LibCore.DrawObjects
 
         /// <summary>
         /// Seven-point outline: two shaft corners, the head base, the tip, the other head base,
-        /// then the shaft back. The 90 and 270 cases reuse the width-based headWidth and
-        /// height-based shaft along the vertical axis, so the box is expected to have already
-        /// swapped its sides.
+        /// then the shaft back. The 90 and 270 cases take headWidth from the height and the
+        /// shaft from the width, since the arrow runs along the vertical axis.
         /// </summary>
         public PointF[] GetPoints()
         {
@@ -68,8 +67,9 @@ namespace Vellevia.LibCore.DrawObjects
             float centerX = x + w / 2;
             float centerY = y + h / 2;
 
-            float shaftWdith = h * SHAFT_RATIO;
-            float headWidth = w * (1 - HEAD_START_RATIO);
+            bool vertical = (int)RotationAngle == 90 || (int)RotationAngle == 270;
+            float shaftWdith = (vertical ? w : h) * SHAFT_RATIO;
+            float headWidth = (vertical ? h : w) * (1 - HEAD_START_RATIO);
             PointF[] ptf;
             switch ((int)RotationAngle)
             {
