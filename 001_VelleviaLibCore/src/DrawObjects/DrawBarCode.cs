@@ -1123,11 +1123,11 @@ namespace Vellevia.LibCore.DrawObjects
                             hints[EncodeHintType.MARGIN] = 10;
                             hints[EncodeHintType.WIDTH] = _bounds.Width;
                             hints[EncodeHintType.HEIGHT] = _bounds.Height;
-                            _cCheckSum = CalcCheckDigit(Content);
+                            _cCheckSum = CalcCheckDigit(ZXing.OneD.UPCEReader.convertUPCEtoUPCA("0" + Content));
                             var writer = new ZXing.OneD.UPCEWriter();
                             // UPC-E: a leading number-system "0" and the check digit are added
                             // around Content, which is therefore expected to hold the six body
-                            // digits. The check digit is computed over those six only.
+                            // digits. The check digit is computed over the expanded UPC-A form.
                             matrix = writer.encode("0" + Content + _cCheckSum.ToString(), BarcodeFormat.UPC_E, 0, 0, hints);
                             break;
                         }
@@ -1445,6 +1445,7 @@ namespace Vellevia.LibCore.DrawObjects
                 // The box was resized to the image just above, but BarCodeBitmap keeps the size it
                 // had before, so the image is scaled into that size.
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1463,6 +1464,7 @@ namespace Vellevia.LibCore.DrawObjects
                     BarcodeFormatEx, !BarcodeOptions.PureBarcode, DefaultFontSize * CharSize * 0.8f, Excursion, Align, false);
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1482,6 +1484,7 @@ namespace Vellevia.LibCore.DrawObjects
                     BarcodeFormatEx, true, 10, 0, 1, false);
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1500,6 +1503,7 @@ namespace Vellevia.LibCore.DrawObjects
                     BarcodeFormatEx, !BarcodeOptions.PureBarcode, DefaultFontSize * CharSize * 0.8f, Excursion, Align, false);
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1517,6 +1521,7 @@ namespace Vellevia.LibCore.DrawObjects
                 Bitmap drawimg = TLC39Util.GetTlc39Image(Content, "T", Convert.ToInt32(NoRotationBounds.Width), Convert.ToInt32(NoRotationBounds.Height), 0);
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1534,6 +1539,7 @@ namespace Vellevia.LibCore.DrawObjects
                 Bitmap drawimg = ISBT128Util.GetISBT128Image(Content, "Arial", 50, Convert.ToInt32(NoRotationBounds.Width), Convert.ToInt32(NoRotationBounds.Height));
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1552,6 +1558,7 @@ namespace Vellevia.LibCore.DrawObjects
                     BarcodeFormatEx, true, 10, 0, 1, false);
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1574,6 +1581,7 @@ namespace Vellevia.LibCore.DrawObjects
                     BarcodeFormatEx, true, 10, 0, 1, true);
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1592,6 +1600,7 @@ namespace Vellevia.LibCore.DrawObjects
                     BarcodeFormatEx, true, 10, 0, 1, true);
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1614,6 +1623,7 @@ namespace Vellevia.LibCore.DrawObjects
                 }
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1632,6 +1642,7 @@ namespace Vellevia.LibCore.DrawObjects
                     BarcodeFormatEx, true, 10, 0, 1, true);
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1653,6 +1664,7 @@ namespace Vellevia.LibCore.DrawObjects
                 }
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1670,6 +1682,7 @@ namespace Vellevia.LibCore.DrawObjects
                 }
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1688,6 +1701,7 @@ namespace Vellevia.LibCore.DrawObjects
                 }
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1705,6 +1719,7 @@ namespace Vellevia.LibCore.DrawObjects
                 }
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1722,6 +1737,7 @@ namespace Vellevia.LibCore.DrawObjects
                 }
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1738,6 +1754,7 @@ namespace Vellevia.LibCore.DrawObjects
                 }
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1755,6 +1772,7 @@ namespace Vellevia.LibCore.DrawObjects
                 }
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1772,6 +1790,7 @@ namespace Vellevia.LibCore.DrawObjects
                 }
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1791,6 +1810,7 @@ namespace Vellevia.LibCore.DrawObjects
                     var oldState = newG.Save();
                     UpdateBoundsByImage(drawimg);
                     newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                    drawimg.Dispose();
                     newG.Restore(oldState);
                 }
             }
@@ -1808,6 +1828,7 @@ namespace Vellevia.LibCore.DrawObjects
                 }
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1825,6 +1846,7 @@ namespace Vellevia.LibCore.DrawObjects
                 }
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1842,6 +1864,7 @@ namespace Vellevia.LibCore.DrawObjects
                 }
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
                 newG.Restore(oldState);
             }
         }
@@ -1862,6 +1885,7 @@ namespace Vellevia.LibCore.DrawObjects
                 }
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
             }
         }
         private void DrawUPC2DigitBitmap()
@@ -1877,6 +1901,7 @@ namespace Vellevia.LibCore.DrawObjects
                 }
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
             }
         }
 
@@ -1897,6 +1922,7 @@ namespace Vellevia.LibCore.DrawObjects
                 }
                 UpdateBoundsByImage(drawimg);
                 newG.DrawImage(drawimg, new Rectangle(0, 0, BarCodeBitmap.Width, BarCodeBitmap.Height));
+                drawimg.Dispose();
             }
         }
 
@@ -3128,6 +3154,7 @@ namespace Vellevia.LibCore.DrawObjects
         /// </summary>
         private void DrawPDF417Bitmap()
         {
+            if (_bmPatern == null) return;
             BarCodeBitmap = new Bitmap(Convert.ToInt32(NoRotationBounds.Width), Convert.ToInt32(NoRotationBounds.Height));
             using (Graphics newG = Graphics.FromImage(BarCodeBitmap))
             {
@@ -3197,6 +3224,7 @@ namespace Vellevia.LibCore.DrawObjects
         /// </summary>
         private void DrawQRCodeBitmap()
         {
+            if (_bmPatern == null) return;
             BarCodeBitmap = new Bitmap(Convert.ToInt32(NoRotationBounds.Width), Convert.ToInt32(NoRotationBounds.Height));
             using (Graphics newG = Graphics.FromImage(BarCodeBitmap))
             {
