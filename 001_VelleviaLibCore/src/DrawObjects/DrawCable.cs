@@ -138,6 +138,7 @@ namespace Vellevia.LibCore.DrawObjects
         }
         protected virtual void DrawTexts(Graphics g)
         {
+            if (DrawTextList == null) return;
             foreach (var item in DrawTextList)
             {
                 item.BuildCharacterAttributes();
