@@ -86,7 +86,8 @@ namespace Vellevia.LibCore.DrawObjects
                 // In AAAA layouts B is a read-only copy of A.
                 DrawTextB.Readonly = true;
                 DrawTextB.InitCharacterAttributes(DrawTextA);
-                // Layout can be rebuilt many times, and each pass adds one more handler to A.
+                // Layout can be rebuilt many times, so the handler is removed before it is added again.
+                DrawTextA.ContentChanged -= new DrawText.ContentChangedHandle(DrawTextA_ContentChanged);
                 DrawTextA.ContentChanged += new DrawText.ContentChangedHandle(DrawTextA_ContentChanged);
             }
             else
