@@ -157,10 +157,11 @@ namespace Vellevia.LibCore.DrawObjects
                         if (FileData != null)
                         {
                             // Image.FromStream needs its stream kept open for as long as the image
-                            // is used, but here the stream is disposed right after loading.
+                            // is used, so a copy that no longer depends on the stream is kept.
                             using (var ms = new MemoryStream(FileData))
+                            using (var loaded = Image.FromStream(ms))
                             {
-                                _tmpImage = Image.FromStream(ms);
+                                _tmpImage = new Bitmap(loaded);
                             }
                         }
                     }
