@@ -579,6 +579,8 @@ namespace Vellevia.LibCore.DrawObjects
 			bounds.Offset(dx, dy);
 			matrix.Translate(dx, dy);
 			path.Transform(matrix);
+
+			g.FillPath(Brushes.Red, path);
 		}
 
 		/// <summary>
