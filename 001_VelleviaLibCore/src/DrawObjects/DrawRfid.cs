@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 
 namespace Vellevia.LibCore.DrawObjects
 {
@@ -278,7 +279,7 @@ namespace Vellevia.LibCore.DrawObjects
                 // The longest numeric suffix up to four digits is incremented and wraps to zero
                 // when it passes its width. For example, "A0999"+1 gives "A1000" and "A9999"+1
                 // gives "A0000".
-                if (Str_Value.Length >= 4 && int.TryParse(Str_Value.Substring(Str_Value.Length - 4, 4), out ValueSN))
+                if (Str_Value.Length >= 4 && int.TryParse(Str_Value.Substring(Str_Value.Length - 4, 4), NumberStyles.None, CultureInfo.InvariantCulture, out ValueSN))
                 {
                     ValueSN = ValueSN + Index;
                     if (ValueSN > 9999)
@@ -287,7 +288,7 @@ namespace Vellevia.LibCore.DrawObjects
                     }
                     Str_Value = Str_Value.Substring(0, Str_Value.Length - 4) + ValueSN.ToString("0000");
                 }
-                else if (Str_Value.Length >= 3 && int.TryParse(Str_Value.Substring(Str_Value.Length - 3, 3), out ValueSN))
+                else if (Str_Value.Length >= 3 && int.TryParse(Str_Value.Substring(Str_Value.Length - 3, 3), NumberStyles.None, CultureInfo.InvariantCulture, out ValueSN))
                 {
                     ValueSN = ValueSN + Index;
                     if (ValueSN > 999)
@@ -296,7 +297,7 @@ namespace Vellevia.LibCore.DrawObjects
                     }
                     Str_Value = Str_Value.Substring(0, Str_Value.Length - 3) + ValueSN.ToString("000");
                 }
-                else if (Str_Value.Length >= 2 && int.TryParse(Str_Value.Substring(Str_Value.Length - 2, 2), out ValueSN))
+                else if (Str_Value.Length >= 2 && int.TryParse(Str_Value.Substring(Str_Value.Length - 2, 2), NumberStyles.None, CultureInfo.InvariantCulture, out ValueSN))
                 {
                     ValueSN = ValueSN + Index;
                     if (ValueSN > 99)
