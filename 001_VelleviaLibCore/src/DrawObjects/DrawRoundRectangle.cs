@@ -44,7 +44,7 @@ namespace Vellevia.LibCore.DrawObjects
 			{
                 // Width and height are reduced by PenWidth from the Bounds origin. Radius 0 or
                 // less falls back to the square-cornered path.
-                RectangleF rect = new RectangleF(Bounds.X, Bounds.Y, Bounds.Right - Bounds.Left - PenWidth, Bounds.Bottom - AvailableBounds.Top - PenWidth);
+                RectangleF rect = new RectangleF(Bounds.X, Bounds.Y, Bounds.Right - Bounds.Left - PenWidth, Bounds.Bottom - Bounds.Top - PenWidth);
                 GraphicsPath path = DrawHelper.CreateRoundedRectanglePath(rect, radius);
                 return path;
             }
