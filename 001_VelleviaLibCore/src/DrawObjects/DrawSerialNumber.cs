@@ -194,23 +194,23 @@ namespace Vellevia.LibCore.DrawObjects
                 {
                     // Octal is worked in decimal and turned back: start "07", index 1, Interval 1
                     // gives 8, shown as "010".
-                    var dec = Convert.ToInt32(StartValue, 8) + (index * Interval);
+                    var dec = ParseOctValue(StartValue) + (index * Interval);
                     contentText = Convert.ToString(dec, 8).PadLeft(3, '0');
                 }
                 else if (SNStyle == SNStyle.SNStyle00_77)
                 {
-                    var dec = Convert.ToInt32(StartValue, 8) + (index * Interval);
+                    var dec = ParseOctValue(StartValue) + (index * Interval);
                     contentText = Convert.ToString(dec, 8).PadLeft(2, '0');
                 }
                 else if (SNStyle == SNStyle.SNStyle0x00_0xFF)
                 {
-                    var dec = Convert.ToInt32(StartValue, 16) + (index * Interval);
+                    var dec = ParseHexValue(StartValue) + (index * Interval);
                     // Start "0A", index 2, Interval 3 gives 10 + 6 = 16, shown as "0X10"; values
                     // above 0xFF print more than two digits.
                     contentText = "0X" + dec.ToString("X2");
                 }else if(SNStyle == SNStyle.SNStyle00_FF)
                 {
-                    contentText = (Convert.ToInt32(StartValue, 16) + (index * Interval)).ToString("X2");
+                    contentText = (ParseHexValue(StartValue) + (index * Interval)).ToString("X2");
                 }
                 // A null prefix or suffix adds nothing to the string.
                 var result = PrefixContent + contentText + SuffixContent;
