@@ -58,7 +58,7 @@ namespace Vellevia.LibCore.DrawObjects
                 // must handle a null path.
                 if (this._graphicsPath == null)
                 {
-                    if (this.PathData.Points.Length > 0)
+                    if (this.PathData != null && this.PathData.Points != null && this.PathData.Points.Length > 0)
                     {
                         // 注意 PathData  中也有 Point 类型，
                         this._graphicsPath = new GraphicsPath(this.PathData.Points, this.PathData.Types);
