@@ -123,6 +123,13 @@ namespace Vellevia.LibCore.DrawObjects
                 // size comes from the scale below.
                 path.AddString(this.CharStr, symbolFont.FontFamily, (int)symbolFont.Style, 15, new PointF(0, 0), sf);
                 var pathBounds = path.GetBounds();
+                if (pathBounds.Width <= 0)
+                {
+                    symbolFont.Dispose();
+                    pfcSymbol.Dispose();
+                    g.Restore(gs);
+                    return;
+                }
                 using (Matrix m= new Matrix())
                 {
                     //初始化位置
@@ -168,11 +175,13 @@ namespace Vellevia.LibCore.DrawObjects
                     {
                         // In reverse-color mode the glyph is filled with the back color instead of
                         // the line color.
-                        SolidBrush solidBrush = ReverseColor ? new SolidBrush(this.ColorFormat.BackColor.Value) : new SolidBrush(this.ColorFormat.LineColor.Value);
+                        SolidBrush solidBrush = ReverseColor ? new SolidBrush(this.ColorFormat.BackColor ?? System.Drawing.Color.White) : new SolidBrush(this.ColorFormat.LineColor.Value);
                         g.FillPath(solidBrush, path);
                     }
                 }
             }
+            symbolFont.Dispose();
+            pfcSymbol.Dispose();
             g.SmoothingMode = oldsmoothingMode;
             g.Restore(gs);
 
