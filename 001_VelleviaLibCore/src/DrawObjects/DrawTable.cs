@@ -1346,6 +1346,8 @@ namespace Vellevia.LibCore.DrawObjects
             rows = rows.OrderByDescending(x => x).ToList();
             foreach (var row in rows)
             {
+                if (RowNum == 1)
+                    break;
                 DeleteRow(row);
             }
             return rt;
@@ -1477,7 +1479,7 @@ namespace Vellevia.LibCore.DrawObjects
         }
 
         /// <summary>
-        /// Caps the recursion in NetSelectCells. It is reset only when a selection settles.
+        /// Caps the recursion in NetSelectCells. It is reset when a selection settles or the cap is reached.
         /// </summary>
         int _deadlockCount = 0;
         /// <summary>
@@ -1489,7 +1491,10 @@ namespace Vellevia.LibCore.DrawObjects
         public void NetSelectCells(RectangleF r)
         {
             if (_deadlockCount++ > 1000)
+            {
+                _deadlockCount = 0;
                 return;
+            }
             GraphicsPath graphicsPath = new GraphicsPath();
             int cellCount = 0;
             foreach (var cell in Cells.Values)
@@ -1511,6 +1516,7 @@ namespace Vellevia.LibCore.DrawObjects
 
             if (cellCount <= 1)
             {
+                _deadlockCount = 0;
                 ClearCellSelection();
             }
             else
