@@ -159,15 +159,18 @@ namespace Vellevia.LibCore.DrawObjects
 
             scaleWidth = outerBounds.Width / sourceBound.Width;
             scaleHeight = outerBounds.Height / sourceBound.Height;
+            // Same scaling rule as Draw: near-square sources keep their aspect ratio.
+            if (Math.Abs(sourceBound.Width - sourceBound.Height) < 30f)
+                scaleWidth = scaleHeight = Math.Min(scaleWidth, scaleHeight);
 
             // 先平移、 再缩放，
             using (var matrix = new Matrix())
             {
                 // 1 进行缩放           
-                matrix.Translate(outerBounds.X, outerBounds.Y, MatrixOrder.Prepend);
+                matrix.Translate(outerBounds.X + (outerBounds.Width - sourceBound.Width * scaleWidth) / 2.0f, outerBounds.Y + (outerBounds.Height - sourceBound.Height * scaleHeight) / 2.0f, MatrixOrder.Prepend);
 
                 // The translate is prepended first and the scale prepended after, so points are
-                // scaled first and then moved to outerBounds.X, outerBounds.Y.
+                // scaled first and then moved as in Draw.
                 matrix.Scale(scaleWidth, scaleHeight);
 
                 List<PointF> tgtPoints = new List<PointF>();
@@ -262,16 +265,16 @@ namespace Vellevia.LibCore.DrawObjects
                     {
                         if (FillMode == 0)
                         { // 填充模式
-                            // ReverseColor swaps in the back color; .Value throws if BackColor is
-                            // unset at that point.
-                            var brush = ReverseColor ? new SolidBrush(ColorFormat.BackColor.Value) : new SolidBrush(ColorFormat.LineColor.Value);
+                            // ReverseColor swaps in the back color; white is used if BackColor
+                            // is unset at that point.
+                            var brush = ReverseColor ? new SolidBrush(ColorFormat.BackColor ?? Color.White) : new SolidBrush(ColorFormat.LineColor.Value);
                             g.FillPath(brush, graphcisPath);
                         }
                         else
                         {// 环绕
                             // Outline mode draws a stroke as wide as FillFormat.LineWeight using
                             // the chosen color.
-                            var pen = ReverseColor ? new Pen(ColorFormat.BackColor.Value) : new Pen(ColorFormat.LineColor.Value);
+                            var pen = ReverseColor ? new Pen(ColorFormat.BackColor ?? Color.White) : new Pen(ColorFormat.LineColor.Value);
                             pen.Width = (float)FillFormat.LineWeight.Value;
                             g.DrawPath(pen, graphcisPath);
                             pen.Dispose();
