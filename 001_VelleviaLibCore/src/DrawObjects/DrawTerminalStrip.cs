@@ -87,8 +87,8 @@ namespace Vellevia.LibCore.DrawObjects
             }
             else
             {
-                // Throws on an empty Contents list.
-                var maxByContent = Contents.Max(g => g.Length);
+                // An empty Contents list gives a width of 0.
+                var maxByContent = Contents.Select(g => g.Length).DefaultIfEmpty(0).Max();
                 var width = (int)(Math.Min(maxByContent * TextHeight, BlockWidthA) * CharWidth);
                 _bounds.Width = width;
                 _bounds.Height = BlockWidthB.Sum();
@@ -205,7 +205,7 @@ namespace Vellevia.LibCore.DrawObjects
             else
                 {
                 float scale = 1;
-                int maxByContent = Contents.Max(g => g.Length);
+                int maxByContent = Contents.Select(g => g.Length).DefaultIfEmpty(0).Max();
 
                 var width = (int)(Math.Min(maxByContent * textHeight, BlockWidthA) * CharWidth);
 
