@@ -1820,7 +1820,7 @@ namespace Vellevia.LibCore.DrawObjects {
                 y = 0;
                 actualRow = 0;
                 actualCol = 0;
-                ra = !(RotationAngle == RotationAngle.Angle_90 || RotationAngle == RotationAngle.Angle_270) || !FitFontSize ? availableBounds.Height : availableBounds.Width;
+                ra = !(RotationAngle == RotationAngle.Angle_90 || RotationAngle == RotationAngle.Angle_270) || !FitFontSize ? availableBounds.Width : availableBounds.Height;
 
                 for (int i = 0; i < CharacterAttributes.Count; i++) {
                     CharacterAttribute item = CharacterAttributes[i];
@@ -2549,8 +2549,8 @@ namespace Vellevia.LibCore.DrawObjects {
                 }
                 else
                 {
-                    g.Transform =new Matrix(-1, 0, 0, -1,
-                        PaperAvailableBoundsTmp.Right + PaperAvailableBoundsTmp.Left,
+                    g.Transform =new Matrix(ZoomScaleTmp, 0, 0, -ZoomScaleTmp,
+                        0,
                         PaperAvailableBoundsTmp.Bottom + PaperAvailableBoundsTmp.Top);
                 }
                 DrawContent(g);
@@ -2971,9 +2971,9 @@ namespace Vellevia.LibCore.DrawObjects {
                 // The rasterizer supports only these pixel heights.
                 int[] deviceFontSizes = new int[] { 16, 24, 26, 28, 30, 32, 34, 36, 38, 40, 42, 44, 46, 48, 50, 52, 56, 60, 64, 68, 72, 80, 88, 96, 108, 116, 124, 132 };
                 Font font = new Font(this.FontFormat.FontFamily, FontSize);
-                // Picks the closest supported size below font.Height. First() throws when
-                // font.Height is 16 or less, and the catch then skips the drawing.
-                int deviceFontSize = deviceFontSizes.OrderBy(n => Math.Abs(n - font.Height)).Where(a => a < font.Height).First();
+                // Picks the closest supported size below font.Height. When font.Height is 16 or
+                // less, the smallest supported size is used.
+                int deviceFontSize = deviceFontSizes.OrderBy(n => Math.Abs(n - font.Height)).Where(a => a < font.Height).DefaultIfEmpty(deviceFontSizes[0]).First();
                 int offsetY = font.Height - deviceFontSize;
                 TextObject textObject = new TextObject();
                 int charSpace = this.FontFormat.CharacterSpacing.Value;
