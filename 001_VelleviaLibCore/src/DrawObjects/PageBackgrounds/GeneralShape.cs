@@ -862,11 +862,12 @@ namespace Vellevia.LibCore.DrawObjects.PageBackgrounds
                         int channelCount = Model.VCount > 1 ? Model.VCount : Model.HCount;
                         for (int i = 0; i < channelCount; i++)
                         {
-                            // Each channel sits one channel height plus shared padding plus gap
-                            // below the previous one.
-                            float offsetY = i * (GetPaperSingleChannelHeight() + (Model.Padding.Top + Model.Padding.Bottom + Model.VSpace) * DPI);
+                            // Stacked rows sit one channel height plus shared padding plus gap
+                            // below the previous one; side-by-side channels step right instead.
+                            float offsetX = Model.VCount > 1 ? 0 : i * (GetPaperSingleChannelWidth() + (Model.Padding.Left + Model.Padding.Right + Model.HSpace) * DPI);
+                            float offsetY = Model.VCount > 1 ? i * (GetPaperSingleChannelHeight() + (Model.Padding.Top + Model.Padding.Bottom + Model.VSpace) * DPI) : 0;
                             RectangleF channelRect = new RectangleF(
-                                PaperAvailableBounds.X,
+                                offsetX + PaperAvailableBounds.X,
                                 offsetY + PaperAvailableBounds.Y,
                                 GetPaperSingleChannelWidth(),
                                 GetPaperSingleChannelHeight());
