@@ -41,13 +41,12 @@ namespace Vellevia.LibCore.DrawObjects.PageBackgrounds
         }
 
         /// <summary>
-        /// Copies each setting into a fresh plate; Padding is cloned so the copy does not share it
-        /// with the source. A property added later must also be added here or copies will silently
-        /// fall back to its default.
+        /// Starts from a memberwise copy so inherited settings carry over, then copies each setting;
+        /// Padding is cloned so the copy does not share it with the source.
         /// </summary>
         public override GeneralModel Clone()
         {
-            PlateModel plate = new PlateModel();
+            PlateModel plate = (PlateModel)this.MemberwiseClone();
             plate.HCount = HCount;
             plate.HSpace = HSpace;
             plate.ID = ID;
