@@ -543,8 +543,8 @@ namespace Vellevia.LibCore.DrawTools
                     doj.IsMove = false;
                     doj.ApplyChanged();
                     // After a cable port changes, its cells are rebuilt and each text linked by
-                    // cell key is moved to its cell's top-left. The loop stops after the first
-                    // cable port, so selected objects after it get no ApplyChanged here.
+                    // cell key is moved to its cell's top-left. The loop then goes on with the
+                    // next selected object.
                     if (doj is DrawCablePort)
                     {
                         DrawCablePort drawCablePort = (DrawCablePort)doj;
@@ -558,7 +558,7 @@ namespace Vellevia.LibCore.DrawTools
                                 drawObject.ApplyChanged();
                             }
                         }
-                        break;
+                        continue;
                     }
                     // A click without movement on a table that was already selected, with text
                     // hidden, toggles the cell under the mouse together with its merged cell.
