@@ -231,7 +231,7 @@ namespace Vellevia.LibCore.DrawTools
 
                 // A state snapshot is taken before editing existing text; a fresh one-character
                 // text is left to its own add entry.
-                if (_drawText.Text.Length > 1 || _drawText.Parent != null)
+                if ((_drawText.Text.Length > 1 || _drawText.Parent != null) && commandChangeState == null)
                 {
                     _drawText.InEdit = false;
                     commandChangeState = new CommandChangeState(_drawArea.TheLayers);
@@ -435,7 +435,7 @@ namespace Vellevia.LibCore.DrawTools
                             // gives "B1", so "B1abc" stores "abc".
                             string preChar = ShareMemery.PrintExcel.ExcelData.Columns[_drawText.DataGridViewColumnIndexList[0]].ToString() + 1.ToString();
                             ShareMemery.PrintExcel.ExcelData.Rows[_drawText.RowIndex][_drawText.DataGridViewColumnIndexList[0]]
-                                = _drawText.Text.Substring(preChar.Length, _drawText.Text.Length - preChar.Length);
+                                = _drawText.Text.Length >= preChar.Length ? _drawText.Text.Substring(preChar.Length, _drawText.Text.Length - preChar.Length) : string.Empty;
                         }
                         else
                             ShareMemery.PrintExcel.ExcelData.Rows[_drawText.RowIndex][_drawText.DataGridViewColumnIndexList[0]]
