@@ -357,7 +357,7 @@ namespace Vellevia.LibCore
       int currIndex = 0;
       if (step > 0 && lastIndex > 0)
       {
-        currIndex = Math.Max(0, lastIndex - step);
+        currIndex = Math.Min(this.graphicsList.Count, Math.Max(0, lastIndex - step));
       }
       foreach (var item in items) this.graphicsList.Insert(currIndex++, item); // 如果step超出最大数量则插入最前
 
