@@ -226,7 +226,8 @@ namespace Vellevia.LibCore.Lansavio {
                                 if (btnImage.Btns != null && btnImage.Btns.Length > 0) {
                                     string[] btns = new string[btnImage.Btns.Length];
                                     for (int _i = 0; _i < btnImage.Btns.Length; _i++) {
-                                        btns[_i] = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(Vellevia.LibCore.CloudModels.LansaVioLanguage.lang, item => item.Value.Equals(btnImage.Btns[_i]))).Key;
+                                        string old_btn = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(Vellevia.LibCore.CloudModels.LansaVioLanguage.oldlang, item => item.Value.Equals(btnImage.Btns[_i]))).Key;
+                                        btns[_i] = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(Vellevia.LibCore.CloudModels.LansaVioLanguage.lang, item => item.Key.Equals(old_btn))).Value;
                                     }
                                     if (btns != null) {
                                         if (!string.IsNullOrEmpty(btns[0])) {
