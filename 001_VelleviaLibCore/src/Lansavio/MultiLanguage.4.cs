@@ -323,10 +323,9 @@ namespace Vellevia.LibCore.Lansavio
                                 {
                                     var old_text = LansaVioLanguage.oldlang.Where(p => p.Value.Contains(btnImage.BtnText)).FirstOrDefault().Key;
                                     // For BtnImg, Tag carries a second string looked up
-                                    // independently of BtnText. Convert.ToString turns a null Tag
-                                    // into an empty string, and Contains("") matches the first
-                                    // pair.
-                                    var old_text2 = LansaVioLanguage.oldlang.Where(p => p.Value.Contains(Convert.ToString(btnImage.Tag))).FirstOrDefault().Key;
+                                    // independently of BtnText. A null Tag is not looked up,
+                                    // since its empty string form would match the first pair.
+                                    var old_text2 = btnImage.Tag == null ? null : LansaVioLanguage.oldlang.Where(p => p.Value.Contains(Convert.ToString(btnImage.Tag))).FirstOrDefault().Key;
                                     if (old_text != null)
                                         btnImage.BtnText = LansaVioLanguage.lang.Where(p => p.Key.Contains(old_text)).FirstOrDefault().Value;
                                     if (old_text2 != null)
@@ -342,7 +341,7 @@ namespace Vellevia.LibCore.Lansavio
                                     // lang values. Text that is already in the new language is
                                     // therefore re-set to the first value containing it.
                                     var text = LansaVioLanguage.lang.Where(p => p.Value.Contains(btnImage.BtnText)).FirstOrDefault().Value;
-                                    var tag = LansaVioLanguage.lang.Where(p => p.Value.Contains(Convert.ToString(btnImage.Tag))).FirstOrDefault().Value;
+                                    var tag = btnImage.Tag == null ? null : LansaVioLanguage.lang.Where(p => p.Value.Contains(Convert.ToString(btnImage.Tag))).FirstOrDefault().Value;
                                     if (text != null)
                                         btnImage.BtnText = LansaVioLanguage.lang.Where(p => p.Value.Contains(btnImage.BtnText)).FirstOrDefault().Value;
                                     if (tag != null)
@@ -386,8 +385,7 @@ namespace Vellevia.LibCore.Lansavio
                                         continue;
                                     btnImage.BtnText = LansaVioLanguage.lang.Where(p => p.Key.Contains(old_text)).FirstOrDefault().Value;
                                     // Btns holds the drop-down item labels and is translated item
-                                    // by item. An item without a match stays null in str2 rather
-                                    // than keeping its old label.
+                                    // by item. An item without a match keeps its old label.
                                     if (btnImage.Btns != null && btnImage.Btns.Length > 0)
                                     {
                                         string[] str2 = new string[btnImage.Btns.Length];
@@ -404,6 +402,8 @@ namespace Vellevia.LibCore.Lansavio
                                         // text, even if later items matched.
                                         if (str2 != null && !string.IsNullOrEmpty(str2[0]))
                                         {
+                                            for (int j = 1; j < str2.Length; j++)
+                                                str2[j] = str2[j] ?? btnImage.Btns[j];
                                             btnImage.Btns = str2;
                                         }
                                     }
@@ -426,6 +426,8 @@ namespace Vellevia.LibCore.Lansavio
 
                                         if (str2 != null && !string.IsNullOrEmpty(str2[0]))
                                         {
+                                            for (int j = 1; j < str2.Length; j++)
+                                                str2[j] = str2[j] ?? btnImage.Btns[j];
                                             btnImage.Btns = str2;
                                         }
                                     }
@@ -470,7 +472,7 @@ namespace Vellevia.LibCore.Lansavio
                         {
                             // Setp exposes the wizard step captions as Steps. The same array rule
                             // as Btns applies: the array is replaced only when step 0 translates,
-                            // and untranslated steps become null.
+                            // and untranslated steps keep their old caption.
                             if (control.GetType() == typeof(Vellevia.Forms.LansaVioUI.Setp))
                             {
                                 var step = control as Vellevia.Forms.LansaVioUI.Setp;
@@ -489,6 +491,8 @@ namespace Vellevia.LibCore.Lansavio
 
                                         if (str2 != null && !string.IsNullOrEmpty(str2[0]))
                                         {
+                                            for (int j = 1; j < str2.Length; j++)
+                                                str2[j] = str2[j] ?? step.Steps[j];
                                             step.Steps = str2;
                                         }
                                     }
@@ -508,6 +512,8 @@ namespace Vellevia.LibCore.Lansavio
 
                                         if (str2 != null && !string.IsNullOrEmpty(str2[0]))
                                         {
+                                            for (int j = 1; j < str2.Length; j++)
+                                                str2[j] = str2[j] ?? step.Steps[j];
                                             step.Steps = str2;
                                         }
                                     }
@@ -574,21 +580,21 @@ namespace Vellevia.LibCore.Lansavio
                                 if (language != oldLanguage && LansaVioLanguage.oldlang != null)
                                 {
                                     var old_text = LansaVioLanguage.oldlang.Where(p => p.Value.Contains(textBox.Text)).FirstOrDefault().Key;
-                                    var old_pro_text = LansaVioLanguage.oldlang.Where(p => p.Value.Contains(textBox.Text)).FirstOrDefault().Key;
+                                    var old_pro_text = LansaVioLanguage.oldlang.Where(p => p.Value.Contains(textBox.PromptText)).FirstOrDefault().Key;
                                     if (old_text == null && old_pro_text == null)
                                         continue;
                                     if (old_text != null)
                                         textBox.Text = LansaVioLanguage.lang.Where(p => p.Key.Contains(old_text)).FirstOrDefault().Value;
                                     if (old_pro_text != null)
-                                        textBox.PromptText = LansaVioLanguage.lang.Where(p => p.Value.Contains(textBox.PromptText)).FirstOrDefault().Value;
+                                        textBox.PromptText = LansaVioLanguage.lang.Where(p => p.Key.Contains(old_pro_text)).FirstOrDefault().Value;
                                 }
                                 else
                                 {
                                     // When the languages match, these lookups read
-                                    // LansaVioLanguage.oldlang without the null check used
-                                    // elsewhere.
-                                    var old_text = LansaVioLanguage.oldlang.Where(p => p.Value.Contains(textBox.Text)).FirstOrDefault().Value;
-                                    var old_pro_text = LansaVioLanguage.oldlang.Where(p => p.Value.Contains(textBox.Text)).FirstOrDefault().Value;
+                                    // LansaVioLanguage.oldlang and yield null when it is not
+                                    // loaded.
+                                    var old_text = LansaVioLanguage.oldlang == null ? null : LansaVioLanguage.oldlang.Where(p => p.Value.Contains(textBox.Text)).FirstOrDefault().Value;
+                                    var old_pro_text = LansaVioLanguage.oldlang == null ? null : LansaVioLanguage.oldlang.Where(p => p.Value.Contains(textBox.Text)).FirstOrDefault().Value;
                                     if (old_text == null && old_pro_text == null)
                                         continue;
                                     if (old_text != null)
@@ -613,8 +619,8 @@ namespace Vellevia.LibCore.Lansavio
                                 }
                                 else
                                 {
-                                    var old_text = LansaVioLanguage.oldlang.Where(p => p.Value.Contains(textBox.Text)).FirstOrDefault().Value;
-                                    var old_pro_text = LansaVioLanguage.oldlang.Where(p => p.Value.Contains(textBox.PromptText)).FirstOrDefault().Value;
+                                    var old_text = LansaVioLanguage.oldlang == null ? null : LansaVioLanguage.oldlang.Where(p => p.Value.Contains(textBox.Text)).FirstOrDefault().Value;
+                                    var old_pro_text = LansaVioLanguage.oldlang == null ? null : LansaVioLanguage.oldlang.Where(p => p.Value.Contains(textBox.PromptText)).FirstOrDefault().Value;
                                     if (old_text == null && old_pro_text == null)
                                         continue;
                                     if (old_text != null)
@@ -665,7 +671,7 @@ namespace Vellevia.LibCore.Lansavio
                                     foreach (var item1 in combox.Source)
                                     {
                                         //找到原语言中对应item1.Key的文字
-                                        var old_text = LansaVioLanguage.oldlang.Where(p => p.Key.Contains(item1.Key)).FirstOrDefault().Value;
+                                        var old_text = LansaVioLanguage.oldlang == null ? null : LansaVioLanguage.oldlang.Where(p => p.Key.Contains(item1.Key)).FirstOrDefault().Value;
                                         if (old_text == null)
                                             continue;
                                         //得到新语言中对应的字符
@@ -699,7 +705,7 @@ namespace Vellevia.LibCore.Lansavio
                             }
                             else
                             {
-                                var old_text = LansaVioLanguage.oldlang.Where(p => p.Value.Contains(textBox.TextContent)).FirstOrDefault().Value;
+                                var old_text = LansaVioLanguage.oldlang == null ? null : LansaVioLanguage.oldlang.Where(p => p.Value.Contains(textBox.TextContent)).FirstOrDefault().Value;
                                 if (old_text == null)
                                     continue;
                                 if (old_text != null)
@@ -745,7 +751,7 @@ namespace Vellevia.LibCore.Lansavio
                                     foreach (var item1 in list.DataSource)
                                     {
                                         //找到原语言中对应item1.Value的文字
-                                        var old_text = LansaVioLanguage.oldlang.Where(p => p.Value.Contains(item1.Value)).FirstOrDefault().Value;
+                                        var old_text = LansaVioLanguage.oldlang == null ? null : LansaVioLanguage.oldlang.Where(p => p.Value.Contains(item1.Value)).FirstOrDefault().Value;
                                         if (old_text == null)
                                             continue;
                                         //得到新语言中对应的字符
