@@ -149,9 +149,9 @@ namespace Vellevia.LibCore.Lansavio
                         else
                         {
                             // Different languages: reverse-look up the current text in oldlang to
-                            // get the key. Same language: treat the current text itself as the
-                            // key.
-                            if (oldLanguage != language)
+                            // get the key. Same language, or no oldlang loaded: treat the current
+                            // text itself as the key.
+                            if (oldLanguage != language && LansaVioLanguage.oldlang != null)
                             {
                                 // FirstOrDefault on a dictionary yields a default KeyValuePair
                                 // when nothing matches, so Key and Value come back null. A null
