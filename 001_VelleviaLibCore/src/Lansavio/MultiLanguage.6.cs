@@ -22,7 +22,7 @@ namespace Vellevia.LibCore.Lansavio
 
         private static void GetSetMenuStripMenuItem(MenuStrip menuStrip, string language, string oldLanguage)
         {
-            foreach (ToolStripMenuItem obj in menuStrip.Items)
+            foreach (ToolStripMenuItem obj in menuStrip.Items.OfType<ToolStripMenuItem>())
             {
                 string[] str = null;
                 // Items with an AccessibleName are always relabelled from it through
@@ -213,8 +213,8 @@ namespace Vellevia.LibCore.Lansavio
             for (int i = 0; i < menuStrip.Items.Count; i++)
             {
                 // Drop-down entries of checkable split buttons are handled only on the strip named
-                // "toolStripMain". Each entry is cast to ToolStripMenuItem, so a separator or
-                // another item type there gives null and fails on the AccessibleName access.
+                // "toolStripMain". Each entry is cast to ToolStripMenuItem, and a separator or
+                // another item type there gives null and is skipped.
                 if (menuStrip.Name == "toolStripMain" && menuStrip.Items[i] is Vellevia.Forms.ToolStripSplitCheckableButton)
                 {
                     Vellevia.Forms.ToolStripSplitCheckableButton toolStripSplit = menuStrip.Items[i] as Vellevia.Forms.ToolStripSplitCheckableButton;
@@ -223,7 +223,7 @@ namespace Vellevia.LibCore.Lansavio
                         for (int j = 0; j < toolStripSplit.DropDown.Items.Count; j++)
                         {
                             var dropButton = toolStripSplit.DropDown.Items[j] as ToolStripMenuItem;
-                            if (dropButton.AccessibleName != null)
+                            if (dropButton != null && dropButton.AccessibleName != null)
                             {
                                 // str is shared across all items of the strip, so it is reset
                                 // before every use; otherwise a colon split from an earlier item
