@@ -20,6 +20,9 @@ namespace Vellevia.LibCore
         /// </summary>
         public static string DefaultLanguage = "Chinese";
 
+        // Language that getlang was last filled with.
+        private static string getlangLanguage;
+
         public static bool IsMinimal { get; set; }
 
         /// <summary>
@@ -191,10 +194,8 @@ namespace Vellevia.LibCore
                     break;
             }
 
-            // This switch reads the static field DefaultLanguage, not the value just read from
-            // configuration into language. The two match only after SetDefaultLanguage has run in
-            // this process.
-            switch (DefaultLanguage)
+            // This switch reads the value just read from configuration into language.
+            switch (language)
             {
                 case "Chinese":
                     Language.lang = new Dictionary<string, string>(Language.Chinese());
@@ -822,10 +823,9 @@ namespace Vellevia.LibCore
                     str = txt.Split('(').ToArray();
                     str[1] = "(" + str[1];
                 }
-                // getlang is filled only while it is empty and is never cleared in this class.
-                // After the first call it keeps the language that DefaultLanguage had at that
-                // time, even if DefaultLanguage changes later.
-                if (Language.getlang.Count == 0)
+                // getlang is filled while it is empty, and again whenever DefaultLanguage differs
+                // from the language it was last filled with.
+                if (Language.getlang.Count == 0 || getlangLanguage != DefaultLanguage)
                 {
                     switch (DefaultLanguage)
                     {
@@ -869,6 +869,7 @@ namespace Vellevia.LibCore
                             Language.getlang = new Dictionary<string, string>(Language.Portuguese());
                             break;
                     }
+                    getlangLanguage = DefaultLanguage;
                 }
                 if (str == null)
                 {
@@ -1477,6 +1478,7 @@ namespace Vellevia.LibCore
                             // The cast uses "as", so a drop-down entry that is not a menu item
                             // becomes null, and reading its AccessibleName then throws.
                             ToolStripMenuItem menu = (toolStripButton.DropDown.Items[j] as ToolStripMenuItem);
+                            str = null;
                             if (menu.AccessibleName != null)
                             {
                                 if (menu.AccessibleName.LastIndexOf("：") >= 0)
@@ -1502,6 +1504,7 @@ namespace Vellevia.LibCore
                     {
                         for (int j = 0; j < toolStripButton.DropDown.Items.Count; j++)
                         {
+                            str = null;
                             if (toolStripButton.DropDown.Items[j].AccessibleName != null)
                             {
                                 if (toolStripButton.DropDown.Items[j].AccessibleName.LastIndexOf("：") >= 0)
@@ -1520,6 +1523,7 @@ namespace Vellevia.LibCore
                         }
                     }
                 }
+                str = null;
                 if (menuStrip.Items[i].AccessibleName != null)
                 {
                     if (menuStrip.Items[i].AccessibleName.LastIndexOf("：") >= 0)
