@@ -109,6 +109,8 @@ namespace Vellevia.LibCore
             this.PageHeight = obj1.PageHeight;
             this.PaperType = obj1.PaperType;
             this.RIBBONNO = obj1.RIBBONNO;
+            this.Rotat = obj1.Rotat;
+            this.EnCode = obj1.EnCode;
             this.DPIX = obj1.DPIX;
             this.DPIY = obj1.DPIY;
             this.Gap = obj1.Gap;
