@@ -118,11 +118,11 @@ namespace Vellevia.LibCore
         /// <summary>
         /// 横坐标对齐方式
         /// </summary>
-        [XmlAttribute("HorizontalAlignment")]
+        [XmlElement("HorizontalAlignment")]
         public Nullable<HorizontalAlignment> HorizontalAlignment;
         /// 纵坐标对齐方式
         /// </summary>
-        [XmlAttribute("VerticalAlignment")]
+        [XmlElement("VerticalAlignment")]
         public Nullable<VerticalAlignment> VerticalAlignment;
 
 
