@@ -66,8 +66,8 @@ namespace Vellevia.LibCore.Utils
                 int fixedLen;
                 // The lookup order is fixed-numeric, then date, then variable. An AI found in none
                 // of the tables keeps FixedLen 0, MaxLen 0 and IsVariable false. Validate then
-                // applies no length or character rule to it, and BuildRawWithGS writes no
-                // separator after it.
+                // applies no length or character rule to it, and BuildRawWithGS still writes a
+                // separator after it when it is not last.
                 if (_fixedNumeric.TryGetValue(ai, out fixedLen))
                 {
                     it.FixedLen = fixedLen;
@@ -138,7 +138,7 @@ namespace Vellevia.LibCore.Utils
                     sb.Append(it.Value);
 
                     // 只在“变长段之后”加分隔符（最后一个尾部不需要）
-                    if (i < _items.Count - 1 && it.IsVariable)
+                    if (i < _items.Count - 1 && (it.IsVariable || it.FixedLen == 0))
                         sb.Append(groupSeparator);
                 }
                 return sb.ToString();
@@ -249,7 +249,7 @@ namespace Vellevia.LibCore.Utils
                 public string Ai;
                 public string Value;
                 /// <summary>
-                /// Only this flag decides whether a separator may follow the item in raw output.
+                /// This flag, or a FixedLen of 0, lets a separator follow the item in raw output.
                 /// </summary>
                 public bool IsVariable;
                 /// <summary>
