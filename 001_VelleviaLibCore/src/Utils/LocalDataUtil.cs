@@ -270,6 +270,8 @@ namespace Vellevia.LibCore.Utils
                 // the returned list.
                 if (bitmaps.Count > 0 && ids.Count > 0)
                 {
+                    try
+                    {
                     using (SQLiteConnection conn = new SQLiteConnection(this.Connection))
                     {
                         string delsql = "delete from PrinterCache where Id = @Id";
@@ -283,6 +285,11 @@ namespace Vellevia.LibCore.Utils
                             cmd.ExecuteNonQuery();
                         }
                         conn.Close();
+                    }
+                    }
+                    catch
+                    {
+                        // Rows not yet deleted stay cached; the images already read are still returned.
                     }
                 }
 
@@ -326,9 +333,13 @@ namespace Vellevia.LibCore.Utils
             {
                 byte[] arr = Convert.FromBase64String(inputStr);
                 MemoryStream ms = new MemoryStream(arr);
-                // The stream is closed right after creating the Bitmap, although GDI+ may still
-                // read from it; the Bitmap is returned without being copied first.
-                Bitmap bmp = new Bitmap(ms);
+                // GDI+ may still read from the stream, so the Bitmap is copied before the stream
+                // is closed and the copy is returned.
+                Bitmap bmp;
+                using (Bitmap tmp = new Bitmap(ms))
+                {
+                    bmp = new Bitmap(tmp);
+                }
                 ms.Close();
                 return bmp;
             }
