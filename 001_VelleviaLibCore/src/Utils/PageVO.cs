@@ -50,9 +50,8 @@ namespace Vellevia.LibCore.Utils
         public bool IsEmpty => this.Items.Count == 0;
 
         /// <summary>
-        /// Pages are equal when their names match and their items match position by position. Only
-        /// positions present in both lists are compared, so a page whose items are a prefix of
-        /// another's counts as equal.
+        /// Pages are equal when their names match and their items match position by position. Pages
+        /// whose item lists differ in length are not equal.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -67,6 +66,10 @@ namespace Vellevia.LibCore.Utils
                 {
                     if (otherPageVO.Items != null && this.Items != null)
                     {
+                        if (otherPageVO.Items.Count != Items.Count)
+                        {
+                            return false;
+                        }
                         for (int i = 0; i < otherPageVO.Items.Count; i++)
                         {
                             if (Items.Count > i)
@@ -95,8 +98,7 @@ namespace Vellevia.LibCore.Utils
         }
         public override int GetHashCode()
         {
-            // Throws when Name or Items is null. The hash folds in every item, so pages that
-            // Equals treats as equal but that differ in item count can hash differently.
+            // Throws when Name or Items is null. The hash folds in every item.
             int hash = this.Name.GetHashCode();
             foreach (var item in Items)
             {
