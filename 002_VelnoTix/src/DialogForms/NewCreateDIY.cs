@@ -112,6 +112,11 @@ namespace VelnoTix.DialogForms
         private PrinterSeries _currentPrinter = MainForm.Instance._currentPrinter;
 
         /// <summary>
+        /// Set when the dialog was opened for an SP label, which shows the hole-style panel.
+        /// </summary>
+        private bool _isSPLabel;
+
+        /// <summary>
         /// The path ends with a separator, so file names are appended directly.
         /// </summary>
         private string saveFilePath = Application.StartupPath + "\\Resources\\";//自定义上传背景图存放路径
@@ -334,6 +339,7 @@ namespace VelnoTix.DialogForms
             diyBackgroundImage = _diyBackgroundImage;
             diyColumnCount = _diyColumnCount;
             diyColumnGap = _diyColumnGap;
+            _isSPLabel = isSPLabel;
 
             // The SP series, or a label flagged as SP, shows the hole-style panel instead of the
             // paper-type and gap panels. Width accepts up to 800 and height up to 102 here, so the
@@ -640,9 +646,9 @@ namespace VelnoTix.DialogForms
                     diyDirection = 0;
                 }
 
-                // Paper type, gap and black-mark values are read for every series except SP; hole
-                // values are read only for SP.
-                if (_currentPrinter != PrinterSeries.SP)
+                // Paper type, gap and black-mark values are read for every series except SP and
+                // SP labels; hole values are read only for those.
+                if (_currentPrinter != PrinterSeries.SP && !_isSPLabel)
                 {
                     diyGap = numCut.Num;
                     // The choice is matched by its displayed text, so the list entries must keep
