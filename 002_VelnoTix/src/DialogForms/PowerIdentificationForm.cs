@@ -126,19 +126,19 @@ namespace VelnoTix.DialogForms
                     pathOut2.Transform(matrixTranslate);
                 }
 
-                // The shapes handed over are the scaled preview paths from the last RefreshImage.
+                // The shapes handed over are the unscaled library paths, offset-corrected as above.
                 // A goes into PathData on the pass that finds it null, and every later pass writes
                 // B.
                 if (i <= selectColorList.Count)
                 {
                     if (_drawPowerIdentification.PathData == null)
                     {
-                        _drawPowerIdentification.PathData = _gpPathA.PathData;
+                        _drawPowerIdentification.PathData = pathOut2.PathData;
                         _drawPowerIdentification.ColorA = ColorA;
                     }
                     else
                     {
-                        _drawPowerIdentification.PathDataB = _gpPathB.PathData;
+                        _drawPowerIdentification.PathDataB = pathOut2.PathData;
                         _drawPowerIdentification.ColorB = ColorB;
                     }
                 }
