@@ -128,9 +128,9 @@ namespace VelnoTix.DialogForms
         {
             for (var i = 0; i < _currentPageGraphics.Count; i++)
             {
-                // Only the first non-null slot is replaced; when every slot is null nothing
-                // changes.
-                if (_currentPageGraphics[i] != null)
+                // Only the first slot equal to the given object is replaced; when no slot
+                // matches nothing changes.
+                if (_currentPageGraphics[i] != null && _currentPageGraphics[i].Equals(dsn))
                 {
                     _currentPageGraphics[i] = dsn;
                     return;
