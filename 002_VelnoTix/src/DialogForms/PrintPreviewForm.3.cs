@@ -275,7 +275,8 @@ namespace VelnoTix.DialogForms
                                 // Convert.ToInt32 on the cell gives the copy count, and 0 skips
                                 // the row. A non-numeric value throws into the outer catch, which
                                 // returns the images built so far.
-                                for (int copyIndex = 0; copyIndex < (arrlabelCount[rowIndex] == null ? 1 : Convert.ToInt32(arrlabelCount[rowIndex])); copyIndex++)
+                                int countOffset = ShareMemery.PrintExcel.ExcelData.Rows.Count - arrlabelCount.Length;
+                                for (int copyIndex = 0; copyIndex < (rowIndex < countOffset || arrlabelCount[rowIndex - countOffset] == null ? 1 : Convert.ToInt32(arrlabelCount[rowIndex - countOffset])); copyIndex++)
                                 {
                                     for (int elemIndex = 0; elemIndex < pageVO.Items.Count; elemIndex++)
                                     {
@@ -391,7 +392,7 @@ namespace VelnoTix.DialogForms
                                 Image image = this.BuildPrintImage();
                                 if (image != null)
                                 {
-                                    _pageTapLengths.RemoveAt(0); // 去除单张长度
+                                    if (printImageList.Count == 0) _pageTapLengths.RemoveAt(0); // 去除单张长度
                                     printImageList.Add(image);
                                     int addTail = 0;
                                     if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Vertical)
@@ -469,9 +470,10 @@ namespace VelnoTix.DialogForms
                             // Same sequence rules as the single-page path.
                             if (drawSerialNumber != null || drawBarCode != null || ndsMaxCountP > 1)
                             {
-                                // Remove one placeholder from the front; this page's measured
+                                // Remove one placeholder per copy from the front; this page's measured
                                 // lengths are inserted at count1 instead.
-                                this._pageTapLengths.RemoveAt(0); // 去除单张长度
+                                for (int r = 0; r < pageVO.PageCopy; r++)
+                                    this._pageTapLengths.RemoveAt(0); // 去除单张长度
                                 count = 0;
                                 int snCount = (drawSerialNumber != null ? drawSerialNumber.SNCount : 0);
                                 int barCodeCount = (drawBarCode != null ? drawBarCode.Count : 0);
@@ -583,9 +585,9 @@ namespace VelnoTix.DialogForms
                                 else if (drawBarCode != null)
                                     this.SetDrawObject(drawBarCode);
                                 // Together with the step at the end of the page loop, count1 moves
-                                // forward by totalCount for this page. For example, count1 0 and
-                                // totalCount 5 give 4 here and 5 before the next page.
-                                count1 = count1 + totalCount - 1;
+                                // forward by PageCopy * totalCount for this page. For example, count1 0,
+                                // PageCopy 1 and totalCount 5 give 4 here and 5 before the next page.
+                                count1 = count1 + pageVO.PageCopy * totalCount - 1;
 
                             }
                             //多段
@@ -654,7 +656,7 @@ namespace VelnoTix.DialogForms
                                     {
                                         dr[colIndex] = ShareMemery.PrintExcel.ExcelData.Columns[colIndex].ColumnName;
                                     }
-                                    if (!(ShareMemery.PrintExcel.ExcelData.Rows[0][0] == dr[0] && ShareMemery.PrintExcel.ExcelData.Rows[0][ShareMemery.PrintExcel.ExcelData.Columns.Count - 1] == dr[ShareMemery.PrintExcel.ExcelData.Columns.Count - 1]))
+                                    if (!(object.Equals(ShareMemery.PrintExcel.ExcelData.Rows[0][0], dr[0]) && object.Equals(ShareMemery.PrintExcel.ExcelData.Rows[0][ShareMemery.PrintExcel.ExcelData.Columns.Count - 1], dr[ShareMemery.PrintExcel.ExcelData.Columns.Count - 1])))
                                     {
                                         ShareMemery.PrintExcel.ExcelData.Rows.InsertAt(dr, 0);
                                         flag3 = true;
