@@ -161,10 +161,10 @@ namespace VelnoTix.DialogForms
                                 //-- 判断第一个是否为表头
                                 if (printNums[0] != null && printNums[0].ToString() == "打印份数")
                                 {
-                                    // Removing the header cell moves every later value down one
-                                    // place, so entry 0 now holds the next row's value.
+                                    // Clearing the header cell keeps every value at its own
+                                    // row's index, and the header row defaults to one copy.
                                     var list = printNums.ToList();
-                                    list.RemoveAt(0);
+                                    list[0] = null;
                                     printNums = list.ToArray();
                                 }
                                 Parallel.For(0, printNums.Length, i =>
@@ -223,7 +223,7 @@ namespace VelnoTix.DialogForms
                                     if (printNums[0] != null && printNums[0].ToString() == "打印份数")
                                     {
                                         var list = printNums.ToList();
-                                        list.RemoveAt(0);
+                                        list[0] = null;
                                         printNums = list.ToArray();
                                     }
                                     Parallel.For(0, printNums.Length, i =>
@@ -263,11 +263,20 @@ namespace VelnoTix.DialogForms
                                                         rowRfidConfig.LayerName = "Rfid";
                                                         rowRfidConfig.LayerNumber = 1;
                                                         // Content is taken from the bound row rather than
-                                                        // the stored Content. Only the layout and type
-                                                        // fields are copied from rfidText, so the password,
-                                                        // access and shared-variable fields keep their
-                                                        // defaults in these per-row configs.
+                                                        // the stored Content. The layout and type fields
+                                                        // are copied from rfidText, and the password,
+                                                        // access and shared-variable fields from the item.
                                                         rowRfidConfig.Content = tempObj.BindDbDataStr();
+                                                        rowRfidConfig.KillPassword = tempObj.KillPassword;
+                                                        rowRfidConfig.AccessPassword = tempObj.AccessPassword;
+                                                        rowRfidConfig.OldAccessPassword = tempObj.OldAccessPassword;
+                                                        rowRfidConfig.IsSharedVariable = tempObj.IsSharedVariable;
+                                                        rowRfidConfig.SharedVariableType = tempObj.SharedVariableType;
+                                                        rowRfidConfig.EpcBlockAccess = tempObj.EpcBlockAccess;
+                                                        rowRfidConfig.UserBlockAccess = tempObj.UserBlockAccess;
+                                                        rowRfidConfig.TidBlockAccess = tempObj.TidBlockAccess;
+                                                        rowRfidConfig.AccessPwd = tempObj.AccessPwd;
+                                                        rowRfidConfig.KillPwd = tempObj.KillPwd;
                                                         rowRfidConfig.MaxErrNum = 0;
                                                         rowRfidConfig.ReadWriteLocation = (byte)0;
                                                         rowRfidConfig.StartBlock = rfidText.StartBlockIndex;
@@ -397,7 +406,8 @@ namespace VelnoTix.DialogForms
                             }//--多段标签
                             else if (pageVO.IsMultiStage)
                             {
-                                _pageTapLengths.RemoveAt(0);
+                                if (!HasMultiStageExcelData()) continue;
+                                _pageTapLengths.RemoveAt(_pageTapLengths.Count - 1);
                                 var isRange = !string.IsNullOrEmpty(config.ExcelPrintRange.Trim());
                                 Dictionary<int, bool> rowIForDic = null;
                                 if (isRange) rowIForDic = GetRangeCustomDic(config.ExcelPrintRange, false);
@@ -416,7 +426,7 @@ namespace VelnoTix.DialogForms
                                 if (printNums[0] != null && printNums[0].ToString() == "打印份数")
                                 {
                                     var list = printNums.ToList();
-                                    list.RemoveAt(0);
+                                    list[0] = null;
                                     printNums = list.ToArray();
                                 }
                                 Parallel.For(0, printNums.Length, i =>
@@ -461,7 +471,7 @@ namespace VelnoTix.DialogForms
                                     if (printNums[0] != null && printNums[0].ToString() == "打印份数")
                                     {
                                         var list = printNums.ToList();
-                                        list.RemoveAt(0);
+                                        list[0] = null;
                                         printNums = list.ToArray();
                                     }
                                     Parallel.For(0, printNums.Length, i =>
@@ -499,6 +509,16 @@ namespace VelnoTix.DialogForms
                                                         rowRfidConfig.LayerName = "Rfid";
                                                         rowRfidConfig.LayerNumber = 1;
                                                         rowRfidConfig.Content = tempObj.BindDbDataStr();
+                                                        rowRfidConfig.KillPassword = tempObj.KillPassword;
+                                                        rowRfidConfig.AccessPassword = tempObj.AccessPassword;
+                                                        rowRfidConfig.OldAccessPassword = tempObj.OldAccessPassword;
+                                                        rowRfidConfig.IsSharedVariable = tempObj.IsSharedVariable;
+                                                        rowRfidConfig.SharedVariableType = tempObj.SharedVariableType;
+                                                        rowRfidConfig.EpcBlockAccess = tempObj.EpcBlockAccess;
+                                                        rowRfidConfig.UserBlockAccess = tempObj.UserBlockAccess;
+                                                        rowRfidConfig.TidBlockAccess = tempObj.TidBlockAccess;
+                                                        rowRfidConfig.AccessPwd = tempObj.AccessPwd;
+                                                        rowRfidConfig.KillPwd = tempObj.KillPwd;
                                                         rowRfidConfig.MaxErrNum = 0;
                                                         rowRfidConfig.ReadWriteLocation = (byte)0;
                                                         rowRfidConfig.StartBlock = rfidText.StartBlockIndex;
@@ -669,7 +689,7 @@ namespace VelnoTix.DialogForms
             if (printNums.Length != 0 && printNums[0] != null && printNums[0].ToString() == "打印份数")
             {
                 var list = printNums.ToList();
-                list.RemoveAt(0);
+                list[0] = null;
                 printNums = list.ToArray();
             }
             for (int i = 0; i < printNums.Length; i++)
