@@ -750,7 +750,7 @@ namespace VelnoTix.DialogForms
                         for (int j = 0; j < ShareMemery.PrintExcel.ExcelData.Rows.Count; j++)
                         {
                             _currentPageGraphics.Clear();
-                            for (int n = 0; n < (lst[j] == null ? 1 : Convert.ToInt32(lst[j])); n++)
+                            for (int n = 0; n < (j >= lst.Length || lst[j] == null ? 1 : Convert.ToInt32(lst[j])); n++)
                             {
 
                                 for (int i = 0; i < pageVO.Items.Count; i++)
@@ -1030,8 +1030,8 @@ namespace VelnoTix.DialogForms
                                     
                                     int[] keys = new int[printRange.Count];
                                     printRange.Keys.CopyTo(keys, 0);
-                                    startIndex = keys[0] + 1;
-                                    endIndex = Math.Max(keys[printRange.Count - 1] + 1, startIndex);
+                                    startIndex = keys.Min() + 1;
+                                    endIndex = Math.Max(keys.Max() + 1, startIndex);
                                     flags = true;
                                 }
                                 object[] lst = null;
@@ -1273,7 +1273,7 @@ namespace VelnoTix.DialogForms
             }
             catch
             {
-
+                _IsTrue = false;
             }
             finally
             {
@@ -1529,7 +1529,7 @@ namespace VelnoTix.DialogForms
                         for (int j = 0; j < ShareMemery.PrintExcel.ExcelData.Rows.Count; j++)
                         {
                             _currentPageGraphics.Clear();
-                            for (int n = 0; n < (lst[j] == null ? 1 : Convert.ToInt32(lst[j])); n++)
+                            for (int n = 0; n < (j >= lst.Length || lst[j] == null ? 1 : Convert.ToInt32(lst[j])); n++)
                             {
                                 mingleLayer = new List<object>();
                                 if (isPrintConfig)
@@ -1698,7 +1698,7 @@ namespace VelnoTix.DialogForms
                             for (int j = 0; j < ShareMemery.PrintExcel.ExcelData.Rows.Count; j++)
                             {
                                 _currentPageGraphics.Clear();
-                                for (int n = 0; n < (lst[j] == null ? 1 : Convert.ToInt32(lst[j])); n++)
+                                for (int n = 0; n < (j >= lst.Length || lst[j] == null ? 1 : Convert.ToInt32(lst[j])); n++)
                                 {
                                     mingleLayer = new List<object>();
                                     if (isPrintConfig)
@@ -1906,11 +1906,7 @@ namespace VelnoTix.DialogForms
                                         layers.Add(p);
                                         layers.AddRange(baseLayers);
                                         config.Layers = layers;
-                                        //每份
-                                        for (int k = 0; k < pageVO.PageCopy; k++)
-                                        {
-                                            imageList.Add(config);
-                                        }
+                                        imageList.Add(config);
                                     }
 
 
@@ -2026,8 +2022,8 @@ namespace VelnoTix.DialogForms
                                         printRange = GetRangeCustomDic(printSettings.ExcelPrintRange);
                                         int[] keys = new int[printRange.Count];
                                         printRange.Keys.CopyTo(keys, 0);
-                                        startIndex = keys[0] + 1;
-                                        ind = Math.Max(keys[printRange.Count - 1] + 1, startIndex);
+                                        startIndex = keys.Min() + 1;
+                                        ind = Math.Max(keys.Max() + 1, startIndex);
                                         flags = true;
                                     }
                                     object[] lst = null;
@@ -2168,8 +2164,8 @@ namespace VelnoTix.DialogForms
                                     printRange = GetRangeCustomDic(printSettings.ExcelPrintRange);
                                     int[] keys = new int[printRange.Count];
                                     printRange.Keys.CopyTo(keys, 0);
-                                    startIndex = keys[0] + 1;
-                                    ind = Math.Max(keys[printRange.Count - 1] + 1, startIndex);
+                                    startIndex = keys.Min() + 1;
+                                    ind = Math.Max(keys.Max() + 1, startIndex);
                                     flags = true;
                                 }
                                 object[] lst = null;
@@ -2493,7 +2489,7 @@ namespace VelnoTix.DialogForms
                         for (int j = 0; j < ShareMemery.PrintExcel.ExcelData.Rows.Count; j++)
                         {
                             _currentPageGraphics.Clear();
-                            for (int n = 0; n < (lst[j] == null ? 1 : Convert.ToInt32(lst[j])); n++)
+                            for (int n = 0; n < (j >= lst.Length || lst[j] == null ? 1 : Convert.ToInt32(lst[j])); n++)
                             {
 
                                
@@ -2541,7 +2537,7 @@ namespace VelnoTix.DialogForms
                             for (int j = 0; j < ShareMemery.PrintExcel.ExcelData.Rows.Count; j++)
                             {
                                 _currentPageGraphics.Clear();
-                                for (int n = 0; n < (lst[j] == null ? 1 : Convert.ToInt32(lst[j])); n++)
+                                for (int n = 0; n < (j >= lst.Length || lst[j] == null ? 1 : Convert.ToInt32(lst[j])); n++)
                                 {
                                     for (int i = 0; i < pageVO.Items.Count; i++)
                                     {
@@ -2705,7 +2701,7 @@ namespace VelnoTix.DialogForms
                                 for (int j = 0; j < ShareMemery.PrintExcel.ExcelData.Rows.Count; j++)
                                 {
                                     _currentPageGraphics.Clear();
-                                    for (int n = 0; n < (lst[j] == null ? 1 : Convert.ToInt32(lst[j])); n++)
+                                    for (int n = 0; n < (j >= lst.Length || lst[j] == null ? 1 : Convert.ToInt32(lst[j])); n++)
                                     {
 
 
@@ -2749,7 +2745,7 @@ namespace VelnoTix.DialogForms
                                     for (int j = 0; j < ShareMemery.PrintExcel.ExcelData.Rows.Count; j++)
                                     {
                                         _currentPageGraphics.Clear();
-                                        for (int n = 0; n < (lst[j] == null ? 1 : Convert.ToInt32(lst[j])); n++)
+                                        for (int n = 0; n < (j >= lst.Length || lst[j] == null ? 1 : Convert.ToInt32(lst[j])); n++)
                                         {
                                             for (int i = 0; i < pageVO.Items.Count; i++)
                                             {
@@ -3266,7 +3262,7 @@ namespace VelnoTix.DialogForms
                         }
                         else if (drawItem is DrawImage && ((CurrentPrinter != PrinterSeries.MainLabel && CurrentPrinter != PrinterSeries.MainThermalRibbonLabel) || !PrintSettingsForm.CurrentSettings.Option.ChromaticPrinting) && MainForm.Instance?.CurrentActivatedPaintDocument.Model != 1)
                         {
-                            Bitmap img = (Bitmap)(drawItem as DrawImage).Image;
+                            Bitmap img = new Bitmap((drawItem as DrawImage).Image);
                             if (drawItem.RotationAngle == RotationAngle.Angle90)
                             {
                                 img.RotateFlip(RotateFlipType.Rotate90FlipNone);
