@@ -218,8 +218,8 @@ namespace VelnoTix.DialogForms
                             rbCut1.Text = MultiLanguage.GetContorlText("半切")+"(&H)"; rbCut1.Tag = (int)CutType.CUT_PART;
                             rbCut2.Text = MultiLanguage.GetContorlText("全无")+"(&N)"; rbCut2.Tag = (int)CutType.CUT_NONE;
 
-                            if (cutType == CutType.CUT_FULL) rbCut0.Checked = true;
-                            if (cutType == CutType.CUT_PART) { rbCut1.Checked = true; }
+                            if (cutType == CutType.CUT_NONE) rbCut2.Checked = true;
+                            else if (cutType == CutType.CUT_PART) { rbCut1.Checked = true; }
                             else { rbCut0.Checked = true; }
                             break;
                         }
