@@ -542,13 +542,13 @@ namespace VelnoTix.DialogForms
                     {
                         this.cmbCutType.Items.Clear();
                         this.cmbCutType.Items.AddRange(new string[] { MultiLanguage.GetContorlText("全无"), MultiLanguage.GetContorlText("全切") });
-                        this.cmbCutType.SelectedIndex = newVo != null ? (int)newVo.CutType : 0;
+                        this.cmbCutType.SelectedIndex = newVo != null && (int)newVo.CutType >= 0 && (int)newVo.CutType < this.cmbCutType.Items.Count ? (int)newVo.CutType : 0;
                     }
                     else if (fullNoOnlyLineCut.Contains(PCUserAction.LableSn))
                     {
                         this.cmbCutType.Items.Clear();
                         this.cmbCutType.Items.AddRange(new string[] { MultiLanguage.GetContorlText("全无"), MultiLanguage.GetContorlText("划线") });
-                        this.cmbCutType.SelectedIndex = newVo != null ? (int)newVo.CutType : 0;
+                        this.cmbCutType.SelectedIndex = newVo != null && (int)newVo.CutType >= 0 && (int)newVo.CutType < this.cmbCutType.Items.Count ? (int)newVo.CutType : 0;
                     }
                     else if (MainForm.Instance.paintToolbarGroupPage.CheckMaterial())
                     {
