@@ -96,7 +96,7 @@ namespace VelnoTix.DialogForms
         /// <summary>
         /// json序列化配置
         /// </summary>
-        JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings() { TypeNameHandling = TypeNameHandling.All };
+        JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings() { TypeNameHandling = TypeNameHandling.All, SerializationBinder = new Materials.TemplateContentLoader.DrawItemBinder() };
 
         /// <summary>
         /// 临时图片路径 
@@ -211,7 +211,7 @@ namespace VelnoTix.DialogForms
             if (MainForm.Instance._IsOpenFile)
             {
                 this.DialogResult = DialogResult.OK;
-                this.ProjectOperationForm_FormClosing(sender, null);
+                this.ProjectOperationForm_FormClosing(sender, new FormClosingEventArgs(CloseReason.None, false));
             }
 
             VelnoTix.Utils.ControlDpiHelper controlDpiHelper = new Utils.ControlDpiHelper(Controls, GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance));
@@ -1090,15 +1090,25 @@ namespace VelnoTix.DialogForms
                 var _backgoundModel = lvLabelModels.SelectedItems[0].Tag as PageModelData;
                 var _labelKindVO = senderMenuItem.Tag as LabelKindVO;
 
-                var project = new ProjectVO()
+                ProjectVO project = null;
+                try
                 {
-                    LabelKindName = _labelKindVO.KindName,
-                    PrinterSerie = new PrinterSerieVO() { PrinterSerie = _currentPrinter },
-                    PageModel = _backgoundModel,
-                    OpenedPageIndex = 0,
-                    PageOrderCounter = 0,
-                    Pages = new List<PageVO>()
-                };
+                    var filePath = _backgoundModel.TemplateFilePath;
+                    if (!string.IsNullOrEmpty(filePath) && File.Exists(filePath))
+                    {
+                        var str = File.ReadAllText(filePath);
+                        if (str.Contains("ZalteRio.")) str = str.Replace("ZalteRio.", "Vellevia.");
+                        project = JsonConvert.DeserializeObject<ProjectVO>(str);
+                    }
+                }
+                catch { }
+                if (project == null)
+                {
+                    project = new ProjectVO() { OpenedPageIndex = 0, PageOrderCounter = 0, Pages = new List<PageVO>() };
+                }
+                project.LabelKindName = _labelKindVO.KindName;
+                project.PrinterSerie = new PrinterSerieVO() { PrinterSerie = _currentPrinter };
+                project.PageModel = _backgoundModel;
                 TemplateManager.AddTemplate(project, _labelKindVO.KindName, _backgoundModel.Name);
                 TemplateManager.DeleteTemplate(new PrinterSerieVO() { PrinterSerie = _currentPrinter }, this._selectedKindVO.KindName, _backgoundModel.Name);
                 this._getLabelKindVOs = TemplateManager.GetTemplateKinds(new PrinterSerieVO() { PrinterSerie = _currentPrinter });
@@ -1552,6 +1562,7 @@ namespace VelnoTix.DialogForms
                 foreach (DrawItemVO item in page.Items)
                 {
                     Type type = Type.GetType(item.ClassName + ",Vellevia.Libcore");
+                    if (type == null || !typeof(DrawObject).IsAssignableFrom(type)) continue;
                     DrawObject obj = (DrawObject)JsonConvert.DeserializeObject(item.Json, type, jsonSerializerSettings);
                     obj.DrawPreview(gBit);
                     obj?.ReleaseGdiResources();
@@ -1609,6 +1620,7 @@ namespace VelnoTix.DialogForms
             }
             return null;
         }
+
         #region 云端事件
 
         /// <summary>
