@@ -584,7 +584,7 @@ namespace VelnoTix.DialogForms
                 {
                     maxX = pd.PaintBoard.DrawArea.PaperAvailableBounds.Right;
                 }
-                rcF.X += maxX;
+                rcF.X = maxX;
                 rcF.Y += maxY;
             }
 
