@@ -32,6 +32,10 @@ namespace VelnoTix.DialogForms
             // Runs after InitializeComponent so that the controls exist when their texts are
             // applied.
             MultiLanguage.LoadLanguage(this, MultiLanguage.DefaultLanguage, out language);
+
+            // Kind names are translated for display only; the items keep their stored names.
+            cbbKindList.FormattingEnabled = true;
+            cbbKindList.Format += (s, e) => e.Value = MultiLanguage.GetContorlText(((LabelKindVO)e.ListItem).KindName);
         }
 
         #endregion
@@ -55,7 +59,7 @@ namespace VelnoTix.DialogForms
             currentLabelKindVO.PageModels.Remove(lvTemplates.SelectedItems[0].Tag as PageModelData);
 
             PrinterSerieVO deletePrinterVo = new PrinterSerieVO() { PrinterSerie = (cbbPrinters.SelectedItem as PrinterSerieVO).PrinterSerie };
-            TemplateManager.DeleteTemplate(deletePrinterVo, cbbKindList.Text, (lvTemplates.SelectedItems[0].Tag as PageModelData).Name);
+            TemplateManager.DeleteTemplate(deletePrinterVo, currentLabelKindVO.KindName, (lvTemplates.SelectedItems[0].Tag as PageModelData).Name);
 
             LoadTemplateList();
 
@@ -97,9 +101,7 @@ namespace VelnoTix.DialogForms
             cbbKindList.Items.Clear();
             foreach (LabelKindVO lk in labelKinds)
             {
-                // From here on, the combo items carry the translated name. That name is what
-                // GetCurrentKindList saves and what cbbKindList.Text passes on.
-                lk.KindName = MultiLanguage.GetContorlText(lk.KindName);
+                // The combo items keep the stored name; the Format handler shows the translation.
                 cbbKindList.Items.Add(lk);
             }
             if (cbbKindList.Items.Count > 0)
