@@ -190,9 +190,8 @@ namespace VelnoTix.DialogForms
                     }
                     this.cmbproduct.DataSource = this.sceneProducts;
                     this.cmbproduct.DisplayMember = "ProductName";
-                    // With an empty product list this throws, so the template combo below is left
-                    // unchanged.
-                    this.cmbproduct.SelectedIndex = 0;
+                    // With an empty product list no product is selected.
+                    if (this.sceneProducts.Count > 0) this.cmbproduct.SelectedIndex = 0;
 
                     // Clearing first keeps combo indexes equal to sceneTemplates indexes.
                     cmbtemplates.Items.Clear();
