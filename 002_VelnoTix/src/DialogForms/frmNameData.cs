@@ -245,18 +245,21 @@ namespace VelnoTix.DialogForms
                 {
                     SheetData = result.Tables[0];
                     chklstCol.Items.Clear();
-                    // Header texts become the column choices. Only the first column starts
-                    // checked.
-                    var row = SheetData.Rows[0];
-                    for (int i = 0; i < SheetData.Columns.Count; i++)
+                    if (SheetData.Rows.Count > 1)
                     {
-                        chklstCol.Items.Add(row[i].ToString(), chklstCol.Items.Count == 0);
+                        // Header texts become the column choices. Only the first column starts
+                        // checked.
+                        var row = SheetData.Rows[0];
+                        for (int i = 0; i < SheetData.Columns.Count; i++)
+                        {
+                            chklstCol.Items.Add(row[i].ToString(), chklstCol.Items.Count == 0);
+                        }
+                        // The range covers data rows only. A sheet with 11 rows gives 1 to 10.
+                        numend.Maximum = numstart.Maximum = SheetData.Rows.Count-1;
+                        numend.Minimum = numstart.Minimum = 1;
+                        numstart.Value = 1;
+                        numend.Value = SheetData.Rows.Count-1;
                     }
-                    // The range covers data rows only. A sheet with 11 rows gives 1 to 10.
-                    numend.Maximum = numstart.Maximum = SheetData.Rows.Count-1;
-                    numend.Minimum = numstart.Minimum = 1;
-                    numstart.Value = 1;
-                    numend.Value = SheetData.Rows.Count-1;
                 }
                 
 
