@@ -153,6 +153,7 @@ namespace VelnoTix.DialogForms
                 }
                 // Invoke is synchronous, so the UI thread reads ret, ip and errorMsg only after
                 // the worker has finished writing them.
+                if (this.IsDisposed || !this.IsHandleCreated) return;
                 this.Invoke((Action)(() =>
                 {
                     string msg = ret ? $"✔ IP:{ip}" : $"✘ Error:{errorMsg}";
