@@ -70,6 +70,20 @@ namespace VelnoTix.DrawObjectPropertyForms
         /// box.
         /// </summary>
         private bool _bInit = true;
+        /// <summary>
+        /// Group positions before the first matrix-code layout change, restored for linear codes.
+        /// </summary>
+        private bool _layoutSaved = false;
+        private Point _locationPos, _sizePos, _rotatePos;
+
+        private void SaveGroupLayout()
+        {
+            if (_layoutSaved) return;
+            _layoutSaved = true;
+            _locationPos = grbLocation.Location;
+            _sizePos = grbSize.Location;
+            _rotatePos = grbRotate.Location;
+        }
         public BarCodeForm()
         {
             InitializeComponent();
@@ -285,6 +299,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 case 10:
                 case 11:
                 case 12:
+                    SaveGroupLayout();
                     grbReading.Visible = false;
                     grbLocation.Location = new Point(9, 15);
                     grbSize.Location = new Point(9, grbLocation.Height + 4 + 15);
@@ -373,6 +388,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 DrawBarCode.Excursion = (float)(int)((float)this.nubVertical.Value * dpi1);
             else
                 DrawBarCode.Excursion = 0;
+            bool wasSideways = DrawObject.RotationAngle == RotationAngle.Clockwise90 || DrawObject.RotationAngle == RotationAngle.Clockwise270;
             // Each Tag string holds 0, 90, 180 or 270 and is cast straight to RotationAngle, so
             // the enum values must equal those degrees.
             for (int i = 0; i < grbRotate.Controls.Count; i++)
@@ -386,13 +402,13 @@ namespace VelnoTix.DrawObjectPropertyForms
             DrawBarCode._IsKeep = ckbKeep.Checked;
             DrawBarCode._Is690 = chk690.Checked;
             // Width and height swap only when rotation crosses between upright (0° or 180°) and
-            // sideways (90° or 270°). The static isRotate flag records which side the last save
-            // was on, for every instance of this form. This block overrides the sizes set just
+            // sideways (90° or 270°). The angle the object had before this save tells which side
+            // it was on. This block overrides the sizes set just
             // above. Example at DPI 8 with spinners 40 wide and 8 high: the first save at 90°
             // gives a 64 × 320 rectangle.
             if (DrawObject.RotationAngle == RotationAngle.Clockwise90 || DrawObject.RotationAngle == RotationAngle.Clockwise270)
             {
-                if (isRotate)
+                if (!wasSideways)
                 {
                     isRotate = false;
                     rect.Width = (float)(System.Convert.ToDouble(size) * MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI);
@@ -408,7 +424,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             }
             else
             {
-                if (isRotate)
+                if (!wasSideways)
                 {
                     if (_width != 0)
                         rect.Width = (float)(System.Convert.ToDouble(width1) * MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI);
@@ -1277,12 +1293,20 @@ namespace VelnoTix.DrawObjectPropertyForms
                         case 10:
                         case 11:
                         case 12:
+                            SaveGroupLayout();
                             grbReading.Visible = false;
                             grbLocation.Location = new Point(9, 15);
                             grbSize.Location = new Point(9, grbLocation.Height + 4 + 15);
                             grbRotate.Location = new Point(9, grbSize.Location.Y + grbSize.Height + 4);
                             break;
                         default:
+                            if (_layoutSaved)
+                            {
+                                grbReading.Visible = true;
+                                grbLocation.Location = _locationPos;
+                                grbSize.Location = _sizePos;
+                                grbRotate.Location = _rotatePos;
+                            }
                             break;
                     }
                     BarcodeFormat = _barcodeWriter.Format;
