@@ -1355,7 +1355,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                     if (DrawBarCode.DataGridViewColumnIndexList != null && DrawBarCode.DataGridViewColumnIndexList.Count > 0)
                     {
                         // The stored DataTable column index is used as is; the combo selection
-                        // just below is matched by name instead.
+                        // just below follows it, and falls back to the name.
                         _excelSelectedColumnIndex = DrawBarCode.DataGridViewColumnIndexList[0];
                     }
 
@@ -1375,7 +1375,9 @@ namespace VelnoTix.DrawObjectPropertyForms
                     }
 
                     // When the name is not in the list, nothing is selected.
-                    if (!string.IsNullOrEmpty(_excelSelectedColumnName))
+                    if (_excelSelectedColumnIndex - 1 >= 0 && _excelSelectedColumnIndex - 1 < cmbExcelColumn.Items.Count)
+                        cmbExcelColumn.SelectedIndex = _excelSelectedColumnIndex - 1;
+                    else if (!string.IsNullOrEmpty(_excelSelectedColumnName))
                     {
                         int colIndex = cmbExcelColumn.Items.IndexOf(_excelSelectedColumnName);
                         if (colIndex >= 0)
@@ -1715,6 +1717,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 DrawBarCode.Excursion = 0f;
             }
 
+            isRotate = !(DrawObject.RotationAngle == RotationAngle.Angle90 || DrawObject.RotationAngle == RotationAngle.Angle270);
             for (int i = 0; i < grbRotate.Controls.Count; i++)
             {
                 RadioButton rb = grbRotate.Controls[i] as RadioButton;
@@ -1728,11 +1731,11 @@ namespace VelnoTix.DrawObjectPropertyForms
             DrawBarCode._Is690 = chk690.Checked;
             DrawBarCode.ShowStartEndChars = cbkShowStartEndChars.Checked;
 
-            // Whether width and height swap depends on the static isRotate. The first save at 90
-            // or 270 (flag true) swaps the two and clears the flag. A later save at 90 or 270
-            // applies the boxes as they are. Saving at 0 or 180 with the flag cleared swaps back
-            // and sets it again. Example: boxes of 40 x 10 saved at 90 for the first time give a
-            // 10 x 40 rectangle, times DPI.
+            // Whether width and height swap depends on isRotate, set above from the element's
+            // angle before this save. A save at 90 or 270 from 0 or 180 (flag true) swaps the two
+            // and clears the flag. A save at 90 or 270 from 90 or 270 applies the boxes as they
+            // are. Saving at 0 or 180 with the flag cleared swaps back and sets it again. Example:
+            // boxes of 40 x 10 saved at 90 from 0 give a 10 x 40 rectangle, times DPI.
             if (DrawObject.RotationAngle == RotationAngle.Angle90 || DrawObject.RotationAngle == RotationAngle.Angle270)
             {
                 if (isRotate)
@@ -2146,6 +2149,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             }
             else
             {
+                BarcodeFormatEx = BarcodeFormatEx.Auto;
                 switch (vo.Format)
                 {
                     case BarcodeFormat.CODE_39:
