@@ -58,7 +58,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             string end = NdsConvertoDBC(ndsTxtSerialEnd.Text);
 
             // Checks return at the first failure, so only one message is shown. Letter styles pass
-            // once both values are non-empty.
+            // once both values are a single character.
             if (string.IsNullOrEmpty(start)) { errmsg = MultiLanguage.GetContorlText("起始值不能为空"); return false; }
             if (string.IsNullOrEmpty(end)) { errmsg = MultiLanguage.GetContorlText("结束值不能为空"); return false; }
 
@@ -67,6 +67,10 @@ namespace VelnoTix.DrawObjectPropertyForms
             {
                 if (CommonUtil.IntParse(start) > CommonUtil.IntParse(end)) { errmsg = MultiLanguage.GetContorlText("起始值不能大于结束值"); return false; }
                 if (CommonUtil.IntParse(start) < 0 || CommonUtil.IntParse(end) > 9999) { errmsg = MultiLanguage.GetContorlText("起始值不在范围内"); return false; }
+            }
+            if ((style == SNStyle.UpperCase || style == SNStyle.English) && (start.Length != 1 || end.Length != 1))
+            {
+                errmsg = MultiLanguage.GetContorlText("起始值不在范围内"); return false;
             }
             // All three decimal styles share the 0–999 range, whatever their padding.
             if (style == SNStyle.Number || style == SNStyle.Two || style == SNStyle.Three)
