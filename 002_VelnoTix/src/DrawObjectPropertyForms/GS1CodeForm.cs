@@ -349,7 +349,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 // updating each other.
                 if (((_width / _height) != (nubWidth.Value / nubHeight.Value)))
                 {
-                    nubHeight.Value = nubWidth.Value * (_height / _width);
+                    nubHeight.Value = Math.Max(nubHeight.Minimum, nubWidth.Value * (_height / _width));
                 }
             }
         }
@@ -958,7 +958,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 else if (config.MinLength>1 && content.Length <config.MinLength)
                 {
                     //  当有最小长度属性时，有些长度不是固定但是是最小长度的
-                    content = content.PadLeft(config.FixedLength, '0');
+                    content = content.PadLeft(config.MinLength, '0');
                 }
 
                 // 是否校验位
@@ -1036,7 +1036,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 else if (config.MinLength>1 && content.Length <config.MinLength)
                 {
                     // 当有最小长度属性时，有些长度不是固定但是是最小长度的
-                    content = content.PadLeft(config.FixedLength, '0');
+                    content = content.PadLeft(config.MinLength, '0');
                 }
 
                 // 是否校验位
