@@ -349,7 +349,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             {
                 if (chkTransparent.Checked)
                 {
-                    if (_lsControlPoints[0].Contains(pt))
+                    if (_lsControlPoints[2].Contains(pt))
                         return 2;
                 }
             }
@@ -414,7 +414,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                     _lsControlPoints[_nHitTest] = rt;
                     // Adding 5, half the handle size, turns the handle's corner back into the clip
                     // corner.
-                    rt裁剪.Width = Math.Max(10, (rt.X + 5) / _fScale - rt裁剪.X);
+                    rt裁剪.Width = Math.Max(10, (rt.X + 5 - ptZero.X) / _fScale - rt裁剪.X);
                     rt裁剪.Height = Math.Max(10, (rt.Y + 5 - ptZero.Y) / _fScale - rt裁剪.Y);
                     var cm = ClippingModle.GetClippingModle((ClippingShape)cmbCutShape.SelectedIndex, rt裁剪);
                     _tmpPath = new GraphicsPath(cm.PathData.Points, cm.PathData.Types);
