@@ -439,7 +439,7 @@ namespace VelnoTix.DrawObjectPropertyForms
 
                 available.Width = w;
                 available.Height = h;
-                // When the area already has objects, shift the new symbol right by their right
+                // When the area already has objects, place the new symbol at their right
                 // edge, capped at the paper's right edge. On an empty area it keeps the available
                 // area's origin.
                 if (drawArea.items.Count > 0)
@@ -448,7 +448,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                     float right = drawObjectsBounds.Right;
                     if (right > drawArea.PaperAvailableBounds.Right)
                         right = drawArea.PaperAvailableBounds.Right;
-                    available.X += right;
+                    available.X = right;
                 }
                 obj.ChangeBounds(available);
                 drawArea.AddNewObject(obj, false, true);
