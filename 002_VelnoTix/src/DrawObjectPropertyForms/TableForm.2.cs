@@ -224,7 +224,8 @@ namespace VelnoTix.DrawObjectPropertyForms
 
             base.SaveDrawObjectProperty();
 
-            DrawTable.FillFormat.LineStyle = (LineStyle)cmbLineStyle.SelectedItem;
+            if (cmbLineStyle.SelectedItem != null)
+                DrawTable.FillFormat.LineStyle = (LineStyle)cmbLineStyle.SelectedItem;
             DrawTable.IsKeepTableBounds = cbKeepSize.Checked;
             DrawTable.IsPrinted = cbPrint.Checked;
             DrawTable.FillFormat.LineWeight = Convert.ToSingle(nudLineWidht.Value);
