@@ -21,6 +21,7 @@ namespace VelnoTix.DrawObjectPropertyForms
         #region 自定义中使用的变量
         decimal _initialTabWidth;
         decimal _initialTabHeight;
+        bool _customGroupShown;
         public Vellevia.LibCore.DrawObjects.DrawTable DrawTable { get { return (DrawTable)DrawObject; } }
 
         /// <summary>
@@ -109,8 +110,8 @@ namespace VelnoTix.DrawObjectPropertyForms
             #endregion
             float dpi = MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI;
             tabGroupBox.Visible = true;
-            tabWidth.Value = (decimal)(DrawObject.Bounds.Width / dpi);
-            tabHeight.Value = (decimal)(DrawObject.Bounds.Height / dpi);
+            tabWidth.Value = Math.Max(tabWidth.Minimum, Math.Min(tabWidth.Maximum, (decimal)(DrawObject.Bounds.Width / dpi)));
+            tabHeight.Value = Math.Max(tabHeight.Minimum, Math.Min(tabHeight.Maximum, (decimal)(DrawObject.Bounds.Height / dpi)));
             RememberInitialTableSize();
 
             string templateType;
@@ -179,6 +180,7 @@ namespace VelnoTix.DrawObjectPropertyForms
         {
             // With no table, the per-cell group is hidden. Otherwise it is shown only while a cell
             // is being edited, filled with that cell's size in millimetres.
+            _customGroupShown = false;
             if (DrawTable == null)
             {
                 CustomgroupBox.Visible = false;
@@ -193,6 +195,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 // range.
                 numericRowHeight.Value = Math.Max(4, Math.Min(1000, (decimal)(editedCell.Bounds.Height / MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI)));
                 numericColumnWidth.Value = Math.Max(4, Math.Min(1000, (decimal)(editedCell.Bounds.Width / MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI)));
+                _customGroupShown = true;
             }
             else
             {
@@ -281,7 +284,8 @@ namespace VelnoTix.DrawObjectPropertyForms
             base.SaveDrawObjectProperty();
             // These four settings are applied before the try, so they stay in effect even if the
             // row, column or size changes below fail.
-            DrawTable.FillFormat.LineStyle = (LineStyle)cmbLineStyle.SelectedItem;
+            if (cmbLineStyle.SelectedItem != null)
+                DrawTable.FillFormat.LineStyle = (LineStyle)cmbLineStyle.SelectedItem;
             DrawTable.IsKeepTableBounds = cbKeepSize.Checked;
             DrawTable.IsPrinted = cbPrint.Checked;
             DrawTable.FillFormat.LineWeight = Convert.ToSingle(nudLineWidht.Value);
@@ -306,7 +310,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 // The group is visible only when a cell was in edit on opening. The cell is
                 // fetched again after the row, column and size changes and checked for null before
                 // use.
-                if (CustomgroupBox.Visible)
+                if (_customGroupShown)
                 {
                     TableCell editedCell = DrawTable.GetInEditTableCell();
                     if (editedCell != null)
