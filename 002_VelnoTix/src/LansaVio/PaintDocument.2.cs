@@ -109,7 +109,7 @@ namespace VelnoTix.LansaVio
         {
             DialogResult result = MessageBox.Show(this, "删除标签页无法恢复，确定要删除吗",
                    "警告",
-                   MessageBoxButtons.OK,
+                   MessageBoxButtons.OKCancel,
                    MessageBoxIcon.Warning);
             if (result == DialogResult.OK)
             {
@@ -416,12 +416,14 @@ namespace VelnoTix.LansaVio
                 }
                 return page;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                
+                MessageBox.Show(this, ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return null;
         }
+
+        private bool _saveAsFileChosen = false;
 
         internal void SaveProjectFileAs(int flag)
         {
@@ -435,7 +437,15 @@ namespace VelnoTix.LansaVio
             if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 CurrentOpenedFileName = dlg.FileName;
-                SaveProjectFile(flag);
+                _saveAsFileChosen = true;
+                try
+                {
+                    SaveProjectFile(flag);
+                }
+                finally
+                {
+                    _saveAsFileChosen = false;
+                }
             }
             // The flag is reset whether the dialog was confirmed or cancelled.
             _isUpdateText = false;
@@ -521,7 +531,7 @@ namespace VelnoTix.LansaVio
                 {
                     dlg.InitialDirectory = "C:";
                 }
-                if (flag != 1)
+                if (flag != 1 && !_saveAsFileChosen)
                 {
                     dlg.RestoreDirectory = true;
                     if (_isUpdateText)
@@ -543,6 +553,8 @@ namespace VelnoTix.LansaVio
                 }
                 string fileName = CurrentOpenedFileName;
                 var pageVO = BuildCurrentPageVO();
+                if (pageVO == null)
+                    return;
                 this.ProjectVO.PageModel = this.DrawArea.PageModel.Clone();
                 ProjectVO.PageModel.ModelJson = DrawArea.GetModelJson();
 
@@ -657,8 +669,9 @@ namespace VelnoTix.LansaVio
 
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(this, ex.Message, "保存失败", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }
@@ -685,6 +698,8 @@ namespace VelnoTix.LansaVio
                 }
                 string fileName = CurrentOpenedFileName;
                 var pageVO = BuildCurrentPageVO();
+                if (pageVO == null)
+                    return;
                 this.ProjectVO.PageModel = this.DrawArea.PageModel.Clone();
                 ProjectVO.PageModel.ModelJson = DrawArea.GetModelJson();
                 string jsonString = JsonConvert.SerializeObject(this.ProjectVO);
