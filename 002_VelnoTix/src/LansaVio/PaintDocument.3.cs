@@ -95,8 +95,9 @@ namespace VelnoTix.LansaVio
                 _bIsOpening = false;
                 return true;
             }
-            catch (IOException e)
+            catch (Exception e)
             {
+                _bIsOpening = false;
                 MessageBox.Show(this, e.Message, "打开失败", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
@@ -462,14 +463,14 @@ namespace VelnoTix.LansaVio
             if ((drawObject as DrawText) != null && isDelete)
             {
                 drawObject.RowIndex = ShareMemery.PrintExcel.PageIndex;
-                drawObject.DataGridViewColumnIndexList.RemoveAt(column);
+                drawObject.DataGridViewColumnIndexList.Remove(column);
                 (drawObject as DrawText).BindDbData(false);
                 DrawArea.Invalidate();
             }
             else if ((drawObject as DrawBarCode) != null && isDelete)
             {
                 drawObject.RowIndex = ShareMemery.PrintExcel.PageIndex;
-                drawObject.DataGridViewColumnIndexList.RemoveAt(column);
+                drawObject.DataGridViewColumnIndexList.Remove(column);
                 (drawObject as DrawBarCode).BindDbData(false);
                 DrawArea.Invalidate();
             }
