@@ -457,7 +457,7 @@ namespace VelnoTix.LansaVio
                     MessageBox.Show("当前段存在条码序号不可复制", "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 else
-                    CopyNewSubPage((this.lvPagesPreview.FocusedItem.Tag as PageVO).PageOrderIndex);
+                    CopyNewSubPage(CurrentPageVO.PageOrderIndex);
             }
         }
         #endregion
@@ -647,12 +647,12 @@ namespace VelnoTix.LansaVio
                 }
                 else
                 {
-                    // i indexes ColumnName, but the same i is also used to look up
-                    // ExcelData.Columns for the skip test and SelectionObjects for reuse. Both
-                    // depend on those lists lining up by position.
+                    // i indexes ColumnName, and the same i is also used to look up
+                    // SelectionObjects for reuse, which depends on those lists lining up by
+                    // position.
                     for (int i = 0; i < ShareMemery.PrintExcel.ColumnName.Count; i++)
                     {
-                        if (ShareMemery.PrintExcel.ExcelData.Columns[i].ToString() == "打印份数")
+                        if (ShareMemery.PrintExcel.ColumnName[i].ToString() == "打印份数")
                             continue;
 
                         DrawText cTextElement = null;
