@@ -445,7 +445,7 @@ namespace VelnoTix.LansaVio
                 string resultStr = "";
                 if (index.Count == 1)
                 {
-                    resultStr += ShareMemery.PrintExcel.ExcelData.Rows[ShareMemery.PrintExcel.PageIndex][index[0]].ToString();
+                    resultStr += ShareMemery.PrintExcel.ExcelData.Rows[i][index[0]].ToString();
                 }
                 else
                 {
