@@ -145,15 +145,14 @@ namespace VelnoTix.LansaVio
                         text.ColorFormat = this.DrawArea.DefaultColorFormat.Clone();
                         text.IsBdExcel = true;
                         text.DataGridViewRowIndex = 1;
-                        // The merged text starts with only this one column and binds before the
-                        // list is set, so the merge uses whatever list DrawText holds at that
-                        // moment.
-                        text.BindMergeExcelData(includeTitle, 0);
-                        text.IsMerge = true;
+                        // The merged text starts with only this one column, and the list is set
+                        // before binding so the merge uses that column.
                         text.DataGridViewColumnIndexList = new List<int>
                             {
                                   columnIndex
                             };
+                        text.BindMergeExcelData(includeTitle, 0);
+                        text.IsMerge = true;
                         text.Text.Trim();
                         this.DrawArea.AddNewObject(text, false, true);
                     }
@@ -468,8 +467,8 @@ namespace VelnoTix.LansaVio
             }
             else
             {
-                // The loop runs over the current page's item count but reads ProjectVO.Pages[i]
-                // below, and the Exists checks ignore i.
+                // The loop runs over the current page's item count, and the Exists checks
+                // ignore i.
                 for (int i = 0; i < this.CurrentPageVO.Items.Count; i++)
                 {
                     // These names use a different namespace from the ones matched in
@@ -480,9 +479,9 @@ namespace VelnoTix.LansaVio
                     }
                     if (this.CurrentPageVO.Items.Exists(s => s.ClassName == "HandyLabels.LibCore.DrawObjects.DrawBarCode"))
                     {
-                        // FirstOrDefault yields null when page i has no such barcode, and reading
-                        // Json on it then throws.
-                        DrawBarCode barcode = JsonConvert.DeserializeObject<DrawBarCode>(this.ProjectVO.Pages[i].Items.Where(s => s.ClassName == "HandyLabels.LibCore.DrawObjects.DrawBarCode").FirstOrDefault().Json, jsonSerializerSettings);
+                        // FirstOrDefault takes the first such barcode on the current page, which
+                        // the Exists check above guarantees is there.
+                        DrawBarCode barcode = JsonConvert.DeserializeObject<DrawBarCode>(this.CurrentPageVO.Items.Where(s => s.ClassName == "HandyLabels.LibCore.DrawObjects.DrawBarCode").FirstOrDefault().Json, jsonSerializerSettings);
                         if (barcode.Count > 1)
                         {
                             return 3;
