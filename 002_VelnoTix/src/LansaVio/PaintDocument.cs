@@ -75,7 +75,7 @@ namespace VelnoTix.LansaVio
         {
             get
             {
-                return this.Equals(this.ParentForm.ActiveMdiChild);
+                return this.ParentForm.Equals(this.ParentForm.MdiParent?.ActiveMdiChild);
             }
         }
 
@@ -323,7 +323,7 @@ namespace VelnoTix.LansaVio
         /// <param name="e"></param>
         private void PaintBoard_MouseWheel(object sender, MouseEventArgs e)
         {
-            if (!this.vScrollBar.Enabled)
+            if (this.vScrollBar.Enabled)
             {
                 int newValue = this.vScrollBar.Value + (e.Delta > 0 ? -1 : 1);
                 if (newValue < 0) newValue = 0;
@@ -429,7 +429,7 @@ namespace VelnoTix.LansaVio
         /// <param name="y"></param>
         public void ScrollTo(float x, float y)
         {
-            this.hScrollBar.Value = (int)(x / (this.paintBoard.Width - this.hScrollBar.Maximum));
+            this.hScrollBar.Value = (int)(x / (this.paintBoard.Width / this.hScrollBar.Maximum));
             this.vScrollBar.Value = (int)(y / (this.paintBoard.Height / this.vScrollBar.Maximum));
 
             this.DrawArea.Location = new Point((int)-x, (int)-y);
