@@ -373,10 +373,14 @@ namespace VelnoTix
                     continue;
                 }
 
-                // Untagged items are looked up by their current position: index 0 maps to
-                // "listView1.Items" and index 3 maps to "listView1.Items3". The label therefore
-                // depends on where the item sits in the filtered list.
-                string label = string.Format("listView1.Items{0}", item.Index == 0 ? "" : item.Index.ToString());
+                // Untagged items are looked up by their position among the untagged items of
+                // itemsAll: index 0 maps to "listView1.Items" and index 3 maps to "listView1.Items3".
+                int index = itemsAll.Where(it => it.Tag == null).ToList().FindIndex(it => it.ImageKey == item.ImageKey);
+                if (index < 0)
+                {
+                    continue;
+                }
+                string label = string.Format("listView1.Items{0}", index == 0 ? "" : index.ToString());
                 var resourceItem = resources.GetObject(label) as ListViewItem;
                 if (resourceItem == null)
                 {
@@ -430,7 +434,7 @@ namespace VelnoTix
                     //文本按钮要判断有文本控件，有的应该是直接输入
                     case "_32x32_Text.png":
                         {
-                            // This path reads the active document without a null check.
+                            if (DrawArea == null) break;
                             if (MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.FirstSelectionObject is DrawTable)//如果选中的是表格控件
                                 MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.UnselectAll();//取消选中的控件
                             //只把字符串放在文本控件里
@@ -484,6 +488,7 @@ namespace VelnoTix
                     case "_32x32_Table.png":
                         // The table is added only when the dialog returns OK. The using block
                         // disposes the dialog on every path.
+                        if (DrawArea == null) break;
                         using (TableForm f = new TableForm())
                         {
                             if (f.ShowDialog(this) == DialogResult.OK)
@@ -494,10 +499,10 @@ namespace VelnoTix
                         }
                         break;
                     case "_32x32_Line.png":
-                        DrawArea.ActiveTool = DrawArea.ToolLine;
+                        if (DrawArea != null) DrawArea.ActiveTool = DrawArea.ToolLine;
                         break;
                     case "_32x32_Curve.png":
-                        DrawArea.ActiveTool = DrawArea.ToolCurve;
+                        if (DrawArea != null) DrawArea.ActiveTool = DrawArea.ToolCurve;
                         break;
                     case "_32x32_Name.png":
                         MainForm.Instance.tsmImportImages_Click(sender, null);
