@@ -52,6 +52,7 @@ namespace VelnoTix
 				// The page count is taken before the split because "images" is reassigned inside
 				// the loops below.
 				int ImageNum = images.Count;
+				List<Image> pageImages = images;
 				List<Image> imgList1 = new List<Image>();
 				List<float> tapLengths1 = new List<float>();
 				if (!_isValidRect)
@@ -110,7 +111,7 @@ namespace VelnoTix
 							for (int i = 0; i < ImageNum; i++)
 							{
 								List<Color> colorList1 = new List<Color>();
-								images = UICommonUtil.BuildImages((Bitmap)images[i], allColors, ref colorList1);
+								images = UICommonUtil.BuildImages((Bitmap)pageImages[i], allColors, ref colorList1);
 								imgList1.AddRange(images);
 								colorList.AddRange(colorList1);
 
@@ -173,7 +174,7 @@ namespace VelnoTix
 							for (int i = 0; i < ImageNum; i++)
 							{
 								List<Color> colorList1 = new List<Color>();
-								images = UICommonUtil.BuildImages((Bitmap)images[i], allColors, ref colorList1);
+								images = UICommonUtil.BuildImages((Bitmap)pageImages[i], allColors, ref colorList1);
 								imgList1.AddRange(images);
 								colorList.AddRange(colorList1);
 
@@ -228,7 +229,7 @@ namespace VelnoTix
 							for (int i = 0; i < ImageNum; i++)
 							{
 								List<Color> colorList1 = new List<Color>();
-								images = UICommonUtil.BuildImages((Bitmap)images[i], allColors, ref colorList1);
+								images = UICommonUtil.BuildImages((Bitmap)pageImages[i], allColors, ref colorList1);
 								imgList1.AddRange(images);
 								colorList.AddRange(colorList1);
 
