@@ -181,7 +181,7 @@ namespace VelnoTix
                     // Ziju is a signed byte stored unsigned: values above 127 wrap negative, so
                     // 254 becomes -2.
                     drawSN.FontFormat.CharacterSpacing = new int?((int)((fcStruct.Ziju > 127u) ? ((long)((ulong)fcStruct.Ziju - 256uL)) : ((long)((ulong)fcStruct.Ziju))));
-                    drawSN.FontFormat.FontSize = new float?((float)FindFontIndex(infs[i].desreg & 240));
+                    drawSN.FontFormat.FontSize = new float?((float)FindFontIndex((infs[i].desreg & 240) >> 4));
                     // Bit 0 of desreg sets bold, bit 1 underline; bit 2 is cast straight to
                     // Orientation, so that value is 0 or 4.
                     drawSN.FontFormat.Underline = new bool?((infs[i].desreg & 2) > 0);
@@ -269,7 +269,7 @@ namespace VelnoTix
                     drawText.FontFormat.VerticalAlignment = new VerticalAlignment?(VerticalAlignment.Center);
                     // Same signed-byte reading of Ziju as for serial numbers.
                     drawText.FontFormat.CharacterSpacing = new int?((fcStruct.Ziju > 127) ? (int)(fcStruct.Ziju - 256) : (int)fcStruct.Ziju);
-                    drawText.FontFormat.FontSize = new float?(FindFontIndex(infs[i].desreg & 240));
+                    drawText.FontFormat.FontSize = new float?(FindFontIndex((infs[i].desreg & 240) >> 4));
                     drawText.FontFormat.Underline = new bool?((infs[i].desreg & 2) > 0);
                     drawText.FontFormat.Bold = new bool?((infs[i].desreg & 1) > 0);
                     drawText.Orientation = (Orientation)(infs[i].desreg & 4);
