@@ -338,7 +338,7 @@ namespace VelnoTix
 
             // The combo selections and DPI are read here on the UI thread, because the worker
             // thread below must not touch controls.
-            string kindCurrent = ((LabelKindVO)paintToolbarGroupPage.cbbKinds.SelectedItem).KindName;
+            string kindCurrent = ((LabelKindVO)paintToolbarGroupPage.cbbKinds.SelectedItem)?.KindName;
             string modelCurrent = ((PageModelData)(paintToolbarGroupPage.cbbModels.SelectedItem))?.Name;
             float drawAreaDPI = 0f;
 
