@@ -323,7 +323,7 @@ namespace VelnoTix
 
             // The combo selections are read here on the UI thread, because the worker must not
             // touch controls.
-            string kindCurrent = ((LabelKindVO)paintToolbarGroupPage.cbbKinds.SelectedItem).KindName;
+            string kindCurrent = ((LabelKindVO)paintToolbarGroupPage.cbbKinds.SelectedItem)?.KindName;
             string modelCurrent = ((PageModelData)paintToolbarGroupPage.cbbModels.SelectedItem)?.Name;
             float drawAreaDPI = 0f;
             if (CurrentActivatedPaintDocument != null && CurrentActivatedPaintDocument.DrawArea != null)
