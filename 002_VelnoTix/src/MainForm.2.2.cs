@@ -161,10 +161,20 @@ namespace VelnoTix
             }
             if (!String.IsNullOrEmpty(ShareMemery.Environment) && ShareMemery.AppConfig!=null)
             {
-                // Unlike ApplyConfig, this path does not check that the icon file exists or catch
-                // a load failure, so a missing file throws out of the constructor.
-                Icon ioc = new Icon(System.Windows.Forms.Application.StartupPath + @"\"+ShareMemery.AppConfig.IcoPath);
-                Icon = ioc;
+                // A relative icon path is resolved against the startup folder; a missing icon
+                // file keeps the current icon.
+                var icoFile = String.IsNullOrEmpty(ShareMemery.AppConfig.IcoPath) ? "" : Path.Combine(System.Windows.Forms.Application.StartupPath, ShareMemery.AppConfig.IcoPath);
+                if (icoFile != "" && File.Exists(icoFile))
+                {
+                    try
+                    {
+                        Icon ioc = new Icon(icoFile);
+                        Icon = ioc;
+                    }
+                    catch
+                    {
+                    }
+                }
                 Text = ShareMemery.AppConfig.ProgramName;
             }
             ShareMemery.NetWorkIP=GetAppSettingValue("NetWorkIP");
@@ -786,11 +796,17 @@ namespace VelnoTix
                 }
 
                 // If no path matched the remembered series, the first path and its detected series
-                // replace it, so the next check matches against the new printer.
+                // replace it, and the check runs again against the new printer.
                 if (!result)
                 {
+                    var previousPrinter = _currentPrinter;
                     DevPath = pats.FirstOrDefault();
                     _currentPrinter = UsbCtrlFunc.GetPrinterSeries(DevPath);
+                    if (_currentPrinter != previousPrinter && _currentPrinter != Vellevia.LibCore.Utils.PrinterSeries.NONE)
+                    {
+                        GetDeviceName();
+                        return;
+                    }
                 }
                 tsblblPrintName.Text = MultiLanguage.GetContorlText("当前机型：") + UsbCtrlFunc.GetDevName(DevPath);
                 if (areaLength>0)
