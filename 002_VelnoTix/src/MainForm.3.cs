@@ -110,12 +110,19 @@ namespace VelnoTix
                         PrinterSerie = _currentPrinter
                     }, false, session, driveName, keyVer);
                     // Null kinds are dropped. The new project uses the first remaining kind and
-                    // its first page model, so at least one of each must exist.
+                    // its first page model; without either, the default template is opened.
                     list = ((list != null) ? list.Where((LabelKindVO g) => g != null).ToList() : list);
-                    OpenFile("", ProjectManager.CreateNewProject(new PrinterSerieVO
+                    if (list != null && list.Count > 0 && list[0].PageModels != null && list[0].PageModels.Count > 0)
                     {
-                        PrinterSerie = _currentPrinter
-                    }, list[0], list[0].PageModels[0]));
+                        OpenFile("", ProjectManager.CreateNewProject(new PrinterSerieVO
+                        {
+                            PrinterSerie = _currentPrinter
+                        }, list[0], list[0].PageModels[0]));
+                    }
+                    else
+                    {
+                        OpenFile(Application.StartupPath + "\\templates\\System\\TP\\default.sef");
+                    }
                 }
                 else
                 {
