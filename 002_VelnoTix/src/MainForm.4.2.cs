@@ -789,7 +789,7 @@ namespace VelnoTix
             this.tsbmodenamebitmap.Checked = false;
             // Model 0 is the professional mode, and the two mode buttons are kept mutually
             // exclusive.
-            this.CurrentActivatedPaintDocument.Model = 0;
+            if (this.CurrentActivatedPaintDocument != null) this.CurrentActivatedPaintDocument.Model = 0;
         }
 
         private void tsbmodefast_Click(object sender, EventArgs e)
@@ -804,7 +804,7 @@ namespace VelnoTix
             this.tsbmodeprofessional.Checked = false;
             this.tsbmodenamebitmap.Checked = true;
             // Model 1 is the name-bitmap mode.
-            this.CurrentActivatedPaintDocument.Model = 1;
+            if (this.CurrentActivatedPaintDocument != null) this.CurrentActivatedPaintDocument.Model = 1;
         }
 
         #endregion
