@@ -686,6 +686,8 @@ namespace VelnoTix
         {
             // The professional and bitmap buttons act as a radio pair that sets the document's
             // mode.
+            if (this.CurrentActivatedPaintDocument == null)
+                return;
             this.tsbmodeprofessional.Checked = true;
             this.tsbmodenamebitmap.Checked = false;
             this.CurrentActivatedPaintDocument.Model = PaperModel.Model.Edit;
@@ -700,6 +702,8 @@ namespace VelnoTix
 
         private void tsbmodenamebitmap_Click(object sender, EventArgs e)
         {
+            if (this.CurrentActivatedPaintDocument == null)
+                return;
             this.tsbmodeprofessional.Checked = false;
             this.tsbmodenamebitmap.Checked = true;
             this.CurrentActivatedPaintDocument.Model = PaperModel.Model.Bitmap;
