@@ -171,9 +171,9 @@ namespace VelnoTix
 								{
 									// The integer w / 2 is used for both the offset and the width.
 									// With x = 10 and w = 200, the first frame sits at X 10 and
-									// the second at X 10 + 10 + 100 = 120. Each is 100 − vSpace
+									// the second at X 10 + 100 = 110. Each is 100 − vSpace
 									// wide.
-									float offset = pi * x + pi * (w / 2);
+									float offset = pi * (w / 2);
 									var rf = new RectangleF(x + offset, y, w / 2 - vSpace, h);
 									if (pi > 0)
 									{
@@ -196,9 +196,9 @@ namespace VelnoTix
 								for (int pi = 0; pi < 2; pi++)
 								{
 									// This mirrors the landscape case on the vertical axis. With y
-									// = 10 and h = 200, the second frame starts at Y 120, and both
+									// = 10 and h = 200, the second frame starts at Y 110, and both
 									// are 100 − vSpace high.
-									float offset = pi * y + pi * (h / 2);
+									float offset = pi * (h / 2);
 									var rf = new RectangleF(x, y + offset, w, h / 2 - vSpace);
 									if (pi > 0)
 									{
@@ -601,7 +601,16 @@ namespace VelnoTix
             {
                 RectangleF bounds = drawarea.PageBackground.PaperAvailableBounds;
                 string filename = ofdChooseImage.FileName;
-                Image img = Image.FromFile(filename);
+                Image img;
+                try
+                {
+                    img = Image.FromFile(filename);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show(this, MultiLanguage.GetContorlText("导入图片异常"));
+                    return;
+                }
                 // Oversized images are scaled down, keeping their aspect ratio. For example,
                 // 800×400 fitted into 400×300 gives f = min(0.5, 0.75) = 0.5, so the result is
                 // 400×200.
