@@ -134,8 +134,8 @@ namespace VelnoTix
                         }
                     }
 
-                    // This runs after the branches above, so for the listed pages the two
-                    // half-frames are added on top of frames already placed. The p_series printer
+                    // This runs after the branches above: for the listed pages the frame placed
+                    // above moves to the first half and a clone fills the second. The p_series printer
                     // never takes the multi-channel branch above, so for it only the single frame
                     // and the halves apply.
                     if (_currentPrinter == PrinterSeries.Allimark_image_gap2 ||
@@ -166,11 +166,11 @@ namespace VelnoTix
                                     for (int i = 0; i < 2; i++) //一共2段表签，每段面积为区域的一半
                                     {
                                         // Each frame takes half the area. For i = 1 the offset is
-                                        // X + width / 2, so the second half starts at 2X + width /
-                                        // 2 (integer division). For example, X 10 and width 400
-                                        // put the first frame at 10 and the second at 218, after
+                                        // width / 2, so the second half starts at X + width / 2
+                                        // (integer division). For example, X 10 and width 400
+                                        // put the first frame at 10 and the second at 208, after
                                         // the 2-pixel pull-back.
-                                        float margin = i * whole_label_X + i * (whole_label_width / 2);
+                                        float margin = i * (whole_label_width / 2);
                                         RectangleF tempArea = new RectangleF(whole_label_X + margin, whole_label_Y, whole_label_width / 2 - r_margin, whole_label_height);
 
                                         if (i > 0)
@@ -184,8 +184,8 @@ namespace VelnoTix
                                             continue;
                                         }
 
+                                        // The frame is already on the canvas; it is only moved.
                                         draw.ChangeBounds(tempArea);
-                                        currentDrawArea.AddNewObject(draw, false, true);
                                     }
 
                                     currentDrawArea.items[currentDrawArea.items.Count - 1].Selected = true;
@@ -197,10 +197,10 @@ namespace VelnoTix
                                     for (int i = 0; i < 2; i++) //一共2段表签，每段面积为区域的一半
                                     {
                                         // This is the vertical counterpart of the split: the
-                                        // offset for i = 1 is Y + height / 2, bottom padding is
+                                        // offset for i = 1 is height / 2, bottom padding is
                                         // subtracted from each half, and no 2-pixel shift is
                                         // applied.
-                                        float margin = i * whole_label_Y + i * (whole_label_height / 2);
+                                        float margin = i * (whole_label_height / 2);
                                         RectangleF tempArea = new RectangleF(whole_label_X, whole_label_Y + margin, whole_label_width, whole_label_height / 2 - b_margin);
 
                                         if (i > 0)
@@ -211,8 +211,8 @@ namespace VelnoTix
                                             continue;
                                         }
 
+                                        // The frame is already on the canvas; it is only moved.
                                         draw.ChangeBounds(tempArea);
-                                        currentDrawArea.AddNewObject(draw, false, true);
                                     }
 
                                     currentDrawArea.items[currentDrawArea.items.Count - 1].Selected = true;
