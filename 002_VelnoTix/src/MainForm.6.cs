@@ -403,9 +403,9 @@ namespace VelnoTix
                         // deserializing it again turns it into a PcVersion.
                         PcVersion pcVersion = JsonConvert.DeserializeObject<PcVersion>(JsonConvert.SerializeObject(result.ResultValue));
 
-                        // string.Compare compares the two version strings as text, not as numbers.
-                        // Any server version that sorts after the running one is offered as new.
-                        if (string.Compare(pcVersion.PCVersionNo, Assembly.GetExecutingAssembly().GetName().Version.ToString()) > 0)
+                        // The two versions are compared as numbers, part by part.
+                        // Any server version higher than the running one is offered as new.
+                        if (new Version(pcVersion.PCVersionNo) > Assembly.GetExecutingAssembly().GetName().Version)
                         {
                             if (MessageBox.Show(MultiLanguage.GetContorlText("检测到新版本是否需要更新？"), MultiLanguage.GetContorlText("版本检测"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                             {
@@ -602,9 +602,12 @@ namespace VelnoTix
                                 BeginInvoke(updateFirmware, b, errMsg);
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
-
+                            if (updateFirmware != null && IsHandleCreated)
+                            {
+                                BeginInvoke(updateFirmware, false, ex.Message);
+                            }
                         }
                         finally
                         {
@@ -633,6 +636,10 @@ namespace VelnoTix
                         }
                         catch (Exception ex)
                         {
+                            if (updateFirmware != null && IsHandleCreated)
+                            {
+                                BeginInvoke(updateFirmware, false, ex.Message);
+                            }
                         }
                         finally
                         {
@@ -669,9 +676,12 @@ namespace VelnoTix
                                 }
 
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
-
+                                if (updateFirmware != null && IsHandleCreated)
+                                {
+                                    BeginInvoke(updateFirmware, false, ex.Message);
+                                }
                             }
                             finally
                             {
