@@ -108,7 +108,7 @@ namespace VelnoTix
             // place rows directly onto pages.
             if (MultiLanguage.DefaultLanguage == "Chinese")
             {
-                if (sender == CurrentActivatedPaintDocument.tsbDatabase)
+                if (CurrentActivatedPaintDocument != null && sender == CurrentActivatedPaintDocument.tsbDatabase)
                 {
                     // The database toolbar button brings back an already loaded spreadsheet window
                     // before the file picker opens.
@@ -227,6 +227,7 @@ namespace VelnoTix
 
                             drawArea.AddNewObject(drawTable, false, true);
 
+                            int cellIndex = 0;
                             for (int j = 0; j < frm.SheetData.Columns.Count; j++)
                             {
                                 if (!frm.lvHeaders.Items[j].Checked) continue;
@@ -234,15 +235,16 @@ namespace VelnoTix
                                 DataColumn col = frm.SheetData.Columns[j];
                                 if (options.FirstRowAsTitle)
                                 {
-                                    // Each checked column j writes its title to cell 2*j and its
-                                    // value to cell 2*j+1. For j = 3 that is cells 6 and 7.
-                                    drawTable.DrawTexts[2 * j].InitText(firstDataRow[j].ToString());
-                                    drawTable.DrawTexts[2 * j + 1].InitText(curRow[col].ToString());
+                                    // The n-th checked column writes its title to cell 2*n and its
+                                    // value to cell 2*n+1. For n = 3 that is cells 6 and 7.
+                                    drawTable.DrawTexts[2 * cellIndex].InitText(firstDataRow[j].ToString());
+                                    drawTable.DrawTexts[2 * cellIndex + 1].InitText(curRow[col].ToString());
                                 }
                                 else
                                 {
-                                    drawTable.DrawTexts[j].InitText(curRow[col].ToString());
+                                    drawTable.DrawTexts[cellIndex].InitText(curRow[col].ToString());
                                 }
+                                cellIndex++;
                             }
                             drawTable.BuildCells();
 
@@ -700,6 +702,7 @@ namespace VelnoTix
                         i++;
                         Image image = Image.FromFile(imagepaths[k]);
                         Bitmap bmp = new Bitmap(image);
+                        image.Dispose();
                         DrawImage timageO = null;
                         // An image shorter than the printable area keeps its size and is centred
                         // vertically. A 300-high image on a 500-high area is offset by 100.
