@@ -109,9 +109,10 @@ namespace VelnoTix
 							else
 							{
 								// A picture at least as tall as the area is scaled to a square of
-								// the area height and fills the printable bounds.
+								// the area height and placed at the top-left of the printable bounds.
 								Bitmap thunBmap = DrawImage.GetThumbnail(src, drawArea.PageBackground.PaperAvailableBounds.Height, drawArea.PageBackground.PaperAvailableBounds.Height);
-								imageObject = new DrawImage(thunBmap, drawArea.PageBackground.PaperAvailableBounds);
+								imageObject = new DrawImage(thunBmap, new Rectangle(drawArea.PageBackground.PaperAvailableBounds.X,
+									drawArea.PageBackground.PaperAvailableBounds.Y, thunBmap.Width, thunBmap.Height));
 							}
 							((DrawImage)imageObject).IsCustomeSymbol = false;
 							drawArea.AddNewObject(imageObject, false, true);
@@ -429,7 +430,7 @@ namespace VelnoTix
 							// Each serial number becomes its own entry. The serial page was
 							// already counted once in pageCopy, hence snCount + pageCopy - 1. For
 							// example, 10 serials plus 3 other content pages gives 12 entries.
-							fileCom.pitchnum = (byte)Math.Min(snCount + pageCopy - 1, 456); //最大文件个数
+							fileCom.pitchnum = (byte)Math.Min(snCount + pageCopy - 1, byte.MaxValue); //最大文件个数
 							for (int i = 0; i < snCount; i++)
 							{
 								// SNIndex must be set before BuildText so SNText holds the value
