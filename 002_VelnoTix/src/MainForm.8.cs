@@ -167,8 +167,8 @@ namespace VelnoTix
                         DataRow currentExecuteRowData = frm.SheetData.Rows[i];
                         if (opt.InsertTable)
                         {
-                            // The table has one column per checked header. With a title row it has
-                            // two text rows, the header above the value.
+                            // The table has one row per checked header. With a title row it has
+                            // two text columns, the header beside the value.
                             int textRowCount = opt.FirstRowAsTitle ? 2 : 1;
                             DrawTable drawTable = new DrawTable(frm.lvHeaders.CheckedItems.Count, textRowCount, false);
                             drawTable.FontFormat = drawArea.DefaultFontFormat.Clone();
@@ -177,21 +177,23 @@ namespace VelnoTix
                             drawTable.ChangeBounds(paintBounds);
                             drawArea.AddNewObject(drawTable, false, true);
 
+                            int k = 0;
                             for (int j = 0; j < frm.SheetData.Columns.Count; j++)
                             {
                                 if (!frm.lvHeaders.Items[j].Checked) continue;
                                 DataColumn column = frm.SheetData.Columns[j];
                                 if (opt.FirstRowAsTitle)
                                 {
-                                    // With a title row the texts come in pairs: index 2*j holds
-                                    // column j's header and 2*j+1 its value.
-                                    drawTable.DrawTexts[2 * j].InitText(dataRowTitle[j].ToString());//标题文本
-                                    drawTable.DrawTexts[2 * j + 1].InitText(currentExecuteRowData[column].ToString());//数据文本
+                                    // With a title row the texts come in pairs: index 2*k holds
+                                    // the k-th checked column's header and 2*k+1 its value.
+                                    drawTable.DrawTexts[2 * k].InitText(dataRowTitle[j].ToString());//标题文本
+                                    drawTable.DrawTexts[2 * k + 1].InitText(currentExecuteRowData[column].ToString());//数据文本
                                 }
                                 else
                                 {
-                                    drawTable.DrawTexts[j].InitText(currentExecuteRowData[column].ToString());
+                                    drawTable.DrawTexts[k].InitText(currentExecuteRowData[column].ToString());
                                 }
+                                k++;
                             }
                             // Cells are built only after every text has been set.
                             drawTable.BuildCells();
@@ -203,7 +205,6 @@ namespace VelnoTix
                             {
                                 if (!frm.lvHeaders.Items[j].Checked)
                                 {
-                                    textFinal = textFinal.TrimEnd(new char[] { '\n' });
                                     continue;
                                 }
                                 DataColumn column = frm.SheetData.Columns[j];
@@ -679,6 +680,7 @@ namespace VelnoTix
                         i++;
                         System.Drawing.Image image = System.Drawing.Image.FromFile(filePaths[j]);
                         var bmap = new Bitmap(image);
+                        image.Dispose();
                         DrawImage img = null;
                         // An image shorter than the printable area keeps its size and is centred
                         // vertically. With an area height of 400 and an image of 100, the top
