@@ -142,8 +142,8 @@ namespace VelnoTix
 			int num = 0;
 			//清空每个模板时页面
 			paintPage.DeleteAllSubPages();
-			// Draw-object events are switched off for the bulk build and are not turned back on in
-			// this method.
+			// Draw-object events are switched off for the bulk build and restored after it.
+			bool prevIgnoreEvent = DrawObject.IgnoreEvent;
 			DrawObject.IgnoreEvent = true;
             int curDataIndex = 0;
             bool isAutoLength = false;
@@ -197,10 +197,9 @@ namespace VelnoTix
                     // Ziju is read as a signed byte: values above 127 wrap to negatives, so 250
                     // gives a spacing of -6.
                     dsn.FontFormat.CharacterSpacing = (int)((filecom.Ziju > 127) ? (filecom.Ziju - 256) : filecom.Ziju);
-                    // The upper four bits of desreg are masked but not shifted, so the value
-                    // passed is 0, 16, 32, ... 240; none of these matches cases 1 to 6 in
-                    // FindFontIndex, so they fall to its default.
-                    dsn.FontFormat.FontSize = FindFontIndex(lsinfs[index].desreg & 240);
+                    // The upper four bits of desreg are masked and shifted down, giving the
+                    // index that FindFontIndex maps to a point size.
+                    dsn.FontFormat.FontSize = FindFontIndex((lsinfs[index].desreg & 240) >> 4);
                     // Bit 1 of desreg sets underline and bit 0 sets bold.
                     dsn.FontFormat.Underline = (lsinfs[index].desreg & 2) > 0;
                     dsn.FontFormat.Effect = ((lsinfs[index].desreg & 1) > 0) ? FontEffect.Bold : FontEffect.None;
@@ -296,7 +295,7 @@ namespace VelnoTix
                     text.FontFormat.HorizontalAlignment = (filecom.Palie == 0) ? HorizontalAlignment.Left : HorizontalAlignment.Center;
                     text.FontFormat.VerticalAlignment = VerticalAlignment.Center;
                     text.FontFormat.CharacterSpacing = (int)((filecom.Ziju > 127) ? (filecom.Ziju - 256) : filecom.Ziju);
-                    text.FontFormat.FontSize = FindFontIndex(lsinfs[index].desreg & 240);
+                    text.FontFormat.FontSize = FindFontIndex((lsinfs[index].desreg & 240) >> 4);
                     text.FontFormat.Underline = (lsinfs[index].desreg & 2) > 0;
                     text.FontFormat.Effect = ((lsinfs[index].desreg & 1) > 0 ? FontEffect.Bold : FontEffect.None);
                     text.Orientation = (Orientation)(lsinfs[index].desreg & 4);
@@ -309,6 +308,7 @@ namespace VelnoTix
                 // byte between entries; dropping this shifts every later entry by one.
                 curDataIndex ++;
             }
+            DrawObject.IgnoreEvent = prevIgnoreEvent;
             drawArea.BuildPageBackground();
             drawArea.Invalidate();
 
