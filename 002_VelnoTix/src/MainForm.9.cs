@@ -245,7 +245,7 @@ namespace VelnoTix
                 capa.indexsn = 0;
                 capa.buchanint = 0;
                 capa.buchandec = 0;
-                capa.pitchnum = (byte)Math.Min(pp, 456);
+                capa.pitchnum = (byte)Math.Min(pp, byte.MaxValue);
                 capa.Palie = 0;
                 capa.Ziju = 0;
                 // Any alignment other than Right leaves Palie at 0.
@@ -402,7 +402,7 @@ namespace VelnoTix
                             int snc = dc.SNCount;
                             // The serial page was counted once in pp, so it is expanded into snc
                             // records. For example, pp 3 and snc 10 give 12.
-                            capa.pitchnum = (byte)Math.Min(snc + pp - 1, 456);
+                            capa.pitchnum = (byte)Math.Min(snc + pp - 1, byte.MaxValue);
                             for (int k = 0; k < snc; k++)
                             {
                                 // Setting SNIndex and calling BuildText regenerates SNText for
@@ -410,6 +410,7 @@ namespace VelnoTix
                                 dc.SNIndex = k;
                                 dc.BuildText();
                                 string sn = dc.SNText;
+                                fs = (float)dc.FontFormat.FontSize.Value;
                                 FileInf_Struct capb = default(FileInf_Struct);
                                 capb.stadr = (byte)sp;
                                 capb.hao = (byte)sp;
