@@ -350,8 +350,23 @@ namespace VelnoTix
                     {
                         var copiesToPrint = currentSetting.Copy;
                         // imageList is filled only in the fallback branch, where images are built.
-                        // When the BP or p_touch builders ran, it is still null here. Then
-                        // imageList.Count throws, and the catch below reports it as a print error.
+                        // When the BP or p_touch builders ran, it is still null here, so the images
+                        // are built now with the same checks as the fallback branch.
+                        if (imageList == null)
+                        {
+                            bool isValid;
+                            imageList = previewForm.BuildPrintImageList(out isValid);
+                            if (imageList == null || imageList.Count == 0)
+                            {
+                                MessageBox.Show(this, MultiLanguage.GetContorlText("没有可以打印的内容."), MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                return;
+                            }
+                            if (!isValid)
+                            {
+                                MessageBox.Show(this, MultiLanguage.GetContorlText("打印范围无效"), MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                return;
+                            }
+                        }
                         int currentImageIndex = 0,
                             currentCopyIndex = 0,
                             imagesToBePrinted = imageList.Count * copiesToPrint;
