@@ -62,15 +62,20 @@ namespace VelnoTix.Materials
                 // Runs on the worker thread. Append marshals each log line to the UI thread.
                 bool ok = MaterialSyncTool.Run(Append);
                 // Resetting controls and showing the message box must happen on the UI thread.
-                BeginInvoke(new Action(() =>
+                try
                 {
-                    _running = false;
-                    _btnRun.Enabled = true;
-                    MessageBox.Show(this,
-                        ok ? "同步成功。" : "同步完成，但有失败项，请看日志。",
-                        "耗材同步", MessageBoxButtons.OK,
-                        ok ? MessageBoxIcon.Information : MessageBoxIcon.Warning);
-                }));
+                    BeginInvoke(new Action(() =>
+                    {
+                        _running = false;
+                        _btnRun.Enabled = true;
+                        MessageBox.Show(this,
+                            ok ? "同步成功。" : "同步完成，但有失败项，请看日志。",
+                            "耗材同步", MessageBoxButtons.OK,
+                            ok ? MessageBoxIcon.Information : MessageBoxIcon.Warning);
+                    }));
+                }
+                catch (ObjectDisposedException) { }
+                catch (InvalidOperationException) { }
             });
             // Background, so an unfinished sync does not keep the process alive after the window
             // closes.
@@ -81,8 +86,13 @@ namespace VelnoTix.Materials
         private void Append(string line)
         {
             // BeginInvoke doesn't block the worker, and queued lines keep their order.
-            if (InvokeRequired) BeginInvoke(new Action<string>(Append), line);
-            else _log.AppendText(line + Environment.NewLine);
+            try
+            {
+                if (InvokeRequired) BeginInvoke(new Action<string>(Append), line);
+                else if (IsHandleCreated && !IsDisposed) _log.AppendText(line + Environment.NewLine);
+            }
+            catch (ObjectDisposedException) { }
+            catch (InvalidOperationException) { }
         }
     }
 }
