@@ -343,6 +343,8 @@ namespace VelnoTix.Materials
             // Run's handler.
             string resp = HttpGet(url);
             ApiResponse r = JsonConvert.DeserializeObject<ApiResponse>(resp);
+            if (r != null && r.ResultCode != 0)
+                throw new InvalidOperationException("接口返回错误: " + r.ResultCode + " " + r.ErrorMsg);
             // A null response or value gives an empty list, so the group is written with no kinds.
             if (r == null || r.ResultValue == null) return new List<ApiMaterialItem>();
             return r.ResultValue;
@@ -728,7 +730,11 @@ namespace VelnoTix.Materials
                 }
                 return true;
             }
-            catch { return false; }
+            catch
+            {
+                try { if (File.Exists(dest)) File.Delete(dest); } catch { }
+                return false;
+            }
         }
 
         private static void WriteGzip(string srcFile, string gzFile)
