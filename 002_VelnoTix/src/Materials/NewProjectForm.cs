@@ -152,7 +152,7 @@ namespace VelnoTix.Materials
         private readonly List<LabelKindVO> _diyKinds = new List<LabelKindVO>();
         private readonly List<string> _cloudTried = new List<string>();
         private readonly JsonSerializerSettings _jsonSettings = new JsonSerializerSettings
-            { TypeNameHandling = TypeNameHandling.All };
+            { TypeNameHandling = TypeNameHandling.All, SerializationBinder = new TemplateContentLoader.DrawItemBinder() };
 
         protected override void Dispose(bool disposing)
         {
@@ -1083,10 +1083,10 @@ namespace VelnoTix.Materials
                     return;
                 }
                 PrinterSerieVO ps = new PrinterSerieVO { PrinterSerie = _currentPrinter };
+                ProjectVO newPage = null;
                 try
                 {
                     // 读出原模板工程,换名后重新保存
-                    ProjectVO newPage = null;
                     string oldPath = p.Model.TemplateFilePath;
                     if (!string.IsNullOrEmpty(oldPath) && File.Exists(oldPath))
                     {
@@ -1112,7 +1112,22 @@ namespace VelnoTix.Materials
                             MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
-                catch { }
+                catch
+                {
+                    // 出错时把原来那份模板存回去
+                    p.Model.Name = oldName;
+                    try
+                    {
+                        if (newPage != null && !TemplateManager.TemplateExist(ps, p.Kind.KindName, oldName))
+                        {
+                            newPage.PageModel = p.Model;
+                            TemplateManager.AddTemplate(newPage, p.Kind.KindName, oldName);
+                        }
+                    }
+                    catch { }
+                    MessageBox.Show(this, MultiLanguage.GetContorlText("重命名失败，已保留原模板。"),
+                        MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
                 _keepKindName = p.Kind.KindName;
                 OnPrinterChanged();
             }
@@ -1406,7 +1421,7 @@ namespace VelnoTix.Materials
                         foreach (DrawItemVO item in page.Items)
                         {
                             Type t = Type.GetType(item.ClassName + ",Vellevia.Libcore");
-                            if (t == null) continue;
+                            if (t == null || !typeof(DrawObject).IsAssignableFrom(t)) continue;
                             DrawObject obj = (DrawObject)JsonConvert.DeserializeObject(item.Json, t, _jsonSettings);
                             if (obj == null) continue;
                             obj.DrawPreview(mem);
