@@ -46,8 +46,9 @@ namespace VelnoTix.Materials
                     sourceRibbon = oldDoc.DrawArea.EffectiveRibbonColor;
                 }
 
-                PaintDocument newDocument = mainForm.CreateNewDocument();
-                newDocument.MdiParent = mainForm;
+                PaintDocument newDocument = fromTemplateFile ? null : mainForm.CreateNewDocument();
+                if (newDocument != null)
+                    newDocument.MdiParent = mainForm;
 
                 if (fromTemplateFile)
                 {
@@ -189,7 +190,11 @@ namespace VelnoTix.Materials
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(MainForm.Instance, ex.Message, MultiLanguage.GetContorlText("提示"),
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private static bool IsIndustryTemplate(string templateFilePath)
