@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
 using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Utils;
@@ -18,8 +19,47 @@ namespace VelnoTix.Materials
         /// <summary>模板元素带类型信息，反序列化时按 $type 还原具体图元。</summary>
         private static readonly JsonSerializerSettings ItemJsonSettings = new JsonSerializerSettings
         {
-            TypeNameHandling = TypeNameHandling.All
+            TypeNameHandling = TypeNameHandling.All,
+            SerializationBinder = new DrawItemBinder()
         };
+
+        /// <summary>只允许还原图元库及常用集合、值类型、绘图类型和条码选项，其余类型名一律拒绝。</summary>
+        internal sealed class DrawItemBinder : ISerializationBinder
+        {
+            private readonly DefaultSerializationBinder inner = new DefaultSerializationBinder();
+
+            public Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = inner.BindToType(assemblyName, typeName);
+                if (!IsAllowed(type))
+                    throw new JsonSerializationException("Type not allowed: " + typeName);
+                return type;
+            }
+
+            public void BindToName(Type serializedType, out string assemblyName, out string typeName)
+            {
+                inner.BindToName(serializedType, out assemblyName, out typeName);
+            }
+
+            private static bool IsAllowed(Type t)
+            {
+                if (t == null) return false;
+                if (t.IsArray) return IsAllowed(t.GetElementType());
+                if (t.IsGenericType)
+                {
+                    foreach (Type arg in t.GetGenericArguments())
+                        if (!IsAllowed(arg)) return false;
+                    Type def = t.GetGenericTypeDefinition();
+                    if (def == typeof(Nullable<>) || def.Namespace == "System.Collections.Generic" || def.Namespace == "System.Collections.ObjectModel")
+                        return true;
+                }
+                return t.IsPrimitive || t.IsEnum || t.IsValueType || t == typeof(string)
+                    || t.Assembly == typeof(DrawObject).Assembly
+                    || (t.Namespace != null && t.Namespace.StartsWith("Vellevia."))
+                    || (t.Namespace != null && t.Namespace.StartsWith("System.Drawing"))
+                    || t.Assembly == typeof(ZXing.Common.EncodingOptions).Assembly || t == typeof(object);
+            }
+        }
 
         /// <summary>把模板装进目标画布；返回实际装入的对象数，失败返回 0 并经 error 说明原因。</summary>
         public static int ApplyToDrawArea(string templateFilePath, DrawArea drawArea, ProjectVO targetProject, out string error)
