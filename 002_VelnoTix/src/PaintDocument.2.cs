@@ -882,7 +882,7 @@ namespace VelnoTix
 				// The file layout is a gb2312 header string, 3 zero bytes, a 10-byte common block,
 				// one 8-byte entry for each of page_index pages, then FileBuf unchanged.
 				// ImportFileExport reads the same layout back in the same order.
-				System.IO.FileStream fs = new System.IO.FileStream(dlg.FileName, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);
+				System.IO.FileStream fs = new System.IO.FileStream(dlg.FileName, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
 				String Com0 = "Tp series printer files v1.00";
 				byte[] Buf0 = System.Text.Encoding.GetEncoding("gb2312").GetBytes(Com0);
 				fs.Write(Buf0, 0, Buf0.Length);
