@@ -36,14 +36,14 @@ namespace VelnoTix
             try
             {
                 // Raised while tabs and items change, so the page-changed handler ignores changes
-                // made here. It is cleared only after the redraw is queued.
+                // made here. It is cleared after the redraw is queued, or when the refill fails.
                 _projectPageChangedIgnoreFlag = true;
                 foreach (System.Windows.Forms.TabPage tab in tabSubPages.TabPages)
                 {
 
                     // Stops at the first tab that meets the condition, so at most one tab is
                     // selected.
-                    if (tab.Tag.Equals(pageVO.IsMultiStage) && (tab.Tag as PageVO).IsMultiStage)
+                    if (tab.Tag.Equals(pageVO) && (tab.Tag as PageVO).IsMultiStage)
                     {
                         tabSubPages.SelectedTab = tab;
                         break;
@@ -107,7 +107,7 @@ namespace VelnoTix
                                             // within the data table's row count. A value that does
                                             // not parse as a float leaves the label length
                                             // unchanged.
-                                            if (float.TryParse(d10padstage[pageVO.RowIndex].ToString(), out float stageb))
+                                            if (float.TryParse(Convert.ToString(d10padstage[pageVO.RowIndex]), out float stageb))
                                             {
                                                 // Convert.ToInt32 rounds half to even, not down. For
                                                 // example, 29.5 becomes 30, 30.5 becomes 30 and 30.6
@@ -152,7 +152,7 @@ namespace VelnoTix
                                     {
                                         if (((item as DrawBarCode) as DrawObject).IsBdExcel)
                                         {
-                                            if (float.TryParse(d10padstage[pageVO.RowIndex].ToString(), out float stageb))
+                                            if (float.TryParse(Convert.ToString(d10padstage[pageVO.RowIndex]), out float stageb))
                                             {
                                                 MainForm.Instance.paintToolbarGroupPage.AttributeValue(Convert.ToInt32(stageb));//翻译标签长度
                                             }
@@ -183,7 +183,7 @@ namespace VelnoTix
             }
             catch (Exception ex)
             {
-
+                _projectPageChangedIgnoreFlag = false;
             }
         }
 
@@ -199,7 +199,7 @@ namespace VelnoTix
                 foreach (System.Windows.Forms.TabPage tab in tabSubPages.TabPages)
                 {
 
-                    if (tab.Tag.Equals(pageVO.IsMultiStage) && (tab.Tag as PageVO).IsMultiStage)
+                    if (tab.Tag.Equals(pageVO) && (tab.Tag as PageVO).IsMultiStage)
                     {
                         tabSubPages.SelectedTab = tab;
                         break;
