@@ -284,6 +284,10 @@ namespace VelnoTix
                 }
 
                 string template = CurrentOpenedFileName;
+                if (template.EndsWith(".sef", StringComparison.OrdinalIgnoreCase))
+                {
+                    template = Path.GetFileNameWithoutExtension(template);
+                }
 
                 BuildCurrentPageVO();
 
@@ -466,14 +470,14 @@ namespace VelnoTix
                 {
                     GlobalParam.ConnectionString = ProjectVO.DataBaseMessage.DataPath;
                     GlobalParam.TableName = ProjectVO.DataBaseMessage.Sheet;
+                    if (MainForm.Instance.m_excelForm == null || MainForm.Instance.m_excelForm.IsDisposed)
+                    {
+                        MainForm.Instance.m_excelForm = new ExcelForm();
+                    }
                     if (File.Exists(ProjectVO.DataBaseMessage.DataPath))
                     {
-                        // The Excel window is created and loaded only when the data file still
-                        // exists on disk.
-                        if (MainForm.Instance.m_excelForm == null || MainForm.Instance.m_excelForm.IsDisposed)
-                        {
-                            MainForm.Instance.m_excelForm = new ExcelForm();
-                        }
+                        // The Excel window is loaded only when the data file still exists on
+                        // disk.
                         MainForm.Instance.m_excelForm.ExcelForm_Load(null, null);
                     }
                     MainForm.Instance._isOpen = true;
