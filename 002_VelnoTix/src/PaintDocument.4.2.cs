@@ -205,8 +205,9 @@ namespace VelnoTix
                     MessageBox.Show(this, ex.Message, MultiLanguage.GetContorlText("保存失败"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(this, ex.Message, MultiLanguage.GetContorlText("保存失败"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -359,7 +360,7 @@ namespace VelnoTix
                     }
                 }
                 this.ProjectVO = !string.IsNullOrEmpty(json) ? JsonConvert.DeserializeObject<ProjectVO>(json) : projectVO;
-                if (("自定义".Equals(this.ProjectVO.LabelKindName) || "DIY".Equals(this.ProjectVO.LabelKindName)) && ".sef".Equals(System.IO.Path.GetExtension(fileName)))
+                if (this.ProjectVO != null && ("自定义".Equals(this.ProjectVO.LabelKindName) || "DIY".Equals(this.ProjectVO.LabelKindName)) && ".sef".Equals(System.IO.Path.GetExtension(fileName)))
                 {
                     SaveDIYFile(this.ProjectVO);
                 }
