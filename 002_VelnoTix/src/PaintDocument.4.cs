@@ -410,9 +410,9 @@ namespace VelnoTix
 
         public bool HasEmptyPage()
         {
-            foreach (PageVO pageVO in this.tabSubPages.TabPages)
+            foreach (TabPage tabPage in this.tabSubPages.TabPages)
             {
-                if (pageVO.IsEmpty)
+                if (((PageVO)tabPage.Tag).IsEmpty)
                 {
                     return true;
                 }
