@@ -557,7 +557,7 @@ namespace VelnoTix
                     fontSize = Math.Max(fontSize, DrawArea.FontSizeOptions.Min());
                     for (int i = 0; i < PrintExcel.ColumnName.Count; i++)
                     {
-                        if (PrintExcel.ExcelData.Columns[i].ToString() == "打印份数")
+                        if (PrintExcel.ColumnName[i] == "打印份数")
                         {
                             continue;
                         }
