@@ -206,7 +206,7 @@ namespace VelnoTix
                     // first chosen column, and so on.
                     for (int columnIndex = 0; columnIndex < CloudModels.ShareMemery.PrintExcel.ColumnName.Count; columnIndex++)
                     {
-                        if (CloudModels.ShareMemery.PrintExcel.ExcelData.Columns[columnIndex].ToString() == "打印份数")
+                        if (CloudModels.ShareMemery.PrintExcel.ColumnName[columnIndex] == "打印份数")
                         {
                             continue;
                         }
@@ -497,7 +497,7 @@ namespace VelnoTix
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         /// <summary>
