@@ -556,7 +556,7 @@ namespace VelnoTix
         /// <param name="y"></param>
         public void ScrollTo(float x, float y)
         {
-            hScrollBar.Value = (int)(x / (paintBoard.Width - hScrollBar.Maximum));
+            hScrollBar.Value = (int)(x / ((float)paintBoard.Width / hScrollBar.Maximum));
             vScrollBar.Value = (int)(y / (paintBoard.Height / vScrollBar.Maximum));
             DrawArea.Location = new Point((int)-x, (int)-y);
             SynchronizationDividingRule();
