@@ -1306,12 +1306,11 @@ namespace Vellevia.LibCore
         }
 
         /// <summary>
-        /// Every top-level item of the menu strip is cast to ToolStripMenuItem by the foreach, so
-        /// another item type there throws InvalidCastException.
+        /// Only the top-level items of the menu strip that are ToolStripMenuItem are walked.
         /// </summary>
         private static void GetSetMenuStripMenuItem(MenuStrip menuStrip, string language, string oldLanguage)
         {
-            foreach (ToolStripMenuItem column in menuStrip.Items)
+            foreach (ToolStripMenuItem column in menuStrip.Items.OfType<ToolStripMenuItem>())
             {
                 string[] str = null;
                 if (column.AccessibleName != null)
@@ -1476,10 +1475,10 @@ namespace Vellevia.LibCore
                         for (int j = 0; j < toolStripButton.DropDown.Items.Count; j++)
                         {
                             // The cast uses "as", so a drop-down entry that is not a menu item
-                            // becomes null, and reading its AccessibleName then throws.
+                            // becomes null and is skipped.
                             ToolStripMenuItem menu = (toolStripButton.DropDown.Items[j] as ToolStripMenuItem);
                             str = null;
-                            if (menu.AccessibleName != null)
+                            if (menu != null && menu.AccessibleName != null)
                             {
                                 if (menu.AccessibleName.LastIndexOf("：") >= 0)
                                 {
