@@ -36,5 +36,31 @@ namespace Vellevia.Tests
                 MultiLanguage.SetDefaultLanguage(before, out _);
             }
         }
+
+        [Fact]
+        public void FormLoadedAtStartTakesTheConfiguredLanguage()
+        {
+            // At start the program sets DefaultLanguage to Chinese before any form has switched
+            // it to the configured one.
+            string before = MultiLanguage.GetDefaultLanguage();
+            string shown = MultiLanguage.DefaultLanguage;
+            try
+            {
+                using (var form = new Form())
+                {
+                    var start = new Button { Text = "开始" };
+                    form.Controls.Add(start);
+                    Assert.True(MultiLanguage.SetDefaultLanguage("English", out _));
+                    MultiLanguage.DefaultLanguage = "Chinese";
+                    Assert.True(MultiLanguage.LoadLanguage(form, MultiLanguage.DefaultLanguage, out _));
+                    Assert.Equal("Start", start.Text);
+                }
+            }
+            finally
+            {
+                MultiLanguage.SetDefaultLanguage(before, out _);
+                MultiLanguage.DefaultLanguage = shown;
+            }
+        }
     }
 }
