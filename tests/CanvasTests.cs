@@ -142,5 +142,19 @@ namespace Vellevia.Tests
                 Assert.True(middle.R > 200 && middle.G < 60 && middle.B < 60, middle.ToString());
             }
         }
+
+        [Fact]
+        public void DeletingAnEmptyPageKeepsTheSameNamedPageWithObjects()
+        {
+            var rect = new DrawRectangle(5, 6, 40, 30, Color.Black, Color.White, true, 2);
+            var project = ProjectManager.CreateNewProject(null);
+            project.Pages[0].Items.Add(new DrawItemVO { ClassName = typeof(DrawRectangle).FullName, Json = Json(rect) });
+            var empty = new PageVO(1);
+            project.Pages.Add(empty);
+
+            project.RemovePageVO(empty);
+            Assert.Single(project.Pages);
+            Assert.Single(project.Pages[0].Items);
+        }
     }
 }
