@@ -1,5 +1,7 @@
 using System.Windows.Forms;
+using Vellevia.Forms.LansaVioUI;
 using Vellevia.LibCore;
+using Vellevia.LibCore.CloudModels;
 using Xunit;
 
 namespace Vellevia.Tests
@@ -60,6 +62,32 @@ namespace Vellevia.Tests
             {
                 MultiLanguage.SetDefaultLanguage(before, out _);
                 MultiLanguage.DefaultLanguage = shown;
+            }
+        }
+
+        [Fact]
+        public void DropDownEntriesFollowTheLansaVioLanguageSwitch()
+        {
+            string before = MultiLanguage.GetDefaultLanguage();
+            string package = ShareMemery.PackageName;
+            string shown = Vellevia.LibCore.Lansavio.MultiLanguage.DefaultLanguage;
+            try
+            {
+                ShareMemery.PackageName = "LansaVio";
+                using (var form = new Form())
+                {
+                    var drop = new DropDownBtn { BtnText = "Save all files", Btns = new[] { "Save the file", "Save as Template" } };
+                    form.Controls.Add(drop);
+                    Assert.True(Vellevia.LibCore.Lansavio.MultiLanguage.SetDefaultLanguage("German", out _));
+                    Assert.True(Vellevia.LibCore.Lansavio.MultiLanguage.LoadLanguage(form, "English", out _));
+                    Assert.Equal(new[] { "Datei speichern", "Als Vorlage speichern" }, drop.Btns);
+                }
+            }
+            finally
+            {
+                ShareMemery.PackageName = package;
+                Vellevia.LibCore.Lansavio.MultiLanguage.DefaultLanguage = shown;
+                MultiLanguage.SetDefaultLanguage(before, out _);
             }
         }
     }
