@@ -42,5 +42,19 @@ namespace Vellevia.Tests
             Assert.NotNull(code.BarCodeBitmap);
             Assert.Equal("ABC-12345", Read(code.BarCodeBitmap, BarcodeFormat.CODE_128));
         }
+
+        [Fact]
+        public void UpcEDrawsItsSixDigitsWithTheCheckDigit()
+        {
+            var code = new DrawBarCode();
+            code.InitBarCode(BarcodeFormat.UPC_E);
+            code.BarcodeFormat = BarcodeFormat.UPC_E;
+            code.Content = "654321";
+            code.Bounds = new Rectangle(0, 0, 300, 120);
+            code.InitBitmap();
+            Assert.NotNull(code.BarCodeBitmap);
+            Assert.Equal("06543217", Read(code.BarCodeBitmap, BarcodeFormat.UPC_E));
+        }
+
     }
 }
