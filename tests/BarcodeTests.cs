@@ -56,5 +56,19 @@ namespace Vellevia.Tests
             Assert.Equal("06543217", Read(code.BarCodeBitmap, BarcodeFormat.UPC_E));
         }
 
+        [Fact]
+        public void QrCodeWithItsContentClearedStillPaints()
+        {
+            var code = new DrawBarCode();
+            code.InitBarCode(BarcodeFormat.QR_CODE);
+            code.BarcodeFormat = BarcodeFormat.QR_CODE;
+            code.Bounds = new Rectangle(0, 0, 200, 200);
+            code.Content = "";
+            using (var canvas = new Bitmap(220, 220))
+            using (var g = Graphics.FromImage(canvas))
+            {
+                code.Draw(g);
+            }
+        }
     }
 }
