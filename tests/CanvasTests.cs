@@ -156,5 +156,25 @@ namespace Vellevia.Tests
             Assert.Single(project.Pages);
             Assert.Single(project.Pages[0].Items);
         }
+
+        [Fact]
+        public void UndoingAMoveAfterDeleteAndAddLeavesTheOtherObjectsAlone()
+        {
+            using (var area = new DrawArea())
+            {
+                var first = new DrawRectangle(10, 10, 50, 20, Color.Black, Color.White, false, 1);
+                var second = new DrawRectangle(100, 10, 50, 20, Color.Black, Color.White, false, 1);
+                area.AddNewObject(first);
+                area.AddNewObject(second);
+                area.ActiveLayer.Graphics.UnselectAll();
+                first.Selected = true;
+                area.CommandDelete();
+                area.AddNewObject(new DrawRectangle(10, 100, 50, 20, Color.Black, Color.White, false, 1));
+                area.CommandRight();
+                area.CommandUndo();
+                Assert.Contains(area.ActiveLayer.Graphics.Items, o => o.Bounds == new RectangleF(100, 10, 50, 20));
+                Assert.Contains(area.ActiveLayer.Graphics.Items, o => o.Bounds == new RectangleF(10, 100, 50, 20));
+            }
+        }
     }
 }
