@@ -113,6 +113,23 @@ namespace Vellevia.Tests
             }
         }
         [Fact]
+        public void DeletingEveryRowOfATableKeepsOneRowToAddTo()
+        {
+            using (var area = new DrawArea())
+            {
+                var table = new DrawTable(2, 2, false);
+                table.ChangeBounds(new Rectangle(10, 10, 200, 80));
+                table.BuildCells();
+                area.AddNewObject(table);
+                table.Selected = true;
+                table.NetSelectCells(table.Bounds);
+                area.DeleteSelection();
+                Assert.Same(table, area.ActiveLayer.Graphics[0]);
+                table.CommandInsertRow();
+                Assert.Equal(2, table.RowNum);
+            }
+        }
+        [Fact]
         public void ImageKeepsItsPictureThroughSaveAndLoad()
         {
             byte[] png;
