@@ -130,6 +130,18 @@ namespace Vellevia.Tests
             }
         }
         [Fact]
+        public void OneLayerDownWithTheTopThreeSelectedKeepsEveryObject()
+        {
+            using (var area = new DrawArea())
+            {
+                for (int i = 0; i < 4; i++) area.AddNewObject(new DrawRectangle(10 * i, 10, 5, 5, Color.Black, Color.White, false, 1));
+                var items = area.ActiveLayer.Graphics.Items.ToList();
+                for (int i = 0; i < 4; i++) items[i].Selected = i > 0;
+                area.CommandZIndexBack();
+                Assert.Equal(items.OrderBy(o => o.X), area.ActiveLayer.Graphics.Items.OrderBy(o => o.X));
+            }
+        }
+        [Fact]
         public void ImageKeepsItsPictureThroughSaveAndLoad()
         {
             byte[] png;
