@@ -142,6 +142,26 @@ namespace Vellevia.Tests
             }
         }
         [Fact]
+        public void TagMarkOutlineCoversTheDrawnMark()
+        {
+            var source = new System.Drawing.Drawing2D.GraphicsPath();
+            source.AddRectangle(new RectangleF(5, 5, 20, 20));
+            var mark = new DrawTagMark(source.PathData);
+            mark.Bounds = new RectangleF(0, 0, 100, 50);
+            mark.PreviewFlag = true;
+            using (var canvas = new Bitmap(120, 80))
+            using (var g = Graphics.FromImage(canvas))
+            {
+                g.Clear(Color.White);
+                mark.Draw(g);
+                int left = Enumerable.Range(0, 120).First(x => Enumerable.Range(0, 80).Any(y => canvas.GetPixel(x, y).R < 128));
+                int right = Enumerable.Range(0, 120).Last(x => Enumerable.Range(0, 80).Any(y => canvas.GetPixel(x, y).R < 128));
+                RectangleF outline = mark.GetGraphicsPath().GetBounds();
+                Assert.InRange(outline.Left, left - 1, left + 1);
+                Assert.InRange(outline.Right, right, right + 2);
+            }
+        }
+        [Fact]
         public void ImageKeepsItsPictureThroughSaveAndLoad()
         {
             byte[] png;
