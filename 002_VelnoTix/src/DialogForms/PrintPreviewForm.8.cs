@@ -544,7 +544,7 @@ namespace VelnoTix.DialogForms
         {
             for (int i = 0; i < _currentPageGraphics.Count; i++)
             {
-                if (_currentPageGraphics[i] != null)
+                if (_currentPageGraphics[i] != null && _currentPageGraphics[i].Equals(dsn))
                 {
                     _currentPageGraphics[i] = dsn;
                     return;
