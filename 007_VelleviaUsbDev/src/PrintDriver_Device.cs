@@ -1683,7 +1683,7 @@ namespace Vellevia.UsbDev
         {
             for (int i = 0; i < _currentPageGraphics.Count; i++)
             {
-                if (null != _currentPageGraphics[i])
+                if (null != _currentPageGraphics[i] && _currentPageGraphics[i].Equals(dsn))
                 {
                     _currentPageGraphics[i] = dsn;
                     break;
