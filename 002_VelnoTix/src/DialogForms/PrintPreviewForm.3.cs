@@ -39,7 +39,7 @@ namespace VelnoTix.DialogForms
         /// <returns></returns>
         public List<Image> BuildPrintImageList(out bool _IsTrue, RibLabColor color = RibLabColor.Black)
         {
-            // _IsTrue starts true; only the page-range path can change it.
+            // _IsTrue starts true; the page-range path or a swallowed exception can clear it.
             _IsTrue = true;
             List<Image> printImageList = new List<Image>();
             try
@@ -950,14 +950,15 @@ namespace VelnoTix.DialogForms
 
                 return printImageList;
             }
-            catch { }
+            catch { _IsTrue = false; }
             finally
             {
                 // Cleared on every exit, including exceptions, so later code never sees the flag
                 // left on by this build.
                 ShareMemery.PreviewFlag = false;
             }
-            // Reached after a swallowed exception; the images built before it are returned.
+            // Reached after a swallowed exception; the images built before it are returned, and
+            // _IsTrue is false so they are not printed.
             return printImageList;
         }
 
