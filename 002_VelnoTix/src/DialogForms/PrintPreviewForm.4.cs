@@ -922,8 +922,8 @@ namespace VelnoTix.DialogForms
                                         dr[i] = ShareMemery.PrintExcel.ExcelData.Columns[i].ColumnName;
                                     }
 
-                                    if (ShareMemery.PrintExcel.ExcelData.Rows[0][0] == dr[0] &&
-                                        ShareMemery.PrintExcel.ExcelData.Rows[0][ShareMemery.PrintExcel.ExcelData.Columns.Count - 1] == dr[ShareMemery.PrintExcel.ExcelData.Columns.Count - 1])
+                                    if (object.Equals(ShareMemery.PrintExcel.ExcelData.Rows[0][0], dr[0]) &&
+                                        object.Equals(ShareMemery.PrintExcel.ExcelData.Rows[0][ShareMemery.PrintExcel.ExcelData.Columns.Count - 1], dr[ShareMemery.PrintExcel.ExcelData.Columns.Count - 1]))
                                     {
                                         //如果第一行数据和特别添加的需要增加的第一行完全一样，则不需要添加
                                     }
@@ -1127,8 +1127,8 @@ namespace VelnoTix.DialogForms
                                 dr[i] = ShareMemery.PrintExcel.ExcelData.Columns[i].ColumnName;
                             }
 
-                            if (ShareMemery.PrintExcel.ExcelData.Rows[0][0] == dr[0] &&
-                                ShareMemery.PrintExcel.ExcelData.Rows[0][ShareMemery.PrintExcel.ExcelData.Columns.Count - 1] == dr[ShareMemery.PrintExcel.ExcelData.Columns.Count - 1])
+                            if (object.Equals(ShareMemery.PrintExcel.ExcelData.Rows[0][0], dr[0]) &&
+                                object.Equals(ShareMemery.PrintExcel.ExcelData.Rows[0][ShareMemery.PrintExcel.ExcelData.Columns.Count - 1], dr[ShareMemery.PrintExcel.ExcelData.Columns.Count - 1]))
                             {
                                 //如果第一行数据和特别添加的需要增加的第一行完全一样，则不需要添加
                             }
