@@ -894,8 +894,9 @@ namespace VelnoTix.DialogForms
                                     Dictionary<int, bool> temp2 = GetRangeCustomDic(settings.ExcelPrintRange, false);
                                     int[] excelRowSelects = new int[temp2.Count];
                                     temp2.Keys.CopyTo(excelRowSelects, 0);
-                                    // start and end are the first and last keys in the
-                                    // dictionary's enumeration order, each raised by one to match
+                                    Array.Sort(excelRowSelects);
+                                    // start and end are the smallest and largest keys, each
+                                    // raised by one to match
                                     // table indices once the header row sits at index 0. Keys
                                     // {2,3,5} give start 3 and end 6.
                                     start = excelRowSelects[0] + 1;
@@ -1111,6 +1112,7 @@ namespace VelnoTix.DialogForms
                                 Dictionary<int, bool> temp2 = GetRangeCustomDic(settings.ExcelPrintRange, false);
                                 int[] excelRowSelects = new int[temp2.Count];
                                 temp2.Keys.CopyTo(excelRowSelects, 0);
+                                Array.Sort(excelRowSelects);
                                 start = excelRowSelects[0] + 1;
 
                                 end = Math.Max(excelRowSelects[temp2.Count - 1] + 1, start);
