@@ -113,6 +113,26 @@ namespace Vellevia.Tests
             main.Form.SystemPrintDevice = "";
         }
 
+        [Fact]
+        public void CurrentPagePrintedTwiceHasATapeLengthForEachLabel()
+        {
+            var document = main.OpenCopy(out _);
+            document.DrawArea.AddNewDrawText(new Rectangle(20, 20, 300, 40), "TWICE");
+            document.BuildCurrentPageVO();
+            document.ProjectVO.Pages[document.ProjectVO.OpenedPageIndex].PageCopy = 2;
+            string range = PrintSettingsForm.CurrentSettings.PageRange;
+            PrintSettingsForm.CurrentSettings.PageRange = "#";
+            try
+            {
+                using (var preview = new PrintPreviewForm(document.ProjectVO))
+                {
+                    Assert.Equal(2, preview.BuildPrintImageList(out _).Count);
+                    Assert.Equal(2, preview.PageTapLengths.Count);
+                }
+            }
+            finally { PrintSettingsForm.CurrentSettings.PageRange = range; }
+        }
+
         /// <summary>
         /// A KP printer on loopback: answers each command frame (C0 40 ..) with 64 bytes whose status
         /// says "printing" from start print (13) until the label ending the job (flag 08) is printed,
