@@ -133,6 +133,26 @@ namespace Vellevia.Tests
             finally { PrintSettingsForm.CurrentSettings.PageRange = range; }
         }
 
+        [Fact]
+        public void SavedNoCutStaysNoCutWhenPrintSettingsAreSavedAgain()
+        {
+            void Save(string cut)
+            {
+                using (var form = SettingsForm())
+                {
+                    if (cut != null) ((RadioButton)Field(form, cut)).Checked = true;
+                    Call(form, "SaveSettings");
+                }
+            }
+            try
+            {
+                Save("rbCut2");
+                Save(null);
+                Assert.Equal(CutType.CUT_NONE, PrintSettingsForm.CurrentSettings.CutType);
+            }
+            finally { Save("rbCut0"); }
+        }
+
         /// <summary>
         /// A KP printer on loopback: answers each command frame (C0 40 ..) with 64 bytes whose status
         /// says "printing" from start print (13) until the label ending the job (flag 08) is printed,
