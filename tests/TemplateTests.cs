@@ -1,7 +1,12 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using Newtonsoft.Json;
 using Vellevia.LibCore.Utils;
+using VelnoTix.DialogForms;
 using Xunit;
+using static Vellevia.Tests.Reflect;
 
 namespace Vellevia.Tests
 {
@@ -26,6 +31,47 @@ namespace Vellevia.Tests
             TemplateManager.DeleteTemplate(series, folder, "Bin label");
             Assert.Empty(TemplateManager.GetTemplateKinds(series).Single(k => k.KindName == folder).PageModels);
             TemplateManager.DeleteTemplateFolder(series, folder);
+        }
+    }
+
+    [Collection("MainWindow")]
+    public class TemplateMoveTests
+    {
+        public TemplateMoveTests(MainWindowFixture main) { }
+
+        [Fact]
+        public void TemplateMovedToAnotherFolderKeepsItsLabel()
+        {
+            var series = new PrinterSerieVO { PrinterSerie = PrinterSeries.MP };
+            var kind = PrinterManager.GetLabelKinds(series, false).First();
+            var project = ProjectManager.CreateNewProject(series, kind, kind.PageModels[0]);
+            project.Pages[0].Items.Add(new DrawItemVO { ClassName = "Vellevia.LibCore.DrawObjects.DrawText", Json = "{}" });
+            string from = "Shelves " + Guid.NewGuid().ToString("N"), to = "Bins " + Guid.NewGuid().ToString("N");
+            TemplateManager.AddTemplateFolder(series, from);
+            TemplateManager.AddTemplateFolder(series, to);
+            try
+            {
+                TemplateManager.AddTemplate(project, from, "Bin label");
+                var kinds = TemplateManager.GetTemplateKinds(series);
+                using (var form = new ProjectOperationForm { CurrentPrinter = PrinterSeries.MP })
+                {
+                    typeof(ProjectOperationForm).GetField("_selectedKindVO", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .SetValue(form, kinds.Single(k => k.KindName == from));
+                    foreach (var name in new[] { "lvLabelKinds", "lvLabelModels" })
+                        ((ListView)Field(form, name)).CreateControl();
+                    ((ListView)Field(form, "lvLabelKinds")).Items.Add(from).Selected = true;
+                    ((ListView)Field(form, "lvLabelModels")).Items.Add(new ListViewItem("Bin label") { Tag = kinds.Single(k => k.KindName == from).PageModels.Single() }).Selected = true;
+                    Call(form, "MoveItemMenu_Click", new ToolStripMenuItem { Tag = kinds.Single(k => k.KindName == to) }, EventArgs.Empty);
+                }
+                var moved = TemplateManager.GetTemplateKinds(series).Single(k => k.KindName == to).PageModels.Single();
+                var saved = JsonConvert.DeserializeObject<ProjectVO>(File.ReadAllText(moved.TemplateFilePath));
+                Assert.Single(saved.Pages.Single().Items);
+            }
+            finally
+            {
+                TemplateManager.DeleteTemplateFolder(series, from);
+                TemplateManager.DeleteTemplateFolder(series, to);
+            }
         }
     }
 }
