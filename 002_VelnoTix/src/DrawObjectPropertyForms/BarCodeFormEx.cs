@@ -96,6 +96,20 @@ namespace VelnoTix.DrawObjectPropertyForms
         /// does not clear tbContent.
         /// </summary>
         private bool _bInit = true;
+        /// <summary>
+        /// Group positions before the first matrix-code layout change, restored for linear codes.
+        /// </summary>
+        private bool _layoutSaved = false;
+        private Point _locationPos, _sizePos, _rotatePos;
+
+        private void SaveGroupLayout()
+        {
+            if (_layoutSaved) return;
+            _layoutSaved = true;
+            _locationPos = grbLocation.Location;
+            _sizePos = grbSize.Location;
+            _rotatePos = grbRotate.Location;
+        }
 
         /// <summary>
         /// -1 means no column is chosen. Every reader checks for &gt;= 0 before indexing rows.
@@ -1326,6 +1340,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 case 33:
                 case 34:
                 case 35:
+                    SaveGroupLayout();
                     grbReading.Visible = false;
                     grbLocation.Location = new Point(9, 15);
                     // Each group sits 4 px below the previous one.
@@ -3246,10 +3261,20 @@ namespace VelnoTix.DrawObjectPropertyForms
                         case 33:
                         case 34:
                         case 35:
+                            SaveGroupLayout();
                             grbReading.Visible = false;
                             grbLocation.Location = new Point(9, 15);
                             grbSize.Location = new Point(9, grbLocation.Height + 4 + 15);
                             grbRotate.Location = new Point(9, grbSize.Location.Y + grbSize.Height + 4);
+                            break;
+                        default:
+                            if (_layoutSaved)
+                            {
+                                grbReading.Visible = true;
+                                grbLocation.Location = _locationPos;
+                                grbSize.Location = _sizePos;
+                                grbRotate.Location = _rotatePos;
+                            }
                             break;
                     }
 
