@@ -75,8 +75,8 @@ namespace VelnoTix.DrawObjectPropertyForms
                 }
                 else
                 {
-                    tabWidth.Value = (decimal)(DrawObject.Bounds.Width / MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI);
-                    tabHeight.Value = (decimal)(DrawObject.Bounds.Height / MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI);
+                    tabWidth.Value = Math.Max(tabWidth.Minimum, Math.Min(tabWidth.Maximum, (decimal)(DrawObject.Bounds.Width / MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI)));
+                    tabHeight.Value = Math.Max(tabHeight.Minimum, Math.Min(tabHeight.Maximum, (decimal)(DrawObject.Bounds.Height / MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI)));
                 }
             }
 
