@@ -193,9 +193,14 @@ namespace VelnoTix
             {
                 // The resource key follows the designer naming: position 0 reads
                 // "listView1.Items", any other position n reads "listView1.Items" + n, e.g.
-                // position 3 reads "listView1.Items3". The number is the item's current position
-                // in the visible list, not its place in itemsAll.
-                string p = tsmi.Index == 0 ? "" : tsmi.Index.ToString();
+                // position 3 reads "listView1.Items3". The number is the item's place in itemsAll,
+                // whatever InitMenu filtered out of the visible list.
+                int index = itemsAll.IndexOf(tsmi);
+                if (index < 0)
+                {
+                    continue;
+                }
+                string p = index == 0 ? "" : index.ToString();
                 ListViewItem n = resources.GetObject("listView1.Items" + p) as ListViewItem;
                 // Items with no resource entry for their position keep their current text.
                 if (n == null)
@@ -611,6 +616,7 @@ namespace VelnoTix
                             // A selected table is deselected first. If the label holds any table,
                             // the plain text tool is armed and the MainForm text insert is
                             // skipped.
+                            if (DrawArea == null) break;
                             if (MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.FirstSelectionObject is DrawTable)
                                 MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.UnselectAll();
                             for (int i = 0; i < MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.items.Count; i++)
@@ -657,6 +663,7 @@ namespace VelnoTix
                             MainForm.Instance.DoScreenShot();
                             break;
                         case "_32x32_Table.png":
+                            if (DrawArea == null) break;
                             TableForm tableForm = new TableForm();
                             if (tableForm.ShowDialog(this) == DialogResult.OK)
                             {
@@ -665,10 +672,10 @@ namespace VelnoTix
                             }
                             break;
                         case "_32x32_Line.png":
-                            this.DrawArea.ActiveTool = this.DrawArea.ToolLine;
+                            if (DrawArea != null) this.DrawArea.ActiveTool = this.DrawArea.ToolLine;
                             break;
                         case "_32x32_Curve.png":
-                            this.DrawArea.ActiveTool = this.DrawArea.ToolCurve;
+                            if (DrawArea != null) this.DrawArea.ActiveTool = this.DrawArea.ToolCurve;
                             break;
                         case "_32x32_Name.png":
                             MainForm.Instance.tsmImportImages_Click(sender, null);
