@@ -49,5 +49,15 @@ namespace Vellevia.Tests
                 MultiLanguage.SetDefaultLanguage(saved, out _);
             }
         }
+
+        /// <summary>The palette hides some of its designer items; the rest keep their own labels when the language menu relabels them.</summary>
+        [Fact]
+        public void LanguageMenuLeavesEachPaletteItemItsOwnLabel()
+        {
+            var palette = Field<ListView>(LeftSideToolForm.Instance, "listView1").Items.Cast<ListViewItem>();
+            main.MenuItem("ToolStripMenuItemLanguageZh").PerformClick();
+            Assert.Equal("装饰框", palette.Single(i => i.ImageKey == "_32x32_DecorativeFrame.png").Text);
+            Assert.Equal("线条", palette.Single(i => i.ImageKey == "_32x32_Line.png").Text);
+        }
     }
 }
