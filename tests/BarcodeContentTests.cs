@@ -170,6 +170,26 @@ namespace Vellevia.Tests
         }
 
         [Fact]
+        public void UprightBarcodeSavedAfterATurnedOneKeepsItsWidthAndHeight()
+        {
+            var document = main.OpenCopy(out _);
+            Work(main.MenuItem("tsmInsertBarcode").PerformClick, Barcode("CODE128", form =>
+            {
+                SetContent(form, "TURNED1");
+                Place(form, 2, 2, 45, 20);
+                Field<RadioButton>(form, "rdb90").Checked = true;
+            }));
+            Work(main.MenuItem("tsmInsertBarcode").PerformClick, Barcode("CODE128", form =>
+            {
+                SetContent(form, "UPRIGHT2");
+                Place(form, 2, 30, 45, 20);
+            }));
+            var upright = document.DrawArea.ActiveLayer.Graphics.Items.OfType<DrawBarCode>().Single(b => b.Content == "UPRIGHT2");
+            Assert.Equal(45 * document.DrawArea.DPI, upright.Bounds.Width, 0);
+            Assert.Equal(20 * document.DrawArea.DPI, upright.Bounds.Height, 0);
+        }
+
+        [Fact]
         public void BarcodeBoundToAnExcelColumnPrintsOneLabelPerRow()
         {
             var document = main.OpenCopy(out _);
