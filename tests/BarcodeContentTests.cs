@@ -190,6 +190,21 @@ namespace Vellevia.Tests
         }
 
         [Fact]
+        public void LetterSerialOfTwoLettersIsRefusedWithItsMessage()
+        {
+            var document = main.OpenCopy(out _);
+            var messages = Work(main.MenuItem("tsmInsertBarcode").PerformClick, Barcode("CODE128", form =>
+            {
+                Field<ComboBox>(form, "ndsCmbType").SelectedItem = "序号";
+                Field<ComboBox>(form, "ndsCmbSerialStyle").SelectedItem = "大写字母(A - Z)";
+                Field<TextBox>(form, "ndsTxtSerialStart").Text = "AB";
+                Field<TextBox>(form, "ndsTxtSerialEnd").Text = "AD";
+            }));
+            Assert.Equal(new[] { "起始值不在范围内" }, messages);
+            Assert.Empty(document.DrawArea.ActiveLayer.Graphics.Items.OfType<DrawBarCode>());
+        }
+
+        [Fact]
         public void BarcodeBoundToAnExcelColumnPrintsOneLabelPerRow()
         {
             var document = main.OpenCopy(out _);
