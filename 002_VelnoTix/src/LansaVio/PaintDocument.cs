@@ -855,7 +855,7 @@ namespace VelnoTix.LansaVio
 
         public PageVO CopyNewSubPage(int pageIndex)
         {
-            PageVO thisPageVO = lvPagesPreview.FocusedItem.Tag as PageVO;
+            PageVO thisPageVO = CurrentPageVO;
             ModifyFlag = true;
             PageVO copyPageVO = this.ProjectVO.InsertNewPageVO(pageIndex);
             List<DrawItemVO> itemVOs = new List<DrawItemVO>();
