@@ -35,13 +35,13 @@ namespace VelnoTix
             // exception is caught and ignored without notice.
             try
             {
-                // The flag stays set for the whole refresh and is cleared only at the end of the
-                // try block.
+                // The flag stays set for the whole refresh and is cleared at the end of the try
+                // block, or when the refresh fails.
                 this._projectPageChangedIgnoreFlag = true;
 
                 foreach (TabPage tab in tabSubPages.TabPages)
                 {
-                    if (tab.Tag.Equals(pageVO.IsMultiStage) && (tab.Tag as PageVO).IsMultiStage)
+                    if (tab.Tag.Equals(pageVO) && (tab.Tag as PageVO).IsMultiStage)
                     {
 
                         tabSubPages.SelectedTab = tab;
@@ -125,7 +125,7 @@ namespace VelnoTix
                                             // rounded to the nearest whole number with halves
                                             // going to the even side: 12.5 gives 12, 13.5 gives
                                             // 14, 12.6 gives 13.
-                                            if (float.TryParse(ObjectLength[pageVO.RowIndex].ToString(), out float Length))
+                                            if (float.TryParse(Convert.ToString(ObjectLength[pageVO.RowIndex]), out float Length))
                                             {
                                                 MainForm.Instance.paintToolbarGroupPage.AttributeValue(
                                                       Convert.ToInt32(Length));
@@ -180,7 +180,7 @@ namespace VelnoTix
                                         if ((item as DrawBarCode).IsBdExcel)
                                         {
 
-                                            if (float.TryParse(ObjectLength[pageVO.RowIndex].ToString(), out float Length))
+                                            if (float.TryParse(Convert.ToString(ObjectLength[pageVO.RowIndex]), out float Length))
                                             {
                                                 MainForm.Instance.paintToolbarGroupPage.AttributeValue(
                                                     Convert.ToInt32(Length));
@@ -218,6 +218,7 @@ namespace VelnoTix
             }
             catch (Exception ee)
             {
+                this._projectPageChangedIgnoreFlag = false;
             }
         }
 
@@ -232,7 +233,7 @@ namespace VelnoTix
 
                 foreach (TabPage tab in tabSubPages.TabPages)
                 {
-                    if (tab.Tag.Equals(pageVO.IsMultiStage) && (tab.Tag as PageVO).IsMultiStage)
+                    if (tab.Tag.Equals(pageVO) && (tab.Tag as PageVO).IsMultiStage)
                     {
 
                         tabSubPages.SelectedTab = tab;
