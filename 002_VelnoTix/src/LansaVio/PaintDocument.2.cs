@@ -697,6 +697,10 @@ namespace VelnoTix.LansaVio
                     }
                 }
                 string fileName = CurrentOpenedFileName;
+                if (fileName.EndsWith(".sef", StringComparison.OrdinalIgnoreCase))
+                {
+                    fileName = Path.GetFileNameWithoutExtension(fileName);
+                }
                 var pageVO = BuildCurrentPageVO();
                 if (pageVO == null)
                     return;
