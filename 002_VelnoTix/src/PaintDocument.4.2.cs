@@ -230,6 +230,10 @@ namespace VelnoTix
                 }
 
                 string fileName = CurrentOpenedFileName;
+                if (fileName.EndsWith(".sef", StringComparison.OrdinalIgnoreCase))
+                {
+                    fileName = Path.GetFileNameWithoutExtension(fileName);
+                }
                 this.BuildCurrentPageVO();
                 this.ProjectVO.PageModel = this.DrawArea.PageModel.Clone();
                 this.ProjectVO.PageModel.ModelJson = this.DrawArea.GetModelJson();
