@@ -252,9 +252,9 @@ namespace VelnoTix
         {
             // This returns true at the first empty page and false when there are no tab pages at
             // all.
-            foreach (PageVO page in tabSubPages.TabPages)
+            foreach (TabPage page in tabSubPages.TabPages)
             {
-                if (page.IsEmpty)
+                if (((PageVO)page.Tag).IsEmpty)
                 {
                     return true;
                 }
