@@ -79,6 +79,30 @@ namespace Vellevia.Tests
         }
 
         [Fact]
+        public void ExcelTabLeavesTheCopiesColumnOffTheLabel()
+        {
+            main.OpenCopy(out _);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(file, "Name,打印份数\nApple,2\nBanana,1\n", System.Text.Encoding.UTF8);
+            GlobalParam.ConnectionString = file;
+            GlobalParam.Category = DBCategory.EXCEL;
+            GlobalParam.FirstIsTitle = true;
+            ShareMemery.PrintExcel = new PrintExcelModel();
+            if (main.Form.m_excelForm.IsDisposed) main.Form.m_excelForm = new ExcelForm();
+            var tab = main.Form.m_excelForm;
+            tab.mainDataTable = null;
+            tab.IsSaveExcel = false;
+            tab.ExcelForm_Load(null, EventArgs.Empty);
+            // Both data columns ticked: the copies column ("打印份数") sets how often a row prints and is never label text.
+            foreach (int column in new[] { 1, 2 })
+                Call(tab, "Dgv_ColumnHeaderMouseClick", null, new DataGridViewCellMouseEventArgs(column, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            Field<Button>(tab, "btnImportText").PerformClick();
+
+            Assert.Equal("Apple", Texts().Single().Text.TrimEnd((char)0));
+            File.Delete(file);
+        }
+
+        [Fact]
         public void DatabaseWindowPastesTheChosenRowsTwoColumnsAsText()
         {
             main.OpenCopy(out _);
