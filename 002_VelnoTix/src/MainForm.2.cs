@@ -163,8 +163,8 @@ namespace VelnoTix
             updateLabel = new UpdateLabel(UpdateLabelMethod);
             // These title and icon branches run after ApplyConfig and override it. The last
             // matching branch wins, so a non-empty Environment with AppConfig overrides both
-            // package names. Icons here are loaded from the startup folder and throw if the file
-            // is missing.
+            // package names. The package icons are loaded from the startup folder and throw if
+            // the file is missing; a configured icon that is missing keeps the current icon.
             if (Vellevia.LibCore.CloudModels.ShareMemery.PackageName_ZalterioEditor.Equals(Vellevia.LibCore.CloudModels.ShareMemery.PackageName))
             {
                 //加载Icon图标
@@ -182,8 +182,17 @@ namespace VelnoTix
             if (!string.IsNullOrEmpty(Vellevia.LibCore.CloudModels.ShareMemery.Environment) && Vellevia.LibCore.CloudModels.ShareMemery.AppConfig != null)
             {
                 //加载Icon图标
-                Icon myicon = new Icon(Application.StartupPath + "\\" + Vellevia.LibCore.CloudModels.ShareMemery.AppConfig.IcoPath);
-                this.Icon = myicon;
+                string icoFile = Path.Combine(Application.StartupPath, Vellevia.LibCore.CloudModels.ShareMemery.AppConfig.IcoPath ?? "");
+                if (File.Exists(icoFile))
+                {
+                    try
+                    {
+                        this.Icon = new Icon(icoFile);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
                 this.Text = Vellevia.LibCore.CloudModels.ShareMemery.AppConfig.ProgramName;
             }
             Vellevia.LibCore.CloudModels.ShareMemery.NetWorkIP = GetAppSettingValue("NetWorkIP");
@@ -743,6 +752,14 @@ namespace VelnoTix
                     string ldevpath = devpaths.FirstOrDefault();
                     Vellevia.LibCore.Utils.PrinterSeries dpprinterSeries = UsbCtrlFunc.GetPrinterSeries(ldevpath);
                     DevPath = ldevpath;
+                    // A newly attached printer of another series is checked again, so its own
+                    // settings apply at once.
+                    if (dpprinterSeries != _currentPrinter && dpprinterSeries != PrinterSeries.Type_Unknown)
+                    {
+                        _currentPrinter = dpprinterSeries;
+                        GetDeviceName();
+                        return;
+                    }
                     _currentPrinter = dpprinterSeries;
                     if (_currentPrinter == PrinterSeries.Type_TP2_DPI_300 || _currentPrinter == PrinterSeries.Type_TP2_DPI_200
                         || _currentPrinter == PrinterSeries.Type_BS || _currentPrinter == PrinterSeries.Type_BS1
