@@ -152,10 +152,17 @@ namespace VelnoTix
                     // The values filled in by IsXMJX are passed on to select the label kinds for
                     // this device.
                     var pagess = PrinterManager.GetLabelKinds(new PrinterSerieVO() { PrinterSerie = _currentPrinter }, false, s, ss, list);
-                    // Null kinds are dropped so that index 0 is a real kind; an empty list would
-                    // still fail at pagess[0].
+                    // Null kinds are dropped so that index 0 is a real kind; without a kind or a
+                    // page model the default template is opened.
                     pagess = pagess?.Where(g => g != null).ToList();
-                    OpenFile("", ProjectManager.CreateNewProject(new PrinterSerieVO() { PrinterSerie = _currentPrinter }, pagess[0], pagess[0].PageModels[0]));
+                    if (pagess != null && pagess.Count > 0 && pagess[0].PageModels != null && pagess[0].PageModels.Count > 0)
+                    {
+                        OpenFile("", ProjectManager.CreateNewProject(new PrinterSerieVO() { PrinterSerie = _currentPrinter }, pagess[0], pagess[0].PageModels[0]));
+                    }
+                    else
+                    {
+                        OpenFile(Application.StartupPath + @"\templates\System\" + "TP" + "\\default.sef");
+                    }
                 }
                 else if (ShareMemery.PackageName.Equals(ShareMemery.PackageName_TalvalixEditor))
                 {
