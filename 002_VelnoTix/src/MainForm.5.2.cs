@@ -151,8 +151,8 @@ namespace VelnoTix
                 {
                     string[] array1 = { "118032", "118033", "118034", "118035", "118036" ,
 						"118114","118115","7152","7153"};
-                    // This runs after the layout branches above, so the frames already added there
-                    // stay and two more half-size frames are added. It applies only to these
+                    // This runs after the layout branches above: the frame added there moves to
+                    // the first half and a clone fills the second. It applies only to these
                     // printer series combined with one of these page model IDs.
                     if (array1.Contains(drawarea.PageModel.ID))
                     {
@@ -183,8 +183,8 @@ namespace VelnoTix
 									}
 									else
 									{
+										// The frame is already on the page; it is only moved.
 										drawFrame.ChangeBounds(rf);
-										drawarea.AddNewObject(drawFrame);
 									}
 								}
 								drawarea.items[drawarea.items.Count - 1].Selected = true;
@@ -208,8 +208,8 @@ namespace VelnoTix
 									}
 									else
 									{
+										// The frame is already on the page; it is only moved.
 										drawFrame.ChangeBounds(rf);
-										drawarea.AddNewObject(drawFrame);
 									}
 								}
 								drawarea.items[drawarea.items.Count - 1].Selected = true;
