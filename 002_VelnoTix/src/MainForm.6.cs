@@ -59,7 +59,16 @@ namespace VelnoTix
                 string path = ofdChooseImage.FileName;
 
                 //启用Image方法打开jpg或png文件
-                Image image = Image.FromFile(path);
+                Image image;
+                try
+                {
+                    image = Image.FromFile(path);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show(this, MultiLanguage.GetContorlText("导入图片异常"));
+                    return;
+                }
                 // Only images larger than the printable area are shrunk, keeping the aspect ratio.
                 // For example, 800x300 in a 400x200 area gives s = min(0.5, 0.667) = 0.5, so
                 // 400x150. Sizes are truncated to whole pixels.
