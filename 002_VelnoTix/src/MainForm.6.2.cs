@@ -401,8 +401,12 @@ namespace VelnoTix
                                 BeginInvoke(updateFirmware, new object[] { b, message });
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            if (updateFirmware != null && IsHandleCreated)
+                            {
+                                BeginInvoke(updateFirmware, new object[] { false, ex.Message });
+                            }
                         }
                         finally
                         {
