@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using NPOI.XSSF.UserModel;
+using Vellevia.LibCore;
 using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Enums;
@@ -135,6 +136,45 @@ namespace Vellevia.Tests
             // A second paste, with the first one's text on the label, still finds the window's table.
             PasteRow(0);
             Assert.Contains(Texts(), t => t.Text.TrimEnd((char)0) == "AppleRed");
+            File.Delete(file);
+        }
+
+        /// <summary>File > Import Excel outside the Chinese UI, as a table with the title row and one column left unticked: each ticked header sits beside its value.</summary>
+        [Fact]
+        public void ImportedTableKeepsEachTickedHeaderBesideItsValue()
+        {
+            main.OpenCopy(out _);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
+            var book = new XSSFWorkbook();
+            var sheet = book.CreateSheet("Goods");
+            string[][] rows = { new[] { "Name", "Color", "Size", "Price" }, new[] { "Apple", "Red", "S", "3" } };
+            for (int r = 0; r < rows.Length; r++)
+                for (int c = 0; c < 4; c++) (sheet.GetRow(r) ?? sheet.CreateRow(r)).CreateCell(c).SetCellValue(rows[r][c]);
+            using (var stream = File.Create(file)) book.Write(stream);
+            string language = MultiLanguage.DefaultLanguage;
+            var picker = Field(main.Form, "openFileDialog1");
+            try
+            {
+                MultiLanguage.DefaultLanguage = "English";
+                using (Answer(f => f.GetType().Name == "DialogForm", f =>
+                {
+                    Field<ComboBox>(picker, "fileNameComboBox").Text = file;
+                    Field<Button>(picker, "openSaveButton").PerformClick();
+                }))
+                using (Answer(f => f is ImportDataForm, f =>
+                {
+                    Field<CheckBox>(f, "cbFirstRowAsTitle").Checked = true;
+                    Field<CheckBox>(f, "cbInsertTable").Checked = true;
+                    Field<ListView>(f, "lvHeaders").Items[1].Checked = false;
+                    Field<Button>(f, "btnOK").PerformClick();
+                }))
+                    main.Form.tsmImportExcel_Click(null, EventArgs.Empty);
+            }
+            finally { MultiLanguage.DefaultLanguage = language; }
+
+            var table = main.Form.CurrentActivatedPaintDocument.DrawArea.ActiveLayer.Graphics.Items.OfType<DrawTable>().Single();
+            Assert.Equal(new[] { "Name", "Apple", "Size", "S", "Price", "3" },
+                new[] { "0-0", "0-1", "1-0", "1-1", "2-0", "2-1" }.Select(k => table.Cells[k].DrawText.Text.TrimEnd((char)0)));
             File.Delete(file);
         }
 
