@@ -256,9 +256,6 @@ namespace VelnoTix
                             {
                                 if (!frm.lvHeaders.Items[j].Checked)
                                 {
-                                    // Skipping an unchecked column trims any line break that
-                                    // follows the previous value.
-                                    text = text.TrimEnd("\n".ToCharArray());
                                     continue;
                                 }
 
