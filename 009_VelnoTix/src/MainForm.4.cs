@@ -139,7 +139,7 @@ namespace VelnoTix
             // is image-only mode.
             tsbmodeprofessional.Checked = true;
             tsbmodenamebitmap.Checked = false;
-            CurrentActivatedPaintDocument.Model = 0;
+            if (CurrentActivatedPaintDocument != null) CurrentActivatedPaintDocument.Model = 0;
         }
 
         /// <summary>
@@ -164,7 +164,7 @@ namespace VelnoTix
         {
             tsbmodeprofessional.Checked = false;
             tsbmodenamebitmap.Checked = true;
-            CurrentActivatedPaintDocument.Model = 1;
+            if (CurrentActivatedPaintDocument != null) CurrentActivatedPaintDocument.Model = 1;
         }
 
         /// <summary>
