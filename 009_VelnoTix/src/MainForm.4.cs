@@ -352,7 +352,8 @@ namespace VelnoTix
                 if (_currentPrinter == PrinterSeries.D1152 || _currentPrinter == PrinterSeries.D1153 || _currentPrinter == PrinterSeries.SK230 || _currentPrinter == PrinterSeries.D1151)
                 {
                     // Only these page model IDs get the extra two-part split. It runs after the
-                    // frame placement above, not instead of it.
+                    // frame placement above: that frame moves to the first half and a clone fills
+                    // the second.
                     string[] paperNos = { "118032", "118036", "118114", "118034", "118035", "118033", "118115", "7152", "7153" };
                     if (paperNos.Contains(drawArea.PageModel.ID))
                     {
@@ -368,12 +369,11 @@ namespace VelnoTix
                                 float paddingRight = drawArea.PageBackground.Model.Padding.Right * drawArea.DPI;
                                 for (int i = 0; i < 2; i++)
                                 {
-                                    // For the second half the offset adds iX again as well as half
-                                    // the width. With iX = 10 and iWidth = 200, the frames start
-                                    // at X = 10 and X = 120, and each is 100 - paddingRight wide.
-                                    // iWidth / 2 is integer division, so a width of 201 also gives
-                                    // 100.
-                                    var x = i * iX + i * (iWidth / 2);
+                                    // For the second half the offset is half the width. With iX
+                                    // = 10 and iWidth = 200, the frames start at X = 10 and X =
+                                    // 110, and each is 100 - paddingRight wide. iWidth / 2 is
+                                    // integer division, so a width of 201 also gives 100.
+                                    var x = i * (iWidth / 2);
                                     RectangleF newRectangle = new RectangleF(iX + x, iy,
                                         iWidth / 2 - paddingRight, iHeight);
                                     if (i > 0)
@@ -384,8 +384,8 @@ namespace VelnoTix
                                     }
                                     else
                                     {
+                                        // The frame is already on the canvas; it is only moved.
                                         drawDecorativeFrame.ChangeBounds(newRectangle);
-                                        drawArea.AddNewObject(drawDecorativeFrame, false, true);
                                     }
                                 }
                                 drawArea.items[drawArea.items.Count - 1].Selected = true;
@@ -396,9 +396,9 @@ namespace VelnoTix
                                 for (int i = 0; i < 2; i++)
                                 {
                                     // This mirrors the horizontal split on the Y axis. With iy =
-                                    // 10 and iHeight = 100, the frames start at Y = 10 and Y = 70,
+                                    // 10 and iHeight = 100, the frames start at Y = 10 and Y = 60,
                                     // and each is 50 - paddingBottom tall.
-                                    int y = i * iy + i * (iHeight / 2);
+                                    int y = i * (iHeight / 2);
                                     RectangleF newRectangle = new RectangleF(iX, iy + y,
                                         iWidth, iHeight / 2 - paddingBottom);
                                     if (i > 0)
@@ -409,8 +409,8 @@ namespace VelnoTix
                                     }
                                     else
                                     {
+                                        // The frame is already on the canvas; it is only moved.
                                         drawDecorativeFrame.ChangeBounds(newRectangle);
-                                        drawArea.AddNewObject(drawDecorativeFrame, false, true);
                                     }
                                 }
                                 drawArea.items[drawArea.items.Count - 1].Selected = true;
