@@ -255,9 +255,10 @@ namespace VelnoTix
                         // ResultValue is serialized and parsed again to turn its loosely typed
                         // content into a PcVersion.
                         PcVersion pcVersion = JsonConvert.DeserializeObject<PcVersion>(JsonConvert.SerializeObject(result.ResultValue));
-                        // An update is offered only when the server's version string sorts after
-                        // the local one. Any other result counts as up to date.
-                        if (string.Compare(pcVersion.PCVersionNo, System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString()) > 0)
+                        // An update is offered only when the server's version is higher than the
+                        // local one, compared as numbers part by part. Any other result counts as
+                        // up to date.
+                        if (new Version(pcVersion.PCVersionNo) > System.Reflection.Assembly.GetExecutingAssembly().GetName().Version)
                         {
                             if (MessageBox.Show(MultiLanguage.GetContorlText("检测到新版本是否需要更新？"), MultiLanguage.GetContorlText("版本检测"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                             {
@@ -415,14 +416,16 @@ namespace VelnoTix
                                     {
                                         // The result is handed to the UI thread through
                                         // BeginInvoke because this delegate runs on the worker
-                                        // thread. If the update throws, updateFirmware is never
-                                        // called.
+                                        // thread.
                                         BeginInvoke(updateFirmware, new object[] { result, message });
                                     }
                                 }
-                                catch (Exception)
+                                catch (Exception ex)
                                 {
-
+                                    if (updateFirmware != null && IsHandleCreated)
+                                    {
+                                        BeginInvoke(updateFirmware, new object[] { false, ex.Message });
+                                    }
                                 }
                                 finally
                                 {
