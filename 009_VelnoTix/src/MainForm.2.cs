@@ -492,13 +492,18 @@ namespace VelnoTix
                         }
                     }
 
-                    // No path matched the remembered series. Falling back to the first device and
-                    // taking its series leaves the reset defaults in place, and the next scan
-                    // matches on the new series.
+                    // No path matched the remembered series. The first device and its series
+                    // replace it, and the scan runs again against the new series.
                     if (!IsAdjusted)
                     {
+                        var previousPrinter = _currentPrinter;
                         DevPath = usbPathList.FirstOrDefault();
                         _currentPrinter = UsbCtrlFunc.GetPrinterSeries(DevPath);
+                        if (_currentPrinter != previousPrinter && (int)_currentPrinter != -1)
+                        {
+                            GetDeviceName();
+                            return;
+                        }
                     }
                     tsblblPrintName.Text = MultiLanguage.GetContorlText("当前机型：") + UsbCtrlFunc.GetDevName(DevPath);
                     // For example, a margin of 12.5 adds " 色带用量：12.5m" (translated) after the
