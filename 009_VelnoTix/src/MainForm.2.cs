@@ -700,10 +700,18 @@ namespace VelnoTix
                     UsbCtrlFunc.IsXMJX(MainForm.Instance.DevPath, ref series, ref stock);
 
                     List<LabelKindVO> labelKinds = PrinterManager.GetLabelKinds(new PrinterSerieVO() { PrinterSerie = _currentPrinter }, false, series, stock);
-                    // Null kinds are dropped before the first one is taken.
+                    // Null kinds are dropped before the first one is taken; without a kind or a
+                    // page model the default template is opened.
                     labelKinds = labelKinds == null ? labelKinds : labelKinds.Where(g => g != null).ToList();
-                    OpenFile("", ProjectManager.CreateNewProject(new PrinterSerieVO() { PrinterSerie = _currentPrinter }
-                                       , labelKinds[0], labelKinds[0].PageModels[0], ""));
+                    if (labelKinds != null && labelKinds.Count > 0 && labelKinds[0].PageModels != null && labelKinds[0].PageModels.Count > 0)
+                    {
+                        OpenFile("", ProjectManager.CreateNewProject(new PrinterSerieVO() { PrinterSerie = _currentPrinter }
+                                           , labelKinds[0], labelKinds[0].PageModels[0], ""));
+                    }
+                    else
+                    {
+                        OpenFile(Application.StartupPath + @"\templates\System\TP\default.sef");
+                    }
                 }
                 else
                 {
