@@ -149,7 +149,7 @@ namespace VelnoTix
                     if (options.InsertTable)
                     {
                         // With a title row each column needs a title cell and a value cell, so the
-                        // table has two rows. Its column count is the number of checked headers.
+                        // table has two columns. Its row count is the number of checked headers.
                         int rows = options.FirstRowAsTitle ? 2 : 1;
                         DrawTable drawTable = new DrawTable(frm.lvHeaders.CheckedItems.Count, rows, false);
                         drawTable.FontFormat = curDrawArea.DefaultFontFormat.Clone();
@@ -157,19 +157,21 @@ namespace VelnoTix
                         drawTable.FillFormat = curDrawArea.DefaultFillFormat.Clone();
                         drawTable.ChangeBounds(lableRect);
                         curDrawArea.AddNewObject(drawTable, false, true);
+                        int k = 0;
                         for (int i = 0; i < frm.SheetData.Columns.Count; i++)
                         {
                             if (!frm.lvHeaders.Items[i].Checked) continue;
                             DataColumn dataColumn = frm.SheetData.Columns[i];
                             if (options.FirstRowAsTitle)
                             {
-                                drawTable.DrawTexts[2 * i].InitText(dataRowTitle[i].ToString());
-                                drawTable.DrawTexts[2 * i + 1].InitText(dataRow[dataColumn].ToString());
+                                drawTable.DrawTexts[2 * k].InitText(dataRowTitle[i].ToString());
+                                drawTable.DrawTexts[2 * k + 1].InitText(dataRow[dataColumn].ToString());
                             }
                             else
                             {
-                                drawTable.DrawTexts[i].InitText(dataRow[dataColumn].ToString());
+                                drawTable.DrawTexts[k].InitText(dataRow[dataColumn].ToString());
                             }
+                            k++;
                         }
                         // Cells are built once, after every cell text has been set.
                         drawTable.BuildCells();
@@ -181,7 +183,6 @@ namespace VelnoTix
                         {
                             if (!frm.lvHeaders.Items[i].Checked)
                             {
-                                text = text.TrimEnd('\n');
                                 continue;
                             }
                             DataColumn dataColumn = frm.SheetData.Columns[i];
