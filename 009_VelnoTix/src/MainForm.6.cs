@@ -544,6 +544,7 @@ namespace VelnoTix
                         Image image = System.Drawing.Image.FromFile(paths[i]);
 
                         Bitmap bmp = new Bitmap(image);
+                        image.Dispose();
 
                         DrawImage drawImage = null;
 
