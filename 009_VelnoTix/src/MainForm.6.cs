@@ -675,7 +675,7 @@ namespace VelnoTix
                             else//图片高比较大
                             {
                                 Bitmap bitmap = DrawImage.GetThumbnail(bmp, drawArea.PageBackground.PaperAvailableBounds.Height, drawArea.PageBackground.PaperAvailableBounds.Height);
-                                drawImage = new DrawImage(bitmap, drawArea.PageBackground.PaperAvailableBounds);
+                                drawImage = new DrawImage(bitmap, new Rectangle(drawArea.PageBackground.PaperAvailableBounds.X, drawArea.PageBackground.PaperAvailableBounds.Y, bitmap.Width, bitmap.Height));
                             }
 
                             drawImage.IsCustomeSymbol = false;
