@@ -134,6 +134,22 @@ namespace Vellevia.Tests
             finally { main.Form._currentPrinter = series; File.Delete(file); }
         }
 
+        /// <summary>With every label closed, the mode menu's professional and picture-only items leave the window running.</summary>
+        [Fact]
+        public void ModeItemsWithNoLabelOpenDoNothing()
+        {
+            main.OpenCopy(out _).Close();
+            Application.DoEvents();
+            Assert.Null(main.Form.CurrentActivatedPaintDocument);
+            try
+            {
+                main.MenuItem("tsbmodenamebitmap").PerformClick();
+                main.MenuItem("tsbmodeprofessional").PerformClick();
+                Assert.True(main.Form.Visible);
+            }
+            finally { main.OpenCopy(out _); }
+        }
+
         [Fact]
         public void PrintImageOfTheLabelCarriesItsText()
         {
