@@ -3,6 +3,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using Vellevia.Forms.NewStyle;
 using Vellevia.LibCore.DrawObjects;
+using Vellevia.LibCore.Utils;
+using VelnoTix.DialogForms;
 using VelnoTix.Materials;
 using Xunit;
 using static Vellevia.Tests.Reflect;
@@ -52,6 +54,36 @@ namespace Vellevia.Tests
                 ((Control)Field(dialog, "_search")).Text = "no such label";
                 Assert.Empty(grid.SelectedItems);
             }
+        }
+
+        /// <summary>Insert > Decorative frame on a fold label of the p_series printer: one frame on each half, inside the printable area.</summary>
+        [Fact]
+        public void DecorativeFrameOnAFoldLabelTakesEachHalfOnce()
+        {
+            var area = main.OpenCopy(out _).DrawArea;
+            var series = main.Form._currentPrinter;
+            string id = area.PageModel.ID;
+            var answer = new Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<DecorativeFrameForm>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                answer.Dispose();
+                dialog.DialogResult = DialogResult.OK;
+            };
+            try
+            {
+                main.Form._currentPrinter = PrinterSeries.p_series;
+                area.PageModel.ID = "118032";
+                answer.Start();
+                main.MenuItem("tsmInsertDF").PerformClick();
+            }
+            finally { main.Form._currentPrinter = series; area.PageModel.ID = id; }
+
+            var frames = area.ActiveLayer.Graphics.Items.OfType<DrawDecorativeFrame>().ToList();
+            Assert.Equal(2, frames.Distinct().Count());
+            Assert.Equal(2, frames.Count);
+            Assert.All(frames, f => Assert.True(((System.Drawing.RectangleF)area.PageBackground.PaperAvailableBounds).Contains(f.Bounds)));
         }
 
         [Fact]
