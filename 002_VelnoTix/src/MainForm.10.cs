@@ -282,6 +282,7 @@ namespace VelnoTix
                 // read position skips it after each record's bytelen bytes.
                 index++;
             }
+            DrawObject.IgnoreEvent = false;
             drawArea.BuildPageBackground(false);
             drawArea.Invalidate();
             this.paintToolbarGroupPage.UpdateInfoByDrawArea();
