@@ -413,6 +413,23 @@ public partial class MainForm : MdiNo3DForm, IScreenShoterObserver
                     try
                     {
                         int copiesToPrint = setting.Copy;
+                        // The RFID and HCreate command paths built no images, so they are built
+                        // here as on the USB route.
+                        if (images == null)
+                        {
+                            bool b;
+                            images = printPreviewForm.BuildPrintImageList(out b, RibLabColor.Black);
+                            if (images == null || images.Count == 0)
+                            {
+                                MessageBox.Show(this, MultiLanguage.GetContorlText("没有可以打印的内容."), MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                return;
+                            }
+                            if (!b)
+                            {
+                                MessageBox.Show(this, MultiLanguage.GetContorlText("打印范围无效"), MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                return;
+                            }
+                        }
                         int currentImageIndex = 0;
                         int currentCopyIndex = 0;
                         int totalPages = images!.Count * copiesToPrint;
