@@ -197,5 +197,33 @@ namespace Vellevia.Tests
             Assert.Equal(new[] { "A1-05" }, Texts().Select(t => t.Text.TrimEnd((char)0)));
             File.Delete(file);
         }
+
+        /// <summary>Exports the open label through File > Export into a new .tpf file and returns its path.</summary>
+        string ExportTpf()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "labels-" + Guid.NewGuid().ToString("N") + ".tpf");
+            WithDialogsAnswered(file, () => main.MenuItem("mniFileExport").PerformClick());
+            return file;
+        }
+
+        [Fact]
+        public void TpfExportWritesTheFontSizeOfEachSerialValue()
+        {
+            NewLabel(PrinterSeries.Diy画布);
+            var document = MainForm().CurrentActivatedPaintDocument;
+            var serial = new DrawSerialNumber(new Point(20, 20), new Size(300, 40)) { SNStyle = SNStyle.SNStyle000_999, StartValue = "1", EndValue = "3", Interval = 1 };
+            serial.FontFormat = document.DrawArea.DefaultFontFormat.Clone();
+            serial.FontFormat.FontSize = 28f;
+            serial.BuildText();
+            document.DrawArea.AddNewObject(serial);
+            string file = ExportTpf();
+
+            var read = new object[] { new List<byte>(), new Vellevia.LibCore.CloudModels.FileCom_Struct(), new List<Vellevia.LibCore.CloudModels.FileInf_Struct>() };
+            WithDialogsAnswered(file, () => Call(document, "ImportFileExport", read));
+            File.Delete(file);
+            // 28 points is size code 3, kept in the high four bits of each record's desreg.
+            Assert.Equal(new[] { 3, 3, 3 }, ((List<Vellevia.LibCore.CloudModels.FileInf_Struct>)read[2]).Select(r => r.desreg >> 4));
+        }
+
     }
 }
