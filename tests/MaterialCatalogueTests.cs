@@ -225,5 +225,21 @@ namespace Vellevia.Tests
             Assert.Equal(new[] { 3, 3, 3 }, ((List<Vellevia.LibCore.CloudModels.FileInf_Struct>)read[2]).Select(r => r.desreg >> 4));
         }
 
+        [Fact]
+        public void EditAfterATpfImportMarksTheLabelChanged()
+        {
+            NewLabel(PrinterSeries.Diy画布);
+            var area = MainForm().CurrentActivatedPaintDocument.DrawArea;
+            area.AddNewDrawText(area.PaperAvailableBounds, "A1-05");
+            string file = ExportTpf();
+            NewLabel(PrinterSeries.Diy画布);
+            WithDialogsAnswered(file, () => main.MenuItem("tsmImportFile").PerformClick());
+            File.Delete(file);
+
+            var document = MainForm().CurrentActivatedPaintDocument;
+            document.ModifyFlag = false;
+            Texts().Single().ApplyChanged();
+            Assert.True(document.ModifyFlag);
+        }
     }
 }
