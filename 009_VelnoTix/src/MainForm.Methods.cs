@@ -154,7 +154,7 @@ namespace VelnoTix
                     fcs.buchandec = 0;
                     // pitchnum is the number of entries in the file. The serial and spreadsheet
                     // branches raise it, and each loop stops once stadrCounter reaches it.
-                    fcs.pitchnum = (byte)Math.Min(pageCounter, 456);
+                    fcs.pitchnum = (byte)Math.Min(pageCounter, byte.MaxValue);
                     fcs.Palie = 0;
                     fcs.Ziju = 0;
                     // Palie is 0 for centered and 1 for distributed. Any other alignment is
@@ -299,13 +299,14 @@ namespace VelnoTix
                                 // num times instead of once. Example: three pages with content,
                                 // one of them a serial number with 10 values, gives 10 + 3 - 1 =
                                 // 12 entries.
-                                fcs.pitchnum = (byte)Math.Min(num + pageCounter - 1, 456);
+                                fcs.pitchnum = (byte)Math.Min(num + pageCounter - 1, byte.MaxValue);
                                 for (int j = 0; j < num; j++)
                                 {
                                     //传入序列号值
                                     sn.SNIndex = j;
                                     sn.BuildText();
                                     string content = sn.SNText;
+                                    fontSize = (float)sn.FontFormat.FontSize.Value;
                                     fis1.stadr = (byte)stadrCounter;
                                     fis1.hao = (byte)stadrCounter;
                                     fis1.width = (byte)pageVO.PageLength;
