@@ -746,7 +746,7 @@ namespace VelnoTix
                     sn.FontFormat.VerticalAlignment = VerticalAlignment.Middle;
                     // Ziju is read as a signed byte, so 0xFE becomes -2.
                     sn.FontFormat.CharacterSpacing = fcs.Ziju > 0x7F ? (int)(fcs.Ziju - 0x100) : (int)fcs.Ziju;
-                    sn.FontFormat.FontSize = FindFontIndex(fcs_info[i].desreg & 0xF0);
+                    sn.FontFormat.FontSize = FindFontIndex((fcs_info[i].desreg & 0xF0) >> 4);
                     sn.FontFormat.Underline = (fcs_info[i].desreg & 0x2) > 0;
                     sn.FontFormat.Effect = (fcs_info[i].desreg & 0x1) > 0 ? FontEffect.Hollow : FontEffect.None;
                     sn.Orientation = (Orientation)(fcs_info[i].desreg & 0x4);
@@ -836,7 +836,7 @@ namespace VelnoTix
                     dt.FontFormat.HorizontalAlignment = fcs.Palie == 0 ? HorizontalAlignment.Centered : HorizontalAlignment.Distribute;
                     dt.FontFormat.VerticalAlignment = VerticalAlignment.Middle;
                     dt.FontFormat.CharacterSpacing = fcs.Ziju > 0x7F ? (int)(fcs.Ziju - 0x100) : (int)fcs.Ziju;
-                    dt.FontFormat.FontSize = FindFontIndex(fcs_info[i].desreg & 0xF0);
+                    dt.FontFormat.FontSize = FindFontIndex((fcs_info[i].desreg & 0xF0) >> 4);
                     dt.FontFormat.Underline = (fcs_info[i].desreg & 0x2) > 0;
                     dt.FontFormat.Effect = (fcs_info[i].desreg & 0x1) > 0 ? FontEffect.Hollow : FontEffect.None;
                     dt.Orientation = (Orientation)(fcs_info[i].desreg & 0x4);               
@@ -849,6 +849,7 @@ namespace VelnoTix
             }
             // After all records are placed, the background is rebuilt, the area repainted and the
             // toolbar refreshed. AutoLength runs last, and only when some record had no length.
+            DrawObject.IgnoreEvent = false;
             drawArea.BuildPageBackground();
             drawArea.Invalidate();
             paintToolbarGroupPage.UpdateInfoByDrawArea();
