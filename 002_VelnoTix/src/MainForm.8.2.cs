@@ -283,9 +283,9 @@ namespace VelnoTix
 				fileCom.indexsn = 0;
 				fileCom.buchanint = 0;
 				fileCom.buchandec = 0;
-				// The entry count is capped at 456 before the byte cast. The serial-number and
+				// The entry count is capped at 255, the most its byte holds. The serial-number and
 				// spreadsheet branches overwrite this value.
-				fileCom.pitchnum = (byte)Math.Min(pageCopy, 456); //最大文件个数
+				fileCom.pitchnum = (byte)Math.Min(pageCopy, byte.MaxValue); //最大文件个数
 				fileCom.Palie = 0;
 				fileCom.Ziju = 0;
 
@@ -438,6 +438,7 @@ namespace VelnoTix
 								drawSerialNumber.SNIndex = i;
 								drawSerialNumber.BuildText();
 								string text = drawSerialNumber.SNText;
+								lastFontSize = (float)drawSerialNumber.FontFormat.FontSize.Value;
 								FileInf_Struct fileInf = new FileInf_Struct();
 								fileInf.stadr = (byte)pitchnum;
 								fileInf.hao = (byte)pitchnum;
