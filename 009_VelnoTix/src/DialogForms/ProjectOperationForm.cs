@@ -138,11 +138,13 @@ namespace VelnoTix.DialogForms
         /// </summary>
         private PrinterSeries _currentPrinter = (PrinterSeries)(-1);
         /// <summary>
-        /// TypeNameHandling.All writes and reads $type entries in the JSON.
+        /// TypeNameHandling.All writes and reads $type entries in the JSON; the binder refuses
+        /// $type names outside the drawing library and its plain value types.
         /// </summary>
         private JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings()
         {
-            TypeNameHandling = TypeNameHandling.All
+            TypeNameHandling = TypeNameHandling.All,
+            SerializationBinder = new VelnoTix.Materials.TemplateContentLoader.DrawItemBinder()
         };
         private string CurrentOpenedFileName { get; set; } = string.Empty;
         private bool IsSystemMenu { get;set; }
@@ -174,7 +176,7 @@ namespace VelnoTix.DialogForms
                     // Setting DialogResult while loading closes the modal dialog as soon as it is
                     // shown, so a file passed at startup opens without user input.
                     this.DialogResult = DialogResult.OK;
-                    ProjectOperationForm_FormClosing(sender, null);
+                    ProjectOperationForm_FormClosing(sender, new FormClosingEventArgs(CloseReason.None, false));
                 }
             }
             ControlDpiHelper controlDpiHelper = new ControlDpiHelper(this.Controls, this.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance));
@@ -981,7 +983,8 @@ namespace VelnoTix.DialogForms
         }
         /// <summary>
         /// Moves a template: it is added to the target folder first, then removed from the current
-        /// one, both keyed by name.
+        /// one, both keyed by name. Its saved pages are read from its file and go with it; an
+        /// unreadable file moves as an empty template.
         /// </summary>
         private void MoveItemMenu_Click(object sender, EventArgs e)
         {
@@ -990,15 +993,30 @@ namespace VelnoTix.DialogForms
             {
                 PageModelData pageModel = lvLabelModels.SelectedItems[0].Tag as PageModelData;
                 LabelKindVO labelKind = menuItem.Tag as LabelKindVO;
-                ProjectVO prjVO = new ProjectVO()
+                ProjectVO prjVO = null;
+                try
                 {
-                    LabelKindName = labelKind.KindName,
-                    PrinterSerie = new PrinterSerieVO { PrinterSerie = _currentPrinter },
-                    PageModel = pageModel,
-                    OpenedPageIndex = 0,
-                    PageOrderCounter = 0,
-                    Pages = new List<PageVO>()
-                };
+                    string filePath = pageModel.TemplateFilePath;
+                    if (!string.IsNullOrEmpty(filePath) && File.Exists(filePath))
+                    {
+                        string template = File.ReadAllText(filePath);
+                        if (template.Contains("ZalteRio."))
+                        {
+                            template = template.Replace("ZalteRio.", "Vellevia.");
+                        }
+                        prjVO = JsonConvert.DeserializeObject<ProjectVO>(template);
+                    }
+                }
+                catch
+                {
+                }
+                if (prjVO == null)
+                {
+                    prjVO = new ProjectVO() { OpenedPageIndex = 0, PageOrderCounter = 0, Pages = new List<PageVO>() };
+                }
+                prjVO.LabelKindName = labelKind.KindName;
+                prjVO.PrinterSerie = new PrinterSerieVO { PrinterSerie = _currentPrinter };
+                prjVO.PageModel = pageModel;
                 TemplateManager.AddTemplate(prjVO, labelKind.KindName, pageModel.Name);
                 TemplateManager.DeleteTemplate(new PrinterSerieVO { PrinterSerie = _currentPrinter }, _selectedKindVO.KindName, pageModel.Name);
                 _getLabelKindVOs = TemplateManager.GetTemplateKinds(new PrinterSerieVO { PrinterSerie = _currentPrinter });
