@@ -174,6 +174,7 @@ namespace VelnoTix.DialogForms
                         // ArgumentOutOfRangeException when the list is empty, for example when
                         // every page has PageCopy 0.
                         _pageTapLengths.RemoveAt(0);
+                        bool headerInserted = false;
                         if (!MultiLanguage.IsMinimal)
                         {
                             // Builds a header row from the column names and inserts it at row 0,
@@ -185,12 +186,13 @@ namespace VelnoTix.DialogForms
                                 dr[k] = ShareMemery.PrintExcel.ExcelData.Columns[k].ColumnName;
                             }
                             //原excel表内含表头字段
-                            if (ShareMemery.PrintExcel.ExcelData.Rows[0][0] == dr[0]
-                                && ShareMemery.PrintExcel.ExcelData.Rows[0][ShareMemery.PrintExcel.ExcelData.Columns.Count - 1] == dr[ShareMemery.PrintExcel.ExcelData.Columns.Count - 1])
+                            if (object.Equals(ShareMemery.PrintExcel.ExcelData.Rows[0][0], dr[0])
+                                && object.Equals(ShareMemery.PrintExcel.ExcelData.Rows[0][ShareMemery.PrintExcel.ExcelData.Columns.Count - 1], dr[ShareMemery.PrintExcel.ExcelData.Columns.Count - 1]))
                             { }
                             else//原excel表内没有表头字段
                             {
                                 ShareMemery.PrintExcel.ExcelData.Rows.InsertAt(dr, 0);
+                                headerInserted = true;
                             }
                         }
                         {
@@ -302,10 +304,9 @@ namespace VelnoTix.DialogForms
                                 }
                             }
                         }
-                        // Row 0 is removed whenever IsMinimal is false, whether it was inserted
-                        // above or was already in the sheet. This must stay under the same
-                        // IsMinimal test as the insertion block.
-                        if (!MultiLanguage.IsMinimal) ShareMemery.PrintExcel.ExcelData.Rows.RemoveAt(0);
+                        // Row 0 is removed only when it was inserted above, so a sheet that already
+                        // began with its names keeps that row.
+                        if (headerInserted) ShareMemery.PrintExcel.ExcelData.Rows.RemoveAt(0);
 
                     }
                     else if (dBDrawObjectList.Count > 0)
@@ -555,6 +556,7 @@ namespace VelnoTix.DialogForms
                         // Drops the seed, so this branch ends with [len] when an image renders,
                         // and an empty list otherwise.
                         _pageTapLengths.RemoveAt(0);
+                        bool headerInserted = false;
                         if (!MultiLanguage.IsMinimal)
                         {   //以下考虑①新建模板字段和excel字段相同②字段名包含excel字段，此时会重复加入表头行
                             DataRow dr = ShareMemery.PrintExcel.ExcelData.NewRow();
@@ -563,12 +565,13 @@ namespace VelnoTix.DialogForms
                                 dr[k] = ShareMemery.PrintExcel.ExcelData.Columns[k].ColumnName;
                             }
                             //原excel表内含表头字段
-                            if (ShareMemery.PrintExcel.ExcelData.Rows[0][0] == dr[0]
-                                && ShareMemery.PrintExcel.ExcelData.Rows[0][ShareMemery.PrintExcel.ExcelData.Columns.Count - 1] == dr[ShareMemery.PrintExcel.ExcelData.Columns.Count - 1])
+                            if (object.Equals(ShareMemery.PrintExcel.ExcelData.Rows[0][0], dr[0])
+                                && object.Equals(ShareMemery.PrintExcel.ExcelData.Rows[0][ShareMemery.PrintExcel.ExcelData.Columns.Count - 1], dr[ShareMemery.PrintExcel.ExcelData.Columns.Count - 1]))
                             { }
                             else//原excel表内没有表头字段
                             {
                                 ShareMemery.PrintExcel.ExcelData.Rows.InsertAt(dr, 0);
+                                headerInserted = true;
                             }
                         }
                         _currentPageGraphics.Clear();
@@ -642,8 +645,8 @@ namespace VelnoTix.DialogForms
                             }
                             _pageTapLengths.Add(length3);
                         }
-                        // Must stay under the same IsMinimal test as the header insertion above.
-                        if (!MultiLanguage.IsMinimal) ShareMemery.PrintExcel.ExcelData.Rows.RemoveAt(0);
+                        // Removed only when it was inserted above.
+                        if (headerInserted) ShareMemery.PrintExcel.ExcelData.Rows.RemoveAt(0);
 
                     }
                     else if (dBDrawObjectList.Count > 0)
