@@ -463,9 +463,9 @@ namespace VelnoTix.DialogForms
                     right = pd.PaintBoard.DrawArea.PaperAvailableBounds.Right;
                 }
 
-                // The mark is moved right by the right edge of existing objects, capped at the
+                // The mark is placed at the right edge of existing objects, capped at the
                 // available area's right edge, so it lands beside earlier objects.
-                bounds.X = bounds.X + right;
+                bounds.X = right;
                 bounds.Y = bounds.Y + y;
             }
             
