@@ -99,7 +99,7 @@ namespace VelnoTix.LansaVio
 
         public void tsmDeleteAfterPages_Click(object sender, EventArgs e)
         {
-            DialogResult result = MessageBox.Show(this, "删除标签页无法恢复，确定要删除吗", "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            DialogResult result = MessageBox.Show(this, "删除标签页无法恢复，确定要删除吗", "警告", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
             if (result == DialogResult.OK)
             {
                 DeleteAfterSubPages();
@@ -369,6 +369,8 @@ namespace VelnoTix.LansaVio
             return null;
         }
 
+        private bool _saveAsFileChosen = false;
+
         internal void SaveProjectFileAs(int flag) //文件另存为
         {
             SaveFileDialog fdialog = new SaveFileDialog();
@@ -381,7 +383,15 @@ namespace VelnoTix.LansaVio
             if (fdialog.ShowDialog(this) == DialogResult.OK)
             {
                 CurrentOpenedFileName = fdialog.FileName;
-                SaveProjectFile(flag);                                  
+                _saveAsFileChosen = true;
+                try
+                {
+                    SaveProjectFile(flag);
+                }
+                finally
+                {
+                    _saveAsFileChosen = false;
+                }
             }
             // _isUpdateText, which chose the dialog title, is reset whether or not the dialog was
             // confirmed.
@@ -469,7 +479,7 @@ namespace VelnoTix.LansaVio
                     {
                         fdialog.InitialDirectory = "C:";
                     }
-                    if (flag != 1)
+                    if (flag != 1 && !_saveAsFileChosen)
                     {
                         fdialog.RestoreDirectory = true;
                         if (_isUpdateText)
@@ -595,7 +605,10 @@ namespace VelnoTix.LansaVio
                 }
               
             }
-            catch (Exception er) { }           
+            catch (Exception er)
+            {
+                MessageBox.Show(this, er.Message, "保存失败", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         internal void SaveProjectFileCloud()
