@@ -429,7 +429,7 @@ namespace VelnoTix.LansaVio
                         MessageBox.Show("当前段存在条码序号不可复制", "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                     else
-                        this.CopyNewSubPage((this.lvPagesPreview.FocusedItem.Tag as PageVO).PageOrderIndex);
+                        this.CopyNewSubPage(this.CurrentPageVO.PageOrderIndex);
 
                 }
 
