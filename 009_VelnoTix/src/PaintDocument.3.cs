@@ -270,7 +270,7 @@ namespace VelnoTix
 
             if (sFileDialog.ShowDialog(this) == DialogResult.OK)
             {
-                FileStream fs = new FileStream(sFileDialog.FileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                FileStream fs = new FileStream(sFileDialog.FileName, FileMode.Create, FileAccess.ReadWrite);
                 string strHead_file = "Tp series printer files v1.00";
                 byte[] HeadByte = Encoding.GetEncoding("gb2312").GetBytes(strHead_file);
                 fs.Write(HeadByte, 0, HeadByte.Length);
