@@ -729,9 +729,9 @@ namespace VelnoTix
         public bool HasEmptyPage()
         {
 
-            foreach (PageVO page in tabSubPages.TabPages)
+            foreach (TabPage page in tabSubPages.TabPages)
             {
-                if (page.IsEmpty)
+                if (((PageVO)page.Tag).IsEmpty)
                 {
                     return true;
                 }
