@@ -111,7 +111,7 @@ namespace VelnoTix
                     // Only items bound to the spreadsheet get the page's row; other text items
                     // just leave edit mode. Exceptions anywhere in this method are swallowed by
                     // the empty catch.
-                    bool multiStageFlag = (bool)page.Tag.Equals(pageVO.IsMultiStage) && (page.Tag as PageVO).IsMultiStage;
+                    bool multiStageFlag = (bool)page.Tag.Equals(pageVO) && (page.Tag as PageVO).IsMultiStage;
                     if (multiStageFlag)
                     {
                         tabSubPages.SelectedTab = page;
@@ -252,7 +252,7 @@ namespace VelnoTix
                 //更改多段状态
                 foreach (TabPage page in tabSubPages.TabPages)
                 {
-                    bool multiStageFlag = (bool)page.Tag.Equals(pageVO.IsMultiStage) && (page.Tag as PageVO).IsMultiStage;
+                    bool multiStageFlag = (bool)page.Tag.Equals(pageVO) && (page.Tag as PageVO).IsMultiStage;
                     if (multiStageFlag)
                     {
                         tabSubPages.SelectedTab = page;
