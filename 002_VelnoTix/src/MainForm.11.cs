@@ -185,6 +185,24 @@ public partial class MainForm : MdiNo3DForm, IScreenShoterObserver
 
             PrintPreviewForm printPreviewForm = new PrintPreviewForm(projectVo);
             printPreviewForm.ForceDarkForSinglePass = isForceDarkPass;
+            // Builds the page images in the given colour. An empty result is reported before an
+            // invalid range; either tells the user and gives false.
+            bool BuildImages(RibLabColor colorMode)
+            {
+                bool b;
+                images = printPreviewForm.BuildPrintImageList(out b, colorMode);
+                if (images == null || images.Count == 0)
+                {
+                    MessageBox.Show(this, MultiLanguage.GetContorlText("没有可以打印的内容."), MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
+                if (!b)
+                {
+                    MessageBox.Show(this, MultiLanguage.GetContorlText("打印范围无效"), MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
+                return true;
+            }
             // The finally block disposes the preview form on every early return below.
             try
             {
@@ -229,23 +247,11 @@ public partial class MainForm : MdiNo3DForm, IScreenShoterObserver
                 }
                 else
                 {
-                    bool b;
-                    // Images use the ribbon colour chosen above. An empty result is reported
-                    // before an invalid range.
-                    images = printPreviewForm.BuildPrintImageList(out b, darkRibColorMode);
-                    if (images == null || images.Count == 0)
-                    {
-                        MessageBox.Show(this, MultiLanguage.GetContorlText("没有可以打印的内容."), MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        return;
-                    }
-                    if (!b)
-                    {
-                        MessageBox.Show(this, MultiLanguage.GetContorlText("打印范围无效"), MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        return;
-                    }
+                    // Images use the ribbon colour chosen above.
+                    if (!BuildImages(darkRibColorMode)) return;
 
                     // Here the page count equals the number of built images.
-                    pages = images.Count;
+                    pages = images!.Count;
                 }
                 if (ValidationUtil.IsNetPort(setting.DevPath)|| ValidationUtil.IsSerialPort(setting.DevPath))
                 {
@@ -379,20 +385,9 @@ public partial class MainForm : MdiNo3DForm, IScreenShoterObserver
                     // plain black.
                     if (_currentPrinter == PrinterSeries.HCreate)
                     {
-                        bool b;
-                        images = printPreviewForm.BuildPrintImageList(out b, RibLabColor.Black);
-                        if (images == null || images.Count == 0)
-                        {
-                            MessageBox.Show(this, MultiLanguage.GetContorlText("没有可以打印的内容."), MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                            return;
-                        }
-                        if (!b)
-                        {
-                            MessageBox.Show(this, MultiLanguage.GetContorlText("打印范围无效"), MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                            return;
-                        }
+                        if (!BuildImages(RibLabColor.Black)) return;
 
-                        pages = images.Count;
+                        pages = images!.Count;
                     }
 
                     if (!ValidationUtil.IsUsbPort(DevPath))
@@ -415,21 +410,7 @@ public partial class MainForm : MdiNo3DForm, IScreenShoterObserver
                         int copiesToPrint = setting.Copy;
                         // The RFID and HCreate command paths built no images, so they are built
                         // here as on the USB route.
-                        if (images == null)
-                        {
-                            bool b;
-                            images = printPreviewForm.BuildPrintImageList(out b, RibLabColor.Black);
-                            if (images == null || images.Count == 0)
-                            {
-                                MessageBox.Show(this, MultiLanguage.GetContorlText("没有可以打印的内容."), MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                return;
-                            }
-                            if (!b)
-                            {
-                                MessageBox.Show(this, MultiLanguage.GetContorlText("打印范围无效"), MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                return;
-                            }
-                        }
+                        if (images == null && !BuildImages(RibLabColor.Black)) return;
                         int currentImageIndex = 0;
                         int currentCopyIndex = 0;
                         int totalPages = images!.Count * copiesToPrint;
