@@ -965,22 +965,7 @@ namespace VelnoTix.DialogForms
                             return;
                         }
                         var printerSerieVO = new PrinterSerieVO() { PrinterSerie = _currentPrinter };
-                        var filePath = pageModel.TemplateFilePath;
-                        ProjectVO project = null;
-                        try
-                        {
-                            if (!string.IsNullOrEmpty(filePath) && File.Exists(filePath))
-                            {
-                                var str = File.ReadAllText(filePath);
-                                if(str.Contains("ZalteRio.")) str = str.Replace("ZalteRio.", "Vellevia.");
-                                project = JsonConvert.DeserializeObject<ProjectVO>(str);
-                            }
-                        }
-                        catch { }
-                        if(project == null)
-                        {
-                            project = new ProjectVO() { Pages = new List<PageVO>(), PageOrderCounter = 0, OpenedPageIndex = 0 };
-                        }
+                        ProjectVO project = ReadTemplateProject(pageModel.TemplateFilePath);
                         TemplateManager.DeleteTemplate(printerSerieVO, _selectedKindVO.KindName, pageModel.Name);
                         pageModel.Name = frmRename.NewName;
                         project.LabelKindName = _selectedKindVO.KindName;
@@ -1078,6 +1063,25 @@ namespace VelnoTix.DialogForms
         }
 
         /// <summary>
+        /// 读出模板文件中的工程（重命名、移动时保留模板内容），读不到时给出空工程
+        /// </summary>
+        private static ProjectVO ReadTemplateProject(string filePath)
+        {
+            ProjectVO project = null;
+            try
+            {
+                if (!string.IsNullOrEmpty(filePath) && File.Exists(filePath))
+                {
+                    var str = File.ReadAllText(filePath);
+                    if(str.Contains("ZalteRio.")) str = str.Replace("ZalteRio.", "Vellevia.");
+                    project = JsonConvert.DeserializeObject<ProjectVO>(str);
+                }
+            }
+            catch { }
+            return project ?? new ProjectVO() { Pages = new List<PageVO>(), PageOrderCounter = 0, OpenedPageIndex = 0 };
+        }
+
+        /// <summary>
         /// 移动模板到其他分类
         /// </summary>
         /// <param name="sender"></param>
@@ -1090,22 +1094,7 @@ namespace VelnoTix.DialogForms
                 var _backgoundModel = lvLabelModels.SelectedItems[0].Tag as PageModelData;
                 var _labelKindVO = senderMenuItem.Tag as LabelKindVO;
 
-                ProjectVO project = null;
-                try
-                {
-                    var filePath = _backgoundModel.TemplateFilePath;
-                    if (!string.IsNullOrEmpty(filePath) && File.Exists(filePath))
-                    {
-                        var str = File.ReadAllText(filePath);
-                        if (str.Contains("ZalteRio.")) str = str.Replace("ZalteRio.", "Vellevia.");
-                        project = JsonConvert.DeserializeObject<ProjectVO>(str);
-                    }
-                }
-                catch { }
-                if (project == null)
-                {
-                    project = new ProjectVO() { OpenedPageIndex = 0, PageOrderCounter = 0, Pages = new List<PageVO>() };
-                }
+                ProjectVO project = ReadTemplateProject(_backgoundModel.TemplateFilePath);
                 project.LabelKindName = _labelKindVO.KindName;
                 project.PrinterSerie = new PrinterSerieVO() { PrinterSerie = _currentPrinter };
                 project.PageModel = _backgoundModel;
