@@ -973,6 +973,7 @@ namespace VelnoTix
         }
 
         bool _ignoreFlag = false;
+        bool _favoritesHeightReduced = false;
         bool _syncingPagePreviewSelection = false;   // P0: guard against recursive handler calls
         bool _restoringPagePreviewFocus = false; // 恢复页面预览焦点期间忽略 Activated/Enter
         #endregion
@@ -1363,9 +1364,10 @@ namespace VelnoTix
             var tab = tabControlExtra.TabPages[tabControlExtra.SelectedIndex];
             if (MultiLanguage.DefaultLanguage != "Chinese")
             {
-                if (tab.AccessibleName == "收藏夹")
+                if (tab.AccessibleName == "收藏夹" && !_favoritesHeightReduced)
                 {
                     listViewFavorites.Height -= 20;
+                    _favoritesHeightReduced = true;
                 }
             }
             if (tabControlExtra.SelectedTab == tabExcelControl)
