@@ -570,10 +570,11 @@ namespace VelnoTix.UserControls
             // set.
             if (cbbPattern.SelectedIndex != 0)
             {
+                bool wasIgnoring = _ignoreStateChangedFlag;
                 _ignoreStateChangedFlag = true;
                 DefaultFillFormat.FillTexture = 0;
                 cbbTexture.SelectedIndex = 0;
-                _ignoreStateChangedFlag = false;
+                _ignoreStateChangedFlag = wasIgnoring;
             }
             if (_drawArea == null) return;
             // The flag is checked after the reset above, so display updates still clear the other
@@ -593,10 +594,11 @@ namespace VelnoTix.UserControls
             if (cbbTexture.SelectedIndex < 0) return;
             if (cbbTexture.SelectedIndex != 0)
             {
+                bool wasIgnoring = _ignoreStateChangedFlag;
                 _ignoreStateChangedFlag = true;
                 DefaultFillFormat.FillPattern = (int)HatchStyleEx.None;
                 cbbPattern.SelectedIndex = 0;
-                _ignoreStateChangedFlag = false;
+                _ignoreStateChangedFlag = wasIgnoring;
             }
             if (_drawArea == null) return;
             if (_ignoreStateChangedFlag) return;
