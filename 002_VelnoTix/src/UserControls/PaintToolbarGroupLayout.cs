@@ -44,11 +44,15 @@ namespace VelnoTix.UserControls
             {
                 tsbRotationLeft.Enabled = false;
                 tsbRotationRight.Enabled = false;
+                tsbRotationLeft1.Enabled = false;
+                tsbRotationRight1.Enabled = false;
             }
             else
             {
                 tsbRotationLeft.Enabled = true;
                 tsbRotationRight.Enabled = true;
+                tsbRotationLeft1.Enabled = true;
+                tsbRotationRight1.Enabled = true;
             }
         }
 
@@ -59,11 +63,15 @@ namespace VelnoTix.UserControls
             {
                 tsbRotationLeft.Enabled = false;
                 tsbRotationRight.Enabled = false;
+                tsbRotationLeft1.Enabled = false;
+                tsbRotationRight1.Enabled = false;
             }
             else
             {
                 tsbRotationLeft.Enabled = true;
                 tsbRotationRight.Enabled = true;
+                tsbRotationLeft1.Enabled = true;
+                tsbRotationRight1.Enabled = true;
             }
         }
 
