@@ -110,7 +110,7 @@ namespace VelnoTix.UserControls
                 var tempWidth = (decimal)DrawArea.GetByDrawObjectsBoundsLength();
                 if (tempWidth < nudWidth.Minimum) tempWidth = (int)nudWidth.Minimum;
                 if (tempWidth > nudWidth.Maximum) tempWidth = (int)nudWidth.Maximum;
-                nudWidth.Value = tempWidth + (decimal)DrawArea.PageBackground.Padding.Right; // 取实际长度
+                nudWidth.Value = Math.Min(nudWidth.Maximum, tempWidth + (decimal)DrawArea.PageBackground.Padding.Right); // 取实际长度
             }
             else if (DrawArea?.PageBackground?.Model != null)
             {
@@ -278,8 +278,8 @@ namespace VelnoTix.UserControls
                     cbbModels.SelectedIndex = 0;
 
                 if ((labelKind.KindName.Equals("连续标签") || labelKind.KindName.Equals("热缩管")) &&
-                    MainForm.Instance._currentPrinter == PrinterSeries.Code_R16 ||
-                    MainForm.Instance._currentPrinter == PrinterSeries.Code_R18)
+                    (MainForm.Instance._currentPrinter == PrinterSeries.Code_R16 ||
+                    MainForm.Instance._currentPrinter == PrinterSeries.Code_R18))
                 {
                     // The default 25 is applied only while the canvas has no items.
                     if (DrawArea.items.Count == 0)
@@ -525,7 +525,7 @@ namespace VelnoTix.UserControls
                         }
                     }
                     // RFID_T26Plus applies both the material selection and the colours.
-                    if (printer == PrinterSeries.RFID_T26Plus)
+                    else if (printer == PrinterSeries.RFID_T26Plus)
                     {
                         System.Drawing.Color colorBackGround = System.Drawing.Color.White;
                         Color colorFront = Color.Black;
