@@ -243,11 +243,11 @@ namespace VelnoTix.UserControls
                 decimal dLength = (decimal)DrawArea.GetByDrawObjectsBoundsLength();
                 if (dLength < nudWidth.Minimum) dLength = (int)nudWidth.Minimum;
                 if (dLength > nudWidth.Maximum) dLength = (int)nudWidth.Maximum;
-                nudWidth.Value = dLength + (decimal)DrawArea.PageBackground.Padding.Right;
+                nudWidth.Value = Math.Max(nudWidth.Minimum, Math.Min(nudWidth.Maximum, dLength + (decimal)DrawArea.PageBackground.Padding.Right));
             }
             else if (DrawArea?.PageBackground?.Model != null)
             {
-                nudWidth.Value = (decimal)DrawArea.PageBackground.Model.TapeLength;
+                nudWidth.Value = Math.Max(nudWidth.Minimum, Math.Min(nudWidth.Maximum, (decimal)DrawArea.PageBackground.Model.TapeLength));
             }
         }
 
@@ -1155,7 +1155,7 @@ namespace VelnoTix.UserControls
                     {
                         // The new id is chosen against every id already in this series' index, so
                         // it does not clash with another DIY entry.
-                        string jsonstr = File.ReadAllText(diyIndexPath);
+                        string jsonstr = File.Exists(diyIndexPath) ? File.ReadAllText(diyIndexPath) : "";
                         List<LabelKindVO> tmplabelKinds = JsonConvert.DeserializeObject<List<LabelKindVO>>(jsonstr);
                         if (tmplabelKinds != null && tmplabelKinds.Count > 0)
                         {
