@@ -1338,7 +1338,8 @@ namespace VelnoTix.UserControls
         }
 
         /// <summary>
-        /// Takes the value-to-display ratio from the first item whose text parses as a number.
+        /// Takes the value-to-display ratio from the first item after the auto entry whose text
+        /// parses as a number.
         /// Example: in the mm list, "2mm" stores (int)(2 × 5.9055) = 11, giving a scale of 5.5.
         /// Lists whose labels are "No.n" have no parsable text, so the method returns false and
         /// typed numbers are used as raw values.
@@ -1349,7 +1350,7 @@ namespace VelnoTix.UserControls
             foreach (object item in comboBoxFontSize.Items)
             {
                 ComboxItem comboxItem = item as ComboxItem;
-                if (comboxItem == null) continue;
+                if (comboxItem == null || item == comboBoxFontSize.Items[0]) continue;
                 float displaySize;
                 float valueSize;
                 if (TryParseDisplayFontSize(comboxItem.Text, out displaySize)
@@ -1474,13 +1475,10 @@ namespace VelnoTix.UserControls
                 }
                 using (var format = new StringFormat())
                 {
-                    using (var fontFamily = new FontFamily("宋体"))
+                    using (var font = new Font("宋体", fontSize))
                     {
-                        using (var font = new Font(fontFamily, fontSize))
-                        {
-                            format.LineAlignment = StringAlignment.Center;
-                            g.DrawString(text, font, Brushes.Black, bounds.X, bounds.Y + bounds.Height / 2, format);
-                        }
+                        format.LineAlignment = StringAlignment.Center;
+                        g.DrawString(text, font, Brushes.Black, bounds.X, bounds.Y + bounds.Height / 2, format);
                     }
                 }
             }
