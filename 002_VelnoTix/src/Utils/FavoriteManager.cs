@@ -37,7 +37,9 @@ namespace VelnoTix.Utils
                 var type = drawObject.GetType();
                 FavoriteVO newObj = new FavoriteVO(guid, drawObject.Title, drawObjJson, type.FullName);
 
-                List<FavoriteVO> list = LoadFavoriteList();
+                List<FavoriteVO> list = LoadFavoriteListForUpdate();
+                if (list == null)
+                    return -1;
 
                 //是否已存在
                 foreach (FavoriteVO o in list)
@@ -221,7 +223,9 @@ namespace VelnoTix.Utils
         /// </summary>
         public static void RemoveDrawObject(string guid)
         {
-            List<FavoriteVO> list = LoadFavoriteList();
+            List<FavoriteVO> list = LoadFavoriteListForUpdate();
+            if (list == null)
+                return;
 
             int count = -1;
             bool found = false;
@@ -259,7 +263,9 @@ namespace VelnoTix.Utils
         /// </summary>
         public static void RenameDrawObject(string guid, string name)
         {
-            List<FavoriteVO> list = LoadFavoriteList();
+            List<FavoriteVO> list = LoadFavoriteListForUpdate();
+            if (list == null)
+                return;
 
             foreach (FavoriteVO o in list)
             {
@@ -305,6 +311,26 @@ namespace VelnoTix.Utils
             // inside its Json string.
             string strJson = JsonConvert.SerializeObject(list);
             File.WriteAllText(FAVORITELIST_FILEPATH, strJson);
+        }
+
+        /// <summary>
+        /// Loads the list for modification; returns null when the existing file cannot be read or parsed.
+        /// </summary>
+        private static List<FavoriteVO> LoadFavoriteListForUpdate()
+        {
+            try
+            {
+                if (!File.Exists(FAVORITELIST_FILEPATH))
+                    return new List<FavoriteVO>();
+
+                string strJson = File.ReadAllText(FAVORITELIST_FILEPATH);
+                var list = JsonConvert.DeserializeObject<List<FavoriteVO>>(strJson);
+                return list == null ? new List<FavoriteVO>() : list;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
     }
 }
