@@ -269,7 +269,7 @@ namespace Vellevia.Forms.NewStyle
             // outside _viewRect, are drawn unclipped.
             GraphicsState clip = g.Save();
             g.SetClip(_viewRect);
-            for (int i = 0; i < _tileRects.Count; i++)
+            for (int i = 0; i < _tileRects.Count && i < _items.Count; i++)
             {
                 Rectangle r = _tileRects[i];
                 // Tile rectangles are stored in content coordinates, and the scroll offset is
@@ -546,7 +546,7 @@ namespace Vellevia.Forms.NewStyle
         private int HitTile(Point pt)
         {
             if (!_viewRect.Contains(pt)) return -1;
-            for (int i = 0; i < _tileRects.Count; i++)
+            for (int i = 0; i < _tileRects.Count && i < _items.Count; i++)
             {
                 Rectangle r = _tileRects[i];
                 r.Y -= _scrollY;
@@ -609,7 +609,7 @@ namespace Vellevia.Forms.NewStyle
             // 10 that is 86 / 2 = 43 px. A positive Delta (wheel away from the user) lowers
             // _scrollY, so the content moves down. ClampScroll then keeps the offset within
             // 0..MaxScroll.
-            _scrollY -= (e.Delta / 120) * (_tileHeight + TileGap) / 2;
+            _scrollY -= e.Delta * (_tileHeight + TileGap) / 240;
             ClampScroll();
             // The content has moved under a cursor that did not move, so the hover state is
             // recomputed from the same point.
