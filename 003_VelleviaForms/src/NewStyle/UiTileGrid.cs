@@ -30,6 +30,7 @@ namespace Vellevia.Forms.NewStyle
         private readonly List<UiTileItem> _selected = new List<UiTileItem>();
         private readonly HashSet<UiTileItem> _selectedSet = new HashSet<UiTileItem>();
         private readonly HashSet<UiTileItem> _broken = new HashSet<UiTileItem>();
+        private readonly HashSet<UiTileItem> _invalid = new HashSet<UiTileItem>();
         private readonly Dictionary<UiTileItem, Image> _images = new Dictionary<UiTileItem, Image>();
         private readonly Queue<UiTileItem> _imageOrder = new Queue<UiTileItem>();
         private readonly VScrollBar _scroll = new VScrollBar();
@@ -490,7 +491,7 @@ namespace Vellevia.Forms.NewStyle
                 _broken.Add(item);
                 // Only items marked Invalid are removed from the sections; a null image just
                 // leaves a blank tile.
-                if (arg.Invalid) QueueRemoveBroken();
+                if (arg.Invalid) { _invalid.Add(item); QueueRemoveBroken(); }
                 return null;
             }
             // Eviction is first-in first-out by insertion, not by last use, and removes one entry
@@ -518,11 +519,12 @@ namespace Vellevia.Forms.NewStyle
                 foreach (UiTileSection s in _sections)
                 {
                     List<UiTileItem> kept = new List<UiTileItem>(s.Items.Count);
-                    foreach (UiTileItem it in s.Items) if (!_broken.Contains(it)) kept.Add(it);
+                    foreach (UiTileItem it in s.Items) if (!_invalid.Contains(it)) kept.Add(it);
                     // Section item lists are replaced with filtered copies rather than edited in
                     // place.
                     s.Items = kept;
                 }
+                _invalid.Clear();
                 Relayout();
             }));
         }
