@@ -59,7 +59,7 @@ namespace Vellevia.Forms
 
             // Only whole columns fit, so any partial column is dropped. For example, width 300
             // with padding 5 and 5 gives 290 / 35 = 8 columns.
-            int columnCount = (this.Width - this.Padding.Left - this.Padding.Right) / _columnSize;
+            int columnCount = Math.Max(1, (this.Width - this.Padding.Left - this.Padding.Right) / _columnSize);
             // Rounds up so a partly filled last row still counts. For example, 20 items over 8
             // columns gives 3 rows.
             int rowCount = (int)Math.Ceiling(_items.Count * 1.0f / columnCount);
@@ -135,6 +135,7 @@ namespace Vellevia.Forms
             int columnCount = (this.Width - this.Padding.Left - this.Padding.Right) / _columnSize;
             int rowCount = (int)Math.Ceiling(_items.Count * 1.0f / columnCount);
             int height = rowCount * _rowSize;
+            _itemsHeight = height;
             this.Height = height < MIN_HEIGHT ? MIN_HEIGHT : height;
         }
 
