@@ -51,7 +51,10 @@ namespace Vellevia.SpData
             else
             {
                 Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
-                data = new MyGraphicsPath(asm.GetManifestResourceStream(strNameSpace));
+                Stream s = asm.GetManifestResourceStream(strNameSpace);
+                if (s == null)
+                    throw new ArgumentException("Resource not found: " + strNameSpace);
+                data = new MyGraphicsPath(s);
                 _dataCache.Add(strNameSpace, data);
             }
             return data;
