@@ -101,6 +101,12 @@ namespace Vellevia.Utils
                 // Runs even if a pass throws, so the bitmap is never left locked.
                 dst.UnlockBits(data);
             }
+            if (opt.RotateDegree != 0)
+            {
+                Bitmap rotated = Rotate(dst, opt.RotateDegree);
+                dst.Dispose();
+                return rotated;
+            }
             return dst;
         }
 
