@@ -59,11 +59,10 @@ namespace Vellevia.Utils
                     num += (ulong)step;
                     return num.ToString().PadLeft(input.Length, '0');
                 }
-                else if (IsHexString(input))
+                else if (IsHexString(input) && ulong.TryParse(input, NumberStyles.HexNumber, null, out ulong hex))
                 {
-                    // Only reached when the input is not all decimal digits. Values past 16 hex
-                    // digits make Parse throw.
-                    ulong hex = ulong.Parse(input, NumberStyles.HexNumber);
+                    // Only reached when the input is not all decimal digits, or is all digits but
+                    // too large for ulong. Values past 16 hex digits fall through to the last branch.
                     hex += (ulong)step;
                     string val = hex.ToString("X");
                     if (val.Length < input.Length)
@@ -101,13 +100,18 @@ namespace Vellevia.Utils
                 // === 16进制递增：从右向左找到末尾连续的hex ===
                 int pos = FindHexPos(input);
                 string hexPart = input.Substring(pos);
-                if (IsHexString(hexPart))
+                if (IsHexString(hexPart) && ulong.TryParse(hexPart, NumberStyles.HexNumber, null, out ulong h))
                 {
-                    ulong h = ulong.Parse(hexPart, NumberStyles.HexNumber);
                     h += (ulong)step;
                     string val = h.ToString("X");
                     if (val.Length < hexPart.Length)
                         val = val.PadLeft(hexPart.Length, '0');
+                    return input.Substring(0, pos) + MatchCase(hexPart, val);
+                }
+                else if (IsHexString(hexPart))
+                {
+                    // Runs past 16 digits do not fit a ulong; the leading 0 keeps the value positive.
+                    string val = (System.Numerics.BigInteger.Parse("0" + hexPart, NumberStyles.HexNumber) + step).ToString("X").TrimStart('0').PadLeft(hexPart.Length, '0');
                     return input.Substring(0, pos) + MatchCase(hexPart, val);
                 }
                 else
