@@ -193,9 +193,9 @@ namespace Vellevia.UsbDev
             // Inverted for the same reason as ZPL, so that dark pixels are sent as 1.
             for (int i = 0; i < size; i++)
                 eplBytes[i] ^= 0xFF;
-            // Two hex characters per byte, with no separators. For example, 0x0F becomes "0F".
-            string bitmap = BitConverter.ToString(eplBytes).Replace("-", string.Empty);
-            return Encoding.UTF8.GetBytes(string.Format("GW{0},{1},{2},{3},{4}", x, y, RowRealBytesCount, GraphHeight, bitmap));
+            // The rows follow the header as raw bytes.
+            byte[] beg = Encoding.UTF8.GetBytes(string.Format("GW{0},{1},{2},{3},", x, y, RowRealBytesCount, GraphHeight));
+            return beg.Concat(eplBytes).ToArray();
         }
 
         /// <summary>
@@ -232,10 +232,10 @@ namespace Vellevia.UsbDev
             byte[] tsplBytes = getBitmapData(0);
 
             int size = tsplBytes.Length;
-            string bitmap = Encoding.UTF8.GetString(tsplBytes);
+            byte[] beg = Encoding.UTF8.GetBytes(string.Format("BITMAP {0},{1},{2},{3},0,"
+               , x, y, RowRealBytesCount, GraphHeight));
 
-            return Encoding.UTF8.GetBytes(string.Format("BITMAP {0},{1},{2},{3},0,{4}" + Environment.NewLine
-               , x, y, RowRealBytesCount, GraphHeight, bitmap));
+            return beg.Concat(tsplBytes).Concat(Encoding.UTF8.GetBytes(Environment.NewLine)).ToArray();
         }
 
         /// <summary>
@@ -246,11 +246,11 @@ namespace Vellevia.UsbDev
             byte[] temp = new byte[] { };
             byte[] dplBytes = getBitmapData(0);
 
-            string dplstr = string.Format("<STX>I{0}{1}{2}" + Environment.NewLine + "{3}" + Environment.NewLine, 'D', 'b', "temppcx", TransferFormat.GetString(dplBytes));
+            string dplstr = string.Format("\u0002I{0}{1}{2}" + Environment.NewLine, 'D', 'b', "temppcx");
             // The coordinates are zero-padded to four digits. For example, x = 5 becomes "0005".
-            dplstr += "1Y11000" + x.ToString("0000") + y.ToString("0000") + "temppcx" + Environment.NewLine;
-            byte[] reval = TransferFormat.GetBytes(dplstr);
-            Console.WriteLine(dplstr);
+            string dplend = Environment.NewLine + "1Y11000" + x.ToString("0000") + y.ToString("0000") + "temppcx" + Environment.NewLine;
+            byte[] reval = TransferFormat.GetBytes(dplstr).Concat(dplBytes).Concat(TransferFormat.GetBytes(dplend)).ToArray();
+            Console.WriteLine(dplstr + dplend);
             return reval;
 
         }
@@ -283,7 +283,8 @@ namespace Vellevia.UsbDev
                 if (image.Width % 8 != 0)
                 {
                     // The width is rounded up to a whole byte. For example, 100 px becomes 104 px,
-                    // which is 13 bytes per row. Padding pixels keep the 0xFF fill.
+                    // which is 13 bytes per row. Padding pixels keep the 0xFF fill, except with
+                    // bitLH 1, where they are cleared.
                     width = width + 8 - width % 8;
                 }
                 buffer = new byte[width * height / 8];
@@ -292,6 +293,11 @@ namespace Vellevia.UsbDev
                 for (int x = 0; x < buffer.Length; x++)
                 {
                     buffer[x] = 0XFF;
+                }
+                if (bitLH != 0 && image.Width % 8 != 0)
+                {
+                    for (int r = 0; r < height; r++)
+                        buffer[(r + 1) * width / 8 - 1] = (byte)((0xFF << (8 - image.Width % 8)) & 0xFF);
                 }
                 //获取图片灰度值
                 double R1 = 0, G1 = 0, B1 = 0;
