@@ -281,11 +281,7 @@ namespace Vellevia.UsbDev
 			{
 				for (int j = 0; j < _szBmp.Width; j++)
 				{
-					// Pixels are stored B, G, R, so +2 is red; the weights are the usual luma
-					// coefficients.
-					gray = (int)(0.30 * btOriRawData[i * _nStride + 3 * j + 2] +
-0.59 * btOriRawData[i * _nStride + 3 * j + 1] +
-0.11 * btOriRawData[i * _nStride + 3 * j]);
+					gray = GrayAt(btOriRawData, i, j);
 					if (gray < threshold)
 					{
 						btImgUnitData[i * rowBytes + j / 8] |= (byte)(1 << j % 8);
@@ -321,9 +317,7 @@ namespace Vellevia.UsbDev
 			{
 				for (int j = 0; j < _szBmp.Width; j++)
 				{
-					gray = (int)(0.30 * btOriRawData[i * _nStride + 3 * j + 2] +
-0.59 * btOriRawData[i * _nStride + 3 * j + 1] +
-0.11 * btOriRawData[i * _nStride + 3 * j]);
+					gray = GrayAt(btOriRawData, i, j);
 					if (gray < threshold)
 					{
 						btImgUnitData[i * rowBytes + j / 8] |= (byte)(1 << j % 8);
@@ -372,9 +366,7 @@ namespace Vellevia.UsbDev
 			{
 				for (int j = 0; j < _szBmp.Width; j++)
 				{
-					gray = (int)(0.30 * btOriRawData[i * _nStride + 3 * j + 2] +
-0.59 * btOriRawData[i * _nStride + 3 * j + 1] +
-0.11 * btOriRawData[i * _nStride + 3 * j]);
+					gray = GrayAt(btOriRawData, i, j);
 					if (gray < threshold)
 					{
 						btImgUnitData[i * rowBytes + j / 8] |= (byte)(1 << j % 8);
@@ -413,9 +405,9 @@ namespace Vellevia.UsbDev
 
 
 		/// <summary>
-		/// One-bit mode for 1bpp images, or for any image when clrs has fewer than two entries.
-		/// With two or more entries, only the count of clrs is read, the fixed limit 240 replaces
-		/// threshold, and the margins are not updated.
+		/// One-bit mode when clrs has fewer than two entries; a 1bpp image is read from its packed
+		/// rows in both modes. With two or more entries, only the count of clrs is read, the fixed
+		/// limit 240 replaces threshold, and the margins are not updated.
 		/// </summary>
 		public byte[] GetBytes(int threshold, int nIndex, int nCnt, List<Color> clrs = null)
 		{
@@ -519,12 +511,10 @@ namespace Vellevia.UsbDev
 						}
 						else
 						{
-							r = btOriRawData[i * _nStride + 3 * j + 2];
-							g = btOriRawData[i * _nStride + 3 * j + 1];
-							b = btOriRawData[i * _nStride + 3 * j];
-							gray = (int)(0.30 * btOriRawData[i * _nStride + 3 * j + 2] +
-		0.59 * btOriRawData[i * _nStride + 3 * j + 1] +
-		0.11 * btOriRawData[i * _nStride + 3 * j]);
+							gray = GrayAt(btOriRawData, i, j);
+							r = _is1bpp ? gray : btOriRawData[i * _nStride + 3 * j + 2];
+							g = _is1bpp ? gray : btOriRawData[i * _nStride + 3 * j + 1];
+							b = _is1bpp ? gray : btOriRawData[i * _nStride + 3 * j];
 
 							if (gray < 240)
 							{
@@ -590,9 +580,7 @@ namespace Vellevia.UsbDev
 			{
 				for (int j = 0; j < _szBmp.Width; j++)
 				{
-					gray = (int)(0.30 * btOriRawData[i * _nStride + 3 * j + 2] +
-0.59 * btOriRawData[i * _nStride + 3 * j + 1] +
-0.11 * btOriRawData[i * _nStride + 3 * j]);
+					gray = GrayAt(btOriRawData, i, j);
 					if (gray < 240)
 					{
 						List<int> heightArr = new List<int>();
@@ -674,6 +662,21 @@ namespace Vellevia.UsbDev
 			return btImgUnitData;
 		}
 
+
+		/// <summary>
+		/// Gray level of pixel j in row i of raw; a 1bpp pixel is 0 when dark and 255 otherwise.
+		/// 24bpp pixels are stored B, G, R, so +2 is red; the weights are the usual luma coefficients.
+		/// </summary>
+		private int GrayAt(byte[] raw, int i, int j)
+		{
+			if (_is1bpp)
+			{
+				return ((raw[i * _nStride + (j >> 3)] >> (7 - (j & 7))) & 1) == _darkIndex ? 0 : 255;
+			}
+			return (int)(0.30 * raw[i * _nStride + 3 * j + 2] +
+				0.59 * raw[i * _nStride + 3 * j + 1] +
+				0.11 * raw[i * _nStride + 3 * j]);
+		}
 
 		/// <summary>
 		/// Drops the pixel data and the 1bpp state. The margin values are kept.
