@@ -48,7 +48,7 @@ namespace Vellevia.UsbDev {
                 for (int c = prev; c >= 0 && steps-- > 0; c = nxt[c]) {
                     int off = ip - c;
                     if (off <= 0) break;
-                    if (off > M3B_MAX_OFFSET) break;
+                    if (off >= M3B_MAX_OFFSET) break;
                     // An offset of exactly M3B_BASE is skipped and never emitted as a match.
                     if (off == M3B_BASE) continue;
                     // Cheap check on the byte at the current best length, so only candidates that
