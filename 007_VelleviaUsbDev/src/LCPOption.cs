@@ -209,6 +209,8 @@ namespace Vellevia.UsbDev
             copy._nPrintOffsetX = _nPrintOffsetX;
             copy._nPrintOffsetY = _nPrintOffsetY;
             copy._bHighSpeed = _bHighSpeed;
+            copy._A1 = _A1;
+            copy._A2 = _A2;
             return copy;
         }
         /// <summary>
