@@ -47,8 +47,8 @@ namespace Vellevia.UsbDev
         // ---------- 传输句柄 ----------
         private IntPtr _hDev;
         /// <summary>
-        /// Nothing in this class sets this back to false, so after one Cancel every later
-        /// WriteChunked call stops at its first chunk until the driver is recreated.
+        /// WriteChunked clears this when it stops on it, so one Cancel ends only the
+        /// print in progress.
         /// </summary>
         private bool _cancel;
 
@@ -586,7 +586,7 @@ namespace Vellevia.UsbDev
             while (off < job.Length) {
                 // Cancel is checked only between chunks, so a chunk already being written runs
                 // until it finishes or times out.
-                if (_cancel) { Log("!!! 用户取消"); return false; }
+                if (_cancel) { _cancel = false; Log("!!! 用户取消"); return false; }
                 int n = Math.Min(chunk, job.Length - off);
                 byte[] part = new byte[n];
                 Buffer.BlockCopy(job, off, part, 0, n);
