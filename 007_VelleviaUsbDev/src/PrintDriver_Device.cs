@@ -261,7 +261,7 @@ namespace Vellevia.UsbDev
                             }
                             for (int n = 0; n < ShareMemery.PrintExcel.ExcelData.Rows.Count; n++)
                             {
-                                for (int i = 0; i < Convert.ToInt32(rowValues[n]); i++)
+                                for (int i = 0; i < Convert.ToInt32(rowValues[Math.Max(n - (ShareMemery.PrintExcel.ExcelData.Rows.Count - rowValues.Length), 0)]); i++)
                                 {
                                     _currentPageGraphics.Clear();
                                     for (int j = 0; j < pageVO.Items.Count; j++)
@@ -388,6 +388,7 @@ namespace Vellevia.UsbDev
                         rowIndex = 0;
                         foreach (int pageNo in pages)
                         {
+                            ShareMemery.PreviewFlag = true;
                             //这里要生成一个下标记录的对象
                             TempDrawObjDic = new Dictionary<int, object>();
                             if (token.IsCancellationRequested)
@@ -564,6 +565,7 @@ namespace Vellevia.UsbDev
                                     customRange = GetRangeCustomDic(setting.ExcelPrintRange);
                                     int[] keys = new int[customRange.Count];
                                     customRange.Keys.CopyTo(keys, 0);
+                                    Array.Sort(keys);
                                     rowIndex = keys[0] + 1;
                                     rowCount = Math.Max(keys[customRange.Count - 1] + 1, rowIndex);
                                     isrange = true;
@@ -978,6 +980,7 @@ namespace Vellevia.UsbDev
                         customRange = GetRangeCustomDic(setting.ExcelPrintRange);
                         int[] keys = new int[customRange.Count];
                         customRange.Keys.CopyTo(keys, 0);
+                        Array.Sort(keys);
                         rowCount = Math.Max(keys[customRange.Count - 1] + 1, startRow);
                         isrange = true;
                     }
@@ -1419,7 +1422,8 @@ namespace Vellevia.UsbDev
 
             paintBoard.DrawArea.PageModel = drawArea.PageModel;
 
-            paintBoard.DrawArea.PageBackground.PaperWidth = (int)(_pageTapLengths[_pageIndex] * _projectVO.DPI);
+            float pageTapLength = _pageIndex < _pageTapLengths.Count ? _pageTapLengths[_pageIndex] : _projectVO.Pages[_pageIndex].PageLength;
+            paintBoard.DrawArea.PageBackground.PaperWidth = (int)(pageTapLength * _projectVO.DPI);
 
             if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Horizontal)
             {
@@ -1427,13 +1431,13 @@ namespace Vellevia.UsbDev
                 {
                     paintBoard.DrawArea.Invoke(new Action(() =>
                     {
-                        paintBoard.DrawArea.Width = (int)(_pageTapLengths[_pageIndex] * _projectVO.DPI) * paintBoard.DrawArea.PageBackground.Model.HCount - (int)((paintBoard.DrawArea.PageBackground.Model.HCount - 1) * paintBoard.DrawArea.PageBackground.Model.HSpace * _projectVO.DPI);
+                        paintBoard.DrawArea.Width = (int)(pageTapLength * _projectVO.DPI) * paintBoard.DrawArea.PageBackground.Model.HCount - (int)((paintBoard.DrawArea.PageBackground.Model.HCount - 1) * paintBoard.DrawArea.PageBackground.Model.HSpace * _projectVO.DPI);
                         paintBoard.DrawArea.Height = paperBounds.Height * paintBoard.DrawArea.PageBackground.Model.VCount - (int)((paintBoard.DrawArea.PageBackground.Model.VCount - 1) * paintBoard.DrawArea.PageBackground.Model.VSpace * _projectVO.DPI);
                     }));
                 }
                 else
                 {
-                    paintBoard.DrawArea.Width = (int)(_pageTapLengths[_pageIndex] * _projectVO.DPI) * paintBoard.DrawArea.PageBackground.Model.HCount - (int)((paintBoard.DrawArea.PageBackground.Model.HCount - 1) * paintBoard.DrawArea.PageBackground.Model.HSpace * _projectVO.DPI);
+                    paintBoard.DrawArea.Width = (int)(pageTapLength * _projectVO.DPI) * paintBoard.DrawArea.PageBackground.Model.HCount - (int)((paintBoard.DrawArea.PageBackground.Model.HCount - 1) * paintBoard.DrawArea.PageBackground.Model.HSpace * _projectVO.DPI);
                     paintBoard.DrawArea.Height = paperBounds.Height * paintBoard.DrawArea.PageBackground.Model.VCount - (int)((paintBoard.DrawArea.PageBackground.Model.VCount - 1) * paintBoard.DrawArea.PageBackground.Model.VSpace * _projectVO.DPI);
                 }
             }
@@ -1444,13 +1448,13 @@ namespace Vellevia.UsbDev
                     paintBoard.DrawArea.Invoke(new Action(() =>
                     {
                         paintBoard.DrawArea.Width = paperBounds.Height * paintBoard.DrawArea.PageBackground.Model.VCount - (int)((paintBoard.DrawArea.PageBackground.Model.VCount - 1) * paintBoard.DrawArea.PageBackground.Model.VSpace * _projectVO.DPI);
-                        paintBoard.DrawArea.Height = (int)(_pageTapLengths[_pageIndex] * _projectVO.DPI) * paintBoard.DrawArea.PageBackground.Model.HCount - (int)((paintBoard.DrawArea.PageBackground.Model.HCount - 1) * paintBoard.DrawArea.PageBackground.Model.HSpace * _projectVO.DPI);
+                        paintBoard.DrawArea.Height = (int)(pageTapLength * _projectVO.DPI) * paintBoard.DrawArea.PageBackground.Model.HCount - (int)((paintBoard.DrawArea.PageBackground.Model.HCount - 1) * paintBoard.DrawArea.PageBackground.Model.HSpace * _projectVO.DPI);
                     }));
                 }
                 else
                 {
                     paintBoard.DrawArea.Width = paperBounds.Height * paintBoard.DrawArea.PageBackground.Model.VCount - (int)((paintBoard.DrawArea.PageBackground.Model.VCount - 1) * paintBoard.DrawArea.PageBackground.Model.VSpace * _projectVO.DPI);
-                    paintBoard.DrawArea.Height = (int)(_pageTapLengths[_pageIndex] * _projectVO.DPI) * paintBoard.DrawArea.PageBackground.Model.HCount - (int)((paintBoard.DrawArea.PageBackground.Model.HCount - 1) * paintBoard.DrawArea.PageBackground.Model.HSpace * _projectVO.DPI);
+                    paintBoard.DrawArea.Height = (int)(pageTapLength * _projectVO.DPI) * paintBoard.DrawArea.PageBackground.Model.HCount - (int)((paintBoard.DrawArea.PageBackground.Model.HCount - 1) * paintBoard.DrawArea.PageBackground.Model.HSpace * _projectVO.DPI);
                 }
             }
 
@@ -1556,7 +1560,7 @@ namespace Vellevia.UsbDev
                 }
                 else
                 {
-                    rangeCustomDic.Add(ValidationUtil.IntParse(pageNums) - 1, true);//Excel单元格的行数，实际上要减1，表头行不算。比如5在Excel的6行（算上表头行）
+                    rangeCustomDic[ValidationUtil.IntParse(pageNums) - 1] = true;//Excel单元格的行数，实际上要减1，表头行不算。比如5在Excel的6行（算上表头行）
                 }
             }
 
