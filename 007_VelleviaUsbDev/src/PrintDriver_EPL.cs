@@ -85,7 +85,7 @@ namespace Vellevia.UsbDev
             int char_len = 0;
             string data = "";
             // In Hex form the content is kept as typed. When its length is not a multiple of four,
-            // pairs of "0" characters are appended. char_len is then half the padded length,
+            // "0" characters are appended until it is. char_len is then half the padded length,
             // counting hex digit pairs.
             if (rlc.WForm == DrawRfid.DataTypeEnum.HEX)
             {
@@ -95,7 +95,7 @@ namespace Vellevia.UsbDev
                     int w = 4 - rlc.Content.Length % 4;
                     for (int i = 0; i < w; i++)
                     {
-                        data += "0" + "0";
+                        data += "0";
                     }
                 }
                 char_len = data.Length / 2;
@@ -474,12 +474,12 @@ namespace Vellevia.UsbDev
         }
 
         /// <summary>
-        /// Height is truncated to whole dots, but the gap and offset are written as float text
+        /// Height and gap are truncated to whole dots, but the offset is written as float text
         /// joined by "+". For example, 240.7, 24 and 0 give "Q240,24+0".
         /// </summary>
         public void HCreateSetPageHeightAndGapAndOffset(float height, float gap, float offset)
         {
-            this.cmbByteList.AddRange(Encoding.GetEncoding(printSettingConfig.EnCode).GetBytes("Q" + (int)height + "," + gap + "+" + offset + Environment.NewLine));
+            this.cmbByteList.AddRange(Encoding.GetEncoding(printSettingConfig.EnCode).GetBytes("Q" + (int)height + "," + (int)gap + "+" + offset + Environment.NewLine));
         }
 
         public void HCreateCut()
@@ -927,6 +927,7 @@ namespace Vellevia.UsbDev
         /// </summary>
         public void HCreaterImage(string name, Bitmap bp, int x, int y, int width, int height)
         {
+            if (width > 0 && height > 0) bp = new Bitmap(bp, width, height);
             Bitmap[] bps = HCreatePrintHelper.SplitImage(bp, 2, 2);
 
             string imageStr = "";
@@ -977,10 +978,9 @@ namespace Vellevia.UsbDev
             this.cmbByteList.AddRange(Encoding.GetEncoding(printSettingConfig.EnCode).GetBytes(string.Format("GK\"{0}\"", "GRAPHICP3") + Environment.NewLine));
 
             this.cmbByteList.AddRange(Encoding.GetEncoding(printSettingConfig.EnCode).GetBytes(string.Format("GZ\"{0}\",{1},B64,{2}", "GRAPHICP3", imageStr.Length, imageStr) + Environment.NewLine));
-            // An N is sent here, after the four graphics are stored and before they are placed.
-            this.cmbByteList.AddRange(Encoding.GetEncoding(printSettingConfig.EnCode).GetBytes("N" + Environment.NewLine));
-            // Tile positions are derived from the bitmap's own pixel size, not from the width and
-            // height arguments. For a 200 x 100 image at (10, 20), the tiles land at (10,20),
+            // The four graphics are stored above and placed below.
+            // Tile positions are derived from the bitmap's pixel size, which is scaled to the width
+            // and height arguments. For a 200 x 100 image at (10, 20), the tiles land at (10,20),
             // (110,20), (10,70) and (110,70). Integer halving drops the odd pixel.
             this.cmbByteList.AddRange(Encoding.GetEncoding(printSettingConfig.EnCode).GetBytes(string.Format("GG{0},{1},\"{2}\"", x, y, "GRAPHICP0") + Environment.NewLine));
             this.cmbByteList.AddRange(Encoding.GetEncoding(printSettingConfig.EnCode).GetBytes(string.Format("GG{0},{1},\"{2}\"", x + bp.Width / 2, y, "GRAPHICP1") + Environment.NewLine));
