@@ -7,6 +7,7 @@ using System.Linq;
 using Vellevia.LibCore;
 using System.IO;
 using System.Collections;
+using System.Runtime.InteropServices;
 using Vellevia.LibCore.DrawObjects;
 
 namespace Vellevia.UsbDev
@@ -268,7 +269,7 @@ namespace Vellevia.UsbDev
                         case "BarCodeLayerConfig":
                             BarCodeLayerConfig blc = (BarCodeLayerConfig)cmdObj;
                             int x = HCreateDPIChange(printerDPIX, blc.X);
-                            int y = HCreateDPIChange(printerDPIY, blc.Y) ;
+                            int y = HCreateDPIChange(printerDPIY, moveLen);
                             int height;
                             int width;
                             if (blc.Rotat == 0 || blc.Rotat == 2)
@@ -349,7 +350,7 @@ namespace Vellevia.UsbDev
                             int imageY = HCreateDPIChange(printerDPIY, moveLen);
                             if (newImg != null)
                             {
-                                HCreaterImage((Bitmap)Vellevia.LibCore.CreateImage.ThresholdBitmap(new Bitmap(newImg), 100), HCreateDPIChange(printerDPIX, ilc.X), HCreateDPIChange(printerDPIY, imageY), HCreateDPIChange(printerDPIX, ilc.Width), HCreateDPIChange(printerDPIY, ilc.Height));
+                                HCreaterImage((Bitmap)Vellevia.LibCore.CreateImage.ThresholdBitmap(new Bitmap(newImg), 100), HCreateDPIChange(printerDPIX, ilc.X), imageY, HCreateDPIChange(printerDPIX, ilc.Width), HCreateDPIChange(printerDPIY, ilc.Height));
                                 movedLength = HCreateDPIChange(printerDPIY, ilc.Height);
                             }
                             break;
@@ -400,12 +401,12 @@ namespace Vellevia.UsbDev
                             {
                                 // Line feeds are removed and the text is split on carriage
                                 // returns. For example, "a\r\nb" becomes "a" and "b". The first
-                                // line feeds by the row gap, and each later line i feeds i times
-                                // the measured line height.
+                                // line feeds by the row gap, and each later line feeds one line
+                                // of the measured height.
                                 string[] contentStr = Regex.Replace(tlc.Content, @"[\n]", "").Split('\r');
                                 HCreateText(contentStr[0], tlc.ContentFont, tlc.ContentColor, text_x, text_moveLen, tlc);
                                 for (int i = 1; i < contentStr.Length; i++)
-                                    HCreateText(contentStr[i], tlc.ContentFont, tlc.ContentColor, text_x, i * (int)size.Height, tlc);
+                                    HCreateText(contentStr[i], tlc.ContentFont, tlc.ContentColor, text_x, (int)size.Height / contentStr.Length, tlc);
                             }
                             else
                                 HCreateText(tlc.Content, tlc.ContentFont, tlc.ContentColor, text_x, text_moveLen, tlc);
@@ -1054,7 +1055,7 @@ namespace Vellevia.UsbDev
                 HCreateAddArrayToCommand(new byte[] { FS, AndMark });
 
                 cmds = cmds + "Data: " + content + "\r\n";
-                HCreateAddStrToCommand(content, content.Length);
+                HCreateAddStrToCommand(content, Encoding.GetEncoding("GB2312").GetByteCount(content));
 
                 cmds = cmds + "FS . " + "\r\n";
                 HCreateAddArrayToCommand(new byte[] { FS, 0x2E });
@@ -1281,16 +1282,18 @@ namespace Vellevia.UsbDev
             // together without white gaps.
             cmds = cmds + "ESC 3 0" + "\r\n";
             HCreateAddArrayToCommand(new byte[] { ESC, 0x33, 0x00 });
-            for (int i = 0; i < height; i++)
+            for (int i = 0; i < height; i += 24)
             {
                 // ESC * 33 selects 24-dot double-density bit images, so each column needs 3 data
-                // bytes. Writing 255 three times fills the whole column, which gives one solid
-                // band per loop pass.
+                // bytes. Each column sets one bit per remaining dot of line height, at most 24 per
+                // band pass.
                 cmds = cmds + "ESC * 33 " + width % 256 + " " + width / 256 + " ";
                 HCreateAddArrayToCommand(new byte[] { ESC, 0x2A, 0x21, (byte)(width % 256), (byte)(width / 256) });
                 for (int j = 0; j < width; j++)
                 {
-                    byte[] imageData = new byte[] { 255, 255, 255 };
+                    byte[] imageData = new byte[3];
+                    for (int k = 0; k < 24 && i + k < height; k++)
+                        imageData[k / 8] |= (byte)(128 >> (k % 8));
                     cmds = cmds + System.BitConverter.ToString(imageData).Replace("-", string.Empty);
                     HCreateAddArrayToCommand(imageData);
 
@@ -1410,7 +1413,7 @@ namespace Vellevia.UsbDev
                 HCreateAddArrayToCommand(new byte[] { FS, AndMark });
 
                 cmds = cmds + "Data: " + content + "\r\n";
-                HCreateAddStrToCommand(content, content.Length);
+                HCreateAddStrToCommand(content, Encoding.GetEncoding("GB2312").GetByteCount(content));
 
                 cmds = cmds + "FS . " + "\r\n";
                 HCreateAddArrayToCommand(new byte[] { FS, 0x2E });
@@ -1624,13 +1627,15 @@ namespace Vellevia.UsbDev
             }          
             cmds = cmds + "ESC 3 0" + "\r\n";
             HCreateAddArrayToCommand(new byte[] { ESC, 0x33, 0x00 });
-            for (int i = 0; i < height; i++)
+            for (int i = 0; i < height; i += 24)
             {
                 cmds = cmds + "ESC * 33 " + width % 256 + " " + width / 256 + " ";
                 HCreateAddArrayToCommand(new byte[] { ESC, 0x2A, 0x21, (byte)(width % 256), (byte)(width / 256) });
                 for (int j = 0; j < width; j++)
                 {
-                    byte[] imageData = new byte[] { 255, 255, 255 };
+                    byte[] imageData = new byte[3];
+                    for (int k = 0; k < 24 && i + k < height; k++)
+                        imageData[k / 8] |= (byte)(128 >> (k % 8));
                     cmds = cmds + System.BitConverter.ToString(imageData).Replace("-", string.Empty);
                     HCreateAddArrayToCommand(imageData);
 
@@ -1667,7 +1672,9 @@ namespace Vellevia.UsbDev
         {
             // The bitmap is resized again to the printer-dot width and height before being
             // rasterised.
-            bmp = new Bitmap(CreateImage.ResizeImage(Image.FromHbitmap(bmp.GetHbitmap()), width, height));
+            IntPtr hBmp = bmp.GetHbitmap();
+            bmp = new Bitmap(CreateImage.ResizeImage(Image.FromHbitmap(hBmp), width, height));
+            try { DeleteObject(hBmp); } catch (TypeLoadException) { }
             cmds = cmds + "ESC J " + y + "\r\n";
             HCreateAddArrayToCommand(new byte[] { ESC, 0x4A, (byte)y });
             cmds = cmds + "ESC $ " + (x % 256).ToString() + " " + (x / 256).ToString() + "\r\n";
@@ -1717,7 +1724,9 @@ namespace Vellevia.UsbDev
         public void HCreaterImagePagerModel(Bitmap bmp, int x, int y, int width, int height)
         {
             // Resized to dot size before banding, as in line mode.
-            bmp = new Bitmap(CreateImage.ResizeImage(Image.FromHbitmap(bmp.GetHbitmap()), width, height));
+            IntPtr hBmp = bmp.GetHbitmap();
+            bmp = new Bitmap(CreateImage.ResizeImage(Image.FromHbitmap(hBmp), width, height));
+            try { DeleteObject(hBmp); } catch (TypeLoadException) { }
             // Same absolute positioning as text: vertical first, then horizontal.
             cmds = cmds + "GS $ " + (y % 256).ToString() + " " + (y / 256).ToString() + "\r\n";
             HCreateAddArrayToCommand(new byte[] { GS, DollarMark, (byte)(y % 256), (byte)(y / 256) });
@@ -1799,6 +1808,9 @@ namespace Vellevia.UsbDev
         private string hexCmds = "ESC HEX MODEL";
 
         private ArrayList cmdArray = new ArrayList();
+
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
         /// <summary>
         /// Text is encoded as GB2312. length limits how many encoded bytes are appended and is
         /// capped at the encoded size. An empty string adds nothing.
