@@ -675,7 +675,7 @@ namespace Vellevia.UsbDev
         private void HCreateCut(int cutType=0)
         {
             // Any cutType above 0 turns the cutter on, and 0 or less turns it off.
-            cmbByteList.AddRange(Enc.GetBytes("^MMC,"+ (cutType>0?"Y":"N") + Environment.NewLine)); 
+            cmbByteList.AddRange(Enc.GetBytes("^MM"+ (cutType>0?"C":"T") + Environment.NewLine)); 
         }
 
         /// <summary>
@@ -698,7 +698,9 @@ namespace Vellevia.UsbDev
         /// <param name="peelType">大于0剥离，否则不剥离</param>
         private void HCreatePeel(int peelType = 0)
         {
-            // Any peelType above 0 turns peeling on.
+            // Any peelType above 0 turns peeling on, and 0 or less keeps the mode set by the cut
+            // command.
+            if (peelType <= 0) return;
             cmbByteList.AddRange(Enc.GetBytes("^MMP" + (peelType > 0 ? "Y" : "N") + Environment.NewLine)); 
         }
         /// <summary>
@@ -892,7 +894,7 @@ namespace Vellevia.UsbDev
                         serial = type.Split(new char[] { '.' })[2];
                         break;
                 }
-                // The EPC field commands are built in the cmds string, not in cmbByteList.
+                // The EPC field commands are built in the cmds string and then appended to cmbByteList.
                 this.HCreareEPCTagWrite(rlc.RfidType, rlc.EPCType, filter, indicator, prefix, item_value, serial);
             }
 
@@ -1080,6 +1082,9 @@ namespace Vellevia.UsbDev
                     HCreateGS1ToEPC(ePCT, Filter, Indicator, Prefix, Item, Serial);
                     break;
             }
+            if (!string.IsNullOrEmpty(cmds))
+                cmbByteList.AddRange(Enc.GetBytes(cmds + Environment.NewLine));
+            cmds = "";
         }
 
         private void HCreateGS1ToEPC(DrawRfid.EPCT ePCT, int Filter, int Indicator, string Prefix, string Item, string Serial)
@@ -1327,7 +1332,7 @@ namespace Vellevia.UsbDev
 
 
         /// <summary>
-        /// Every code page, including unlisted ones, yields ^CI28. The command bytes themselves are
+        /// GB18030 yields ^CI26, and every other code page, including unlisted ones, yields ^CI28. The command bytes themselves are
         /// still encoded with the configured code page.
         /// </summary>
         private void HCreateChina()
@@ -1342,7 +1347,7 @@ namespace Vellevia.UsbDev
                     CI_SET = 28;  // ZPL:UTF-8的编码值
                     break;
                 case 54936:
-                    CI_SET = 28;
+                    CI_SET = 26;
                     break;
                 default:
                     CI_SET = 28;  // 默认使用UTF-8
@@ -2435,12 +2440,12 @@ namespace Vellevia.UsbDev
                 //小写字母
                 case (int)SNStyle.AlphabetLowercase:
                     length = 1;
-                    fix = "N";
+                    fix = "a";
                     break;
                 //大写字母
                 case (int)SNStyle.AlphabetUppercase:
                     length = 1;
-                    fix = "n";
+                    fix = "A";
                     break;
                 case (int)SNStyle.OctalSequence:
                     length = 3;
@@ -2648,13 +2653,13 @@ namespace Vellevia.UsbDev
             {
                 height = Math.Abs(end_y - start_y);
                 width = Math.Abs(end_x - start_x);
-                int t_start_x = start_x;
-                int t_start_y = start_y;
+                int t_start_x = Math.Min(start_x, end_x);
+                int t_start_y = Math.Min(start_y, end_y);
                 string t_diagonal = "L";
 
                 // ^GD with R draws a line rising to the right, starting from the top-left corner
-                // of its bounding box. L draws a line falling to the right, starting from the
-                // given start point.
+                // of its bounding box. L draws a line falling to the right, also starting from the
+                // top-left corner of its bounding box.
                 if (!((start_x < end_x && start_y < end_y) || (start_x > end_x && start_y > end_y)))
                 {
                     t_start_x = Math.Min(start_x, end_x);
