@@ -131,7 +131,7 @@ namespace Vellevia.UsbDev
             hasReadLength = 0;
             hasReceived = false;
             // Waits up to 100 sleeps of at least 1 ms each, so roughly 100 ms or more, for the
-            // first reply bytes.
+            // whole reply; a shorter reply is taken once the wait is over.
             int i = 100;
             while (!hasReceived && i > 0)
             {
@@ -139,7 +139,7 @@ namespace Vellevia.UsbDev
                 Thread.Sleep(1);
             }
 
-            if (i > 0)
+            if (i > 0 || hasReadLength > 0)
             {
                 // Copies recvBytes.Length bytes from answer, so recvBytes must be no longer than
                 // 1024 bytes.
@@ -163,9 +163,9 @@ namespace Vellevia.UsbDev
                 {
                     byte[] readContent = new byte[comDevice.BytesToRead];
                     comDevice.Read(readContent, 0, readContent.Length);
-                    // When the new chunk would reach or pass needReadLength, it is written from
+                    // When the new chunk would not fit in answer, it is written from
                     // index 0, overwriting earlier bytes rather than appending.
-                    if (readContent.Length + hasReadLength < needReadLength)
+                    if (readContent.Length + hasReadLength <= answer.Length)
                     {
                         Array.Copy(readContent, 0, answer, hasReadLength, readContent.Length);
                     }
@@ -174,9 +174,9 @@ namespace Vellevia.UsbDev
                         Array.Copy(readContent, 0, answer, 0, readContent.Length);
                     }
                     hasReadLength += readContent.Length;
-                    // Read polls this flag to end its wait, so it is set on the first chunk even
-                    // when fewer than needReadLength bytes have arrived.
-                    hasReceived = true;
+                    // Read polls this flag to end its wait, so it is set only once
+                    // needReadLength bytes have arrived.
+                    hasReceived = hasReadLength >= needReadLength;
                 }
                 Thread.Sleep(1);
             }
