@@ -101,8 +101,8 @@ namespace Vellevia.UsbDev
             data[17] = (byte)(B1_Ahead >> 8);
             data[18] = (byte)B1_Width;
             data[19] = (byte)(B1_Width >> 8);
-            data[20] = (byte)B2_Length;
-            data[21] = (byte)(B2_Length >> 8);
+            data[20] = (byte)B1_Length;
+            data[21] = (byte)(B1_Length >> 8);
             data[22] = (byte)B2_Bom;
             data[23] = (byte)(B2_Bom >> 8);
             data[24] = (byte)B2_Ahead;
