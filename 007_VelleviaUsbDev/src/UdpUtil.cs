@@ -108,13 +108,14 @@ namespace Vellevia.UsbDev
                 }
 
                 long i = 0;
-                // Waits up to about 500 rounds of 10 microseconds each for a full reply, then
-                // reads whatever has arrived, so a short reply still counts as success.
+                var waitTimer = Stopwatch.StartNew();
+                // Waits up to timeOut milliseconds, in rounds of 10 microseconds each, for a full
+                // reply, then reads whatever has arrived, so a short reply still counts as success.
                 while (udpSender.Available < recvBytes.Length)
                 {
                     ++i;
                     Delay(10);
-                    if (i > 500)
+                    if (waitTimer.ElapsedMilliseconds >= timeOut)
                     {
                         break;
                     }
