@@ -68,6 +68,7 @@ namespace Vellevia.UsbDev
         /// the driver install nor the static-address prompt is offered again this session.
         /// </summary>
         private static bool _userRefused;             // 本次会话安装用户点过"否"
+        private static FileStream _scriptHold;        // 脚本运行期间保持只读打开，期间他人无法改写
         private const int UacCancelled = -1223;       // 1223=用户取消 UAC
 
         private static string T(string s)
@@ -437,6 +438,7 @@ namespace Vellevia.UsbDev
             // script.
             if (infs.Count == 0 && spawn.Count == 0)
             {
+                if (_scriptHold != null) { _scriptHold.Dispose(); _scriptHold = null; }
                 diag.AppendLine(T("没有找到可用的网卡驱动，请联系售后获取机器的 USB 网卡驱动包。"));
                 return false;
             }
@@ -452,6 +454,7 @@ namespace Vellevia.UsbDev
             // process exit code. These negatives stay apart from the script's own 0 and 1 success
             // codes.
             int result = RunElevated(powershell, args, 180000);
+            if (_scriptHold != null) { _scriptHold.Dispose(); _scriptHold = null; }
             if (result == UacCancelled)
             {
                 diag.AppendLine(T("安装被取消：没有取得管理员权限。"));
@@ -550,15 +553,32 @@ namespace Vellevia.UsbDev
                 // found by suffix.
                 string res = asm.GetManifestResourceNames().FirstOrDefault(n => n.EndsWith(BindScriptResource, StringComparison.OrdinalIgnoreCase));
                 if (res == null) return string.Empty;
-                // A fixed temp file name is used. FileMode.Create truncates any copy left from an
-                // earlier run.
-                string dst = Path.Combine(Path.GetTempPath(), "VelleviaNcmBind.ps1");
+                // A new unique temp file name is used for each run. The file is then held open
+                // read-only, with its content checked, until the script has run.
+                string dst = Path.Combine(Path.GetTempPath(), "VelleviaNcmBind_" + Guid.NewGuid().ToString("N") + ".ps1");
+                byte[] data;
                 using (Stream src = asm.GetManifestResourceStream(res))
-                using (FileStream dst2 = new FileStream(dst, FileMode.Create, FileAccess.Write))
+                using (MemoryStream ms = new MemoryStream())
                 {
                     byte[] buf = new byte[8192]; int n;
-                    while ((n = src.Read(buf, 0, buf.Length)) > 0) dst2.Write(buf, 0, n);
+                    while ((n = src.Read(buf, 0, buf.Length)) > 0) ms.Write(buf, 0, n);
+                    data = ms.ToArray();
                 }
+                using (FileStream dst2 = new FileStream(dst, FileMode.CreateNew, FileAccess.Write, FileShare.None))
+                {
+                    dst2.Write(data, 0, data.Length);
+                }
+                FileStream hold = new FileStream(dst, FileMode.Open, FileAccess.Read, FileShare.Read);
+                byte[] chk = new byte[data.Length + 1];
+                int total = 0, r;
+                while ((r = hold.Read(chk, total, chk.Length - total)) > 0) total += r;
+                if (total != data.Length || !chk.Take(total).SequenceEqual(data))
+                {
+                    hold.Dispose();
+                    return string.Empty;
+                }
+                if (_scriptHold != null) _scriptHold.Dispose();
+                _scriptHold = hold;
                 return dst;
             }
             catch { return string.Empty; }
