@@ -90,7 +90,7 @@ namespace Vellevia.UsbDev.UserControls
                 hdev = OEMUsbCtrlFunc.OpenByPath(strDevPath);
                 if (hdev != (IntPtr)INVALID_HANDLE_VALUE)
                 {
-                    byte[] strFontName = Encoding.Default.GetBytes(txtFontName.Text);
+                    byte[] strFontName = Encoding.Default.GetBytes((string)txtFontName.Invoke(new Func<string>(() => txtFontName.Text)));
                     int fontsize = ttfFontbytes.Length;
                     FONT_PARA font = new FONT_PARA();
                     // The ID sent depends only on file size: above 0x100000 (1,048,576) bytes it
@@ -102,7 +102,6 @@ namespace Vellevia.UsbDev.UserControls
                     // FONT_PARA created it.
                     Array.Copy(strFontName, font.Font_Name, Math.Min(strFontName.Length, font.Font_Name.Length));
 
-                    hdev = OEMUsbCtrlFunc.OpenByPath(strDevPath);
                     // The header command must be written and answered before the font bytes go
                     // out; if either step fails, nothing more is sent.
                     if (TP3000SendCmd(0x70, 0x0000, font.ToBytes()))
