@@ -46,7 +46,6 @@ namespace Vellevia.UsbDev.UserControls
                 hdev = OEMUsbCtrlFunc.OpenByPath(strDevPath);
                 if (hdev != (IntPtr)INVALID_HANDLE_VALUE)
                 {
-                    hdev = OEMUsbCtrlFunc.OpenByPath(strDevPath);
                     if (TP3000SendCmd(0x90, 0x00,null))
                     {
                         log = string.Empty;
@@ -184,7 +183,6 @@ namespace Vellevia.UsbDev.UserControls
                 hdev = OEMUsbCtrlFunc.OpenByPath(strDevPath);
                 if (hdev != (IntPtr)INVALID_HANDLE_VALUE)
                 {
-                    hdev = OEMUsbCtrlFunc.OpenByPath(strDevPath);
                     if (TP3000SendCmd(0x92, 0x00, null))
                     {
                         b = true;
