@@ -109,7 +109,6 @@ namespace Vellevia.UsbDev.UserControls
                 hdev = OEMUsbCtrlFunc.OpenByPath(strDevPath);
                 if (hdev != (IntPtr)INVALID_HANDLE_VALUE)
                 {
-                    hdev = OEMUsbCtrlFunc.OpenByPath(strDevPath);
                     if (TP3000SendCmd(0x68, 0x00))
                     {
                         // The buffer was zeroed before the read, so the unused tail is NULs. For
