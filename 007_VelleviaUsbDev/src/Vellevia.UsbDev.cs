@@ -292,8 +292,8 @@ namespace Vellevia.UsbDev
                         ConfigDPI = dEV_INFO.S_DPI; CutZero = dEV_INFO.SQCutZero; break;
                     case 10: ConfigDPI = dEV_INFO.P_DPI; CutZero = dEV_INFO.PQCutZero; break;
                     case 11: ConfigDPI = dEV_INFO.T_DPI; CutZero = dEV_INFO.TQCutZero; break;
-                    case 12: ConfigDPI = dEV_INFO.S_DPI; CutZero = dEV_INFO.PQCutZero; break;
-                    case 13: ConfigDPI = dEV_INFO.S_DPI; CutZero = dEV_INFO.PQCutZero; break;
+                    case 12: ConfigDPI = dEV_INFO.S_DPI; CutZero = dEV_INFO.SQCutZero; break;
+                    case 13: ConfigDPI = dEV_INFO.P_DPI; CutZero = dEV_INFO.PQCutZero; break;
                     default: ConfigDPI = dEV_INFO.P_DPI; CutZero = dEV_INFO.PQCutZero; break;
                 }
 
