@@ -123,7 +123,7 @@ namespace Vellevia.UsbDev
             Font new_font = fontDialog.Font;
             // The replaced font is disposed only when the dialog actually swapped it. A cancelled
             // dialog leaves the same instance in place, so nothing is disposed.
-            if (old_font != null && !old_font.IsSystemFont && old_font != new_font)
+            if (old_font != null && !old_font.IsSystemFont && old_font != new_font && (bw == null || !bw.IsBusy))
             {
                 old_font.Dispose();
                 old_font = null;
@@ -158,6 +158,7 @@ namespace Vellevia.UsbDev
 #region
         private void ButtonSaveFont_Click(object sender, EventArgs e)
         {
+            if (bw != null && bw.IsBusy) return;
             saveFileDialog.Filter = "All files (*.*)|*.*";
             saveFileDialog.FileName = string.Empty;
             if (saveFileDialog.ShowDialog() != DialogResult.Cancel)
@@ -174,6 +175,7 @@ namespace Vellevia.UsbDev
             // EditChar holds at most one character, so pData is the one- or two-byte encoding of
             // that character.
             if (string.IsNullOrEmpty(this.EditChar.Text)) return;
+            if (bw != null && bw.IsBusy) return;
 
             _FontAttr FontAttr = FontStructure("temp.txt");
             _CharAttr CharData = new _CharAttr();
@@ -333,7 +335,7 @@ namespace Vellevia.UsbDev
                 if (this.fontDialog.Font.Italic)
                 {
                     // The italic width defaults to 30% of the glyph width: a width of 20 gives 6.
-                    this.EditItalicWidth.Text = Convert.ToString(Convert.ToInt32(this.EditFontWidth.Text) * 3 / 10);
+                    this.EditItalicWidth.Text = Convert.ToString(ParseInt(this.EditFontWidth.Text) * 3 / 10);
                 }
                 else
                 {
@@ -341,9 +343,9 @@ namespace Vellevia.UsbDev
                 }
 
             }
-            pFontAttr.FontWidth = Convert.ToInt32(this.EditFontWidth.Text);
-            pFontAttr.FontHeight = Convert.ToInt32(this.EditFontHeight.Text);
-            pFontAttr.ItalicWidth = Convert.ToInt32(this.EditItalicWidth.Text);
+            pFontAttr.FontWidth = ParseInt(this.EditFontWidth.Text);
+            pFontAttr.FontHeight = ParseInt(this.EditFontHeight.Text);
+            pFontAttr.ItalicWidth = ParseInt(this.EditItalicWidth.Text);
             pFontAttr.PitchTuning = 0;
 
             return true;
@@ -396,6 +398,10 @@ namespace Vellevia.UsbDev
             if (!((BackgroundWorker)sender).CancellationPending)
             {
                 b_cannot_close = false;
+                if (!(e.Result is bool) || !(bool)e.Result)
+                {
+                    MessageBox.Show(this, Vellevia.LibCore.MultiLanguage.GetContorlText("保存失败"));
+                }
 
             }
         }
@@ -548,8 +554,8 @@ namespace Vellevia.UsbDev
                 fontdot.FontHeight1L = (byte)(pFontAttr.FontHeight % 256);
                 fontdot.FontHeight1H = (byte)(pFontAttr.FontHeight / 256);
 
-                fontdot.ByteSize1L = (byte)(ByteSize % 256);
-                fontdot.ByteSize1H = (byte)(ByteSize / 256);
+                fontdot.ByteSize1L = (byte)(ByteSize1 % 256);
+                fontdot.ByteSize1H = (byte)(ByteSize1 / 256);
                 fontdot.StartChar1L = 0x40;
                 fontdot.StartChar1H = 0x20;
                 fontdot.EndChar1L = 0x04;
@@ -706,6 +712,7 @@ namespace Vellevia.UsbDev
                     g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
                 }
                 TextRenderer.DrawText(g, word, pCharData.font, p, Color.Black, TextFormatFlags.Left | TextFormatFlags.NoPrefix | TextFormatFlags.NoPadding);
+                g.Dispose();
             }
             for (int iRow = 0; iRow < nHeight; iRow++)
             {
@@ -739,6 +746,7 @@ namespace Vellevia.UsbDev
                     ByteSize++;
                 }
             }
+            if (bmp != null) bmp.Dispose();
             pCharData.RealWidth = nWidth;
             pCharData.RealHeight = nHeight;
             return ((nWidth + 7) / 8) * nHeight;
@@ -885,8 +893,12 @@ namespace Vellevia.UsbDev
 
             double result;
             // Accepts any number in invariant-culture format, including decimals and signs.
-            // Callers parse the text with Convert.ToInt32 afterwards.
+            // Callers parse the text with ParseInt afterwards.
             return Double.TryParse(Convert.ToString(Expression), System.Globalization.NumberStyles.Any, System.Globalization.NumberFormatInfo.InvariantInfo, out result);
+        }
+        private int ParseInt(string text)
+        {
+            return Convert.ToInt32(Double.Parse(text, System.Globalization.NumberStyles.Any, System.Globalization.NumberFormatInfo.InvariantInfo));
         }
         protected override void Dispose(bool disposing)
         {
