@@ -365,6 +365,7 @@ namespace Vellevia.UsbDev
 
         private void btnStart_Click(object sender, EventArgs e)
         {
+            if (KP_DEVICE_INF.Prt_Dpi == 0) return;
             // This must run before the bitmap is built. btnPrintLength_Click reads PaperLength
             // later and subtracts the same left and right paddings to recover the frame length
             // that was printed.
