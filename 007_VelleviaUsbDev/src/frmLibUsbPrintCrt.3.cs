@@ -87,6 +87,7 @@ namespace Vellevia.UsbDev
                 DPI_Y = DPI_X = 7.9f;
             }
             _btBuf = new byte[_bufLength];
+            bool generateFailed = false;
             // Packets are produced on a separate thread while this loop sends them.
             // GenerateBufferFinished is set to true even when generation throws, so the send loop
             // can still end.
@@ -99,6 +100,7 @@ namespace Vellevia.UsbDev
                 }
                 catch (Exception)
                 {
+                    generateFailed = true;
                 }
                 GenerateBufferFinished = true;
             }).Start();
@@ -253,6 +255,12 @@ namespace Vellevia.UsbDev
                     }
                 }
             }
+            if (generateFailed && !_bCancelled)
+            {
+                StopPrint();
+                SetMsg(string.Empty, MultiLanguage.GetContorlText("传输数据错误"));
+                return false;
+            }
             //上面的数据全都传完
             try
             {
@@ -303,7 +311,7 @@ namespace Vellevia.UsbDev
             }
             // Success is decided from the count shown in PrtCntEdit, not from _nPagePrinted
             // directly.
-            Int32.TryParse(PrtCntEdit.Text, out _nPagePrinted);
+            Int32.TryParse((string)Invoke(new Func<string>(() => PrtCntEdit.Text)), out _nPagePrinted);
             if (_nPagePrinted >= _printPageCnt)
             {
                 SetMsg(MultiLanguage.GetContorlText("打印已完成"), string.Empty);
