@@ -900,7 +900,7 @@ namespace Vellevia.UsbDev
                         if (_P76ptFlag.pPageCnt > 0)
                         {
                             _nPagePrinted = _P76ptFlag.pPageCnt;
-                            this.BeginInvoke(this.updatePrtCnt, Convert.ToString(_nPagePrinted));
+                            this.Invoke(this.updatePrtCnt, Convert.ToString(_nPagePrinted));
                         }
                     }
                     catch {}
