@@ -847,15 +847,15 @@ namespace Vellevia.UsbDev
                             g.Dispose();
                             tmps.Add(dest);
 
-                            // The sheet length is taken from PageTapLengths at the index reached
+                            // The sheet length is taken from _allPageTapLengths at the index reached
                             // after the skip. Vertical layouts keep one label's length.
-                            if (PageTapLengths.Count > i)
+                            if (_allPageTapLengths.Count > i)
                             {
-                                tmpsleng.Add(PageTapLengths[i]);
+                                tmpsleng.Add(_allPageTapLengths[i]);
                             }
                             else
                             {
-                                tmpsleng.Add(PageTapLengths.LastOrDefault());
+                                tmpsleng.Add(_allPageTapLengths.LastOrDefault());
                             }
                         }
                     } else
@@ -892,15 +892,15 @@ namespace Vellevia.UsbDev
                             g.Dispose();
                             tmps.Add(dest);
 
-                            if (PageTapLengths.Count > i)
+                            if (_allPageTapLengths.Count > i)
                             {
                                 // Horizontal layouts place the labels along the tape, so the
                                 // length is multiplied by the label count.
-                                tmpsleng.Add(PageTapLengths[i] * _currentsetting.DieCutCount);
+                                tmpsleng.Add(_allPageTapLengths[i] * _currentsetting.DieCutCount);
                             }
                             else
                             {
-                                tmpsleng.Add(PageTapLengths.LastOrDefault() * _currentsetting.DieCutCount);
+                                tmpsleng.Add(_allPageTapLengths.LastOrDefault() * _currentsetting.DieCutCount);
                             }
                         }
                     }
