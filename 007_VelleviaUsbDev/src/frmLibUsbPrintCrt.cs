@@ -530,11 +530,11 @@ namespace Vellevia.UsbDev
             // 0. Text that is not a number gives page 1.
             int.TryParse(PrtCntEdit.Text, out _printPageIndex);
             _printPageIndex = Math.Max(0, _printPageIndex - 1);
-            // Pages already printed are removed only for image jobs. This assumes the lists hold
-            // at least that many entries after InitPrintImages, because otherwise RemoveRange
-            // throws.
+            // Pages already printed are removed only for image jobs. The index is limited to the
+            // number of entries the lists hold after InitPrintImages.
             if (ProgrammingLanguage.Equals(HCreatePrintHelper.ProgrammingLanguage.NONE))
             {
+                _printPageIndex = Math.Min(_printPageIndex, Math.Min(_allImages.Count, _allPageTapLengths.Count));
                 _allImages.RemoveRange(0, _printPageIndex);
                 _allPageTapLengths.RemoveRange(0, _printPageIndex);
             }
