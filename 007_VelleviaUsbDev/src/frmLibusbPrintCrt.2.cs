@@ -58,8 +58,7 @@ namespace Vellevia.UsbDev
 					"P0011A", "P0012A", "P0013A", "P0001C", "P0002C", "P0004C", "P0005C", "P0008C", "P0009C", "P0011B"
 				};
 				// The model key is the serial with its last 10 characters dropped, so a serial
-				// shorter than 10 characters throws here and the method falls through to return
-				// true with an empty message.
+				// shorter than 10 characters throws here and the method returns false.
 				string typeS = ShareMemery.PCUserAction.DeviceSn.Substring(0, ShareMemery.PCUserAction.DeviceSn.Length - 10);
 				// Only serials whose model key is in one of the three lists are checked; any other
 				// device skips the whole update and still reports success.
@@ -144,13 +143,12 @@ namespace Vellevia.UsbDev
 								for (int i = 0; i < bufPrint.Length; i++)
 								{
 									// This assumes fvp.Random already holds at least 16 entries; a
-									// shorter array throws and the catch turns it into a silent
-									// success.
+									// shorter array throws and the method returns false.
 									fvp.Random[i] = bufPrint[i];
 								}
 								monitorInfos.Add("4.联网获取固件:" + DateTime.Now.ToString("HH:mm:ss"));
-								// Network failures from here on return false, unlike device
-								// failures, which fall through to "update complete".
+								// Network failures from here on return false, as do device
+								// failures below.
 								if (!CheckNet())
 								{
 									errMsg = MultiLanguage.GetContorlText("更新失败");
@@ -187,6 +185,7 @@ namespace Vellevia.UsbDev
 								}
 								// 0xD6 announces a 16-byte bulk payload; the write and the 4-byte
 								// read acknowledgement must follow in this order.
+								bool deviceOk = false;
 								if (SendCmd(0xD6, (ushort)bufPrint.Length))
 								{
 									var byts4 = new byte[4];
@@ -195,6 +194,7 @@ namespace Vellevia.UsbDev
 									{
 										if (BulkRead(byts4, 4))
 										{
+											deviceOk = true;
 											monitorInfos.Add("6.下发固件程序:" + DateTime.Now.ToString("HH:mm:ss"));
 											// With no firmware data the device is only told to
 											// force-upgrade using ForceNeedUpdateVal, truncated to
@@ -259,6 +259,7 @@ namespace Vellevia.UsbDev
 														// still sent.
 														if (retryTimes <= 0)
 														{
+															deviceOk = false;
 															break;
 														}
 
@@ -273,14 +274,17 @@ namespace Vellevia.UsbDev
 														// acknowledgement.
 														if (!SendCmd(0xd0, packageblockSize, (ushort)i, (byte)fv.FirmwareType, byts4))
 														{
+															deviceOk = false;
 															break;
 														}
 														if (!BulkWrite(packageblockData, packageblockSize))
 														{
+															deviceOk = false;
 															break;
 														}
 														if (!BulkRead(byts4, 4))
 														{
+															deviceOk = false;
 															break;
 														}
 													}
@@ -314,8 +318,12 @@ namespace Vellevia.UsbDev
 										}
 									}
 								}
-								// This is reached after device-side failures too, so "update
-								// complete" does not prove the firmware was written.
+								// Device-side failures end here as a failed update.
+								if (!deviceOk)
+								{
+									errMsg = MultiLanguage.GetContorlText("更新失败");
+									return false;
+								}
 								monitorInfos.Add("9.更新完成:" + DateTime.Now.ToString("HH:mm:ss"));
 								errMsg = MultiLanguage.GetContorlText("更新完成");
 								return true;
@@ -327,14 +335,16 @@ namespace Vellevia.UsbDev
 				}
 			}
 			catch
-			{ }
+			{
+				errMsg = MultiLanguage.GetContorlText("更新失败");
+				return false;
+			}
 			finally
 			{
 				// The printer is closed on every path, including returns from inside the try.
 				ClosePrinter();
 			}
-			// Exceptions are swallowed and also report success with whatever errMsg was set so
-			// far.
+			// Devices outside the listed models skip the update and report success.
 			return true;
 		}
 
@@ -852,8 +862,8 @@ namespace Vellevia.UsbDev
 					ClosePrinter();
 				}
 			}
-			// Families matched by none of the branches, and exceptions, end here as success.
-			return true;
+			// Families matched by none of the branches, and exceptions, end here as failure.
+			return false;
 		}
 	}
 }
