@@ -105,10 +105,10 @@ namespace Vellevia.UsbDev
                 }
                 //===============绕标机====结束
                 //隔离打印--切割(第几份切割) = 设置值-1 ：每份都打印
-                if (CurrentSetting.Interval != 1 && _nTransfered != _printPageCnt)
+                if (CurrentSetting.Interval != 1 && _nTransfered != _printPageCnt - 1)
                 {
                     // With an interval N, only every Nth copy keeps its cut, and the rest are sent
-                    // with no cut. The final copy (_nTransfered == _printPageCnt) is never
+                    // with no cut. The final copy (_nTransfered == _printPageCnt - 1) is never
                     // overridden.
                     if ((_nTransfered + 1) % CurrentSetting.Interval != 0)
                     {
@@ -638,7 +638,11 @@ namespace Vellevia.UsbDev
                 {
                     try
                     {
-                        byte[] zipData = LzmabufferList[0];
+                        byte[] zipData;
+                        lock (_lockObj)
+                        {
+                            zipData = LzmabufferList[0];
+                        }
                         if (zipData != null)
                         {
                             SetMsg(MultiLanguage.GetContorlText("正在传送数据... ..."), String.Empty);
@@ -667,7 +671,10 @@ namespace Vellevia.UsbDev
                                 return false;
                             }
 
-                            LzmabufferList.RemoveRange(0, 1);
+                            lock (_lockObj)
+                            {
+                                LzmabufferList.RemoveRange(0, 1);
+                            }
 
                             Thread.Sleep(1);
                             if (!TP3000SendCmd(TP3000_CMD_GET_DEV_STA, 0, null))
@@ -970,8 +977,8 @@ namespace Vellevia.UsbDev
                             // with bufferList.
                             bufferTransferCount += list_num + 1;//压缩进去的list Count + 最后一个sub
                             bufferList.RemoveRange(0, list_num + 1);//移除已经压缩进去的buffer，包括最后一个
+                            LzmabufferList.Add(outBytes);
                         }
-                        LzmabufferList.Add(outBytes);
                     }
                 }
             }
