@@ -100,7 +100,7 @@ namespace Vellevia.UsbDev
             else if (UsbCtrlFunc.IsTP2000(_devtype))
             {
                 //打印中途不显示色带相关错误
-                if (blnRuning)
+                if (!blnRuning)
                 {
                     if (_ptFlag.MSTA_REG.RibRwErr != 0) { SetMsg(string.Empty, MultiLanguage.GetContorlText("色带盒读写错误")); return true; }
                     if (_ptFlag.MSTA_REG.RibEnd != 0) { SetMsg(string.Empty, MultiLanguage.GetContorlText("色带余量为0")); return true; }
