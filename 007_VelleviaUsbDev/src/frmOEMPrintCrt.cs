@@ -611,6 +611,7 @@ namespace Vellevia.UsbDev
             if (baseline < 0) baseline = 0;
 
             var sw = new Stopwatch(); sw.Start();
+            bool restarted = false;
             // The first progress frame is read and discarded before timing starts, so that only
             // later frames feed the completion test.
             printer.QueryProgress(1000);   // 预热：先丢一帧
@@ -633,11 +634,12 @@ namespace Vellevia.UsbDev
                     bool busy = f[10] == 0x01;
                     int delta = cur - baseline;      // 本作业增量
                     JcTrace("[JC] 走纸中 " + sw.ElapsedMilliseconds + "ms，计数器=" + cur + "（基线=" + baseline + "，本作业增量=" + delta + "），目标=" + totalSheets + "，忙=" + busy + "，状态=" + JcFrame.Hex(f, 16));
-                    // The job counts as done when either the absolute counter or the increase over
-                    // the baseline reaches the target. With baseline 40 and 5 sheets, a reading of
-                    // 45 gives delta 5 and ends the wait. A counter that restarted at zero ends it
-                    // once it reaches 5 on its own.
-                    if (cur >= totalSheets || delta >= totalSheets)
+                    // The job counts as done when the increase over the baseline reaches the target,
+                    // or, once the counter was seen below the baseline, the counter itself reaches it.
+                    // With baseline 40 and 5 sheets, a reading of 45 gives delta 5 and ends the wait.
+                    // A counter that restarted at zero ends it once it reaches 5 on its own.
+                    if (cur < baseline) restarted = true;
+                    if (delta >= totalSheets || (restarted && cur >= totalSheets))
                     {
                         JcTrace("[JC] 本作业走纸完成（计数器=" + cur + "，本作业增量=" + delta + "）");
                         return true;
