@@ -271,6 +271,7 @@ namespace Vellevia.UsbDev
                         }
                     }
                     HidUsbCtrlFunc.CloseDev(hdev);
+                    hdev = (IntPtr)INVALID_HANDLE_VALUE;
                 }
             }
             if (isok)
@@ -328,6 +329,7 @@ namespace Vellevia.UsbDev
                         }
                     }
                     HidUsbCtrlFunc.CloseDev(hdev);
+                    hdev = (IntPtr)INVALID_HANDLE_VALUE;
                 }
             }
         }
@@ -376,6 +378,7 @@ namespace Vellevia.UsbDev
                         }
                     }
                     HidUsbCtrlFunc.CloseDev(hdev);
+                    hdev = (IntPtr)INVALID_HANDLE_VALUE;
                 }
             }
         }
@@ -411,6 +414,7 @@ namespace Vellevia.UsbDev
                         isok = true;
                     }
                     HidUsbCtrlFunc.CloseDev(hdev);
+                    hdev = (IntPtr)INVALID_HANDLE_VALUE;
                 }
                 // The dialog opens only after the handle is closed, so the device is not held
                 // while the modal form is up.
@@ -460,6 +464,7 @@ namespace Vellevia.UsbDev
                                 }
                             }
                             HidUsbCtrlFunc.CloseDev(hdev);
+                            hdev = (IntPtr)INVALID_HANDLE_VALUE;
                             // The message depends on the re-read FreePrtFunEn. It appears only
                             // when ReadDevice succeeded and the device reports that flag as
                             // nonzero.
@@ -522,6 +527,7 @@ namespace Vellevia.UsbDev
                         }
                     }
                     HidUsbCtrlFunc.CloseDev(hdev);
+                    hdev = (IntPtr)INVALID_HANDLE_VALUE;
                 }
             }
         }
@@ -665,7 +671,7 @@ namespace Vellevia.UsbDev
                 // Sample print: one 20 mm image printed ten times with a half cut, unlike the test
                 // page's five pages with a line cut.
                 List<float> TapeLengths = new List<float> { 20 };
-                float dpi = (float)numTubeDPI.Value / 100f;
+                float dpi = (float)numDPI.Value / 100f;
                 Image image = GetPrintBitmap(dpi, 20, 80);
                 if (image == null)
                 {
@@ -711,7 +717,7 @@ namespace Vellevia.UsbDev
             if (HidUsbCtrlFunc.IsEnabled && HidUsbCtrlFunc.DevicePaths.Contains(_strDevPath))
             {
                 List<float> TapeLengths = new List<float> { 20 };
-                float dpi = (float)numTubeDPI.Value / 100f;
+                float dpi = (float)numDPI.Value / 100f;
                 Image image = GetPrintBitmap(dpi, 20, 96);
                 if (image == null)
                 {
@@ -950,6 +956,7 @@ namespace Vellevia.UsbDev
                                 }
                             }
                             HidUsbCtrlFunc.CloseDev(hdev);
+                            hdev = (IntPtr)INVALID_HANDLE_VALUE;
                         }
                     }
                 }
@@ -995,6 +1002,7 @@ namespace Vellevia.UsbDev
                             isOk = 1;
                         }
                         HidUsbCtrlFunc.CloseDev(hdev);
+                        hdev = (IntPtr)INVALID_HANDLE_VALUE;
                     }
                     else
                     {
