@@ -412,6 +412,7 @@ namespace Vellevia.UsbDev
                         }
                     }
                     HidUsbCtrlFunc.CloseDev(hdev);
+                    hdev = (IntPtr)(INVALID_HANDLE_VALUE);
                 }
             }
             if (ret)
@@ -470,6 +471,7 @@ namespace Vellevia.UsbDev
                         }
                     }
                     HidUsbCtrlFunc.CloseDev(hdev);
+                    hdev = (IntPtr)(INVALID_HANDLE_VALUE);
                 }
             }
         }
@@ -519,6 +521,7 @@ namespace Vellevia.UsbDev
                         }
                     }
                     HidUsbCtrlFunc.CloseDev(hdev);
+                    hdev = (IntPtr)(INVALID_HANDLE_VALUE);
                 }
             }
         }
@@ -600,6 +603,7 @@ namespace Vellevia.UsbDev
                         ret = true;
                     }
                     HidUsbCtrlFunc.CloseDev(hdev);
+                    hdev = (IntPtr)(INVALID_HANDLE_VALUE);
                 }
                 // The dialog opens only after the handle is closed, so the device is not held
                 // while the modal window is up.
@@ -649,6 +653,7 @@ namespace Vellevia.UsbDev
                                 }
                             }
                             HidUsbCtrlFunc.CloseDev(hdev);
+                            hdev = (IntPtr)(INVALID_HANDLE_VALUE);
                             if (count > 0)
                             {
                                 ReadDevice();
@@ -712,6 +717,7 @@ namespace Vellevia.UsbDev
                         }
                     }
                     HidUsbCtrlFunc.CloseDev(hdev);
+                    hdev = (IntPtr)(INVALID_HANDLE_VALUE);
                 }
             }
         }
@@ -1048,6 +1054,7 @@ namespace Vellevia.UsbDev
                                 }
                             }
                             HidUsbCtrlFunc.CloseDev(hdev);
+                            hdev = (IntPtr)(INVALID_HANDLE_VALUE);
                         }
                     }
                 }
@@ -1095,6 +1102,7 @@ namespace Vellevia.UsbDev
                             code = 1;
                         }
                         HidUsbCtrlFunc.CloseDev(hdev);
+                        hdev = (IntPtr)(INVALID_HANDLE_VALUE);
                     }
                     else
                     {
