@@ -201,6 +201,12 @@ namespace Vellevia.UsbDev
             // to the caller.
             if (devName == "SP600")
             {
+                if (_ptControl.DevHandle != Win32Usb.InvalidHandleValue &&
+                    _ptControl.DevHandle != Win32Usb.NullHandle &&
+                    _ptControl.DevHandle != IntPtr.Zero)
+                {
+                    UsbCtrlFunc.CloseHandle(_ptControl.DevHandle);
+                }
                 _ptControl.DevHandle = UsbCtrlFunc.OpenByPath(this._strDevPath);
             }
             return UsbCtrlFunc.OpenByPath(this._strDevPath);
@@ -335,6 +341,7 @@ namespace Vellevia.UsbDev
             if (this.Prt.UsbOpen)
             {
                 UsbCtrlFunc.CloseHandle(this.Prt.hDev);
+                this.Prt.hDev = Win32Usb.InvalidHandleValue;
                 this.Prt.UsbOpen = false;
             }
         }
