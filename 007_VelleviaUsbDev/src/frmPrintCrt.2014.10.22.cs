@@ -1110,9 +1110,9 @@ namespace Vellevia.UsbDev
                         Application.DoEvents();
                     }
                     this._printPageCnt = this._allPageTapLengths.Count;
-                    // Half cutting runs unless the method is CutOnly, and then only for
-                    // PrintAndCut or when CutPrintableArea is set.
-                    if (this.CurrentSetting.Option.Method != OutputtingMethod.CutOnly && (this.CurrentSetting.Option.Method == OutputtingMethod.PrintAndCut || this.CurrentSetting.Option.CutPrintableArea))
+                    // Half cutting runs for CutOnly or PrintAndCut, or when CutPrintableArea is
+                    // set.
+                    if (this.CurrentSetting.Option.Method == OutputtingMethod.CutOnly || this.CurrentSetting.Option.Method == OutputtingMethod.PrintAndCut || this.CurrentSetting.Option.CutPrintableArea)
                     {
                         if (this.StartHalfCut() != 1)
                         {
