@@ -697,7 +697,7 @@ namespace Vellevia.UsbDev
                         }
                         else
                         {
-                            imgBuf = _imgCnvt.GetBytes(240, _nCurrentFrame * 6, i, null);
+                            imgBuf = _imgCnvt.GetBytes(240, _nCurrentFrame * 6, columnFrame - _nCurrentFrame * 6, null);
 
                             for (int j = 0; j < imgBuf.Length; j++)
                             {
