@@ -142,7 +142,7 @@ namespace Vellevia.UsbDev
                 // With an interval above 1, the cut is cleared on every page whose 1-based number
                 // is not a multiple of Interval. The last page and LP devices are exempt. With
                 // Interval 3, cuts happen after pages 3, 6, and so on.
-                if (CurrentSetting.Interval != 1 && _nTransfered != _printPageCnt
+                if (CurrentSetting.Interval != 1 && _nTransfered != (_printPageCnt - 1)
                     && !UsbCtrlFunc.IsLP(_devtype))
                 {
                     if ((_nTransfered + 1) % CurrentSetting.Interval != 0)
