@@ -515,7 +515,7 @@ namespace Vellevia.UsbDev
                 {
                     SetMsg(string.Empty, MultiLanguage.GetContorlText("色带盒型号错"));
                 }
-                else if (_ptFlag.MSTA_REG.ComExeSta != 0 && blnRuning == false)
+                if (_ptFlag.MSTA_REG.ComExeSta != 0 && blnRuning == false)
                 {
                     SetMsg(string.Empty, MultiLanguage.GetContorlText("设备忙"));
                     return true;
