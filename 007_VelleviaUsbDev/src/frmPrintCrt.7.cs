@@ -622,10 +622,10 @@ namespace Vellevia.UsbDev
                         _allImages.Add(new Bitmap(Images[i]));
                     }
 
-                    // This assigns the same list objects rather than copies, so a later change to
-                    // Colors or ColorNames also shows up in _allColors and _allColorNames.
-                    _allColors = Colors;
-                    _allColorNames = ColorNames;
+                    // This copies the entries of Colors and ColorNames into _allColors and
+                    // _allColorNames.
+                    _allColors.AddRange(Colors);
+                    _allColorNames.AddRange(ColorNames);
                 }
             }
             else
@@ -757,6 +757,8 @@ namespace Vellevia.UsbDev
                                                 maxImageHeight, 60);
                                             _allCutPaths.Add(gp);
                                         }
+
+                                        clonedBmp.Dispose();
                                     }
                                 }
                                 catch (Exception ex)
