@@ -834,10 +834,8 @@ namespace Vellevia.UsbDev
                         i = 11;
                         return false;
                     }
-                    // printerFlag is refreshed from the zero buffer inquiryAns, not from the
-                    // answer in _btAnswer, so on the shown code the idle check is met on the first
-                    // pass.
-                    printerFlag.Refresh(inquiryAns);
+                    // printerFlag is refreshed from the answer that SendCmd left in _btAnswer.
+                    printerFlag.Refresh(_btAnswer);
                     if (printerFlag.MSTA_REG.ComExeSta == 0)
                     {
                         break;
