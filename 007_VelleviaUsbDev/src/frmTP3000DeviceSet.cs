@@ -143,7 +143,7 @@ namespace Vellevia.UsbDev
 
         /// <summary>
         /// Each field is nulled after disposal, so repeated calls skip the watchers. Join waits for
-        /// the start thread to finish.
+        /// the start thread to finish, unless called from that thread.
         /// </summary>
         public void StopUSBEventWatcher()
         {
@@ -163,7 +163,7 @@ namespace Vellevia.UsbDev
                 }
                 if (usbEventThread != null)
                 {
-                    if (usbEventThread.IsAlive)
+                    if (usbEventThread.IsAlive && usbEventThread != System.Threading.Thread.CurrentThread)
                         usbEventThread.Join();
                 }
             }
