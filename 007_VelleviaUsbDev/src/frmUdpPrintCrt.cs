@@ -282,6 +282,7 @@ namespace Vellevia.UsbDev
             // its own length in TP3000DoPrint.
             _allImages.RemoveRange(0, _printPageIndex);
             _allPageTapLengths.RemoveRange(0, _printPageIndex);
+            _bCancelled = false;
             timerStart.Enabled = true;
         }
 
@@ -719,7 +720,7 @@ namespace Vellevia.UsbDev
             }
 
             TP3000_MedPara medPar = CurrentSetting.TP3000Option;
-            if (!TP3000SendCmd(TP3000_CMD_SET_PRTPAR, 0, medPar.ToBytes()) || _bCancelled)
+            if (!TP3000SendCmd(TP3000_CMD_SET_MEDPAR, 0, medPar.ToBytes()) || _bCancelled)
             {
                 SetMsg(string.Empty, MultiLanguage.GetContorlText("打印参数发送失败"));
                 try
@@ -749,6 +750,10 @@ namespace Vellevia.UsbDev
             {
                 if (!TP3000PrintImage(_allImages[i], _allPageTapLengths[i]) || _bCancelled)
                 {
+                    if (_bCancelled)
+                    {
+                        TP3000SendCmd(TP3000_CMD_SET_PRTOPT, 0, new byte[] { 4 });
+                    }
                     try
                     {
                         BeginInvoke(updateBtn, new object[] { MultiLanguage.GetContorlText(CLOSE) });
@@ -1047,7 +1052,7 @@ namespace Vellevia.UsbDev
                             pageData.LastPage = 1;
                         }
                         Array.Copy(picData, nPos, pageData.FrameData, 0, Math.Min(16, picData.Length - nPos));
-                        nPos += 16;
+                        nPos += Math.Min(16, picData.Length - nPos);
                     }
 
                     int nFrmIdx = pageData.FrameSn + 1;
@@ -1355,13 +1360,13 @@ namespace Vellevia.UsbDev
                         allImages.Add(image);
                         // The sheet's tape length is taken at index i after the skip, so the last
                         // image of the group decides it.
-                        if (PageTapLengths.Count > i)
+                        if (_allPageTapLengths.Count > i)
                         {
-                            allPageTapLengths.Add(PageTapLengths[i]);
+                            allPageTapLengths.Add(_allPageTapLengths[i]);
                         }
                         else
                         {
-                            allPageTapLengths.Add(PageTapLengths.LastOrDefault());
+                            allPageTapLengths.Add(_allPageTapLengths.LastOrDefault());
                         }
                     }
                     _allImages = allImages;
