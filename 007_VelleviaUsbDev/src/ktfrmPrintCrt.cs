@@ -917,6 +917,7 @@ namespace Vellevia.UsbDev
                                                         int size = firmwareData.Length;
                                                         int packagesize = 4096;
                                                         int cnt = size / packagesize + 1;
+                                                        int sent = 0;
                                                         for (int i = 0; i < cnt; i++)
                                                         {
                                                             int timeout = 100;
@@ -958,6 +959,12 @@ namespace Vellevia.UsbDev
                                                             {
                                                                 break;
                                                             }
+                                                            sent += value2;
+                                                        }
+                                                        if (sent < size)
+                                                        {
+                                                            errMsg = MultiLanguage.GetContorlText("更新失败");
+                                                            return false;
                                                         }
                                                         infos.Add("7.缓冲区数据发送完成:" + DateTime.Now.ToString("HH:mm:ss"));
                                                         //验证发送完成
@@ -1344,7 +1351,7 @@ namespace Vellevia.UsbDev
             _btBuf = new byte[_bufLength];
 
             //后台线程生成缓存
-            new Thread(new ThreadStart(() =>
+            Thread genThread = new Thread(new ThreadStart(() =>
             {
                 try
                 {
@@ -1354,7 +1361,8 @@ namespace Vellevia.UsbDev
                 {
 
                 }
-            })).Start();
+            }));
+            genThread.Start();
 
             SetMsg(MultiLanguage.GetContorlText("正在检测设备..."), "");
             if (!SendCmd(CMD_CHECK_DEVICE, 0))
@@ -1378,6 +1386,7 @@ namespace Vellevia.UsbDev
                 return false;
             }
 
+            genThread.Join();
             SetMsg(MultiLanguage.GetContorlText("启动打印..."), "");
             if (!SendCmd(CMD_STATR_PRINT, 1))
             {
@@ -1530,6 +1539,7 @@ namespace Vellevia.UsbDev
         {
             bufferList.Clear();
             bufferTotalCount = 0;
+            bufferTransferCount = 0;
             for (int w = 0; w < _allImages.Count; ++w)
             {
                 T50PlusInitImage(_allImages[w]);
@@ -1625,7 +1635,7 @@ namespace Vellevia.UsbDev
                 CurrentSetting.MaxDotValue = Math.Min(CurrentSetting.MaxDotValue, (int)(CurrentSetting.PaperModel.TapeLength * CurrentSetting.Dpi));
 
             }
-            Bitmap newImg = new Bitmap(_nColumnTotalCnt, CurrentSetting.MaxDotValue, System.Drawing.Imaging.PixelFormat.Format1bppIndexed);
+            Bitmap newImg = new Bitmap(_nColumnTotalCnt, CurrentSetting.MaxDotValue, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             Graphics g = Graphics.FromImage(newImg);
             g.Clear(Color.White);
             //计算横轴偏移量(横轴充满2Line)
@@ -2186,7 +2196,7 @@ namespace Vellevia.UsbDev
             }
             _nColumnLeft = _nColumnTotalCnt;
             _nCurrentFrame = 0;
-            Bitmap newImg = new Bitmap(_nColumnTotalCnt, CurrentSetting.MaxDotValue, System.Drawing.Imaging.PixelFormat.Format1bppIndexed);
+            Bitmap newImg = new Bitmap(_nColumnTotalCnt, CurrentSetting.MaxDotValue, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             Graphics g = Graphics.FromImage(newImg);
             g.Clear(Color.White);
             //计算横轴偏移量(横轴充满2Line)
