@@ -1009,7 +1009,7 @@ namespace VelnoTix
                     IExcelDataReader reader = null;
                     string fileType = Path.GetExtension(ConnectionString);
                     // .xls uses the binary reader; .xlsx and .xlsm use the Open XML reader.
-                    switch (fileType)
+                    switch (fileType.ToLowerInvariant())
                     {
                         case ".xls":
                             reader = ExcelReaderFactory.CreateBinaryReader(stream);
@@ -1020,6 +1020,9 @@ namespace VelnoTix
                         case ".xlsm":
                             reader = ExcelReaderFactory.CreateOpenXmlReader(stream);
                             break;
+                        default:
+                            stream.Close();
+                            return;
                     }
                     var dataSet = reader.AsDataSet();
                     reader.Close();
@@ -1118,7 +1121,7 @@ namespace VelnoTix
                         }
 
                         var dr = table2.NewRow();
-                        for (var i = 0; i < arrLen; i++)
+                        for (var i = 0; i < arrLen && i < table2.Columns.Count; i++)
                         {
                             dr[i] = arrStr[i];
                         }
@@ -1303,6 +1306,8 @@ namespace VelnoTix
             // Returns true when the paste must be refused. An existing serial number blocks both
             // kinds; an existing barcode blocks only a barcode paste. Only the first hit's warning
             // is shown.
+            if (MainForm.Instance.CurrentActivatedPaintDocument == null)
+                return true;
             foreach (var item in MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.items)
             {
                 if (item is DrawBarCode && type == 1)
