@@ -395,19 +395,33 @@ namespace VelnoTix.DialogForms
                     format = "一维";
                     character = "0-9 A-Z $ / % + - .空格";
                     bit = "1-250";
-                    // Panels are only ever made visible here, never hidden. Which settings panel
+                    // Panels are only hidden in the CODE93 case. Otherwise which settings panel
                     // the user sees depends only on z-order: whichever one was last brought to the
                     // front covers the others.
                     this.panel_set_code39.Visible = true;
                     this.panel_set_code39.BringToFront();
                     break;
-                // CODE93 brings no panel to the front, so the panel raised for the previous choice
-                // stays in view while the labels change to CODE93's values.
+                // CODE93 has no settings panel, so every settings panel is hidden while the labels
+                // change to CODE93's values.
                 case "CODE93":
                     use = "";
                     format = "一维";
                     character = "";
                     bit = "1-250";
+                    this.panel_set_code39.Visible = false;
+                    this.panel_set_code128.Visible = false;
+                    this.panel_set_codabar.Visible = false;
+                    this.panel_set_itf.Visible = false;
+                    this.panel_set_rss.Visible = false;
+                    this.panel_set_upc_a.Visible = false;
+                    this.panel_set_upc_e.Visible = false;
+                    this.panel_set_ean8.Visible = false;
+                    this.panel_set_ean13.Visible = false;
+                    this.panel_set_qrcode.Visible = false;
+                    this.panel_set_matrix.Visible = false;
+                    this.panel_set_aztec.Visible = false;
+                    this.panel_set_pdf417.Visible = false;
+                    this.panel_set_maxicode.Visible = false;
                     break;
                 case "CODE128":
                     use = "邮寄和分布";
