@@ -409,7 +409,7 @@ namespace VelnoTix.DialogForms
             // 
             // btn_db_prev
             // 
-            this.btn_db_prev.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btn_db_prev.DialogResult = System.Windows.Forms.DialogResult.None;
             resources.ApplyResources(this.btn_db_prev, "btn_db_prev");
             this.btn_db_prev.Name = "btn_db_prev";
             this.btn_db_prev.UseVisualStyleBackColor = true;
