@@ -583,6 +583,7 @@ namespace VelnoTix.DialogForms
                         }
                         break;
                     default:
+                        nav_layer1.Visible = true;
                         break;
                 }
             }
