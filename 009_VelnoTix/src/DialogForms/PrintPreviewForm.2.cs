@@ -268,7 +268,8 @@ namespace VelnoTix.DialogForms
                       for (int i = 0; i < ShareMemery.PrintExcel.ExcelData.Rows.Count; i++)            //按行读取
                       {
                           this._currentPageGraphics.Clear();
-                          for (int really_copy = 0; really_copy < (Row_PrintCopies[i] == null ? 1 : Convert.ToInt32(Row_PrintCopies[i])); really_copy++)
+                          int copyIndex = i - (ShareMemery.PrintExcel.ExcelData.Rows.Count - Row_PrintCopies.Length);
+                          for (int really_copy = 0; really_copy < (copyIndex < 0 || Row_PrintCopies[copyIndex] == null ? 1 : Convert.ToInt32(Row_PrintCopies[copyIndex])); really_copy++)
                           {
                               for (int k = 0; k < page.Items.Count; k++)
                               {
@@ -534,7 +535,7 @@ namespace VelnoTix.DialogForms
                                           {
                                               length = (int)(paperBounds.Width / _projectVO.DPI + 0.5f);
                                           }
-                                          this._pageTapLengths.Insert(page_index, length);
+                                          this._pageTapLengths.Add(length);
                                       }
                                   }
                               }
@@ -734,10 +735,10 @@ namespace VelnoTix.DialogForms
                                               {
                                                   drawText.RowIndex = i;
                                                   drawText.BindDbData(page.IncludeTitle, (int)drawText.Bounds.Width);
-                                                  // This branch drops bound texts of length 1 or less,
+                                                  // This branch drops bound texts that are empty,
                                                   // or made only of '\0'. The current-page branch
-                                                  // keeps single characters and trims '\n' instead.
-                                                  if (!(drawText.Text.Length <= 1 || drawText.Text.Trim(new char[] { '\0' }).Length < 1))
+                                                  // trims '\n' instead.
+                                                  if (!(drawText.Text.Length <= 0 || drawText.Text.Trim(new char[] { '\0' }).Length < 1))
                                                   {
                                                       if (ShareMemery.PreviewFlag)
                                                       {
@@ -889,12 +890,13 @@ namespace VelnoTix.DialogForms
                                               {
                                                   DrawObject object_html = dbDraw[j];
                                                   object_html.DataGridView = dataGridView;
-                                                  // For continuous paper each object reads row i plus
-                                                  // its AreaIndex. It falls back to row i when that
-                                                  // would pass the last grid row. For example, with 6
-                                                  // rows, i = 4 and AreaIndex 1 give row 5, while i =
-                                                  // 5 stays at 5.
-                                                  object_html.DataGridViewRowIndex = i + object_html.AreaIndex < dataGridView.RowCount ? i + object_html.AreaIndex : i;
+                                                  // For continuous paper each object reads the ticked
+                                                  // row AreaIndex places after position i. It falls
+                                                  // back to the ticked row at i when that would pass
+                                                  // the last ticked row. For example, with 6 ticked
+                                                  // rows, i = 4 and AreaIndex 1 give the sixth, while
+                                                  // i = 5 stays at the sixth.
+                                                  object_html.DataGridViewRowIndex = i + object_html.AreaIndex < rowNumlist.Count ? rowNumlist[i + object_html.AreaIndex] : rowNumlist[i];
                                                   if (object_html.AreaIndex == 0)
                                                       firstObj = object_html;
 
@@ -951,8 +953,7 @@ namespace VelnoTix.DialogForms
                                                   DrawObject object_html = dbDraw[j];
                                                   object_html.DataGridView = dataGridView;
                                                   // Here the grid row comes from the ticked list
-                                                  // itself, unlike the continuous-paper path, which
-                                                  // uses i directly.
+                                                  // itself, as in the continuous-paper path.
                                                   object_html.DataGridViewRowIndex = rowNumlist[i];
                                                   object_html.FontFormat.FontSize = primeFontSize.ElementAt(j);
                                                   object_html.BindDbData();
