@@ -688,9 +688,9 @@ namespace VelnoTix.DialogForms
                             {
                                 // Drops one placeholder length and count from the pre-pass. One
                                 // length and count per serial step are added back below.
-                                _pageTapLengths.RemoveAt(0);
+                                _pageTapLengths.Remove(page.PageLength);
                                 printCount -= 1;
-                                for (int ecopy = 0; ecopy < page.PageCopy; ecopy++)
+                                for (int ecopy = 0; ecopy < 1; ecopy++)
                                 {
                                     List<object> textConfigs = new List<object>();
                                     for (int sn_index = 0; sn_index < so.SNCount; sn_index++)
@@ -746,7 +746,7 @@ namespace VelnoTix.DialogForms
                             {
                                 // Drops one placeholder length and count from the pre-pass. One
                                 // per barcode step is added back.
-                                _pageTapLengths.RemoveAt(0);
+                                _pageTapLengths.Remove(page.PageLength);
                                 printCount -= 1;
                                 List<object> drawList = new List<object>();
                                 for (int barcode_index = 0; barcode_index < dsb.Count; barcode_index++)
@@ -827,7 +827,7 @@ namespace VelnoTix.DialogForms
                                 {
                                     // Drops this page's placeholder length and count. One per
                                     // Excel row and copy is added back below.
-                                    _pageTapLengths.RemoveAt(0);
+                                    _pageTapLengths.Remove(page.PageLength);
                                     printCount -= 1;
                                     #region
 
@@ -1005,7 +1005,7 @@ namespace VelnoTix.DialogForms
                             {
                                 // Drops this page's placeholder length and count. One per Excel
                                 // row and copy is added back below.
-                                _pageTapLengths.RemoveAt(0);
+                                _pageTapLengths.Remove(page.PageLength);
                                 printCount -= 1;
                                 #region
 
@@ -1103,7 +1103,7 @@ namespace VelnoTix.DialogForms
                                                     if (draw.IsBdExcel)
                                                     {
                                                         draw.RowIndex = index;
-                                                        if (!isOriginalImage)                                //图片处理
+                                                        if (isOriginalImage)                                //图片处理
                                                         {
                                                             draw.BindDbData(page.IncludeTitle, (int)draw.Bounds.Width);
 
