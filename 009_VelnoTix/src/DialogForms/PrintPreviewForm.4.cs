@@ -34,6 +34,7 @@ namespace VelnoTix.DialogForms
         public List<object> GetPrintLayers(List<DrawObject> drawObjects, PrintConfig printConfig, bool isOriginalImage)
         {
             List<object> result = new List<object>();
+            string identityId = null;
             foreach (DrawObject drawItem in drawObjects)
             {
                 //bug3698-批量打印报错，打印数据不正确
@@ -57,9 +58,9 @@ namespace VelnoTix.DialogForms
                             if (drawItem.Name.Equals("IdentityCode"))
                             {
                                 // GenerateType 0 gives Prefix + "/" + the referenced column's
-                                // text, so "A" and "123" give "A/123". Type 1 gives a new Guid on
-                                // every call, so the IdentityCode text and IdentityQrCode get
-                                // different ids. Type 2 reuses the current IdentityCode text. Any
+                                // text, so "A" and "123" give "A/123". Type 1 gives one new Guid
+                                // per call, shared by the IdentityCode text and IdentityQrCode.
+                                // Type 2 reuses the current IdentityCode text. Any
                                 // other value leaves idstr empty.
                                 if (sceneTemplate.GenerateType == 0)
                                 {
@@ -67,7 +68,7 @@ namespace VelnoTix.DialogForms
                                 }
                                 else if (sceneTemplate.GenerateType == 1)
                                 {
-                                    idstr = sceneTemplate.Prefix + "/" + Guid.NewGuid().ToString();
+                                    idstr = sceneTemplate.Prefix + "/" + (identityId ?? (identityId = Guid.NewGuid().ToString()));
                                 }
                                 else if (sceneTemplate.GenerateType == 2)
                                 {
@@ -93,7 +94,7 @@ namespace VelnoTix.DialogForms
                                 }
                                 else if (sceneTemplate.GenerateType == 1)
                                 {
-                                    idstr = sceneTemplate.Prefix + "/" + Guid.NewGuid().ToString();
+                                    idstr = sceneTemplate.Prefix + "/" + (identityId ?? (identityId = Guid.NewGuid().ToString()));
                                 }
                                 else if (sceneTemplate.GenerateType == 2)
                                 {
