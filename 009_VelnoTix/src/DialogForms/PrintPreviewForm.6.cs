@@ -79,6 +79,8 @@ namespace VelnoTix.DialogForms
                     if (drawSerialNumber != null)
                     {
                         item = 0;
+                        int pagePos = 0;
+                        for (int p = 0; p < i; p++) pagePos += _projectVO.Pages[p].PageCopy;
                         for (int k = 0; k < pageVO.PageCopy; k++)
                         {
                             // Runs once with l = 0, so every copy renders SNIndex 0 and shows the
@@ -112,12 +114,13 @@ namespace VelnoTix.DialogForms
                                     {
                                         length = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
                                     }
-                                    // Inserts at the page index i, not at the end, so it lands
+                                    // Inserts at the page's position, the sum of PageCopy over
+                                    // earlier pages, not at the end, so it lands
                                     // ahead of the lengths seeded for this page. Worked: page 0
                                     // with PageCopy 2 is seeded [P, P]; two renders give [len,
-                                    // len, P, P], and the RemoveAt(i) after the loop leaves [len,
+                                    // len, P, P], and the RemoveAt(pagePos) after the loop leaves [len,
                                     // P, P].
-                                    _pageTapLengths.Insert(i, length);
+                                    _pageTapLengths.Insert(pagePos, length);
                                 }
                                 item++;
                             }
@@ -126,10 +129,10 @@ namespace VelnoTix.DialogForms
                         // at its start after rendering.
                         drawSerialNumber.ResetSNIndex();
                         SetSerialNumber(drawSerialNumber);
-                        // Removes one entry at the page index, which is the length inserted last.
+                        // Removes one entry at the page's position, which is the length inserted last.
                         // If no image rendered, it removes a seeded entry instead. It throws
-                        // ArgumentOutOfRangeException when the list holds i entries or fewer.
-                        _pageTapLengths.RemoveAt(i);
+                        // ArgumentOutOfRangeException when the list holds pagePos entries or fewer.
+                        _pageTapLengths.RemoveAt(pagePos);
                     }
                     else if (drawDrawBarCode != null)
                     {
@@ -317,12 +320,12 @@ namespace VelnoTix.DialogForms
                         currentSettings.IsDatabase = true;
                         List<int> list4 = new List<int>();
                         // Each copy pass scans the whole grid for rows whose first cell reads "1".
-                        // list4 is never cleared between copies, so rows are appended again. Rows
-                        // 3 and 5 with PageCopy 2 give [3, 5], then [3, 5, 3, 5], and the second
-                        // pass renders four labels.
+                        // list4 is cleared at the start of each copy pass, so rows 3 and 5 with
+                        // PageCopy 2 give [3, 5] in each pass, and each pass renders two labels.
                         DataGridView dataGridView = MainForm.Instance.m_databaseWindow.GetDataGridView();
                         for (int n = 0; n < pageVO.PageCopy; n++)
                         {
+                            list4.Clear();
                             for (int num = 0; num < dataGridView.RowCount; num++)
                             {
                                 if (dataGridView.Rows[num].Cells[0].Value != null && dataGridView.Rows[num].Cells[0].Value.ToString() == "1")
@@ -343,11 +346,11 @@ namespace VelnoTix.DialogForms
                                         {
                                             DrawObject drawObject2 = dBDrawObjectList[num3];
                                             drawObject2.DataGridView = dataGridView;
-                                            // num2 is a position in list4, used directly as the
-                                            // grid row and offset by the object's AreaIndex. Past
-                                            // the last row it falls back to num2. Example: num2 4,
-                                            // AreaIndex 1, RowCount 5 gives row 4.
-                                            drawObject2.DataGridViewRowIndex = ((num2 + drawObject2.AreaIndex >= dataGridView.RowCount) ? num2 : (num2 + drawObject2.AreaIndex));
+                                            // num2 is a position in list4, offset by the object's
+                                            // AreaIndex and mapped to the checked grid row. Past
+                                            // the last checked row it falls back to list4[num2].
+                                            // Example: list4 [3, 5], num2 1, AreaIndex 1 gives row 5.
+                                            drawObject2.DataGridViewRowIndex = ((num2 + drawObject2.AreaIndex >= list4.Count) ? list4[num2] : list4[num2 + drawObject2.AreaIndex]);
                                             if (drawObject2.AreaIndex == 0)
                                             {
                                                 drawObject = drawObject2;
@@ -605,9 +608,9 @@ namespace VelnoTix.DialogForms
                                 DrawBarCode tempBc = tempClass as DrawBarCode;
                                 if (tempBc.IsBdExcel != null && tempBc.IsBdExcel == true)
                                 {
-                                    // Barcodes bind RowIndex 0 here while texts bind row 1. Row 0
+                                    // Barcodes bind RowIndex 1 here, as texts do. Row 0
                                     // is the header row when IsMinimal is false.
-                                    tempBc.RowIndex = 0;
+                                    tempBc.RowIndex = 1;
                                     tempBc.BindDbData(pageVO.IncludeTitle, 0);
                                     pageVO.Items[l].Json = JsonConvert.SerializeObject(tempBc, jsonSerializerSettings);
                                     _currentPageGraphics.Add(tempBc);
@@ -625,6 +628,10 @@ namespace VelnoTix.DialogForms
                             }
                         }
                         paintBoard.DrawArea.ActiveLayer.Graphics.Clear();
+                        for (int k = 0; k < _currentPageGraphics.Count; k++)
+                        {
+                            paintBoard.DrawArea.ActiveLayer.Graphics.Add(_currentPageGraphics[k]);
+                        }
                         paintBoard.DrawArea.Invalidate();
                         if (currentSettings.IsAutoSize)
                         {
