@@ -387,9 +387,8 @@ namespace VelnoTix.DialogForms
             }
             if (_currentPrinter == PrinterSeries.TP2000)
             {
-                // The try also covers a null document or page background. When no settings file
-                // was read, preSettings is null at the SelectedIndex line, and the catch ends the
-                // block, leaving grbdiecutSet as set above.
+                // The try also covers a null document or page background. An exception there
+                // makes the catch end the block, leaving grbdiecutSet as set above.
                 try
                 {
                     int dotNo = MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.PageBackground.Model.VCount;
@@ -406,7 +405,7 @@ namespace VelnoTix.DialogForms
                     // SaveSettings casts this combo box's index to CutType, so item order must
                     // follow the CutType values.
                     cmbCutType.Items.AddRange(new object[] { "无", "划线", "半切", "砧板全切", "剪刀全切" });
-                    cmbCutType.SelectedIndex = (int)preSettings.CutType;
+                    cmbCutType.SelectedIndex = (int)CurrentSettings.CutType;
                     grbdiecutSet.Visible = false;
                 }
                 catch { }
@@ -655,9 +654,9 @@ namespace VelnoTix.DialogForms
                 nudVOffset.Maximum = 72;
                 nudVOffset.Minimum = -72;
             }
-            // The gap is capped at the box's maximum of 8 before being assigned, since
+            // The gap is kept within the box's range of 1 to 8 before being assigned, since
             // NumericUpDown rejects values outside its range.
-            this.numGap.Value = (Math.Min(CurrentSettings.Gap, numGap.Maximum));
+            this.numGap.Value = Math.Max(numGap.Minimum, Math.Min(CurrentSettings.Gap, numGap.Maximum));
             // Paper type codes: 2 is black mark, 5 is black card or sticker, 0 is continuous, and
             // anything else shows as gap. SaveSettings writes the same codes back, with 1 for gap.
             if (CurrentSettings.PaperTypeSet == 2)
@@ -680,7 +679,7 @@ namespace VelnoTix.DialogForms
             if (MultiLanguage.DefaultLanguage !="Chinese")
             {
                 cmbPapeTyper.Items.Clear();
-                var items = new List<string>() { "Gap", "BlackMark", "BlackCard", "BlackCard/Sticker", "Continuous" };
+                var items = new List<string>() { "Gap", "BlackMark", "BlackCard/Sticker", "Continuous" };
                 cmbPapeTyper.Items.AddRange(items.ToArray());
                 if (CurrentSettings.PaperTypeSet == 2)
                 {
@@ -1731,9 +1730,9 @@ namespace VelnoTix.DialogForms
 
                 return;
             }
-            // The property dialog below is reached only when there is no Windows printer and no
-            // USB path.
-            if (_strDevPath != "")
+            // The property dialog below is reached only when there is no Windows printer and a
+            // USB path is set.
+            if (_strDevPath == "")
             {
                 MessageBox.Show(this, MultiLanguage.GetContorlText("获取打印机属性失败！请重启打印机并刷新后重试。"), MultiLanguage.GetContorlText("错误"),
                                MessageBoxButtons.OK, MessageBoxIcon.Error);
