@@ -328,6 +328,8 @@ namespace VelnoTix.DrawObjectPropertyForms
             // these locals.
             decimal height = nubHeight.Value;
             decimal width = nubWidth.Value;
+            // The flag follows the angle this object had before this save.
+            isRotate = !((DrawObject.RotationAngle == RotationAngle.Angle90) || ((int)DrawObject.RotationAngle == 270));
             DrawBarCode.BarcodeFormat = BarcodeFormat;
             DrawBarCode.BarcodeFormatEx = BarcodeFormatEx;
             DrawBarCode.BarcodeOptions = BarcodeOptions;
