@@ -1281,7 +1281,7 @@ namespace VelnoTix.LansaVio
             }
 
             this.textName.InputText = this.diyName;
-            if (diyDirection == 1)
+            if (_diyDirection == 0)
             {
                 this.numHeight.Num = this.diyWidth;
                 this.numWidth.Num = this.diyLength;
@@ -1551,6 +1551,7 @@ namespace VelnoTix.LansaVio
                         if (!objlis[0].PageModels.Exists(g => Name.Equals(g.Name)))
                         {
                             pageModel.Name = Name;
+                            savePath = savePath.Replace(saveDiyName + ".set", diySign + Name.Replace(diySign, "") + ".set");
                             break;
                         }
                     }
@@ -1746,7 +1747,7 @@ namespace VelnoTix.LansaVio
         {
             if (!isUserImage)
             {
-                if (numWidth.Num <= 0 || numHeight.Num <= 0 || numHeight.Num > 120 || numWidth.Num > 100)
+                if (numWidth.Num <= 0 || numHeight.Num <= 0 || numHeight.Num > numHeight.MaxValue || numWidth.Num > 100)
                 {
                     return;
                 }
