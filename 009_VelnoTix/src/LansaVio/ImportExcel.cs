@@ -434,7 +434,7 @@ namespace VelnoTix.LansaVio
                 ResultDt = ResultSet.Tables[TableName];
                 sheetList.SelectedSource = ResultDt.TableName;
             }
-            else
+            else if (ResultSet.Tables.Count > 0)
             {
                 ResultDt = ResultSet.Tables[0];
             }
@@ -683,6 +683,8 @@ namespace VelnoTix.LansaVio
             }
 
             sheetList.SelectedSource = item.DataSource.ToString();
+            PageIndex = 1;
+            textPageNum.InputText = "1";
             DataBounding(GlobalParam.Category, GlobalParam.ConnectionString, item.DataSource.ToString(), true);
 
             Application.DoEvents();
