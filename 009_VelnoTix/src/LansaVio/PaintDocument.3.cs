@@ -123,6 +123,7 @@ namespace VelnoTix.LansaVio
 
                 if (item.ClassName.Contains("DrawSerialNumber"))
                 {
+                    isExit = false;
                     pageIndex--;
                     pvNumberListImage();
                 }
@@ -168,6 +169,7 @@ namespace VelnoTix.LansaVio
 
                 if (item.ClassName.Contains("DrawSerialNumber"))
                 {
+                    isExit = false;
                     pageIndex++;
                     pvNumberListImage();
                 }
