@@ -538,6 +538,8 @@ namespace VelnoTix.LansaVio
         {
             // Scan order: HID devices first, then the USB driver list, and the OEM list only when
             // both are empty.
+            DevPathList.Clear();
+            _strDevPath = "";
             List<string> devPaths = HidUsbCtrlFunc.GetDevPaths();
             if (devPaths == null || devPaths.Count == 0)
             {
