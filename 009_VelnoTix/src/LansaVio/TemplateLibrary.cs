@@ -346,7 +346,7 @@ namespace VelnoTix.LansaVio
 			{
 				menu.DataSource = lstMenu;
 			}
-			if (list.Count == 0)
+			if (list == null || list.Count == 0)
 			{
 				FrmTips.ShowTips(this, MultiLanguage.GetContorlText("未查询到相关数据，请重新查询"), 2000, isShowCloseBut: false, ContentAlignment.MiddleCenter, null, TipsSizeMode.ByContent, new Size(300, 50));
 			}
@@ -407,6 +407,7 @@ namespace VelnoTix.LansaVio
 		{
 			MenuParentItem menuParentItem = sender as MenuParentItem;
 			queryItem1 = menuParentItem.LabelText;
+			queryItem2 = "";
 			if (ClassName2 != null && ClassName2.Count > 0)
 			{
 				if (ClassName2.ContainsKey(menuParentItem.LabelText))
@@ -579,9 +580,9 @@ namespace VelnoTix.LansaVio
 				// extension included.
 				if (string.IsNullOrEmpty(query) || item.Contains(query))
 				{
-					// The display name is cut at the first dot. "a.b.sef" shows as "a" with
-					// preview "a.png".
-					string text = item.Split('.')[0];
+					// The display name drops the extension. "a.b.sef" shows as "a.b" with
+					// preview "a.b.png".
+					string text = Path.GetFileNameWithoutExtension(item);
 					list.Add(new Vellevia.Forms.LansaVioUI.DIYListView.DataSource
 					{
 						name = text,
