@@ -149,7 +149,7 @@ namespace VelnoTix.LansaVio.UserControls
                     Bitmap bitmap =ZoomIn((System.Drawing.Bitmap)System.Drawing.Image.FromStream(fs), DrawArea.PageBackground.PaperAvailableBounds.Width, DrawArea.PageBackground.PaperAvailableBounds.Height);
                     //数据
                     byte[] imageByte = BitmapToBytes(bitmap);
-                    int count = fs.Read(imageByte, 0, imageByte.Length);//count获取实际读取字节
+                    int count = imageByte.Length;//count获取实际读取字节
                     //处理
                     DrawImage drawImage = new DrawImage(imageByte);//实例化Image对象
                     drawImage.IsCustomeSymbol=false;
@@ -207,7 +207,7 @@ namespace VelnoTix.LansaVio.UserControls
                         Bitmap bitmap = ZoomIn((System.Drawing.Bitmap)System.Drawing.Image.FromStream(fs), DrawArea.PageBackground.PaperAvailableBounds.Width, DrawArea.PageBackground.PaperAvailableBounds.Height);
                         //数据
                         byte[] imageByte = BitmapToBytes(bitmap);
-                        int count = fs.Read(imageByte, 0, imageByte.Length);//count获取实际读取字节
+                        int count = imageByte.Length;//count获取实际读取字节
                         //处理
                         DrawImage drawImage = new DrawImage(imageByte);//实例化Image对象
                         DrawArea.AddNewObject(drawImage, false, true); //添加对象      
