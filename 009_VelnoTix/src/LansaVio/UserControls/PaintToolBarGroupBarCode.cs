@@ -206,6 +206,7 @@ namespace VelnoTix.LansaVio.UserControls
                     switchIsShow.Checked = !drawbar.BarcodeOptions.PureBarcode;
 
                     BtnBackImage();
+                    align = (int)drawbar.Align;
                     if (drawbar.Align == 0)
                     {
                         btnAlignLeft.FillColor = Color.FromArgb(8, 102, 222); ;
@@ -225,6 +226,7 @@ namespace VelnoTix.LansaVio.UserControls
                     // CharSize must print as one of the entries in barCodeCharSize, for example
                     // 1.5 as "1.5", to be selected.
                     comboxFontSize.SelectedValue = drawbar.CharSize.ToString();
+                    fontSize = (float)drawbar.CharSize;
                     comboxFontSize.SelectedChangedEvent += ComboxFontSize_SelectedChangedEvent;
                     textBox.KeyDown += textBox_KeyDown;
                     comboxBarCodeType.SelectedChangedEvent += ComboxBarCodeType_SelectedChangedEvent;
