@@ -283,7 +283,7 @@ namespace VelnoTix.LansaVio.UserControls
                         // for example, 400x200 gives a rate of 0.25 and a 100x50 result.
                         Bitmap bitmap = ZoomIn((Bitmap)Image.FromStream(fs), 100, 100);
                         byte[] byData = BitmapToBytes(bitmap);
-                        var iFileLength = fs.Read(byData, 0, byData.Length);  //把文件的内容读取的字节数组中
+                        var iFileLength = byData.Length;  //编码后的字节数
                         LogoImage = new byte[byData.Length];
                         LogoImage = byData;
                     }
