@@ -566,8 +566,11 @@ namespace VelnoTix.LansaVio.UserControls
                 {
                     source.Add(new KeyValuePair<string, string>(item, item));
                 }
-                // A repeated family name keeps the index of its last occurrence.
-                fontFamilyIndexDic[item] = i;
+            }
+            // A repeated family name keeps the index of its last occurrence.
+            for (int j = 0; j < source.Count; j++)
+            {
+                fontFamilyIndexDic[source[j].Key] = j;
             }
 
             comboxFont.Source = source;
