@@ -495,6 +495,7 @@ namespace VelnoTix.LansaVio.UserControls
             {
                 // The angle from the drop-down is applied to the first selected object only.
                 DrawText tateObj = notDrawArea.FirstSelectionObject as DrawText;
+                if (tateObj == null) return;
                 tateObj.ArcAngle = Convert.ToInt32( comboxFontDU.SelectedValue);
                 notDrawArea.Invalidate();
             }
@@ -732,7 +733,7 @@ namespace VelnoTix.LansaVio.UserControls
                 string value = comboxFont.SelectedText;
                 fontFormat.MakeEmpty();
                 fontFormat.FontName = value;
-                if (notDrawArea.SelectionObjects.Count > 0)
+                if (notDrawArea.SelectionObjects.Count > 0 && notDrawArea.SelectionObjects[0] is DrawText)
                 {
                     // The font change also passes the first selection's current size along with
                     // the new name.
