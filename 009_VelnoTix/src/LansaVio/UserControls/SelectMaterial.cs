@@ -747,17 +747,17 @@ namespace VelnoTix.LansaVio.UserControls
                 {
                     prePrinterSerieVO = new PrinterSerieVO { PrinterSerie = _currentPrinter };
                 }
-                List<LabelKindVO> templateLabelKinds = TemplateManager.GetTemplateKinds(new PrinterSerieVO { PrinterSerie = _currentPrinter });
+                List<LabelKindVO> templateLabelKinds = TemplateManager.GetTemplateKinds(prePrinterSerieVO);
 
                 // When there is no template folder yet, a "自定义" folder is created and read again.
                 // If creation fails, a warning is shown and the method returns, leaving the DIY
                 // list empty and skipping the updates at the end.
                 if (templateLabelKinds == null || templateLabelKinds.Count == 0)
                 {
-                    bool ret = TemplateManager.AddTemplateFolder(new PrinterSerieVO { PrinterSerie = _currentPrinter }, "自定义");
+                    bool ret = TemplateManager.AddTemplateFolder(prePrinterSerieVO, "自定义");
                     if (ret)
                     {
-                        templateLabelKinds = TemplateManager.GetTemplateKinds(new PrinterSerieVO { PrinterSerie = _currentPrinter });
+                        templateLabelKinds = TemplateManager.GetTemplateKinds(prePrinterSerieVO);
                     }
                     else
                     {
