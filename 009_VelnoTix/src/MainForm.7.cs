@@ -249,7 +249,7 @@ namespace VelnoTix
                             // The RFID save flag is cleared when the user UUID is empty or
                             // contains eight zeros, and it is passed as the last argument to
                             // GetRFIDData.
-                            if (PCUserAction.UUID.Contains("00000000") || string.IsNullOrEmpty(PCUserAction.UUID))
+                            if (string.IsNullOrEmpty(PCUserAction.UUID) || PCUserAction.UUID.Contains("00000000"))
                             {
                                 flag = false;
                             }
@@ -348,7 +348,7 @@ namespace VelnoTix
                     {
                         //RFID 保存标志位
                         bool flag = true;
-                        if (Vellevia.LibCore.CloudModels.ShareMemery.PCUserAction.UUID.Contains("00000000") || string.IsNullOrEmpty(Vellevia.LibCore.CloudModels.ShareMemery.PCUserAction.UUID))
+                        if (string.IsNullOrEmpty(Vellevia.LibCore.CloudModels.ShareMemery.PCUserAction.UUID) || Vellevia.LibCore.CloudModels.ShareMemery.PCUserAction.UUID.Contains("00000000"))
                         {
                             flag = false;
                         }
