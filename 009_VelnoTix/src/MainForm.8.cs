@@ -820,7 +820,7 @@ namespace VelnoTix
         private void tsbroate_Click(object sender, EventArgs e)
         {
             // Arranged text is never rotated from here.
-            if (CurrentActivatedPaintDocument.DrawArea.FirstSelectionObject is DrawArrangeText) return;
+            if (CurrentActivatedPaintDocument?.DrawArea.FirstSelectionObject is DrawArrangeText) return;
             DrawArea drawArea = _currentActivatedPaintDocument?.DrawArea;
             ToolStripMenuItem menu = sender as ToolStripMenuItem;
             int val = 0;
