@@ -222,6 +222,13 @@ namespace VelnoTix
                     }
                     catch (Exception em)
                     {
+                        try
+                        {
+                            this.BeginInvoke(new MethodInvoker(delegate() { timeReadlabel.Enabled = true; }));
+                        }
+                        catch
+                        {
+                        }
                     }
                 }).Start();  //2016-3-30开启子线程防止打印机断开连接时程序卡死几秒钟的问题。
             }
@@ -246,13 +253,14 @@ namespace VelnoTix
             else
             {
                 //当打印机断开的时候点击下载卷标按钮时候，让当前的卷标类型不发生改变
-                if (this.CurrentActivatedPaintDocument == null) return;
+                if (this.CurrentActivatedPaintDocument == null) { timeReadlabel.Enabled = true; return; }
                 // An empty kind or model keeps the current label type, but polling still resumes
                 // at the end.
                 if (!string.IsNullOrEmpty(kind) && !string.IsNullOrEmpty(model))
                 {
                     if (paintToolbarGroupPage.cbbKinds.SelectedItem == null || paintToolbarGroupPage.cbbModels.SelectedItem == null)
                     {
+                        timeReadlabel.Enabled = true;
                         return;
                     }
                     List<string> kindNames = new List<string>();
@@ -264,6 +272,7 @@ namespace VelnoTix
                     // offers it.
                     if (!kindNames.Contains(kind)) //如果读到的卷标类型不在XML里面的话，直接退出
                     {
+                        timeReadlabel.Enabled = true;
                         return;
                     }
                     //改变卷标类型
