@@ -236,7 +236,7 @@ namespace VelnoTix
                     return pageVO;
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
             return null;
         }
 
@@ -518,7 +518,10 @@ namespace VelnoTix
                     MessageBox.Show(this, ex.Message, MultiLanguage.GetContorlText("保存失败"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, MultiLanguage.GetContorlText("保存失败"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         internal void SaveProjectFileCloud()
