@@ -245,6 +245,7 @@ namespace VelnoTix
                         using (var stream = new MemoryStream(bytes, 0, bytes.Length))
                         {
                             stream.Write(bytes, 0, bytes.Length);
+                            stream.Position = 0;
 
                             Image img = Image.FromStream(stream, true);
                             string imgName = Guid.NewGuid().ToString() + ".png";
