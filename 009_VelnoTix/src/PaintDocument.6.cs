@@ -204,8 +204,8 @@ namespace VelnoTix
                     //不合并数据
                     for (int i = 0; i < ShareMemery.PrintExcel.ColumnName.Count; i++)
                     {
-                        // A position whose ExcelData column is titled 打印份数 produces no object.
-                        if (ShareMemery.PrintExcel.ExcelData.Columns[i].ToString() == "打印份数")
+                        // A selected column name of 打印份数 produces no object.
+                        if (ShareMemery.PrintExcel.ColumnName[i].ToString() == "打印份数")
                         {
                             continue;
                         }
