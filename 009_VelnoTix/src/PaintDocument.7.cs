@@ -129,8 +129,7 @@ namespace VelnoTix
                 return;
             }
 
-            // Focus the tile of the current page so FocusedItem.Index picks the entry in pages to
-            // rebuild.
+            // Focus the tile of the current page, then find its entry in pages to rebuild.
             for (int m = 0; m < lvPagesPreview.Items.Count; m++)
             {
                 if (CurrentPageVO.PageOrderIndex == (lvPagesPreview.Items[m].Tag as PageVO).PageOrderIndex)
@@ -138,7 +137,17 @@ namespace VelnoTix
                     lvPagesPreview.Items[m].Focused = true;
                 }
             }
-            int index = lvPagesPreview.FocusedItem.Index;
+            int index = -1;
+            for (int m = 0; m < pages.Count; m++)
+            {
+                if (CurrentPageVO.PageOrderIndex == pages[m].PageOrderIndex)
+                {
+                    index = m;
+                    break;
+                }
+            }
+            if (index < 0)
+                return;
             PageVO _pageVo = new PageVO();
             _pageVo.IsMultiStage = true;
             _pageVo.Name = pages[index].Name.Contains("布局") ? MultiLanguage.GetContorlText("页面") + index.ToString() : pages[index].Name;
@@ -164,7 +173,7 @@ namespace VelnoTix
 
 					// An item is dropped only in delete mode, and only when its first bound column
 					// is the deleted column.
-					if (draw.DataGridViewColumnIndexList != null && (isDelete && draw.DataGridViewColumnIndexList[0] == column))
+					if (draw.DataGridViewColumnIndexList != null && (isDelete && draw.DataGridViewColumnIndexList.Count > 0 && draw.DataGridViewColumnIndexList[0] == column))
 					{
 					}
 					else
@@ -176,6 +185,10 @@ namespace VelnoTix
 
 					_pageVo.ColumnIndex = pages[index].ColumnIndex;
 				}
+                else
+                {
+                    _pageVo.Items.Add(pages[index].Items[i]);
+                }
             }
             _pageVo.PageLength = pages[index].PageLength;
             _pageVo.PageModel = pages[index].PageModel;
