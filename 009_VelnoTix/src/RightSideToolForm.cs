@@ -31,7 +31,8 @@ namespace VelnoTix
 
         JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings()
         {
-            TypeNameHandling = TypeNameHandling.All
+            TypeNameHandling = TypeNameHandling.All,
+            SerializationBinder = new VelnoTix.Materials.TemplateContentLoader.DrawItemBinder()
         };
 
         public RightSideToolForm()
