@@ -95,7 +95,7 @@ namespace VelnoTix.UserControls
                     result = (int)nudWidth.Minimum;
                 if (result > nudWidth.Maximum)
                     result = (int)nudWidth.Maximum;
-                nudWidth.Value = result + (decimal)DrawArea.PageBackground.Padding.Right;
+                nudWidth.Value = Math.Min(result + (decimal)DrawArea.PageBackground.Padding.Right, nudWidth.Maximum);
             }
             else
             {
