@@ -13,6 +13,8 @@ namespace Vellevia.Tests
         [InlineData("LOT-099", 1, 1, "LOT-100")] // type 1: only the trailing digits count
         [InlineData("AB-0FF", 1, 2, "AB-100")]  // type 2: trailing hex digits
         [InlineData("0010", 5, 0, "0015")]
+        [InlineData("1234567890123456789012", 1, 0, "1234567890123456789013")] // past ulong
+        [InlineData("EPC-E2801170000002AB1B2C3DFF", 1, 2, "EPC-E2801170000002AB1B2C3E00")] // hex run past 16 digits
         public void SerialNumbersIncrement(string input, int step, int type, string expected)
         {
             Assert.Equal(expected, ValidationUtil.IncrementSerial(input, step, type));
