@@ -256,6 +256,7 @@ namespace VelnoTix
             }
             catch (Exception ee)
             {
+                this._projectPageChangedIgnoreFlag = false;
             }
         }
 
