@@ -220,7 +220,7 @@ namespace VelnoTix
             }
             catch (Exception ex)
             {
-
+                _projectPageChangedIgnoreFlag = false;
             }
 
         }
