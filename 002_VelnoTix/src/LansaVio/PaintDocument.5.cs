@@ -305,7 +305,7 @@ namespace VelnoTix.LansaVio
                 this._projectPageChangedIgnoreFlag = true;
                 foreach (TabPage page in tabSubPages.TabPages)
                 {
-                    if (page.Tag.Equals(pageVO.IsMultiStage) && (page.Tag as PageVO).IsMultiStage)
+                    if (page.Tag.Equals(pageVO) && (page.Tag as PageVO).IsMultiStage)
                     {
                         tabSubPages.SelectedTab = page;
                         break;
@@ -344,6 +344,7 @@ namespace VelnoTix.LansaVio
             }
             catch (Exception ex)
             {
+                this._projectPageChangedIgnoreFlag = false;
             }
         }
         /// <summary>
