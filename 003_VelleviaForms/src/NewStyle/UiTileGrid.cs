@@ -603,8 +603,8 @@ namespace Vellevia.Forms.NewStyle
             base.OnMouseWheel(e);
             if (!_scroll.Visible) return;
             // Each wheel notch of 120 scrolls one and a half tile heights. Example: height 102
-            // gives 51*3 = 153 px; partial notches under 120 give 0.
-            int delta = -e.Delta / 120 * (_tileHeight / 2) * 3;
+            // gives 51*3 = 153 px; partial notches scroll in proportion.
+            int delta = -e.Delta * (_tileHeight / 2) * 3 / 120;
             int max = Math.Max(0, _contentHeight - Height);
             _scroll.Value = Math.Max(0, Math.Min(max, _scroll.Value + delta));
             Invalidate();
