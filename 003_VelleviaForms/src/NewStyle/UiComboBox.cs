@@ -878,9 +878,9 @@ namespace Vellevia.Forms.NewStyle
             {
                 base.OnMouseWheel(e);
                 if (!_hasScroll) return;
-                // One wheel notch (Delta 120) scrolls three rows, 90 px at 30 px rows. Deltas
-                // below 120 divide to 0 and do not scroll.
-                ScrollTo(ScrollY - (e.Delta / 120) * _itemHeight * 3);
+                // One wheel notch (Delta 120) scrolls three rows, 90 px at 30 px rows. Smaller
+                // deltas scroll in proportion.
+                ScrollTo(ScrollY - e.Delta * _itemHeight * 3 / 120);
             }
 
             protected override bool IsInputKey(Keys keyData)
