@@ -1267,12 +1267,11 @@ namespace VelnoTix.UserControls
                 float fontsize = comboBoxFontSize.Font.Size;
                 StringFormat drawFormat = new StringFormat();
                 drawFormat.LineAlignment = StringAlignment.Center;
-                FontFamily fml = new FontFamily("宋体");
                 if ((e.State).HasFlag(DrawItemState.ComboBoxEdit))
                 {
                     r.Inflate(0, -2);
                 }
-                Font font = new Font(fml, fontsize);
+                Font font = new Font("宋体", fontsize);
                 g.DrawString(text, font, Brushes.Black, r.X, r.Y + r.Height / 2, drawFormat);
                 font.Dispose();
             }
