@@ -32,6 +32,24 @@ namespace Vellevia.Tests
             Assert.Empty(TemplateManager.GetTemplateKinds(series).Single(k => k.KindName == folder).PageModels);
             TemplateManager.DeleteTemplateFolder(series, folder);
         }
+
+        [Fact]
+        public void AddingAFavouriteLeavesAListItCannotReadAlone()
+        {
+            string list = VelnoTix.Utils.FavoriteManager.FAVORITELIST_FILEPATH, cut = "[{\"Guid\":\"1\",";
+            Directory.CreateDirectory(Path.GetDirectoryName(list));
+            string kept = File.Exists(list) ? File.ReadAllText(list) : null;
+            File.WriteAllText(list, cut);
+            try
+            {
+                VelnoTix.Utils.FavoriteManager.AddDrawObject(new Vellevia.LibCore.DrawObjects.DrawRectangle(5, 6, 40, 30, System.Drawing.Color.Black, System.Drawing.Color.White, true, 2));
+                Assert.Equal(cut, File.ReadAllText(list));
+            }
+            finally
+            {
+                if (kept == null) File.Delete(list); else File.WriteAllText(list, kept);
+            }
+        }
     }
 
     [Collection("MainWindow")]
