@@ -11,7 +11,7 @@ using static Vellevia.Tests.Reflect;
 
 namespace Vellevia.Tests
 {
-    /// <summary>Slips on jobs of the main window: z-order steps, the New dialog's selection after a search, Cancel on Close.</summary>
+    /// <summary>Slips on jobs of the main window: z-order steps, selecting a hatched shape, the New dialog's selection after a search, Cancel on Close.</summary>
     [Collection("MainWindow")]
     public class EditingSlipTests
     {
@@ -38,6 +38,18 @@ namespace Vellevia.Tests
             Assert.Equal("ACB", order());
             main.MenuItem("tsmZIndexFront").PerformClick();
             Assert.Equal("ABC", order());
+        }
+
+        [Fact]
+        public void SelectingAHatchedShapeLeavesTheLabelUnmodified()
+        {
+            var document = main.OpenCopy(out _);
+            var shape = new DrawRectangle(5, 6, 40, 30, System.Drawing.Color.Black, System.Drawing.Color.White, true, 2);
+            shape.FillFormat.FillPattern = (int)System.Drawing.Drawing2D.HatchStyle.Cross;
+            document.DrawArea.AddNewObject(shape); // selected
+            document.ModifyFlag = false;
+            document.DrawArea.DispatchItemSelectedChangedEvent();
+            Assert.False(document.ModifyFlag);
         }
 
         [Fact]
