@@ -50,6 +50,20 @@ namespace Vellevia.Tests
         }
 
         [Fact]
+        public void ZplSettingsCutOnlyWhenCuttingIsChosen()
+        {
+            var config = Label();
+            config.CutType = 3; // full cut
+            string settings = Zpl(new PrintDriver_ZPL { printSettingConfig = config }.HCreatePrintSetting());
+            Assert.Contains("^MMC", settings);
+            Assert.DoesNotContain("^MMP", settings);
+
+            config.CutType = 0;
+            settings = Zpl(new PrintDriver_ZPL { printSettingConfig = config }.HCreatePrintSetting());
+            Assert.DoesNotContain("^MMC", settings);
+        }
+
+        [Fact]
         public void EmptyLabelGivesNoFieldsButStillEndsTheJob()
         {
             string job = Zpl(new PrintDriver_ZPL { printSettingConfig = Label() }.HCreatePrint());
