@@ -64,6 +64,28 @@ namespace Vellevia.Tests
         }
 
         [Fact]
+        public void EplImagesPrintAtLayerSizeAndKeepEachOther()
+        {
+            byte[] png;
+            using (var bmp = new Bitmap(16, 16))
+            using (var ms = new System.IO.MemoryStream())
+            {
+                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                png = ms.ToArray();
+            }
+            var first = new ImageLayerConfig { FileData = png, X = 2, Y = 12, Width = 10, Height = 10 };
+            var second = new ImageLayerConfig { FileData = png, X = 30, Y = 2, Width = 10, Height = 10 };
+            var epl = new PrintDriver_EPL { printSettingConfig = Label(second, first) };
+            epl.HCreatePrintSetting();
+            string[] lines = Zpl(epl.HCreatePrint()).Split(new[] { System.Environment.NewLine }, System.StringSplitOptions.None);
+            // N clears the label image, so only the one before all layers may be sent.
+            Assert.Equal("N", lines[0]);
+            Assert.Single(System.Array.FindAll(lines, l => l == "N"));
+            // 10 mm at 8 dots/mm is 80 dots, so the right-hand tiles start 40 dots in.
+            Assert.Contains("GG56,96,\"GRAPHICP1\"", lines);
+        }
+
+        [Fact]
         public void EmptyLabelGivesNoFieldsButStillEndsTheJob()
         {
             string job = Zpl(new PrintDriver_ZPL { printSettingConfig = Label() }.HCreatePrint());
