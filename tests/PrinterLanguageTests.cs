@@ -64,6 +64,20 @@ namespace Vellevia.Tests
         }
 
         [Fact]
+        public void ZplJobWritesTheEpcOfAnRfidLayer()
+        {
+            var rfid = new RfidLayerConfig
+            {
+                Content = "urn:epc:id:sgtin:0614141.812345.6789",
+                EPCType = Vellevia.LibCore.DrawObjects.DrawRfid.EPCT.SGTIN_96,
+                RfidType = Vellevia.LibCore.DrawObjects.DrawRfid.ReaderTypeEnum.Gen2,
+            };
+            string job = Zpl(new PrintDriver_ZPL { printSettingConfig = Label(rfid) }.HCreatePrint());
+            Assert.Contains("^RFW,E", job);
+            Assert.Contains("^FD53,0614141,812345,6789^FS", job);
+        }
+
+        [Fact]
         public void EplImagesPrintAtLayerSizeAndKeepEachOther()
         {
             byte[] png;
