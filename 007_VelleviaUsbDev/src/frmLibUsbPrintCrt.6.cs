@@ -303,6 +303,7 @@ namespace Vellevia.UsbDev
             }
 
             _btBuf = new byte[_bufLength];
+            bool generateFailed = false;
             // Buffer generation runs on its own thread. GenerateBufferFinished stays false until
             // it ends, even after an exception, and the send loop below keeps waiting until then.
             new Thread(() =>
@@ -314,6 +315,7 @@ namespace Vellevia.UsbDev
                 }
                 catch (Exception ex)
                 {
+                    generateFailed = true;
                     WriteLog(ex.ToString());
                 }
                 GenerateBufferFinished = true;
@@ -486,6 +488,12 @@ namespace Vellevia.UsbDev
                         return false;
                     }
                 }
+            }
+            if (generateFailed && !_bCancelled)
+            {
+                StopPrint();
+                SetMsg(String.Empty, MultiLanguage.GetContorlText("传输数据错误"));
+                return false;
             }
             //显示退出按钮：文字改为“关闭”，允许关闭打印窗口
             try
