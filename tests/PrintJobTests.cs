@@ -134,6 +134,23 @@ namespace Vellevia.Tests
         }
 
         [Fact]
+        public void DieCutSheetsOfCopiedLabelsTakeTheirOwnLabelsTapeLength()
+        {
+            // Two labels of 20 and 30 mm, two copies each, placed two to a sheet along the tape.
+            var setting = new PrintSettingsVO { Copy = 2, OneByOne = false, DieCutCount = 2, DieCutDirect = 0, DieCutSame = false };
+            setting.PageModel.ModelClass = "Vellevia.LibCore.DrawObjects.PageBackgrounds.GeneralModel";
+            setting.PageModel.ModelJson = "{\"PaperType\":0,\"TapeLength\":20,\"TapeWidth\":9}";
+            using (var window = new frmLibUsbPrintCrt("no-device"))
+            {
+                window.CurrentSetting = setting;
+                window.Images = new List<Image> { new Bitmap(160, 72), new Bitmap(240, 72) };
+                window.PageTapLengths = new List<float> { 20, 30 };
+                Call(window, "InitPrintImages");
+                Assert.Equal(new[] { 40f, 60f }, window._allPageTapLengths);
+            }
+        }
+
+        [Fact]
         public void SavedNoCutStaysNoCutWhenPrintSettingsAreSavedAgain()
         {
             void Save(string cut)
