@@ -302,5 +302,17 @@ namespace Vellevia.Tests
                 main.Form._currentPrinter = series;
             }
         }
+
+        [Fact]
+        public void DeviceSettingsStartWithNoDeviceInfoReadLeavesTheWindowOpen()
+        {
+            using (var window = new frmKPDeviceSet("127.0.0.1:9"))
+            {
+                window.Show();
+                Application.DoEvents();
+                Call(window, "btnStart_Click", null, EventArgs.Empty);
+                Assert.False(window.IsDisposed);
+            }
+        }
     }
 }
