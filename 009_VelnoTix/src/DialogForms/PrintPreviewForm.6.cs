@@ -662,10 +662,10 @@ namespace VelnoTix.DialogForms
                         currentSettings.IsDatabase = true;
                         List<int> list4 = new List<int>();
                         DataGridView dataGridView = MainForm.Instance.m_databaseWindow.GetDataGridView();
-                        // list4 builds up across copies as in the page build above: two copies of
-                        // rows 3 and 5 give [3, 5, 3, 5].
+                        // list4 is cleared at the start of each copy pass, as in the page build above.
                         for (int n = 0; n < pageVO.PageCopy; n++)
                         {
+                            list4.Clear();
                             for (int num = 0; num < dataGridView.RowCount; num++)
                             {
                                 if (dataGridView.Rows[num].Cells[0].Value != null && dataGridView.Rows[num].Cells[0].Value.ToString() == "1")
@@ -686,7 +686,7 @@ namespace VelnoTix.DialogForms
                                         {
                                             DrawObject drawObject2 = dBDrawObjectList[num3];
                                             drawObject2.DataGridView = dataGridView;
-                                            drawObject2.DataGridViewRowIndex = ((num2 + drawObject2.AreaIndex >= dataGridView.RowCount) ? num2 : (num2 + drawObject2.AreaIndex));
+                                            drawObject2.DataGridViewRowIndex = ((num2 + drawObject2.AreaIndex >= list4.Count) ? list4[num2] : list4[num2 + drawObject2.AreaIndex]);
                                             if (drawObject2.AreaIndex == 0)
                                             {
                                                 drawObject = drawObject2;
