@@ -1029,9 +1029,11 @@ namespace VelnoTix.LansaVio.UserControls
                 {
                     fontFamilysource.Add(new KeyValuePair<string, string>(fontname, fontname));
                 }
-                // This records the position in names, not in fontFamilysource. A repeated name
-                // keeps the position of its last occurrence.
-                fontFamilyIndexDic[fontname] = i;
+            }
+            // A repeated name keeps the position of its last occurrence in fontFamilysource.
+            for (int i = 0; i < fontFamilysource.Count; i++)
+            {
+                fontFamilyIndexDic[fontFamilysource[i].Key] = i;
             }
             comboxFont.Source = fontFamilysource;
             SetComboBoxFamily("Arial");
