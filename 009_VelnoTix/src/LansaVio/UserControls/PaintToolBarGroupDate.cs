@@ -1000,12 +1000,11 @@ namespace VelnoTix.LansaVio.UserControls
                     // 将其他字体对象添加到列表的末尾
                     allFontFamilies.Add(new KeyValuePair<string, string>(fontName, fontName));
                 }
-                
-                // The index stored is the font's position in allFonts, the order returned by
-                // GetLansaVioFontFamily. It is not the position in allFontFamilies, where Arial
-                // has been moved to the front. Using the indexer means a duplicate name keeps its
-                // last index instead of throwing.
-                fontFamilyIndexDic[fontName] = i;
+            }
+            // A duplicate name keeps its last position in allFontFamilies.
+            for (int i = 0; i < allFontFamilies.Count; i++)
+            {
+                fontFamilyIndexDic[allFontFamilies[i].Key] = i;
             }
 
             comboxFont.Source = allFontFamilies;
