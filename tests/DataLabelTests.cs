@@ -178,6 +178,34 @@ namespace Vellevia.Tests
             File.Delete(file);
         }
 
+        /// <summary>A workbook saved as GOODS.XLSX opens in the database window like one named .xlsx.</summary>
+        [Fact]
+        public void DatabaseWindowOpensAWorkbookWithAnUpperCaseExtension()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".XLSX");
+            var book = new XSSFWorkbook();
+            var sheet = book.CreateSheet("Goods");
+            string[] names = { "Name", "Apple", "Banana" };
+            for (int r = 0; r < names.Length; r++) sheet.CreateRow(r).CreateCell(0).SetCellValue(names[r]);
+            using (var stream = File.Create(file)) book.Write(stream);
+            var database = main.Form.m_databaseWindow;
+            database.DataBounding(DBCategory.Excel, file, "Goods", true);
+            Assert.Equal("Banana", database.GetDataGridView().Rows[1].Cells["Name"].Value);
+            File.Delete(file);
+        }
+
+        /// <summary>A text file whose data line ends in a comma (one field more than the title line) still loads.</summary>
+        [Fact]
+        public void DatabaseWindowLoadsATextFileWithATrailingComma()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(file, "Name,Color\nApple,Red,\nBanana,Yellow\n");
+            var database = main.Form.m_databaseWindow;
+            database.DataBounding(DBCategory.File, file, null, true);
+            Assert.Equal("Red", database.GetDataGridView().Rows[0].Cells["Color"].Value);
+            File.Delete(file);
+        }
+
         [Fact]
         public void DatabaseSearchDownFindsTheNextMatch()
         {
