@@ -299,7 +299,7 @@ namespace VelnoTix
                                 // num times instead of once. Example: three pages with content,
                                 // one of them a serial number with 10 values, gives 10 + 3 - 1 =
                                 // 12 entries.
-                                fcs.pitchnum = (byte)Math.Min(num + pageCounter - 1, byte.MaxValue);
+                                fcs.pitchnum = (byte)Math.Min(fcs.pitchnum + num - 1, byte.MaxValue);
                                 for (int j = 0; j < num; j++)
                                 {
                                     //传入序列号值
@@ -396,7 +396,7 @@ namespace VelnoTix
                             // A spreadsheet-bound page produces one entry per data row, replacing
                             // its single count in pageCounter, in the same way as a serial number
                             // page does.
-                            fcs.pitchnum = (byte)Math.Min(pageCounter + ShareMemery.PrintExcel.ExcelData.Rows.Count - 1, 456);
+                            fcs.pitchnum = (byte)Math.Min(fcs.pitchnum + ShareMemery.PrintExcel.ExcelData.Rows.Count - 1, byte.MaxValue);
                             for (int h = 0; h < ShareMemery.PrintExcel.ExcelData.Rows.Count; h++)
                             {
                                 foreach (var item in pageVO.Items)
@@ -730,7 +730,7 @@ namespace VelnoTix
                 standraCounter+= fcs_info[i].bytelen;
                 // A record starting with 0x97, 0x9A or 0x99 is a serial number: count up, repeater
                 // and circulation respectively.
-                if (itemArray[0] == 0x9A || itemArray[0] == 0x99 || itemArray[0] == 0x97)
+                if (itemArray.Length > 0 && (itemArray[0] == 0x9A || itemArray[0] == 0x99 || itemArray[0] == 0x97))
                 {
                     // The width takes textMarginToBorderRect (4) off the page length before
                     // scaling by DPI, so a length of 30 gives 26 * DPI.
