@@ -400,9 +400,9 @@ namespace VelnoTix
                         {
                             #region 序列号
                             int snc = dc.SNCount;
-                            // The serial page was counted once in pp, so it is expanded into snc
-                            // records. For example, pp 3 and snc 10 give 12.
-                            capa.pitchnum = (byte)Math.Min(snc + pp - 1, byte.MaxValue);
+                            // The serial page was counted once in pp, so it adds snc - 1 records
+                            // to the count. For example, pp 3 and snc 10 give 12.
+                            capa.pitchnum = (byte)Math.Min(capa.pitchnum + snc - 1, byte.MaxValue);
                             for (int k = 0; k < snc; k++)
                             {
                                 // Setting SNIndex and calling BuildText regenerates SNText for
@@ -505,7 +505,7 @@ namespace VelnoTix
                     {
                         // Each Excel row adds one record beyond the page already counted in pp,
                         // and the total is capped at 200.
-                        capa.pitchnum = (byte)Math.Min(pp + ShareMemery.PrintExcel.ExcelData.Rows.Count - 1, 200);
+                        capa.pitchnum = (byte)Math.Min(capa.pitchnum + ShareMemery.PrintExcel.ExcelData.Rows.Count - 1, 200);
                         for (int k = 0; k < ShareMemery.PrintExcel.ExcelData.Rows.Count; k++)
                         {
                             foreach (DrawItemVO item in pageProject.Items)
