@@ -164,7 +164,7 @@ namespace VelnoTix
                 index += infs[i].bytelen;
                 // Only a first byte of 151, 153 or 154 marks a serial-number record; any other
                 // first byte is read as plain text.
-                if (!(array[0] != 154 && array[0] != 153) || array[0] == 151)
+                if (array.Length > 0 && (!(array[0] != 154 && array[0] != 153) || array[0] == 151))
                 {
                     // The object is offset units shorter than the page. Example: DPI 8 and
                     // PageLength 30 give a width of 8 * 26 = 208.
