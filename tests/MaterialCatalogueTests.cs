@@ -156,15 +156,19 @@ namespace Vellevia.Tests
             Assert.True(area.PageBackground.Model.TapeLength > length * 1.5f);
         }
 
-        /// <summary>Answers the export page range and the file dialogs that open while an action runs, with the given file.</summary>
-        static void WithDialogsAnswered(string file, Action action)
+        /// <summary>Answers the export page range (1 to lastPage) and the file dialogs that open while an action runs, with the given file.</summary>
+        static void WithDialogsAnswered(string file, Action action, int lastPage = 1)
         {
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
                 {
-                    if (f is ExportFileForm) ((Button)f.AcceptButton).PerformClick();
+                    if (f is ExportFileForm)
+                    {
+                        ((NumericUpDown)Field(f, "nudEnd")).Value = lastPage;
+                        ((Button)f.AcceptButton).PerformClick();
+                    }
                     else if (f.GetType().Name == "DialogForm" && f.AcceptButton is Button open)
                     {
                         Controls(f).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
@@ -199,10 +203,10 @@ namespace Vellevia.Tests
         }
 
         /// <summary>Exports the open label through File > Export into a new .tpf file and returns its path.</summary>
-        string ExportTpf()
+        string ExportTpf(int lastPage = 1)
         {
             string file = Path.Combine(Path.GetTempPath(), "labels-" + Guid.NewGuid().ToString("N") + ".tpf");
-            WithDialogsAnswered(file, () => main.MenuItem("mniFileExport").PerformClick());
+            WithDialogsAnswered(file, () => main.MenuItem("mniFileExport").PerformClick(), lastPage);
             return file;
         }
 
@@ -223,6 +227,40 @@ namespace Vellevia.Tests
             File.Delete(file);
             // 28 points is size code 3, kept in the high four bits of each record's desreg.
             Assert.Equal(new[] { 3, 3, 3 }, ((List<Vellevia.LibCore.CloudModels.FileInf_Struct>)read[2]).Select(r => r.desreg >> 4));
+        }
+
+        [Fact]
+        public void TpfExportWritesEverySerialValueOfEachPage()
+        {
+            NewLabel(PrinterSeries.Diy画布);
+            var document = MainForm().CurrentActivatedPaintDocument;
+            for (int page = 0; page < 2; page++)
+            {
+                if (page > 0) document.CreateNewSubPage();
+                var serial = new DrawSerialNumber(new Point(20, 20), new Size(300, 40)) { SNStyle = SNStyle.SNStyle000_999, StartValue = "1", EndValue = "3", Interval = 1 };
+                serial.FontFormat = document.DrawArea.DefaultFontFormat.Clone();
+                serial.BuildText();
+                document.DrawArea.AddNewObject(serial);
+            }
+            string file = ExportTpf(2);
+
+            var read = new object[] { new List<byte>(), new Vellevia.LibCore.CloudModels.FileCom_Struct(), new List<Vellevia.LibCore.CloudModels.FileInf_Struct>() };
+            WithDialogsAnswered(file, () => Call(document, "ImportFileExport", read));
+            File.Delete(file);
+            Assert.Equal(6, ((List<Vellevia.LibCore.CloudModels.FileInf_Struct>)read[2]).Count);
+        }
+
+        [Fact]
+        public void TpfImportReadsAnEmptyTextBoxBack()
+        {
+            NewLabel(PrinterSeries.Diy画布);
+            var area = MainForm().CurrentActivatedPaintDocument.DrawArea;
+            area.AddNewDrawText(area.PaperAvailableBounds, "");
+            string file = ExportTpf();
+            NewLabel(PrinterSeries.Diy画布);
+            WithDialogsAnswered(file, () => main.MenuItem("tsmImportFile").PerformClick());
+            File.Delete(file);
+            Assert.Single(Texts());
         }
 
         [Fact]
