@@ -266,7 +266,7 @@ namespace VelnoTix
         private bool _bIsOpening = false;
         private bool _isUpdateText = false;
 
-        private Newtonsoft.Json.JsonSerializerSettings jsonSerializerSettings = new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All };
+        private Newtonsoft.Json.JsonSerializerSettings jsonSerializerSettings = new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All, SerializationBinder = new Materials.TemplateContentLoader.DrawItemBinder() };
 
         #endregion 属性
 
