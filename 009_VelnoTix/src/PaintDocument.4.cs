@@ -390,9 +390,9 @@ namespace VelnoTix
             foreach (var drawPage in this.ProjectVO.Pages)
             {
                 if (CurrentPageVO.Equals(drawPage)) continue;
-                // The same DrawItemVO instances are added to every page, so a later assignment to
-                // one item's Json is seen on every page that received it.
-                drawPage.Items.AddRange(items);
+                // Each page receives its own DrawItemVO copies, so a later assignment to one
+                // item's Json is seen only on that page.
+                drawPage.Items.AddRange(items.Select(v => new DrawItemVO { ClassName = v.ClassName, Json = v.Json }));
             }
 
             RightSideToolForm.Instance.InitPagesPreview(this.ProjectVO);
@@ -461,7 +461,7 @@ namespace VelnoTix
                 // The flag is set after the add, so the current page is excluded and only pages
                 // after it in Pages order receive copies. Nothing is copied when the current page
                 // is last.
-                if (ok) drawPage.Items.AddRange(items);
+                if (ok) drawPage.Items.AddRange(items.Select(v => new DrawItemVO { ClassName = v.ClassName, Json = v.Json }));
                 if (this.CurrentPageVO.Equals(drawPage)) ok = true;
             }
 
