@@ -110,7 +110,7 @@ namespace VelnoTix
                 {
                     // Only items bound to the spreadsheet get the page's row; other text items
                     // just leave edit mode. Exceptions anywhere in this method are swallowed by
-                    // the empty catch.
+                    // the catch, which clears the ignore flag.
                     bool multiStageFlag = (bool)page.Tag.Equals(pageVO) && (page.Tag as PageVO).IsMultiStage;
                     if (multiStageFlag)
                     {
@@ -169,7 +169,7 @@ namespace VelnoTix
                                             // RowIndex indexes the column directly, so it must be
                                             // below the row count. A cell that does not parse as a
                                             // float leaves the toolbar value unchanged.
-                                            if (float.TryParse(Paddings[pageVO.RowIndex].ToString(), out padding))
+                                            if (float.TryParse(Convert.ToString(Paddings[pageVO.RowIndex]), out padding))
                                             {
                                                 // Convert.ToInt32 rounds half to even, so 12.5 gives
                                                 // 12 and 13.5 gives 14.
@@ -212,7 +212,7 @@ namespace VelnoTix
                                         if ((drowItem as DrawBarCode).IsBdExcel)
                                         {
                                             float padding;
-                                            if (float.TryParse(Paddings[pageVO.RowIndex].ToString(), out padding))
+                                            if (float.TryParse(Convert.ToString(Paddings[pageVO.RowIndex]), out padding))
                                             {
                                                 MainForm.Instance.paintToolbarGroupPage.AttributeValue(Convert.ToInt32(padding));
                                             }
@@ -239,6 +239,7 @@ namespace VelnoTix
             }
             catch (Exception)
             {
+                this._projectPageChangedIgnoreFlag = false;
             }
         }
 
@@ -272,6 +273,7 @@ namespace VelnoTix
             }
             catch (Exception)
             {
+                this._projectPageChangedIgnoreFlag = false;
             }
         }
 
