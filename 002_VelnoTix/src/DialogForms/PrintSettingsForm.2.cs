@@ -275,7 +275,7 @@ namespace VelnoTix.DialogForms
 
         /// <summary>
         /// Maps both the Chinese and the English combo texts back to the stored code. Null and any
-        /// unmatched text, "BlackCard" included, give 1.
+        /// unmatched text give 1.
         /// </summary>
         private int GetPaperTypeSetFromSelection(object selectedItem)
         {
@@ -334,7 +334,7 @@ namespace VelnoTix.DialogForms
                     !"Gap".Equals(cmbPapeTyper.Items[0]?.ToString()))
                 {
                     cmbPapeTyper.Items.Clear();
-                    cmbPapeTyper.Items.AddRange(new object[] { "Gap", "BlackMark", "BlackCard", "BlackCard/Sticker", "Continuous" });
+                    cmbPapeTyper.Items.AddRange(new object[] { "Gap", "BlackMark", "BlackCard/Sticker", "Continuous" });
                 }
 
                 switch (paperTypeSet)
