@@ -170,6 +170,32 @@ namespace Vellevia.Tests
             finally { Save("rbCut0"); }
         }
 
+        [Fact]
+        public void EnglishPaperTypeChosenIsTheOneSaved()
+        {
+            string language = MultiLanguage.DefaultLanguage;
+            int paperType = PrintSettingsForm.CurrentSettings.PaperTypeSet;
+            MultiLanguage.DefaultLanguage = "English";
+            try
+            {
+                using (var form = SettingsForm())
+                {
+                    var types = (ComboBox)Field(form, "cmbPapeTyper");
+                    foreach (string type in types.Items.Cast<object>().Select(t => t.ToString()).Where(t => t != "Gap").ToList())
+                    {
+                        types.SelectedItem = type;
+                        Call(form, "SaveSettings");
+                        Assert.True(PrintSettingsForm.CurrentSettings.PaperTypeSet != 1, type + " was saved as gap");
+                    }
+                }
+            }
+            finally
+            {
+                MultiLanguage.DefaultLanguage = language;
+                PrintSettingsForm.CurrentSettings.PaperTypeSet = paperType;
+            }
+        }
+
         /// <summary>
         /// A KP printer on loopback: answers each command frame (C0 40 ..) with 64 bytes whose status
         /// says "printing" from start print (13) until the label ending the job (flag 08) is printed,
