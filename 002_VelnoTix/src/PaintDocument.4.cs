@@ -90,7 +90,7 @@ namespace VelnoTix
                     continue;
                 }
 
-                pageVO.Items.AddRange(itemVOs);
+                pageVO.Items.AddRange(itemVOs.Select(v => new DrawItemVO { ClassName = v.ClassName, Json = v.Json }));
                 // With auto-size on, target pages take the current page length so the copied items
                 // fit.
                 if (MainForm.Instance.paintToolbarGroupPage.AutoSizeFlag)
@@ -149,7 +149,7 @@ namespace VelnoTix
             {
                 if (beginCopy)
                 {
-                    pageVO.Items.AddRange(itemVOs);
+                    pageVO.Items.AddRange(itemVOs.Select(v => new DrawItemVO { ClassName = v.ClassName, Json = v.Json }));
                     if (MainForm.Instance.paintToolbarGroupPage.AutoSizeFlag)
                         pageVO.PageLength = this.CurrentPageVO.PageLength;
                 }
