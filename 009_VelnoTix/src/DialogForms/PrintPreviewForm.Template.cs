@@ -41,6 +41,7 @@ namespace VelnoTix.DialogForms
                 }
 
                 string currentCode = "";
+                string identityId = null;
                 CalBounds(-1);
 
                 if (!HasItemInAvailableBounds(paperAvailableBounds))
@@ -138,9 +139,9 @@ namespace VelnoTix.DialogForms
                                         }
                                         else if (scene.GenerateType == 1)
                                         {
-                                            // A new GUID is drawn on every call, so each render
-                                            // builds and saves a different code.
-                                            currentCode = scene.Prefix + "/" + Guid.NewGuid().ToString();
+                                            // One new GUID per render, shared by the
+                                            // IdentityCode text and the IdentityQrCode.
+                                            currentCode = scene.Prefix + "/" + (identityId ?? (identityId = Guid.NewGuid().ToString()));
                                         }
                                         else if (scene.GenerateType == 2)
                                         {
@@ -166,7 +167,7 @@ namespace VelnoTix.DialogForms
                                         }
                                         else if (scene.GenerateType == 1)
                                         {
-                                            currentCode = scene.Prefix + "/" + Guid.NewGuid().ToString();
+                                            currentCode = scene.Prefix + "/" + (identityId ?? (identityId = Guid.NewGuid().ToString()));
                                         }
                                         else if (scene.GenerateType == 2)
                                         {
