@@ -797,10 +797,9 @@ namespace VelnoTix.DialogForms
                                                         }
                                                         drawText.BindDbData(pageVO.IncludeTitle, (int)drawText.Bounds.Width);
 
-                                                        // Text of one character or less, or made only of NUL
-                                                        // characters, leaves the element out of this
-                                                        // segment.
-                                                        if (drawText.Text.Length <= 1 || drawText.Text.Trim('\0').Length < 1) continue;
+                                                        // Empty text, or text made only of NUL characters,
+                                                        // leaves the element out of this segment.
+                                                        if (drawText.Text.Length == 0 || drawText.Text.Trim('\0').Length < 1) continue;
 
                                                         //更新集合后面步骤取从集合取值
                                                         if (ShareMemery.PreviewFlag)
