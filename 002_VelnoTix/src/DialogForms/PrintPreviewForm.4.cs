@@ -341,7 +341,8 @@ namespace VelnoTix.DialogForms
                             // The count is converted on every check of the condition. A value
                             // Convert.ToInt32 cannot convert throws and ends the build; zero or a
                             // negative count skips the row.
-                            for (int prints = 0; prints < (_array[excelRowIndex] == null ? 1 : Convert.ToInt32(_array[excelRowIndex])); prints++)
+                            int countOffset = ShareMemery.PrintExcel.ExcelData.Rows.Count - _array.Length;
+                            for (int prints = 0; prints < (excelRowIndex < countOffset || _array[excelRowIndex - countOffset] == null ? 1 : Convert.ToInt32(_array[excelRowIndex - countOffset])); prints++)
                             {
                                 drawTextList3 = new List<object>();
                                 if (isPrintConfig)
@@ -524,7 +525,8 @@ namespace VelnoTix.DialogForms
                             {
                                 _currentPageGraphics.Clear();
 
-                                for (int prints = 0; prints < (_array[excelRowIndex] == null ? 1 : Convert.ToInt32(_array[excelRowIndex])); prints++)
+                                int countOffset = ShareMemery.PrintExcel.ExcelData.Rows.Count - _array.Length;
+                                for (int prints = 0; prints < (excelRowIndex < countOffset || _array[excelRowIndex - countOffset] == null ? 1 : Convert.ToInt32(_array[excelRowIndex - countOffset])); prints++)
                                 {
                                     drawTextList3 = new List<object>();
                                     if (isPrintConfig)
