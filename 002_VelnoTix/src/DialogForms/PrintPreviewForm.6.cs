@@ -189,7 +189,8 @@ namespace VelnoTix.DialogForms
                                     // Convert.ToInt32 accepts numeric text such as "3".
                                     // Non-numeric text throws and ends in the catch below. A count
                                     // of zero or less adds nothing for that row.
-                                    for (int j = 0; j < (printNums[row] == null ? 1 : Convert.ToInt32(printNums[row])); j++)
+                                    int countOffset = CloudModels.ShareMemery.PrintExcel.ExcelData.Rows.Count - printNums.Length;
+                                    for (int j = 0; j < (row < countOffset || printNums[row - countOffset] == null ? 1 : Convert.ToInt32(printNums[row - countOffset])); j++)
                                     {
                                         if (rfidLayerConfig != null)
                                         {
@@ -240,7 +241,8 @@ namespace VelnoTix.DialogForms
                                         //--自定义范围判断
                                         if (isRange && !rowIForDic.ContainsKey(row)) continue;
                                         _currentPageGraphics.Clear();
-                                        for (int j = 0; j < (printNums[row] == null ? 1 : Convert.ToInt32(printNums[row])); j++)
+                                        int countOffset = CloudModels.ShareMemery.PrintExcel.ExcelData.Rows.Count - printNums.Length;
+                                        for (int j = 0; j < (row < countOffset || printNums[row - countOffset] == null ? 1 : Convert.ToInt32(printNums[row - countOffset])); j++)
                                         {
                                             for (int i = 0; i < pageVO.Items.Count; i++)
                                             {
@@ -440,7 +442,8 @@ namespace VelnoTix.DialogForms
                                     _currentPageGraphics.Clear();
                                     // The count comes from the row's own index in printNums, and
                                     // rows outside the custom range are skipped above.
-                                    for (int j = 0; j < (printNums[row] == null ? 1 : Convert.ToInt32(printNums[row])); j++)
+                                    int countOffset = CloudModels.ShareMemery.PrintExcel.ExcelData.Rows.Count - printNums.Length;
+                                    for (int j = 0; j < (row < countOffset || printNums[row - countOffset] == null ? 1 : Convert.ToInt32(printNums[row - countOffset])); j++)
                                     {
                                         if (rfidLayerConfig != null)
                                         {
@@ -487,7 +490,8 @@ namespace VelnoTix.DialogForms
                                         if (isRange && !rowIForDic.ContainsKey(row)) continue;
 
                                         _currentPageGraphics.Clear();
-                                        for (int j = 0; j < (printNums[row] == null ? 1 : Convert.ToInt32(printNums[row])); j++)
+                                        int countOffset = CloudModels.ShareMemery.PrintExcel.ExcelData.Rows.Count - printNums.Length;
+                                        for (int j = 0; j < (row < countOffset || printNums[row - countOffset] == null ? 1 : Convert.ToInt32(printNums[row - countOffset])); j++)
                                         {
                                             for (int i = 0; i < pageVO.Items.Count; i++)
                                             {
@@ -699,7 +703,8 @@ namespace VelnoTix.DialogForms
 
             for (int row = 0; row < CloudModels.ShareMemery.PrintExcel.ExcelData.Rows.Count; row++)
             {
-                for (int j = 0; j < (printNums[row] == null ? 1 : Convert.ToInt32(printNums[row])); j++)
+                int countOffset = CloudModels.ShareMemery.PrintExcel.ExcelData.Rows.Count - printNums.Length;
+                for (int j = 0; j < (row < countOffset || printNums[row - countOffset] == null ? 1 : Convert.ToInt32(printNums[row - countOffset])); j++)
                 {
                     // The page is rebuilt from the stored JSON for every copy, so each copy binds
                     // new objects. The stored JSON itself is not changed here.
