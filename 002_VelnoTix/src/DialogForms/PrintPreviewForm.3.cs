@@ -470,10 +470,10 @@ namespace VelnoTix.DialogForms
                             // Same sequence rules as the single-page path.
                             if (drawSerialNumber != null || drawBarCode != null || ndsMaxCountP > 1)
                             {
-                                // Remove one placeholder per copy from the front; this page's measured
-                                // lengths are inserted at count1 instead.
+                                // Remove this page's placeholder per copy; its measured lengths
+                                // are inserted at count1 instead.
                                 for (int r = 0; r < pageVO.PageCopy; r++)
-                                    this._pageTapLengths.RemoveAt(0); // 去除单张长度
+                                    this._pageTapLengths.Remove(pageVO.PageLength); // 去除单张长度
                                 count = 0;
                                 int snCount = (drawSerialNumber != null ? drawSerialNumber.SNCount : 0);
                                 int barCodeCount = (drawBarCode != null ? drawBarCode.Count : 0);
@@ -611,7 +611,7 @@ namespace VelnoTix.DialogForms
                                 GeneralModel pagemodel = Newtonsoft.Json.JsonConvert.DeserializeObject<GeneralModel>(this.paintBoard.DrawArea.PageModel.ModelJson);
                                 // Measured lengths are appended per segment instead of this
                                 // placeholder.
-                                _pageTapLengths.RemoveAt(0); // 去除单张长度                                                                                
+                                _pageTapLengths.Remove(pageVO.PageLength); // 去除单张长度
                                 int endRow = 0;
                                 bool selectCount = false;
                                 Dictionary<int, bool> dict = new Dictionary<int, bool>();
