@@ -151,6 +151,31 @@ namespace Vellevia.Tests
         }
 
         [Fact]
+        public void AllPagesPrintKeepThePlainPageTapeLengthBeforeASerialPage()
+        {
+            var document = main.OpenCopy(out _);
+            document.DrawArea.AddNewDrawText(new Rectangle(20, 20, 300, 40), "PLAIN");
+            document.BuildCurrentPageVO();
+            document.CreateNewSubPage();
+            var serial = new DrawSerialNumber(new Point(20, 20), new Size(120, 40)) { SNStyle = SNStyle.SNStyle000_999, StartValue = "1", EndValue = "3", Interval = 1 };
+            serial.BuildText();
+            document.DrawArea.AddNewObject(serial);
+            document.BuildCurrentPageVO();
+            document.ProjectVO.Pages[0].PageLength = 77;
+            string range = PrintSettingsForm.CurrentSettings.PageRange;
+            PrintSettingsForm.CurrentSettings.PageRange = "*";
+            try
+            {
+                using (var preview = new PrintPreviewForm(document.ProjectVO))
+                {
+                    Assert.Equal(4, preview.BuildPrintImageList(out _).Count);
+                    Assert.Equal(77, preview.PageTapLengths[0]);
+                }
+            }
+            finally { PrintSettingsForm.CurrentSettings.PageRange = range; }
+        }
+
+        [Fact]
         public void SavedNoCutStaysNoCutWhenPrintSettingsAreSavedAgain()
         {
             void Save(string cut)
