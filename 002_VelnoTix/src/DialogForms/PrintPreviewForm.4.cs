@@ -712,10 +712,10 @@ namespace VelnoTix.DialogForms
 
                         if (drawSerialNumber != null)
                         {
-                            // The estimate is taken back here: one length from the front of the
-                            // list and PageCopy from printCount. Exact values per serial label
+                            // The estimate is taken back here: one of this page's lengths and
+                            // PageCopy from printCount. Exact values per serial label
                             // follow.
-                            _pageTapLengths.RemoveAt(0);
+                            _pageTapLengths.Remove(page.PageLength);
                             printCount -= page.PageCopy;
                             // Copies are the outer loop here, so the serial sequence is collated.
                             // With SNCount 3 and PageCopy 2 the jobs run indices 0,1,2,0,1,2; the
@@ -781,9 +781,9 @@ namespace VelnoTix.DialogForms
                         }
                         else if (drawBarCode != null)
                         {
-                            // The estimate is taken back here: one length from the front and
+                            // The estimate is taken back here: one of this page's lengths and
                             // PageCopy from printCount.
-                            _pageTapLengths.RemoveAt(0);
+                            _pageTapLengths.Remove(page.PageLength);
                             printCount -= page.PageCopy;
                             List<object> barCodeLayer = new List<object>();
                             for (int snIndex = 0; snIndex < drawBarCode.Count; snIndex++)
@@ -871,9 +871,9 @@ namespace VelnoTix.DialogForms
                             // stays.
                             if (drawRfid.IsBdExcel && HasMultiStageExcelData())
                             {
-                                // This branch takes back one length from the front and 1 from
+                                // This branch takes back one of this page's lengths and 1 from
                                 // printCount, then adds one of each per row copy.
-                                _pageTapLengths.RemoveAt(0);
+                                _pageTapLengths.Remove(page.PageLength);
                                 printCount -= 1;
                                 //读取excel数据
                                 int start = 0;
@@ -1095,9 +1095,9 @@ namespace VelnoTix.DialogForms
                         }
                         else if (page.IsMultiStage)
                         {
-                            // The estimate is taken back here: one length from the front and
+                            // The estimate is taken back here: one of this page's lengths and
                             // PageCopy from printCount.
-                            _pageTapLengths.RemoveAt(0);
+                            _pageTapLengths.Remove(page.PageLength);
                             printCount -= page.PageCopy;
                             //读取excel数据
                             int start = 0;
