@@ -841,13 +841,13 @@ namespace Vellevia.UsbDev
 
                             g.Dispose();
                             allImages.Add(bmp);
-                            if (PageTapLengths.Count > i)
+                            if (_allPageTapLengths.Count > i)
                             {
-                                allTapLength.Add(PageTapLengths[i]);
+                                allTapLength.Add(_allPageTapLengths[i]);
                             }
                             else
                             {
-                                allTapLength.Add(PageTapLengths.LastOrDefault());
+                                allTapLength.Add(_allPageTapLengths.LastOrDefault());
                             }
                         }
                     }
@@ -884,16 +884,16 @@ namespace Vellevia.UsbDev
 
                             g.Dispose();
                             allImages.Add(bmp);
-                            if (PageTapLengths.Count > i)
+                            if (_allPageTapLengths.Count > i)
                             {
                                 // Labels placed side by side lengthen the feed, so the tape length
                                 // is multiplied by DieCutCount. The vertical layout above keeps
                                 // the single label length.
-                                allTapLength.Add(PageTapLengths[i] * _currentsetting.DieCutCount);
+                                allTapLength.Add(_allPageTapLengths[i] * _currentsetting.DieCutCount);
                             }
                             else
                             {
-                                allTapLength.Add(PageTapLengths.LastOrDefault() * _currentsetting.DieCutCount);
+                                allTapLength.Add(_allPageTapLengths.LastOrDefault() * _currentsetting.DieCutCount);
                             }
 
                         }
