@@ -2694,13 +2694,13 @@ namespace Vellevia.UsbDev
                         }
                         g.Dispose();
                         allLeft.Add(newImg);
-                        if (PageTapLengths.Count > i)
+                        if (_allPageTapLengths.Count > i)
                         {
-                            allNewPageTapLengths.Add(PageTapLengths[i]);
+                            allNewPageTapLengths.Add(_allPageTapLengths[i]);
                         }
                         else
                         {
-                            allNewPageTapLengths.Add(PageTapLengths.LastOrDefault());
+                            allNewPageTapLengths.Add(_allPageTapLengths.LastOrDefault());
                         }
                     }
                 }
@@ -2735,13 +2735,13 @@ namespace Vellevia.UsbDev
                         }
                         g.Dispose();
                         allLeft.Add(newImg);
-                        if (PageTapLengths.Count > i)
+                        if (_allPageTapLengths.Count > i)
                         {
-                            allNewPageTapLengths.Add(PageTapLengths[i] * _currentsetting.DieCutCount);
+                            allNewPageTapLengths.Add(_allPageTapLengths[i] * _currentsetting.DieCutCount);
                         }
                         else
                         {
-                            allNewPageTapLengths.Add(PageTapLengths.LastOrDefault() * _currentsetting.DieCutCount);
+                            allNewPageTapLengths.Add(_allPageTapLengths.LastOrDefault() * _currentsetting.DieCutCount);
                         }
                     }
                 }
