@@ -365,5 +365,45 @@ namespace Vellevia.Tests
                 Assert.False(window.IsDisposed);
             }
         }
+
+        /// <summary>A print window for two plain 80 x 40 labels of 30 and 50 mm, with the print settings' paper.</summary>
+        static frmPrintCrt UsbPrintWindow()
+        {
+            var window = new frmPrintCrt { CurrentSetting = PrintSettingsForm.CurrentSettings };
+            window.CurrentSetting.PaperModel.VCount = 1;
+            window.Images = new List<Image> { new Bitmap(80, 40), new Bitmap(80, 40) };
+            window.PageTapLengths = new List<float> { 30, 50 };
+            return window;
+        }
+
+        [Fact]
+        public void ColourJobKeepsItsColoursWhenItIsPrintedAgain()
+        {
+            using (var window = UsbPrintWindow())
+            {
+                window.CurrentSetting.Option.ChromaticPrinting = true;
+                window.Colors = new List<Color> { Color.Black, Color.Red };
+                window.ColorNames = new List<string> { "黑色", "红色" };
+                Call(window, "InitPrintImages");
+                // 重新打印 prepares the images again
+                Call(window, "InitPrintImages");
+                Assert.Equal(new[] { Color.Black, Color.Red }, window._allColors);
+            }
+        }
+
+        [Fact]
+        public void DieCutSheetsOfTwoCopiesKeepEachLabelsTapeLength()
+        {
+            using (var window = UsbPrintWindow())
+            {
+                window.CurrentSetting.Copy = 2;
+                window.CurrentSetting.OneByOne = false;
+                window.CurrentSetting.DieCutCount = 2;
+                window.CurrentSetting.DieCutSame = false;
+                window.CurrentSetting.DieCutDirect = 1;
+                Call(window, "InitPrintImages");
+                Assert.Equal(new[] { 30f, 50f }, window._allPageTapLengths);
+            }
+        }
     }
 }
