@@ -55,7 +55,7 @@ namespace VelnoTix
         [DllImport("user32.dll", EntryPoint = "ShowScrollBar")]
         public static extern int ShowScrollBar(IntPtr hWnd, int iBar, int bShow);
 
-        private JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All };
+        private JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All, SerializationBinder = new Materials.TemplateContentLoader.DrawItemBinder() };
         private AutoSizeFromClass auto = new AutoSizeFromClass();
         private object[] array = null;
 
