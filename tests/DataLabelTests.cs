@@ -47,16 +47,12 @@ namespace Vellevia.Tests
 
         IEnumerable<DrawText> Texts() => main.Form.CurrentActivatedPaintDocument.DrawArea.ActiveLayer.Graphics.Items.OfType<DrawText>();
 
-        [Fact]
-        public void ExcelTabLaysTheTickedColumnOutAsTextOnePagePerRow()
+        /// <summary>What File > Import TXT does once the file is chosen: the Excel tab loads the file.</summary>
+        ExcelForm ExcelTab(string file, bool firstIsTitle)
         {
-            var document = main.OpenCopy(out _);
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
-            File.WriteAllText(file, "Apple,Red\nBanana,Yellow\n");
-            // What File > Import TXT does once the file is chosen.
             GlobalParam.ConnectionString = file;
             GlobalParam.Category = DBCategory.EXCEL;
-            GlobalParam.FirstIsTitle = false;
+            GlobalParam.FirstIsTitle = firstIsTitle;
             ShareMemery.PrintExcel = new PrintExcelModel();
             // The import makes the tab anew where another window closed it (the bar code's Excel binding does).
             if (main.Form.m_excelForm.IsDisposed) main.Form.m_excelForm = new ExcelForm();
@@ -64,6 +60,16 @@ namespace Vellevia.Tests
             tab.mainDataTable = null;
             tab.IsSaveExcel = false;
             tab.ExcelForm_Load(null, EventArgs.Empty);
+            return tab;
+        }
+
+        [Fact]
+        public void ExcelTabLaysTheTickedColumnOutAsTextOnePagePerRow()
+        {
+            var document = main.OpenCopy(out _);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(file, "Apple,Red\nBanana,Yellow\n");
+            var tab = ExcelTab(file, false);
             Call(tab, "Dgv_ColumnHeaderMouseClick", null, new DataGridViewCellMouseEventArgs(2, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
             Field<Button>(tab, "btnImportText").PerformClick();
 
@@ -85,15 +91,7 @@ namespace Vellevia.Tests
             main.OpenCopy(out _);
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllText(file, "Name,打印份数\nApple,2\nBanana,1\n", System.Text.Encoding.UTF8);
-            GlobalParam.ConnectionString = file;
-            GlobalParam.Category = DBCategory.EXCEL;
-            GlobalParam.FirstIsTitle = true;
-            ShareMemery.PrintExcel = new PrintExcelModel();
-            if (main.Form.m_excelForm.IsDisposed) main.Form.m_excelForm = new ExcelForm();
-            var tab = main.Form.m_excelForm;
-            tab.mainDataTable = null;
-            tab.IsSaveExcel = false;
-            tab.ExcelForm_Load(null, EventArgs.Empty);
+            var tab = ExcelTab(file, true);
             // Both data columns ticked: the copies column ("打印份数") sets how often a row prints and is never label text.
             foreach (int column in new[] { 1, 2 })
                 Call(tab, "Dgv_ColumnHeaderMouseClick", null, new DataGridViewCellMouseEventArgs(column, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));

@@ -253,27 +253,26 @@ namespace Vellevia.Tests
         [Fact]
         public void TpfImportReadsAnEmptyTextBoxBack()
         {
+            ImportTpfOfOneText("");
+            Assert.Single(Texts());
+        }
+
+        /// <summary>Exports a canvas label holding one text as .tpf and imports it through the menu onto a new label.</summary>
+        void ImportTpfOfOneText(string text)
+        {
             NewLabel(PrinterSeries.Diy画布);
             var area = MainForm().CurrentActivatedPaintDocument.DrawArea;
-            area.AddNewDrawText(area.PaperAvailableBounds, "");
+            area.AddNewDrawText(area.PaperAvailableBounds, text);
             string file = ExportTpf();
             NewLabel(PrinterSeries.Diy画布);
             WithDialogsAnswered(file, () => main.MenuItem("tsmImportFile").PerformClick());
             File.Delete(file);
-            Assert.Single(Texts());
         }
 
         [Fact]
         public void EditAfterATpfImportMarksTheLabelChanged()
         {
-            NewLabel(PrinterSeries.Diy画布);
-            var area = MainForm().CurrentActivatedPaintDocument.DrawArea;
-            area.AddNewDrawText(area.PaperAvailableBounds, "A1-05");
-            string file = ExportTpf();
-            NewLabel(PrinterSeries.Diy画布);
-            WithDialogsAnswered(file, () => main.MenuItem("tsmImportFile").PerformClick());
-            File.Delete(file);
-
+            ImportTpfOfOneText("A1-05");
             var document = MainForm().CurrentActivatedPaintDocument;
             document.ModifyFlag = false;
             Texts().Single().ApplyChanged();

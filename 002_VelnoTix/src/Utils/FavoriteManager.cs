@@ -285,21 +285,8 @@ namespace VelnoTix.Utils
         /// <returns></returns>
         public static List<FavoriteVO> LoadFavoriteList()
         {
-            try
-            {
-                if (!System.IO.File.Exists(FAVORITELIST_FILEPATH))
-                    return new List<FavoriteVO>();
-
-                string strJson = File.ReadAllText(FAVORITELIST_FILEPATH);
-                var list = JsonConvert.DeserializeObject<List<FavoriteVO>>(strJson);
-                return list == null ? new List<FavoriteVO>() : list;
-            }
-            catch (Exception)
-            {
-
-            }
-
-            return new List<FavoriteVO>();
+            // 读不出的列表按空列表显示
+            return LoadFavoriteListForUpdate() ?? new List<FavoriteVO>();
         }
 
         /// <summary>  
