@@ -19,43 +19,43 @@ namespace Vellevia.SpData
         public static string[] GetNames(string strGroupName)
         {
             Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
-            string[] tableNames = asm.GetManifestResourceNames();
-            List<string> lst = new List<string>();
+            string[] resourceNames = asm.GetManifestResourceNames();
+            List<string> names = new List<string>();
             // Manifest names look like "Vellevia.SpData.<group>.<item>.dat", so this prefix selects
             // one group's entries.
-            string strNameSpace = "Vellevia.SpData." + strGroupName + ".";
-            foreach (string n in tableNames)
+            string prefix = "Vellevia.SpData." + strGroupName + ".";
+            foreach (string n in resourceNames)
             {
-                if (n.Contains(strNameSpace))
+                if (n.Contains(prefix))
                 {
                     // Removing the prefix and the last four characters (".dat") leaves the item
                     // name, e.g. "Vellevia.SpData.Arrows.Left.dat" gives "Left".
-                    string str = n.Replace(strNameSpace, "");
-                    lst.Add(str.Substring(0, str.Length - 4));
+                    string itemFile = n.Replace(prefix, "");
+                    names.Add(itemFile.Substring(0, itemFile.Length - 4));
                 }
             }
             // Sorted so callers get a stable order.
-            lst.Sort();
-            return lst.ToArray();
+            names.Sort();
+            return names.ToArray();
         }
 
         public static object GetItem(string strGroupName, string strItemName)
         {
             // Must build the same resource name that GetNames strips, or lookups will not match
             // the listed names.
-            string strNameSpace = "Vellevia.SpData." + strGroupName + "." + strItemName + ".dat";
+            string resourceName = "Vellevia.SpData." + strGroupName + "." + strItemName + ".dat";
             object data;
-            if (_dataCache.TryGetValue(strNameSpace, out data))
+            if (_dataCache.TryGetValue(resourceName, out data))
             {
             }
             else
             {
                 Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
-                Stream s = asm.GetManifestResourceStream(strNameSpace);
+                Stream s = asm.GetManifestResourceStream(resourceName);
                 if (s == null)
-                    throw new ArgumentException("Resource not found: " + strNameSpace);
+                    throw new ArgumentException("Resource not found: " + resourceName);
                 data = new MyGraphicsPath(s);
-                _dataCache.Add(strNameSpace, data);
+                _dataCache.Add(resourceName, data);
             }
             return data;
         }
@@ -66,12 +66,12 @@ namespace Vellevia.SpData
         /// </summary>
         public static object GetItem2(string strGroupName, string strItemName)
         {
-            string strNameSpace = "Vellevia.SpData." + strGroupName + "." + strItemName + ".dat";
+            string resourceName = "Vellevia.SpData." + strGroupName + "." + strItemName + ".dat";
             object data;
             Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
             // MyGraphicsPath2 expects the offset first in the stream, so resources used here must
             // have been written by MyGraphicsPath2.Serialize.
-            data = new MyGraphicsPath2(asm.GetManifestResourceStream(strNameSpace));
+            data = new MyGraphicsPath2(asm.GetManifestResourceStream(resourceName));
             return data;
         }
     }
