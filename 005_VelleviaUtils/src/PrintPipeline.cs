@@ -197,8 +197,8 @@ namespace Vellevia.Utils
                 0.2f,0.8f,0.0f,0.1f,0.9f,0.0f,0.9f,0.0f,0.1f,0.7f,0,0.3f,0.5f,0.0f,0.5f,0.3f,0.0f,0.7f,0.1f,0.0f,0.9f,0.0f,0.9f,0.1f,
                 0.0f,0.7f,0.3f,0.0f,0.5f,0.5f,0.0f,0.3f,0.7f,0.0f,0.1f,0.9f,
             };
-            var R = new Random(1);
-            float error = float.MinValue;
+            var random = new Random(1);
+            float bestScore = float.MinValue;
             float optimalCoefR = 0.299f;
             float optimalCoefG = 0.587f;
             for (int coefIteration = 0; coefIteration < coefs.Length; coefIteration += 3)
@@ -207,24 +207,24 @@ namespace Vellevia.Utils
                 float weightG = coefs[coefIteration + 1];
                 float weightB = coefs[coefIteration + 2];
                 // 以此系数转换灰度，然后计算 Contrast 大小 （Gray保真）
-                float newF = 0;
-                for (int errorIteration = 0; errorIteration < 512; errorIteration++)
+                float score = 0;
+                for (int sample = 0; sample < 512; sample++)
                 {
-                    int x = R.Next(1, width - 1);
-                    int y = R.Next(1, height - 1);
-                    int x2 = R.Next(1, width - 1);
-                    int y2 = R.Next(1, height - 1);
+                    int x = random.Next(1, width - 1);
+                    int y = random.Next(1, height - 1);
+                    int x2 = random.Next(1, width - 1);
+                    int y2 = random.Next(1, height - 1);
                     byte* p1 = bgra + y * stride + x * 4;
                     byte* p2 = bgra + y2 * stride + x2 * 4;
-                    float g12 = p1[2] * weightR + p1[1] * weightG + p1[0] * weightB;
-                    float g22 = p2[2] * weightR + p2[1] * weightG + p2[0] * weightB;
-                    float gC1 = System.Math.Abs(g12 - g22);
-                    float gS1 = System.Math.Abs(p1[2] - p2[2]) + System.Math.Abs(p1[1] - p2[1]) + System.Math.Abs(p1[0] - p2[0]);
-                    newF += gC1 - 0.5f * gS1;
+                    float gray1 = p1[2] * weightR + p1[1] * weightG + p1[0] * weightB;
+                    float gray2 = p2[2] * weightR + p2[1] * weightG + p2[0] * weightB;
+                    float grayDiff = System.Math.Abs(gray1 - gray2);
+                    float colorDiff = System.Math.Abs(p1[2] - p2[2]) + System.Math.Abs(p1[1] - p2[1]) + System.Math.Abs(p1[0] - p2[0]);
+                    score += grayDiff - 0.5f * colorDiff;
                 }
-                if (newF > error)
+                if (score > bestScore)
                 {
-                    error = newF;
+                    bestScore = score;
                     optimalCoefR = weightR;
                     optimalCoefG = weightG;
                 }
