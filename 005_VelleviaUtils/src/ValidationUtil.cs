@@ -19,11 +19,11 @@ namespace Vellevia.Utils
         /// Uses the current culture, like the other parses here. Any parse failure, including
         /// overflow and null, yields 0.
         /// </summary>
-        public static int IntParse(string value, NumberStyles provider)
+        public static int IntParse(string value, NumberStyles styles)
         {
             try
             {
-                return int.Parse(value, provider);
+                return int.Parse(value, styles);
             }
             catch
             {
