@@ -23,26 +23,26 @@ namespace Vellevia.Forms.Kit._Windows
         public List<controlRect> oldCtrl;
 
         // 记录控件初始位置
-        public void controllInitializeSize(Control mForm)
+        public void controllInitializeSize(Control container)
         {
             oldCtrl = new List<controlRect>();
-            oldCtrl.Add(new controlRect { Left = mForm.Left, Top = mForm.Top, Width = mForm.Width, Height = mForm.Height });
-            foreach (Control c in mForm.Controls)
+            oldCtrl.Add(new controlRect { Left = container.Left, Top = container.Top, Width = container.Width, Height = container.Height });
+            foreach (Control c in container.Controls)
             {
                 oldCtrl.Add(new controlRect { Left = c.Left, Top = c.Top, Width = c.Width, Height = c.Height });
             }
         }
 
         // 控件自动适应大小
-        public void controlAutoSize(Control mForm)
+        public void controlAutoSize(Control container)
         {
             // Nothing is scaled until controllInitializeSize has run with a non-empty size.
             if (oldCtrl == null || oldCtrl[0].Width == 0 || oldCtrl[0].Height == 0) return;
 
-            float wRatio = (float)mForm.Width / oldCtrl[0].Width;
-            float hRatio = (float)mForm.Height / oldCtrl[0].Height;
+            float wRatio = (float)container.Width / oldCtrl[0].Width;
+            float hRatio = (float)container.Height / oldCtrl[0].Height;
             int ctrlNo = 1;
-            foreach (Control c in mForm.Controls)
+            foreach (Control c in container.Controls)
             {
                 // Controls added after recording keep their own bounds.
                 if (ctrlNo >= oldCtrl.Count) break;
