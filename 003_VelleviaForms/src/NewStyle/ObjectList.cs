@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace Vellevia.Forms.NewStyle
 {
-    /// <summary>One logical item of a <see cref="UiObjectList"/>: an object icon plus a caption.</summary>
+    /// <summary>One logical item of a <see cref="UiObjectPanel"/>: an object icon plus a caption.</summary>
     public class UiObjectItem
     {
         /// <summary>
