@@ -66,8 +66,8 @@ namespace Vellevia.Forms.NewStyle
             MaxCachedImages = 800;
 
             _scroll.Dock = DockStyle.Right;
-            _scroll.Scroll += (a, b) => Invalidate();
-            _scroll.ValueChanged += (a, b) => Invalidate();
+            _scroll.Scroll += (s, e) => Invalidate();
+            _scroll.ValueChanged += (s, e) => Invalidate();
             Controls.Add(_scroll);
         }
 
