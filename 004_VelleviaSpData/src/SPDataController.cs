@@ -140,7 +140,7 @@ namespace Vellevia.SpData
                 RectangleF b = gp.GetBounds();
                 Matrix m = new Matrix();
                 // Moving by the negative top-left corner puts the bounds at (0,0).
-                m.Translate(-((float)b.Left), -((float)b.Top));
+                m.Translate(-b.Left, -b.Top);
                 _gpGPath.Transform(m);
                 _fillMode = _gpGPath.FillMode;
                 _pfPathPoints = _gpGPath.PathPoints;
@@ -303,7 +303,7 @@ namespace Vellevia.SpData
                 _gpGPath = (GraphicsPath)gp.Clone();
                 RectangleF b = gp.GetBounds();
                 Matrix m = new Matrix();
-                m.Translate(-((float)b.Left), -((float)b.Top));
+                m.Translate(-b.Left, -b.Top);
                 _gpGPath.Transform(m);
                 // Saved before the points are read so TranslatedPath can undo the shift made
                 // above.
