@@ -67,12 +67,10 @@ namespace Vellevia.SpData
         public static object GetItem2(string strGroupName, string strItemName)
         {
             string resourceName = "Vellevia.SpData." + strGroupName + "." + strItemName + ".dat";
-            object data;
             Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
             // MyGraphicsPath2 expects the offset first in the stream, so resources used here must
             // have been written by MyGraphicsPath2.Serialize.
-            data = new MyGraphicsPath2(asm.GetManifestResourceStream(resourceName));
-            return data;
+            return new MyGraphicsPath2(asm.GetManifestResourceStream(resourceName));
         }
     }
 
