@@ -1422,12 +1422,12 @@ namespace Vellevia.LibCore
                             // coordinate of 0 turns that filter off.
                             int x = (int)FirstSelectionObject.X;
                             int y = (int)FirstSelectionObject.Y;
-                            List<CableCell> currColumn = GetCableCells(0, x, y);
-                            List<CableCell> currRow = GetCableCells(1, x, y);
-                            List<CableCell> currColumn2 = GetCableCells(2, x, y);
-                            List<string> strs0 = new List<string>();
-                            List<string> strs1 = new List<string>();
-                            List<string> strs2 = new List<string>();
+                            List<CableCell> row0Cells = GetCableCells(0, x, y);
+                            List<CableCell> row1Cells = GetCableCells(1, x, y);
+                            List<CableCell> row2Cells = GetCableCells(2, x, y);
+                            List<string> row0Values = new List<string>();
+                            List<string> row1Values = new List<string>();
+                            List<string> row2Values = new List<string>();
                             string[] strArray = null;
                             // Lines are split on CRLF if a CRLF occurs anywhere, otherwise on LF.
                             // Only the first three lines are used, and each is split on tabs. An
@@ -1443,26 +1443,26 @@ namespace Vellevia.LibCore
                             if (strArray == null) return;
                             if (strArray.Count() > 0)
                             {
-                                strs0 = strArray[0].Split('\t').ToList();
-                                if (strs0.Count == 1 && string.IsNullOrEmpty(strs0[0]))
+                                row0Values = strArray[0].Split('\t').ToList();
+                                if (row0Values.Count == 1 && string.IsNullOrEmpty(row0Values[0]))
                                 {
-                                    strs0.Clear();
+                                    row0Values.Clear();
                                 }
                             }
                             if (strArray.Count() > 1)
                             {
-                                strs1 = strArray[1].Split('\t').ToList();
-                                if (strs1.Count == 1 && string.IsNullOrEmpty(strs1[0]))
+                                row1Values = strArray[1].Split('\t').ToList();
+                                if (row1Values.Count == 1 && string.IsNullOrEmpty(row1Values[0]))
                                 {
-                                    strs1.Clear();
+                                    row1Values.Clear();
                                 }
                             }
                             if (strArray.Count() > 2)
                             {
-                                strs2 = strArray[2].Split('\t').ToList();
-                                if (strs2.Count == 1 && string.IsNullOrEmpty(strs2[0]))
+                                row2Values = strArray[2].Split('\t').ToList();
+                                if (row2Values.Count == 1 && string.IsNullOrEmpty(row2Values[0]))
                                 {
-                                    strs2.Clear();
+                                    row2Values.Clear();
                                 }
                             }
                             // Rows with no target cells pass their lines down. Take lines A, B, C
@@ -1470,14 +1470,14 @@ namespace Vellevia.LibCore
                             // C. With no row-0 cells, row 1 gets A and row 2 gets B. With row-0
                             // cells but no row-1 cells, row 2 gets B and C is not used. With
                             // neither, row 2 gets A.
-                            if (currColumn.Count == 0)
+                            if (row0Cells.Count == 0)
                             {
-                                strs2 = strs1;
-                                strs1 = strs0;
+                                row2Values = row1Values;
+                                row1Values = row0Values;
                             }
-                            if (currRow.Count == 0)
+                            if (row1Cells.Count == 0)
                             {
-                                strs2 = strs1;
+                                row2Values = row1Values;
                             }
                             // The flag is static on DrawObject, so it silences per-object events
                             // for every object until it is reset below.
@@ -1487,103 +1487,103 @@ namespace Vellevia.LibCore
                             // empty value deletes the cell's existing text; a non-empty one
                             // updates it in place, or creates a new cell text tagged with the cell
                             // key.
-                            for (int i = 0; i < strs0.Count; i++)
+                            for (int i = 0; i < row0Values.Count; i++)
                             {
-                                if (currColumn.Count > i)
+                                if (row0Cells.Count > i)
                                 {
-                                    Rectangle bounds = new Rectangle(currColumn[i].Bounds.X, currColumn[i].Bounds.Y, currColumn[i].Bounds.Width, currColumn[i].Bounds.Height);
-                                    DrawObject newDrawItem1 = GetDrawObjectByCellKey(currColumn[i].Key);
+                                    Rectangle bounds = new Rectangle(row0Cells[i].Bounds.X, row0Cells[i].Bounds.Y, row0Cells[i].Bounds.Width, row0Cells[i].Bounds.Height);
+                                    DrawObject cellItem = GetDrawObjectByCellKey(row0Cells[i].Key);
 
-                                    if (newDrawItem1 != null && newDrawItem1 is DrawText)
+                                    if (cellItem != null && cellItem is DrawText)
                                     {
-                                        if (!string.IsNullOrEmpty(strs0[i]))
+                                        if (!string.IsNullOrEmpty(row0Values[i]))
                                         {
-                                            (newDrawItem1 as DrawText).InitText(strs0[i]);
-                                            (newDrawItem1 as DrawText).ChangeBounds(bounds);
-                                            (newDrawItem1 as DrawText).BuildCharacterAttributes();
+                                            (cellItem as DrawText).InitText(row0Values[i]);
+                                            (cellItem as DrawText).ChangeBounds(bounds);
+                                            (cellItem as DrawText).BuildCharacterAttributes();
                                         }
                                         else
                                         {
-                                            this.DeleteDrawObject(newDrawItem1);
+                                            this.DeleteDrawObject(cellItem);
                                         }
                                     }
                                     else
                                     {
-                                        if (!string.IsNullOrEmpty(strs0[i]))
+                                        if (!string.IsNullOrEmpty(row0Values[i]))
                                         {
-                                            newDrawItem1 = AddNewDrawText(bounds, strs0[i]);
-                                            (newDrawItem1 as DrawText).FitBounds = true;
-                                            (newDrawItem1 as DrawText).FitFontSize = true;//避免文本区域显示不全部                                     
-                                            (newDrawItem1 as DrawText).IsCell = true;
-                                            newDrawItem1.CellKey = currColumn[i].Key;
+                                            cellItem = AddNewDrawText(bounds, row0Values[i]);
+                                            (cellItem as DrawText).FitBounds = true;
+                                            (cellItem as DrawText).FitFontSize = true;//避免文本区域显示不全部                                     
+                                            (cellItem as DrawText).IsCell = true;
+                                            cellItem.CellKey = row0Cells[i].Key;
                                         }
                                     }
                                 }
                             }
                             // Same pairing for row 1.
-                            for (int i = 0; i < strs1.Count; i++)
+                            for (int i = 0; i < row1Values.Count; i++)
                             {
-                                if (currRow.Count > i)
+                                if (row1Cells.Count > i)
                                 {
-                                    Rectangle bounds = new Rectangle(currRow[i].Bounds.X, currRow[i].Bounds.Y, currRow[i].Bounds.Width, currRow[i].Bounds.Height);
-                                    DrawObject newDrawItem1 = GetDrawObjectByCellKey(currRow[i].Key);
-                                    if (newDrawItem1 != null && newDrawItem1 is DrawText)
+                                    Rectangle bounds = new Rectangle(row1Cells[i].Bounds.X, row1Cells[i].Bounds.Y, row1Cells[i].Bounds.Width, row1Cells[i].Bounds.Height);
+                                    DrawObject cellItem = GetDrawObjectByCellKey(row1Cells[i].Key);
+                                    if (cellItem != null && cellItem is DrawText)
                                     {
-                                        if (!string.IsNullOrEmpty(strs1[i]))
+                                        if (!string.IsNullOrEmpty(row1Values[i]))
                                         {
-                                            (newDrawItem1 as DrawText).InitText(strs1[i]);
-                                            (newDrawItem1 as DrawText).ChangeBounds(bounds);
-                                            (newDrawItem1 as DrawText).BuildCharacterAttributes();
+                                            (cellItem as DrawText).InitText(row1Values[i]);
+                                            (cellItem as DrawText).ChangeBounds(bounds);
+                                            (cellItem as DrawText).BuildCharacterAttributes();
                                         }
                                         else
                                         {
-                                            this.DeleteDrawObject(newDrawItem1);
+                                            this.DeleteDrawObject(cellItem);
                                         }
                                     }
                                     else
                                     {
-                                        if (!string.IsNullOrEmpty(strs1[i]))
+                                        if (!string.IsNullOrEmpty(row1Values[i]))
                                         {
-                                            newDrawItem1 = AddNewDrawText(bounds, strs1[i]);
-                                            (newDrawItem1 as DrawText).FitBounds = true;
-                                            (newDrawItem1 as DrawText).FitFontSize = true;//避免文本区域显示不全部                                     
-                                            (newDrawItem1 as DrawText).IsCell = true;
-                                            newDrawItem1.CellKey = currRow[i].Key;
+                                            cellItem = AddNewDrawText(bounds, row1Values[i]);
+                                            (cellItem as DrawText).FitBounds = true;
+                                            (cellItem as DrawText).FitFontSize = true;//避免文本区域显示不全部                                     
+                                            (cellItem as DrawText).IsCell = true;
+                                            cellItem.CellKey = row1Cells[i].Key;
                                         }
 
                                     }
                                 }
                             }
                             // Same pairing for row 2.
-                            for (int i = 0; i < strs2.Count; i++)
+                            for (int i = 0; i < row2Values.Count; i++)
                             {
-                                if (currColumn2.Count > i)
+                                if (row2Cells.Count > i)
                                 {
-                                    Rectangle bounds = new Rectangle(currColumn2[i].Bounds.X, currColumn2[i].Bounds.Y, currColumn2[i].Bounds.Width, currColumn2[i].Bounds.Height);
-                                    DrawObject newDrawItem1 = GetDrawObjectByCellKey(currColumn2[i].Key);
+                                    Rectangle bounds = new Rectangle(row2Cells[i].Bounds.X, row2Cells[i].Bounds.Y, row2Cells[i].Bounds.Width, row2Cells[i].Bounds.Height);
+                                    DrawObject cellItem = GetDrawObjectByCellKey(row2Cells[i].Key);
 
-                                    if (newDrawItem1 != null && newDrawItem1 is DrawText)
+                                    if (cellItem != null && cellItem is DrawText)
                                     {
-                                        if (!string.IsNullOrEmpty(strs2[i]))
+                                        if (!string.IsNullOrEmpty(row2Values[i]))
                                         {
-                                            (newDrawItem1 as DrawText).InitText(strs2[i]);
-                                            (newDrawItem1 as DrawText).ChangeBounds(bounds);
-                                            (newDrawItem1 as DrawText).BuildCharacterAttributes();
+                                            (cellItem as DrawText).InitText(row2Values[i]);
+                                            (cellItem as DrawText).ChangeBounds(bounds);
+                                            (cellItem as DrawText).BuildCharacterAttributes();
                                         }
                                         else
                                         {
-                                            this.DeleteDrawObject(newDrawItem1);
+                                            this.DeleteDrawObject(cellItem);
                                         }
                                     }
                                     else
                                     {
-                                        if (!string.IsNullOrEmpty(strs2[i]))
+                                        if (!string.IsNullOrEmpty(row2Values[i]))
                                         {
-                                            newDrawItem1 = AddNewDrawText(bounds, strs2[i]);
-                                            (newDrawItem1 as DrawText).FitBounds = true;
-                                            (newDrawItem1 as DrawText).FitFontSize = true;//避免文本区域显示不全部                                     
-                                            (newDrawItem1 as DrawText).IsCell = true;
-                                            newDrawItem1.CellKey = currColumn2[i].Key;
+                                            cellItem = AddNewDrawText(bounds, row2Values[i]);
+                                            (cellItem as DrawText).FitBounds = true;
+                                            (cellItem as DrawText).FitFontSize = true;//避免文本区域显示不全部                                     
+                                            (cellItem as DrawText).IsCell = true;
+                                            cellItem.CellKey = row2Cells[i].Key;
                                         }
                                     }
                                 }
@@ -2883,7 +2883,7 @@ namespace Vellevia.LibCore
                 return Rectangle.Empty;
             }
 
-            bool flag = false;
+            bool anySelected = false;
             int left = int.MaxValue;
             int top = int.MaxValue;
             int right = int.MinValue;
@@ -2899,10 +2899,10 @@ namespace Vellevia.LibCore
                 top = (int)System.Math.Min(top, bounds.Top);
                 right = (int)System.Math.Max(right, bounds.Right);
                 bottom = (int)System.Math.Max(bottom, bounds.Bottom);
-                flag = true;
+                anySelected = true;
             }
 
-            return flag ? Rectangle.FromLTRB(left, top, right, bottom) : Rectangle.Empty;
+            return anySelected ? Rectangle.FromLTRB(left, top, right, bottom) : Rectangle.Empty;
         }
 
         /// <summary>
@@ -4766,15 +4766,15 @@ namespace Vellevia.LibCore
                             g.DrawRectangle(pen, mouseBounds.X, mouseBounds.Y, mouseBounds.Width, mouseBounds.Height);
                             float cornerSize = 4.0f * 2;
 
-                            float num1 = mouseBounds.Right - cornerSize;
-                            float num2 = mouseBounds.Bottom - cornerSize;
+                            float handleX = mouseBounds.Right - cornerSize;
+                            float handleY = mouseBounds.Bottom - cornerSize;
                             pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                             using (Brush brush = new SolidBrush(Color.White))
                             {
                                 // The handle circle has diameter 16 and is centred on the frame's
                                 // bottom-right corner.
-                                g.FillEllipse(brush, num1, num2, cornerSize * 2, cornerSize * 2);
-                                g.DrawEllipse(pen, num1, num2, cornerSize * 2, cornerSize * 2);
+                                g.FillEllipse(brush, handleX, handleY, cornerSize * 2, cornerSize * 2);
+                                g.DrawEllipse(pen, handleX, handleY, cornerSize * 2, cornerSize * 2);
                             }
                         }
                     }
@@ -5449,14 +5449,14 @@ namespace Vellevia.LibCore
         /// <summary>
         /// 替换对象
         /// </summary>
-        /// <param name="obj1"></param>
-        /// <param name="obj2"></param>
-        public void ReplaceDrawObject(DrawObject obj1, DrawObject obj2)
+        /// <param name="oldObj"></param>
+        /// <param name="newObj"></param>
+        public void ReplaceDrawObject(DrawObject oldObj, DrawObject newObj)
         {
             // Handlers move from the old object to the new one before the swap.
-            RemoveDrawItemEvents(obj1);
-            AddDrawItemEvents(obj2);
-            this.ActiveLayer.Graphics.Replace(obj1, obj2);
+            RemoveDrawItemEvents(oldObj);
+            AddDrawItemEvents(newObj);
+            this.ActiveLayer.Graphics.Replace(oldObj, newObj);
             if (ItemsChanged != null)
             {
                 ItemsChanged(this, new EventArgs());

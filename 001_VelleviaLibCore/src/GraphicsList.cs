@@ -302,14 +302,14 @@ namespace Vellevia.LibCore
     /// <summary>
     /// 替换对象
     /// </summary>
-    /// <param name="obj1">The object 1, which will be replaced in the list.</param>
-    /// <param name="obj2">The object 2.</param>
-    public void Replace(DrawObject obj1, DrawObject obj2)
+    /// <param name="oldObj">The object to be replaced in the list.</param>
+    /// <param name="newObj">The object that takes its place.</param>
+    public void Replace(DrawObject oldObj, DrawObject newObj)
     {
-      if (obj1 == null || obj2 == null) return;
-      // If obj1 is not in the list, IndexOf gives -1 and the overload below does nothing.
-      int index = this.graphicsList.IndexOf(obj1);
-      this.Replace(index, obj2);
+      if (oldObj == null || newObj == null) return;
+      // If oldObj is not in the list, IndexOf gives -1 and the overload below does nothing.
+      int index = this.graphicsList.IndexOf(oldObj);
+      this.Replace(index, newObj);
     }
 
     /// <summary>

@@ -42,18 +42,18 @@ namespace Vellevia.LibCore
             string result = "Chinese";
             try
             {
-                bool flag = false;
+                bool hasKey = false;
                 // AppSettings is searched by key here rather than indexed directly. Indexing a
                 // missing key gives null, and the ToString below would then throw.
                 foreach (string item in ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings.AllKeys)//获取所有的appSettings节点，并循环每一个item
                 {
                     if (item == "DefaultLanguage")//如果存在常量名
                     {
-                        flag = true;
+                        hasKey = true;
                         break;
                     }
                 }
-                if (flag)
+                if (hasKey)
                 {
                     string config_value = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["DefaultLanguage"].Value;
                     if (LanguageList.Contains(config_value))
@@ -95,16 +95,16 @@ namespace Vellevia.LibCore
             {
                 try
                 {
-                    bool flag = false;
+                    bool hasKey = false;
                     foreach (string item in ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings.AllKeys)//获取所有的appSettings节点，并循环每一个item
                     {
                         if (item == "DefaultLanguage")//如果存在常量名
                         {
-                            flag = true;
+                            hasKey = true;
                             break;
                         }
                     }
-                    if (flag)//如果存在配置文件也存在DefaultLanguage
+                    if (hasKey)//如果存在配置文件也存在DefaultLanguage
                     {
                         Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
                         config.AppSettings.Settings["DefaultLanguage"].Value = lang;

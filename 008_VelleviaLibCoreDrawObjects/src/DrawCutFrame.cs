@@ -136,14 +136,14 @@ namespace Vellevia.LibCore.DrawObjects
                             //minus the extra node
                             List<PointF> lstPoints = new List<PointF>(_gpDraw.PathPoints);
                             lstPoints.RemoveAt(lstPoints.Count - 1);
-                            PointF tag;
+                            PointF head;
                             // Rotating by 9, a multiple of 3, moves an on-curve node to the front,
                             // so the reused PathTypes still match each point.
                             for (int i = 0; i < 9; i++)
                             {
-                                tag = lstPoints[0];
+                                head = lstPoints[0];
                                 lstPoints.RemoveAt(0);
-                                lstPoints.Add(tag);
+                                lstPoints.Add(head);
                             }
                             // Re-appending the new first point restores 13 points and closes the
                             // figure.
@@ -281,18 +281,18 @@ namespace Vellevia.LibCore.DrawObjects
         public override DrawObject Clone()
         {
             string json;
-            DrawCutFrame lType;
+            DrawCutFrame copy;
             try
             {
                 json = JsonConvert.SerializeObject(this);
-                lType = JsonConvert.DeserializeObject<DrawCutFrame>(json);
+                copy = JsonConvert.DeserializeObject<DrawCutFrame>(json);
             }
             catch (Exception)
             {
-                lType = new DrawCutFrame();
+                copy = new DrawCutFrame();
             }
 
-            return lType;
+            return copy;
         }
 
     }

@@ -85,17 +85,17 @@ namespace Vellevia.LibCore.DrawObjects
         /// </summary>
         public override void SetFontFormat(FontFormat format)
         {
-            bool flag = false;
+            bool childInEdit = false;
             foreach (var item in DrawTextList)
             {
                 if (item.InEdit)
                 {
                     item.SetFontFormat(format);
-                    flag = true;
+                    childInEdit = true;
                     break;
                 }
             }
-            if (!flag)
+            if (!childInEdit)
             {
                 base.SetFontFormat(format);
                 foreach (var item in DrawTextList)

@@ -86,8 +86,8 @@ namespace Vellevia.LibCore.DrawObjects
                 // The cached bitmap is marked JsonIgnore, so the copy starts without a rendered
                 // frame image.
                 string cloneStr = Newtonsoft.Json.JsonConvert.SerializeObject(this);
-                var drawText = Newtonsoft.Json.JsonConvert.DeserializeObject<DrawKTFrame>(cloneStr);
-                return drawText;
+                var copy = Newtonsoft.Json.JsonConvert.DeserializeObject<DrawKTFrame>(cloneStr);
+                return copy;
             }
             catch (Exception ex)
             {

@@ -291,7 +291,7 @@ namespace Vellevia.LibCore.DrawObjects
                     {
                         if (cell.DrawText.CharacterAttributes.Count > 1)
                         {
-                            int num = 0;
+                            int textWidth = 0;
                             if (DrawArea.FontSizeOptions.Min() == cell.DrawText.FontSize)
                             {
                                 for (int k = 0; k < cell.DrawText.CharacterAttributes.Count; k++)
@@ -299,12 +299,12 @@ namespace Vellevia.LibCore.DrawObjects
                                     // Adds the widths of every character, then the first
                                     // character's width once more. For example, three characters
                                     // of width 10 give 40.
-                                    num += Convert.ToInt32(cell.DrawText.CharacterAttributes[k].CharSize.Width);
+                                    textWidth += Convert.ToInt32(cell.DrawText.CharacterAttributes[k].CharSize.Width);
                                 }
-                                num += Convert.ToInt32(cell.DrawText.CharacterAttributes[0].CharSize.Width);
-                                if(num > cell.Bounds.Width)
+                                textWidth += Convert.ToInt32(cell.DrawText.CharacterAttributes[0].CharSize.Width);
+                                if(textWidth > cell.Bounds.Width)
                                 {
-                                    maxWidth.Add(num);
+                                    maxWidth.Add(textWidth);
                                 }
                             }
                                 

@@ -90,8 +90,8 @@ namespace Vellevia.LibCore.DrawObjects
             try
             {
                 var json = JsonConvert.SerializeObject(this);
-                var rect = JsonConvert.DeserializeObject<TableLine>(json);
-                return rect;
+                var copy = JsonConvert.DeserializeObject<TableLine>(json);
+                return copy;
             }
             catch (Exception) { }
             
