@@ -319,8 +319,7 @@ namespace Vellevia.LibCore
                 // Sorted by Id, so index 0 is the oldest selected object, not the one selected
                 // first. Each read builds and sorts a new list.
                 temp = temp.OrderBy(g => g.Id).ToList();
-                var result = temp;
-                return result;
+                return temp;
             }
         }
 

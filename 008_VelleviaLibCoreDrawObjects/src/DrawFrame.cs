@@ -22,12 +22,11 @@ namespace Vellevia.LibCore.DrawObjects
         /// </summary>
         public override DrawObject Clone()
         {
-            var lFrame = new DrawFrame()
+            return new DrawFrame()
                              {
                                  Bounds =
                                      new RectangleF(_bounds.Location, _bounds.Size)
                              };
-            return lFrame;
         }
 
         public override void Draw(Graphics g)

@@ -124,8 +124,7 @@ namespace Vellevia.LibCore.DrawObjects
             }
             catch (Exception)
             {
-                DrawCableFacePlate text = new DrawCableFacePlate();
-                return text;
+                return new DrawCableFacePlate();
             }
 
         }
@@ -158,8 +157,7 @@ namespace Vellevia.LibCore.DrawObjects
             }
             catch (Exception)
             {
-                DrawCablePanel text = new DrawCablePanel();
-                return text;
+                return new DrawCablePanel();
             }
         }
     }

@@ -157,8 +157,7 @@ namespace Vellevia.LibCore.DrawObjects
             }
             catch (Exception)
             {
-                DrawCableFolded text = new DrawCableFolded();
-                return text;
+                return new DrawCableFolded();
             }
         }
     }

@@ -166,8 +166,7 @@ namespace Vellevia.LibCore.DrawObjects
             }
             catch (Exception)
             {
-                DrawCableWrap text = new DrawCableWrap();
-                return text;
+                return new DrawCableWrap();
             }
 
         }

@@ -133,9 +133,7 @@ namespace Vellevia.LibCore.DrawObjects {
         public BlinkCursorPos LastBlinkCursorPos { get; set; }
         protected override RectangleF AvailableBounds {
             get {
-                RectangleF newBounds = new RectangleF(_bounds.Location, _bounds.Size);
-
-                return newBounds;
+                return new RectangleF(_bounds.Location, _bounds.Size);
             }
         }
 
@@ -1439,8 +1437,7 @@ namespace Vellevia.LibCore.DrawObjects {
             if (_charRowCount == 0) return false;
             var height = Bounds.Height / _charRowCount;
             var e = GetMaxFontSizeInSelection() + 2;
-            var num = (e * 2f);
-            return height > num;
+            return height > (e * 2f);
         }
         private float? GetMaxFontSizeInSelection() {
             float? maximum = FontFormat.FontSize;

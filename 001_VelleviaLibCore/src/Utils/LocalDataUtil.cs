@@ -315,8 +315,7 @@ namespace Vellevia.LibCore.Utils
                 ms.Position = 0;
                 ms.Read(arr, 0, (int)ms.Length);
                 ms.Close();
-                String strbaser64 = Convert.ToBase64String(arr);
-                return strbaser64;
+                return Convert.ToBase64String(arr);
             }
             catch
             {
