@@ -1960,26 +1960,26 @@ namespace Vellevia.LibCore.DrawObjects
                     float bottomLimit;
                     if (TableLinesHorizontal.Count == 0)
                     {
-                        topLimit = _bounds.Top + 10;
-                        bottomLimit = _bounds.Bottom - 10;
+                        topLimit = _bounds.Top + CELL_MIN_SIZE;
+                        bottomLimit = _bounds.Bottom - CELL_MIN_SIZE;
                     }
                     else if (i == 0)
                     {
-                        topLimit = _bounds.Top + 10;
+                        topLimit = _bounds.Top + CELL_MIN_SIZE;
                         if (i == TableLinesHorizontal.Count - 1)
-                            bottomLimit = _bounds.Bottom - 10;
+                            bottomLimit = _bounds.Bottom - CELL_MIN_SIZE;
                         else
-                            bottomLimit = TableLinesHorizontal[i + 1].StartPoint.Y - 10;
+                            bottomLimit = TableLinesHorizontal[i + 1].StartPoint.Y - CELL_MIN_SIZE;
                     }
                     else if (i == TableLinesHorizontal.Count - 1)
                     {
-                        topLimit = TableLinesHorizontal[i - 1].StartPoint.Y + 10;
-                        bottomLimit = _bounds.Bottom - 10;
+                        topLimit = TableLinesHorizontal[i - 1].StartPoint.Y + CELL_MIN_SIZE;
+                        bottomLimit = _bounds.Bottom - CELL_MIN_SIZE;
                     }
                     else
                     {
-                        topLimit = TableLinesHorizontal[i - 1].StartPoint.Y + 10;
-                        bottomLimit = TableLinesHorizontal[i + 1].StartPoint.Y - 10;
+                        topLimit = TableLinesHorizontal[i - 1].StartPoint.Y + CELL_MIN_SIZE;
+                        bottomLimit = TableLinesHorizontal[i + 1].StartPoint.Y - CELL_MIN_SIZE;
                     }
 
                     PointF location = new PointF(TableLinesHorizontal[i].StartPoint.X, topLimit);
@@ -2002,23 +2002,23 @@ namespace Vellevia.LibCore.DrawObjects
                     // With a single vertical line, both limits come from the table edges.
                     if (TableLinesVertical.Count == 1)
                     {
-                        leftLimit = _bounds.Left + 10;
-                        rightLimit = _bounds.Right - 10;
+                        leftLimit = _bounds.Left + CELL_MIN_SIZE;
+                        rightLimit = _bounds.Right - CELL_MIN_SIZE;
                     }
                     else if (i == 0)
                     {
-                        leftLimit = _bounds.Left + 10;
-                        rightLimit = TableLinesVertical[i + 1].StartPoint.X - 10;
+                        leftLimit = _bounds.Left + CELL_MIN_SIZE;
+                        rightLimit = TableLinesVertical[i + 1].StartPoint.X - CELL_MIN_SIZE;
                     }
                     else if (i == TableLinesVertical.Count - 1)
                     {
-                        leftLimit = TableLinesVertical[i - 1].StartPoint.X + 10;
-                        rightLimit = _bounds.Right - 10;
+                        leftLimit = TableLinesVertical[i - 1].StartPoint.X + CELL_MIN_SIZE;
+                        rightLimit = _bounds.Right - CELL_MIN_SIZE;
                     }
                     else
                     {
-                        leftLimit = TableLinesVertical[i - 1].StartPoint.X + 10;
-                        rightLimit = TableLinesVertical[i + 1].StartPoint.X - 10;
+                        leftLimit = TableLinesVertical[i - 1].StartPoint.X + CELL_MIN_SIZE;
+                        rightLimit = TableLinesVertical[i + 1].StartPoint.X - CELL_MIN_SIZE;
                     }
 
                     PointF location = new PointF(leftLimit, TableLinesVertical[i].StartPoint.Y);

@@ -668,7 +668,7 @@ namespace Vellevia.LibCore.DrawObjects {
         private SizeF MeasureString(Graphics g, Font font, string measuredChar) {
             // Direction 1 measures the glyph outline rotated by 270 degrees. X and Y of the
             // rotated bounds act as side bearings.
-            if (Direction == 1) {
+            if (Direction == TextDirections.Vertical) {
                 using (System.Drawing.Drawing2D.GraphicsPath gpTmp = new System.Drawing.Drawing2D.GraphicsPath()) {
                     StringFormat StrFmt = (StringFormat)StringFormat.GenericTypographic.Clone();
                     StrFmt.FormatFlags = StringFormatFlags.NoClip;
@@ -2513,7 +2513,7 @@ namespace Vellevia.LibCore.DrawObjects {
             base.Draw(g);
 
             // Arc text (Direction 2) draws no edit frame.
-            if (InEdit && !PreviewFlag && Direction != 2) {
+            if (InEdit && !PreviewFlag && Direction != TextDirections.Curve) {
                 DrawEditBounds(g);
             }
 
@@ -2572,11 +2572,11 @@ namespace Vellevia.LibCore.DrawObjects {
         private void DrawContent(Graphics g) {
             // Direction 1 draws by rotated glyph outlines, then falls into the else branch below
             // and draws a second time.
-            if (Direction == 1) {//横向
+            if (Direction == TextDirections.Vertical) {//横向
                 DrawString(g);
                 DrawStringEx(g);
             }
-            if (Direction == 2) {
+            if (Direction == TextDirections.Curve) {
                 DrawPath(g);
             }
             else
@@ -2731,7 +2731,7 @@ namespace Vellevia.LibCore.DrawObjects {
                         }
                         //标签自动相应
                         if (CharWidth == 1 || CharWidth == 0) {
-                            if (Direction == 1) {
+                            if (Direction == TextDirections.Vertical) {
                                 if (i == 0) {
                                     h = CharacterAttributes[0].Bounds.Y;
                                     leftWidth = CharacterAttributes[0].Bounds.X;
@@ -2874,13 +2874,13 @@ namespace Vellevia.LibCore.DrawObjects {
             }
             if (RotationAngle == RotationAngle.Angle_90 || RotationAngle == RotationAngle.Angle_270) {
                 width = leftWidth - CharacterAttributes[0].Bounds.X;
-                if (Direction == 1 && _bounds.Height < width) {
+                if (Direction == TextDirections.Vertical && _bounds.Height < width) {
 
                 }
             }
             else {
                 width = leftWidth - CharacterAttributes[0].Bounds.X;
-                if (Direction == 1 && width - _bounds.Width > 0)
+                if (Direction == TextDirections.Vertical && width - _bounds.Width > 0)
                 {
                     
                 }
@@ -3193,7 +3193,7 @@ namespace Vellevia.LibCore.DrawObjects {
         }
 
         public void DrawPath(Graphics g) {
-            if (Direction == 2) {
+            if (Direction == TextDirections.Curve) {
                 GraphicsState gp = g.Save();
                 var fontSize = FontSize;
 
@@ -3329,7 +3329,7 @@ namespace Vellevia.LibCore.DrawObjects {
                 g.Restore(gp);
 
             }
-            else if (Direction == 0) {
+            else if (Direction == TextDirections.Horizontal) {
                 var stringFormat = (StringFormat)StringFormat.GenericTypographic.Clone();
                 stringFormat.Alignment = StringAlignment.Near;
                 stringFormat.LineAlignment = StringAlignment.Near;

@@ -621,7 +621,7 @@ namespace Vellevia.LibCore.DrawTools
                 // Only exact DrawText, not a subclass, that is not IsBdExcel, has Direction 0 and
                 // no rotation, switches to the text tool. The double-click is replayed there as a
                 // single left press.
-                if (drawObject.GetType() == typeof(DrawText) && drawObject.IsBdExcel == false && (drawObject as DrawText).Direction == 0 && (drawObject as DrawText).RotationAngle == RotationAngle.Angle_0)
+                if (drawObject.GetType() == typeof(DrawText) && drawObject.IsBdExcel == false && (drawObject as DrawText).Direction == DrawText.TextDirections.Horizontal && (drawObject as DrawText).RotationAngle == RotationAngle.Angle_0)
                 {
                     _drawArea.ActiveTool = _drawArea.ToolText;
                     DrawText drawText = drawObject as DrawText;
