@@ -114,7 +114,7 @@ namespace Vellevia.UsbDev
                     }
                 }
             }
-            if ((PaperType)cfg.PaperType != PaperType.Continuous) Cmd("FORM");
+            if (cfg.PaperType != PaperType.Continuous) Cmd("FORM");
             Cmd("PRINT");
             return cmds.ToString();
         }

@@ -1802,7 +1802,7 @@ namespace Vellevia.UsbDev
                 else if (item is DrawBarCode)
                 {
                     ((DrawBarCode)item).InitBitmap();
-                    ((DrawObject)(DrawBarCode)item).DrawPreview(g);
+                    ((DrawBarCode)item).DrawPreview(g);
                 }
                 else if (item is DrawImage img && (printSetting.CurrentSetting.CurrentPrinter != PrinterSeries.V900 ||
                                                    !printSetting.CurrentSetting.Option.ChromaticPrinting))
@@ -1934,12 +1934,12 @@ namespace Vellevia.UsbDev
 
                             g.DrawImageUnscaled(printPic, new Point(drawX, drawY));
 
-                            if (((DrawObject)img).MirrorImage > 0)
+                            if (img.MirrorImage > 0)
                             {
                                 var state = g.Save();
                                 try
                                 {
-                                    ((DrawObject)img).ApplyMirrorTransformForPrint(g);
+                                    img.ApplyMirrorTransformForPrint(g);
                                     g.DrawImageUnscaled(printPic, new Point(drawX, drawY));
                                 }
                                 catch { }
@@ -1964,7 +1964,7 @@ namespace Vellevia.UsbDev
                     if (printSetting.CurrentSetting.IsAutoSize
                         && CheckMaterial())
                         decorFrame.FitToPrintArea(paperAvailableBounds);
-                    ((DrawObject)decorFrame).DrawPreview(g);
+                    decorFrame.DrawPreview(g);
                 }
                 else
                 {

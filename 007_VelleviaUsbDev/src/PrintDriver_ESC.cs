@@ -350,7 +350,7 @@ namespace Vellevia.UsbDev
                             int imageY = HCreateDPIChange(printerDPIY, moveLen);
                             if (newImg != null)
                             {
-                                HCreaterImage((Bitmap)Vellevia.LibCore.CreateImage.ThresholdBitmap(new Bitmap(newImg), 100), HCreateDPIChange(printerDPIX, ilc.X), imageY, HCreateDPIChange(printerDPIX, ilc.Width), HCreateDPIChange(printerDPIY, ilc.Height));
+                                HCreaterImage(Vellevia.LibCore.CreateImage.ThresholdBitmap(new Bitmap(newImg), 100), HCreateDPIChange(printerDPIX, ilc.X), imageY, HCreateDPIChange(printerDPIX, ilc.Width), HCreateDPIChange(printerDPIY, ilc.Height));
                                 movedLength = HCreateDPIChange(printerDPIY, ilc.Height);
                             }
                             break;
@@ -524,7 +524,7 @@ namespace Vellevia.UsbDev
                         }
                         Image newImg = CreateImage.ResizeImage(img, (int)ilc.Width, (int)ilc.Height);
                         if (newImg != null)
-                            HCreaterImagePagerModel((Bitmap)CreateImage.ThresholdBitmap(new Bitmap(newImg), 100), HCreateDPIChange(printerDPIX, ilc.X), HCreateDPIChange(printerDPIY, ilc.Y), HCreateDPIChange(printerDPIX, ilc.Width), HCreateDPIChange(printerDPIY, ilc.Height));
+                            HCreaterImagePagerModel(CreateImage.ThresholdBitmap(new Bitmap(newImg), 100), HCreateDPIChange(printerDPIX, ilc.X), HCreateDPIChange(printerDPIY, ilc.Y), HCreateDPIChange(printerDPIX, ilc.Width), HCreateDPIChange(printerDPIY, ilc.Height));
                         break;
                     case "LineLayerConfig":
                         LineLayerConfig llc = (LineLayerConfig)cfg.Layers[i];

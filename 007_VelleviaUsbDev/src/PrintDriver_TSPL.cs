@@ -51,7 +51,7 @@ namespace Vellevia.UsbDev
             HCreateSetup();
             Cmd(string.Format("SIZE {0} mm,{1} mm", Math.Ceiling(printSettingConfig.PageWidth), Math.Ceiling(printSettingConfig.PageHeight)));
             // Continuous paper has no gap; black-mark paper uses BLINE; every other type uses GAP.
-            switch ((PaperType)printSettingConfig.PaperType)
+            switch (printSettingConfig.PaperType)
             {
                 case PaperType.Continuous:
                     Cmd("GAP 0 mm,0 mm"); break;
@@ -129,7 +129,7 @@ namespace Vellevia.UsbDev
                             break;
                         case "RoundRectangleLayerConfig":
                             RoundRectangleLayerConfig rr = (RoundRectangleLayerConfig)obj;
-                            Cmd(string.Format("BOX {0},{1},{2},{3},{4},{5}", DotsX(rr.X), DotsY(rr.Y), DotsX(rr.X + rr.RoundRectangleWidth), DotsY(rr.Y + rr.RoundRectangleHeight), Math.Max(1, rr.LineWidth), (int)(rr.RoundRectangRadius / 5)));
+                            Cmd(string.Format("BOX {0},{1},{2},{3},{4},{5}", DotsX(rr.X), DotsY(rr.Y), DotsX(rr.X + rr.RoundRectangleWidth), DotsY(rr.Y + rr.RoundRectangleHeight), Math.Max(1, rr.LineWidth), rr.RoundRectangRadius / 5));
                             break;
                         case "EllipseLayerConfig":
                             EllipseLayerConfig e = (EllipseLayerConfig)obj;

@@ -86,7 +86,7 @@ namespace Vellevia.UsbDev
             HCreateSetMU(printSettingConfig.RIBBONNO);
             // Continuous paper maps to N. Notch and black-mark paper both map to M. Every other
             // type maps to W. The gap is appended only for the non-continuous kinds.
-            switch ((PaperType)printSettingConfig.PaperType)
+            switch (printSettingConfig.PaperType)
             {
                 case PaperType.Continuous:
                     HCreateSetPaperType("N"); break;

@@ -213,7 +213,7 @@ namespace Vellevia.UsbDev
             if (IPAddress.TryParse(ip, out IPAddress ipAddress))
             {
                 string[] ipArr = ip.Split('.');
-                val = ((uint)Byte.Parse(ipArr[0]) << 24) + ((uint)Byte.Parse(ipArr[1]) << 16) + ((uint)Byte.Parse(ipArr[2]) << 8) + (byte)Byte.Parse(ipArr[3]);
+                val = ((uint)Byte.Parse(ipArr[0]) << 24) + ((uint)Byte.Parse(ipArr[1]) << 16) + ((uint)Byte.Parse(ipArr[2]) << 8) + Byte.Parse(ipArr[3]);
 
                 return true;
             }

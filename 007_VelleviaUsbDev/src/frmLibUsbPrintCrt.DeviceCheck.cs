@@ -175,7 +175,7 @@ namespace Vellevia.UsbDev
                 validHeight = (int)(drawHeight + 0.5f);
                 // Bottom margin is the gap left between the image and the bottom of the head. For
                 // example, with MaxDotValue 96, y 30 and height 40, the margin is 26.
-                marginBottom = CurrentSetting.MaxDotValue - (int)(y + (int)(drawHeight + 0.5f));
+                marginBottom = CurrentSetting.MaxDotValue - (y + (int)(drawHeight + 0.5f));
             }
             // 图像超出画布范围时等比缩小
             int drawW = UICommonUtil.FitDrawSizeToCanvas((int)Math.Round(drawWidth), _nColumnTotalCnt);
@@ -240,12 +240,12 @@ namespace Vellevia.UsbDev
             // marker, the decoder can only find the end of the stream from the length written into
             // the header.
             object[] properties = new object[]{
-                (Int32)(8192),
-                (Int32)(2),
-                (Int32)(3),
-                (Int32)(0),
-                (Int32)(2),
-                (Int32)(128),
+                8192,
+                2,
+                3,
+                0,
+                2,
+                128,
                 "bt4",
                 false
             };

@@ -81,7 +81,7 @@ namespace Vellevia.UsbDev
                                 // tape width minus top and bottom padding. The length is scaled by
                                 // the image's width/height ratio and then 4 is added. Example: 12
                                 // − 2 = 10 high and a 100×400 image give 40 + 4 = 44.
-                                _currentprintPageLength = (float)(height / (cache.Bitmap as Image).Height * (cache.Bitmap as Image).Width);
+                                _currentprintPageLength = (float)(height / cache.Bitmap.Height * cache.Bitmap.Width);
                                 _currentprintPageLength += 4;
                             }
                         }
@@ -367,7 +367,7 @@ namespace Vellevia.UsbDev
             }
             // The speed is clamped to 20..60 before any per-packet reduction.
             ushort speed = (ushort)Math.Min(CurrentSetting.Speed, 60);
-            speed = (ushort)Math.Max(speed, (ushort)20);
+            speed = Math.Max(speed, (ushort)20);
             //打印速度最小20
             while ((bufferTransferCount < (bufferTotalCount)) && bufferList.Count > 0 || !GenerateBufferFinished)
             {

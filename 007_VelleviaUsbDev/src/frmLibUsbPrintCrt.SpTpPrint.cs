@@ -386,7 +386,7 @@ namespace Vellevia.UsbDev
                         }
                         return margin > 0 ? margin : 1;
                     }
-                    else if (((PlateModel)pm).PrintRotate == 3)
+                    else if (pm.PrintRotate == 3)
                     {
                         return (int)(this.currentGeneral.Padding.Bottom * this.CurrentSetting.Dpi + 0.5);
                     }
@@ -416,7 +416,7 @@ namespace Vellevia.UsbDev
 
                 // Request 29 is sent first, and the device is then polled with request 0x12 up to
                 // 10 times, retrying only while the error bit 0x400 is set.
-                if (HidUsbCtrlFunc.VendorReq(hdev, 29, 0, _btAnswer, (int)0X01F4) < 0)
+                if (HidUsbCtrlFunc.VendorReq(hdev, 29, 0, _btAnswer, 0X01F4) < 0)
                     return fKaiCount;
 
                 int tryCnt = 0;

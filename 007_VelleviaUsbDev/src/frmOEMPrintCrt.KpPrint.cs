@@ -365,7 +365,7 @@ namespace Vellevia.UsbDev
 
 
             //设置耗材参数
-            if (SendCmd((short)CMDUSB_SET_HLTIME, wHeatL, (ushort)wHeatH))
+            if (SendCmd((short)CMDUSB_SET_HLTIME, wHeatL, wHeatH))
             { }
 
             #region 设置设备时间
@@ -521,7 +521,7 @@ namespace Vellevia.UsbDev
                     // The start mode is 2 for the first colour layer, 0 for the last one and 1 for
                     // the layers between. With one layer, the first-layer check wins and the mode
                     // is 2.
-                    if (!SendCmd((short)(byte)CMD_STATR_PRINT, (ushort)(i == 0 ? 2 : i == _allImages.Count - 1 ? 0 : 1)))
+                    if (!SendCmd((short)CMD_STATR_PRINT, (ushort)(i == 0 ? 2 : i == _allImages.Count - 1 ? 0 : 1)))
                     {
                         SetMsg("", MultiLanguage.GetContorlText("启动打印失败"));
                         SendCmd((short)CMDUSB_REL_CTRL);
@@ -679,7 +679,7 @@ namespace Vellevia.UsbDev
                 System.Threading.Thread.Sleep(5);
                 if (_bCancelled)
                 {
-                    SendCmd((byte)CMD_STOP_PRINT);
+                    SendCmd(CMD_STOP_PRINT);
                     return false;
                 }
 
@@ -888,7 +888,7 @@ namespace Vellevia.UsbDev
 
                 // This queries the buffer-full state again, so the caller's next loop turn sees
                 // whether another frame may be sent.
-                if (!SendCmd((byte)CMD_BUF_FULL))
+                if (!SendCmd(CMD_BUF_FULL))
                     return (int)LabelMakingEnum.ERROR;
                 return (int)LabelMakingEnum.OK;
             }

@@ -924,9 +924,9 @@ namespace Vellevia.UsbDev
 
                     // The last block carries only the remainder. For example, 250 − 97 × 2 = 56
                     // columns.
-                    bmbBitWise.BmbReg.BmpLins = ((int)Math.Min((_nColumnTotalCnt) - (nColPerBuf * j), nColPerBuf));//列数   
+                    bmbBitWise.BmbReg.BmpLins = Math.Min((_nColumnTotalCnt) - (nColPerBuf * j), nColPerBuf);//列数   
                     byte[] btImg = _imgCnvt.GetBytes(240, nColPerBuf * j + nGapPrev,
-                        (int)bmbBitWise.BmbReg.BmpLins, 0, (int)bmbBitWise.LabInf.X0_Size,
+                        bmbBitWise.BmbReg.BmpLins, 0, (int)bmbBitWise.LabInf.X0_Size,
                         (int)bmbBitWise.LabInf.X1_StPos, (int)bmbBitWise.LabInf.X1_Size);
                     if (bmbBitWise.BmbReg.BmpLins > 0)
                     {

@@ -1088,7 +1088,7 @@ namespace Vellevia.UsbDev
             {
                 if (CurrentSetting.PaperModel is PlateModel)
                 {
-                    PlateModel model = (PlateModel)CurrentSetting.PaperModel as PlateModel;
+                    PlateModel model = (PlateModel)CurrentSetting.PaperModel;
                     if (model.HoleStyle == HoleStyle.Left ||
                         model.HoleStyle == HoleStyle.LeftDouble||
                         model.HoleStyle == HoleStyle.SuspendChain
@@ -1114,7 +1114,7 @@ namespace Vellevia.UsbDev
             {
                 if (CurrentSetting.PaperModel is PlateModel)
                 {
-                    PlateModel model = (PlateModel)CurrentSetting.PaperModel as PlateModel;
+                    PlateModel model = (PlateModel)CurrentSetting.PaperModel;
                     if (model.HoleStyle == HoleStyle.Top ||
                         model.HoleStyle == HoleStyle.TopDouble ||
                         model.HoleStyle == HoleStyle.SuspendChain

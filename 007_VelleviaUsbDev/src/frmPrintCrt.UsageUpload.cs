@@ -159,7 +159,7 @@ namespace Vellevia.UsbDev
                     {
                         j += (buff[i + 48] & 0xff);
                     }
-                    if (nCheckCode != ((int)j & 0xffff))
+                    if (nCheckCode != (j & 0xffff))
                     {
                         return;
                     }
@@ -181,7 +181,7 @@ namespace Vellevia.UsbDev
                     {
                         j += (buff[i + 44] & 0xff);
                     }
-                    if (nCheckCode != ((int)j & 0xffff))
+                    if (nCheckCode != (j & 0xffff))
                     {
                         return;
                     }

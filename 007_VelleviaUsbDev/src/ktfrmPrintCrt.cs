@@ -1404,8 +1404,8 @@ namespace Vellevia.UsbDev
             }
 
             //传输速度计算
-            UInt16 speed = (UInt16)Math.Min(CurrentSetting.Speed, (int)60);
-            speed = (UInt16)Math.Max((int)speed, (int)20);
+            UInt16 speed = (UInt16)Math.Min(CurrentSetting.Speed, 60);
+            speed = (UInt16)Math.Max((int)speed, 20);
 
             while (bufferTransferCount < bufferTotalCount && bufferList.Count > 0)
             {
@@ -2358,14 +2358,14 @@ namespace Vellevia.UsbDev
                         
             };
             object[] prop ={
-                            (Int32)(2),
-                            (Int32)(8192),
-                            (Int32)(0),
-                            (Int32)(3),
-                            (Int32)(0),
-                            (Int32)(1),
-                            (Int32)(128),
-                            (Int32)(2)
+                            2,
+                            8192,
+                            0,
+                            3,
+                            0,
+                            1,
+                            128,
+                            2
             };
 
             SevenZip.Compression.LZMA.Decoder decompress = new SevenZip.Compression.LZMA.Decoder();
@@ -2447,7 +2447,7 @@ namespace Vellevia.UsbDev
               1,					 //算法
               128,                 //快速bytes
               "bt4",			     //匹配程序
-              (Int32)0,            //设置结束
+              0,            //设置结束
               };
 
             //创建压缩对象
@@ -2875,7 +2875,7 @@ namespace Vellevia.UsbDev
             StringBuilder builder = new StringBuilder();
             for (int i = start; i < start + length; ++i)
             {
-                string sValue = ((int)(bytes[i] & 0xff)).ToString();
+                string sValue = (bytes[i] & 0xff).ToString();
                 if (sValue.Length < 2)
                     builder.Append(0);
                 builder.Append(sValue);
