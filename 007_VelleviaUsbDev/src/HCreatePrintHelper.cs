@@ -473,9 +473,9 @@ namespace Vellevia.UsbDev
                 for (int k = 0; k < cols; k++)
                 {
                     // Tiles are stored row by row. Tile (j, k) is at index j * cols + k.
-                    int num = j * cols + k;
-                    pics[num] = new Bitmap(width, height);//创建切片图片
-                    Graphics gra = Graphics.FromImage(pics[num]);
+                    int tileIndex = j * cols + k;
+                    pics[tileIndex] = new Bitmap(width, height);//创建切片图片
+                    Graphics gra = Graphics.FromImage(pics[tileIndex]);
                     Rectangle src = new Rectangle(0, 0, width, height);
                     // DrawImage takes the destination rectangle first. The tile is filled at (0,
                     // 0) from the source area starting at x,y.

@@ -423,16 +423,16 @@ namespace Vellevia.UsbDev
         public bool MakeFont(ref _FontAttr pFontAttr, ref _CharAttr pCharData)
         {
             fontdot = new FONT_DOT();
-            bool flag = false;
+            bool made = false;
             if (pFontAttr.FontByte == _FontByte.SINGLE_BYTE)
             {
-                flag = MakeSingleFont(ref pFontAttr, ref pCharData);
+                made = MakeSingleFont(ref pFontAttr, ref pCharData);
             }
             else if (pFontAttr.FontByte == _FontByte.DOUBLE_BYTE)
             {
-                flag = MakeAsiaFont(ref pFontAttr, ref pCharData);
+                made = MakeAsiaFont(ref pFontAttr, ref pCharData);
             }
-            return flag;
+            return made;
         }
 
         private bool MakeSingleFont(ref _FontAttr pFontAttr, ref _CharAttr pCharData)

@@ -35,11 +35,11 @@ namespace Vellevia.UsbDev
 
         private void CalDpI()
         {
-            float num = (float)this.nudLength.Value;
-            float num2 = (float)this.nudRealLength.Value;
+            float setLength = (float)this.nudLength.Value;
+            float measuredLength = (float)this.nudRealLength.Value;
             // Truncated to a whole number. Example: 1180 with 100 mm set and 98 mm measured gives
             // 1204. Both inputs have a minimum of 10, so the divisor is never zero.
-            this.dpi = (int)( ConfigDPI * ( num / num2 ) );
+            this.dpi = (int)( ConfigDPI * ( setLength / measuredLength ) );
             this.lblDPI.Text = this.dpi.ToString();
         }
 

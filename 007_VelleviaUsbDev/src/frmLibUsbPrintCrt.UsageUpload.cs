@@ -372,7 +372,7 @@ namespace Vellevia.UsbDev
             try
             {
                 if (!OpenPrinter()) return;
-                bool flag = false;
+                bool needUpload = false;
                 byte[] matuse = new byte[64];
                 //检查是否需要更新耗材数据
                 if (SendCmd((short)CMD_RD_TIMESTAMP, 0, _btAnswer))
@@ -380,11 +380,11 @@ namespace Vellevia.UsbDev
                     var str = Encoding.Default.GetString(_btAnswer);
                     if (str != DateTime.Now.ToString("yyyyMMdd"))
                     {
-                        flag = true;
+                        needUpload = true;
                     }
                 }
                 // If the timestamp cannot be read, nothing is uploaded.
-                if (!flag) return;
+                if (!needUpload) return;
 
                 var success = false;
                 matuse = new byte[3072];

@@ -36,20 +36,20 @@ namespace Vellevia.UsbDev
             {
             }
             this._bCancelled = false;
-            bool flag;
+            bool devOpened;
             // These three device types are reopened in place; every other type is closed and
             // opened again. Either way the handle is fresh before any command is sent.
             if (Setting.DevType == 8235 || Setting.DevType == 8233 || Setting.DevType == 1638)
             {
-                flag = this.ReopenUsbDev();
+                devOpened = this.ReopenUsbDev();
             }
             else
             {
                 this.CloseUsbDev();
-                flag = this.OpenUsbDev();
+                devOpened = this.OpenUsbDev();
             }
             bool result;
-            if (!flag)
+            if (!devOpened)
             {
                 this.SetMsg(string.Empty, MultiLanguage.GetContorlText("无可用设备！"));
                 result = false;
@@ -304,18 +304,18 @@ namespace Vellevia.UsbDev
                                         result = false;
                                         return result;
                                     }
-                                    bool flag2 = false;
+                                    bool pagePrinted = false;
                                     try
                                     {
                                         // Exceptions from sending a page are swallowed, so a throw
                                         // counts as a failed page and goes through the
                                         // stop-and-reposition path.
-                                        flag2 = this.TP76printImage(this._allImages[j], this._allPageTapLengths[j]);
+                                        pagePrinted = this.TP76printImage(this._allImages[j], this._allPageTapLengths[j]);
                                     }
                                     catch (Exception)
                                     {
                                     }
-                                    if (!flag2)
+                                    if (!pagePrinted)
                                     {
                                         if (this._bCancelled)
                                         {

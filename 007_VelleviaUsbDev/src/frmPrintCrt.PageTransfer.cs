@@ -562,8 +562,8 @@ namespace Vellevia.UsbDev
                         {
                             return false;
                         }
-                        int flag = TP76Transfer();
-                        if (flag != 1)
+                        int transferResult = TP76Transfer();
+                        if (transferResult != 1)
                         {
                             return false;
                         }
