@@ -229,8 +229,7 @@ namespace Vellevia.UsbDev
 
 			public override bool SendCmd(byte cmd, byte[] param)
 			{
-				bool ok = _form.TP3000SendCmd(cmd, 0, param);
-				return ok;
+				return _form.TP3000SendCmd(cmd, 0, param);
 			}
 
 			public override byte[] SendCmdReturn(byte cmd, byte[] param, int readLen)

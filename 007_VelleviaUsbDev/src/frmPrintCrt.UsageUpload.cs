@@ -207,8 +207,7 @@ namespace Vellevia.UsbDev
                     {
                         // Sends today's date as the eight yyyyMMdd characters that the read step
                         // compares against.
-                        int num2 = UsbCtrlFunc.BulkWrite(Prt.hDev, Encoding.Default.GetBytes(DateTime.Now.ToString("yyyyMMdd")), 8, 500);
-                        if (num2 <= 0)
+                        if (UsbCtrlFunc.BulkWrite(Prt.hDev, Encoding.Default.GetBytes(DateTime.Now.ToString("yyyyMMdd")), 8, 500) <= 0)
                         {
                             return;
                         }
