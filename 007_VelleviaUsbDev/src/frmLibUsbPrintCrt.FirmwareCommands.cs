@@ -76,8 +76,7 @@ namespace Vellevia.UsbDev
 					else if (tDevs.Contains(typeS))
 					{
 						monitorInfos.Add("1.读取机器版本:" + DateTime.Now.ToString("HH:mm:ss"));
-						byte wIndex1 = 0x17;
-						if (SendCmd(wIndex1, 0, answer))
+						if (SendCmd(CMD_READ_REV, 0, answer))
 						{
 							string matSn = Encoding.Default.GetString(answer).Trim();
 							// This is an ordinal-style string comparison against "2.0.0", not a

@@ -82,7 +82,7 @@ namespace Vellevia.UsbDev
                     {
                         // A reply whose first byte is not 50 stops the adjustment. If the command
                         // itself fails, the adjustment still goes ahead.
-                        if (SendCmd((short)23, 0, data))
+                        if (SendCmd((short)CMD_READ_REV, 0, data))
                         {
                             if (data[0] != 50)
                             {
