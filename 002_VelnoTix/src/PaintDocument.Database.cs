@@ -14,7 +14,7 @@ namespace VelnoTix
 {
     /// <summary>
     /// The database merge and bind members the database window (009 DatabaseForm) calls, moved
-    /// from the 009 copy of PaintDocument (its PaintDocument.2.cs and PaintDocument.4.cs).
+    /// from the 009 copy of PaintDocument (its PaintDocument.ObjectProperty.Repeat.cs and PaintDocument.OpenAndObjectMenu.Repeat.cs).
     /// </summary>
     public partial class PaintDocument : DockContent
     {
