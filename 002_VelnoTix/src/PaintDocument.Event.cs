@@ -458,14 +458,14 @@ namespace VelnoTix
         {
             DrawArea.ToolText.IsVertical = false;
             DrawArea.ActiveTool = DrawArea.ToolText;
-            this.UpdateToolScripButtonsStateByActiveTool(DrawArea.ActiveTool);
+            this.UpdateToolStripButtonsStateByActiveTool(DrawArea.ActiveTool);
         }
 
         private void toolStripMenuItemTextVertical_Click(object sender, EventArgs e)
         {
             DrawArea.ToolText.IsVertical = true;
             DrawArea.ActiveTool = DrawArea.ToolText;
-            this.UpdateToolScripButtonsStateByActiveTool(DrawArea.ActiveTool);
+            this.UpdateToolStripButtonsStateByActiveTool(DrawArea.ActiveTool);
         }
 
         private void toolStripMenuItemTextArrangement_Click(object sender, EventArgs e)

@@ -383,7 +383,7 @@ namespace VelnoTix
 
             DockAreas = DockAreas.Document;
             toolStripMain.Renderer = RendererHelper.ToolStripBorderRenderer;
-            InitToolScrip();
+            InitToolStrip();
             DrawArea.ActiveTool = DrawArea.ToolPointer;
 
             if (!(MainForm.Instance._currentPrinter != PrinterSeries.SERIE_110XX
@@ -488,18 +488,18 @@ namespace VelnoTix
         private void paintBoard_Resize(object sender, EventArgs e)
         {
             UpdateScrollState();
-            UpdateDreaAreaPosition();
+            UpdateDrawAreaPosition();
         }
 
         private void vScrollBar_ValueChanged(object sender, EventArgs e)
         {
-            UpdateDreaAreaPosition();
+            UpdateDrawAreaPosition();
             DrawArea.Invalidate();
         }
 
         private void hScrollBar_ValueChanged(object sender, EventArgs e)
         {
-            UpdateDreaAreaPosition();
+            UpdateDrawAreaPosition();
             DrawArea.Invalidate();
         }
 
@@ -518,7 +518,7 @@ namespace VelnoTix
             hScrollBar1.LargeChange = PaintBoard.Width * 100 / contentWidth;
         }
 
-        private void UpdateDreaAreaPosition()
+        private void UpdateDrawAreaPosition()
         {
             float fPercentageX = (hScrollBar.Value == 0 ? hScrollBar1.Value : hScrollBar.Value) * 1.0f / (hScrollBar.Maximum - hScrollBar.LargeChange);
             float fPercentageY = vScrollBar.Value * 1.0f / (vScrollBar.Maximum - vScrollBar.LargeChange);
@@ -576,7 +576,7 @@ namespace VelnoTix
             {
                 PaintBoard.UpdateDrawAreaSize();
                 UpdateScrollState();
-                UpdateDreaAreaPosition();
+                UpdateDrawAreaPosition();
                 RightSideToolForm.Instance.InitPagesPreview(ProjectVO);
             }
         }

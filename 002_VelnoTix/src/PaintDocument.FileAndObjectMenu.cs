@@ -415,32 +415,32 @@ namespace VelnoTix
             try
             {
                 _bIsOpening = true;
-                var str = "";
+                var projectJson = "";
 
                 if (File.Exists(fileName))
                 {
-                    str = File.ReadAllText(fileName);
+                    projectJson = File.ReadAllText(fileName);
                     // Type names in the text are rewritten from the "HandyLabels." prefix to
                     // "Vellevia." before deserialising.
-                    if (str.Contains("HandyLabels."))
+                    if (projectJson.Contains("HandyLabels."))
                     {
-                        str = str.Replace("HandyLabels.", "Vellevia.");
+                        projectJson = projectJson.Replace("HandyLabels.", "Vellevia.");
                     }
 
                     // Item JSON sits inside the project JSON as a string, so its quotes are
                     // escaped. The boolean MirrorImage values become 0 and 1 to fit a numeric
                     // field.
-                    if (str.Contains("MirrorImage"))
+                    if (projectJson.Contains("MirrorImage"))
                     {
                         try
                         {
-                            str = str.Replace("\\\"MirrorImage\\\":false", "\\\"MirrorImage\\\":0");
-                            str = str.Replace("\\\"MirrorImage\\\":true", "\\\"MirrorImage\\\":1");
+                            projectJson = projectJson.Replace("\\\"MirrorImage\\\":false", "\\\"MirrorImage\\\":0");
+                            projectJson = projectJson.Replace("\\\"MirrorImage\\\":true", "\\\"MirrorImage\\\":1");
                         }
                         catch { }
                     }
                 }
-                ProjectVO = string.IsNullOrEmpty(str) ? projectVO : JsonConvert.DeserializeObject<ProjectVO>(str);
+                ProjectVO = string.IsNullOrEmpty(projectJson) ? projectVO : JsonConvert.DeserializeObject<ProjectVO>(projectJson);
 
                 if (ProjectVO == null) return false;
                 // Font sizes are scaled by the project's DPI basis against 96, e.g. a basis of 144

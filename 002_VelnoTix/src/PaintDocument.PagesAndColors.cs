@@ -516,33 +516,33 @@ namespace VelnoTix
         /// </summary>
         public void UndateCustomeTools()
         {
-            string text = Application.StartupPath + "\\CustomToolsBar.json";
-            if (File.Exists(text))
+            string toolsBarPath = Application.StartupPath + "\\CustomToolsBar.json";
+            if (File.Exists(toolsBarPath))
             {
-                string[] array = File.ReadAllLines(text);
-                if (array.Length != 0)
+                string[] barLines = File.ReadAllLines(toolsBarPath);
+                if (barLines.Length != 0)
                 {
-                    string[] array2 = array[0].Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                    string[] buttonNames = barLines[0].Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                     if (MainForm.Instance._currentPrinter == PrinterSeries.TP3600)
                     {
-                        string text2 = Array.Find(array, (string s) => s.Contains("TP,"));
-                        if (!string.IsNullOrEmpty(text2))
+                        string tp3600Line = Array.Find(barLines, (string s) => s.Contains("TP,"));
+                        if (!string.IsNullOrEmpty(tp3600Line))
                         {
-                            array2 = text2.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                            buttonNames = tp3600Line.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                         }
                     }
                     else if (MainForm.Instance._currentPrinter == PrinterSeries.TP3000)
                     {
-                        string text3 = Array.Find(array, (string s) => s.Contains("TP3000,"));
-                        if (!string.IsNullOrEmpty(text3))
+                        string tp3000Line = Array.Find(barLines, (string s) => s.Contains("TP3000,"));
+                        if (!string.IsNullOrEmpty(tp3000Line))
                         {
-                            array2 = text3.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                            buttonNames = tp3000Line.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                         }
                     }
                     // At least one button name must follow the leading token.
-                    if (array2.Length > 1)
+                    if (buttonNames.Length > 1)
                     {
-                        LoadCustomBar(array2, 1, array2.Length - 1);
+                        LoadCustomBar(buttonNames, 1, buttonNames.Length - 1);
                     }
                 }
             }
@@ -757,12 +757,12 @@ namespace VelnoTix
                     {
                         // A button found further along is moved to position i. An unknown name
                         // leaves the item at i in place.
-                        int num2 = this.IndexOfButton(this.toolStripMain.Items, name[index + i]);
-                        if (num2 != -1)
+                        int buttonIndex = this.IndexOfButton(this.toolStripMain.Items, name[index + i]);
+                        if (buttonIndex != -1)
                         {
-                            ToolStripItem item = this.toolStripMain.Items[num2];
+                            ToolStripItem item = this.toolStripMain.Items[buttonIndex];
                             item.Visible = true;
-                            this.toolStripMain.Items.RemoveAt(num2);
+                            this.toolStripMain.Items.RemoveAt(buttonIndex);
                             this.toolStripMain.Items.Insert(i, item);
                         }
                     }

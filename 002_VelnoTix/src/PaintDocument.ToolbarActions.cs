@@ -34,7 +34,7 @@ namespace VelnoTix
             {
                 drawArea.UnselectAll();
             }
-            UpdateToolScripButtonsStateByActiveTool(drawArea.ActiveTool);
+            UpdateToolStripButtonsStateByActiveTool(drawArea.ActiveTool);
             // When a text edit has just ended and Model is 1, the edited text is copied to the
             // other pages.
             if (drawArea.TextEditEnd && Model == 1)

@@ -37,7 +37,7 @@ namespace VelnoTix
         /// Mirrors the active tool onto the three split buttons. Each button's Tag, image and text
         /// follow the chosen variant, and the drop-down check marks follow Tag.
         /// </summary>
-        private void UpdateToolScripButtonsStateByActiveTool(ToolBase activeTool)
+        private void UpdateToolStripButtonsStateByActiveTool(ToolBase activeTool)
         {
             tsbPointer.Checked = activeTool is ToolPointer;
 
@@ -67,7 +67,7 @@ namespace VelnoTix
                 tsbText.Image = toolStripMenuItemTextArrangement.Image;
                 tsbText.Text = toolStripMenuItemTextArrangement.Text;
             }
-            // Tag must already be set by InitToolScrip, because a null Tag throws here. When a
+            // Tag must already be set by InitToolStrip, because a null Tag throws here. When a
             // non-text tool is active, Tag keeps the last text variant, so the button still shows
             // it.
             toolStripMenuItemTextNormal.Checked = tsbText.Tag.Equals(toolStripMenuItemTextNormal);
@@ -504,10 +504,10 @@ namespace VelnoTix
 
 
         /// <summary>
-        /// These Tags must be set before the first UpdateToolScripButtonsStateByActiveTool, which
+        /// These Tags must be set before the first UpdateToolStripButtonsStateByActiveTool, which
         /// dereferences them.
         /// </summary>
-        private void InitToolScrip()
+        private void InitToolStrip()
         {
             // 设置toolscrip缺省初始化值
             tsbText.Tag = toolStripMenuItemTextNormal;

@@ -136,7 +136,7 @@ namespace VelnoTix.LansaVio
                 pvExcelView.tag = content;
                 pvExcelView.Id = listSelect;
                 pvExcelView.DataSources = images;
-                RefersPageIcon();
+                RefreshPageIcons();
             }
             else
             {
@@ -671,7 +671,7 @@ namespace VelnoTix.LansaVio
                     pvExcelView.tag = content;
                     pvExcelView.Id = listSelect;
                     pvExcelView.DataSources = images;
-                    RefersPageIcon();
+                    RefreshPageIcons();
                 }
             }
         }

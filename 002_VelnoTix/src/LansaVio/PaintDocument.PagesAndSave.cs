@@ -425,7 +425,7 @@ namespace VelnoTix.LansaVio
 
         private bool _saveAsFileChosen = false;
 
-        internal void SaveProjectFileAs(int flag)
+        internal void SaveProjectFileAs(int saveMode)
         {
 		    SaveFileDialog dlg = new SaveFileDialog();
             dlg.Filter = "布局文件(*.sef)|*.sef|所有文件(*.*)|*.*";
@@ -440,7 +440,7 @@ namespace VelnoTix.LansaVio
                 _saveAsFileChosen = true;
                 try
                 {
-                    SaveProjectFile(flag);
+                    SaveProjectFile(saveMode);
                 }
                 finally
                 {
@@ -514,15 +514,15 @@ namespace VelnoTix.LansaVio
             }
         }
 
-        internal void SaveProjectFile(int flag = 0, string saveName = "")
+        internal void SaveProjectFile(int saveMode = 0, string saveName = "")
         {
             try
             {
                 SaveFileDialog dlg = new SaveFileDialog();
                 dlg.Filter = "布局文件(*.sef)|*.sef|所有文件(*.*)|*.*";
-                // With flag 1 and a name, the path is fixed under the startup folder's
+                // With saveMode 1 and a name, the path is fixed under the startup folder's
                 // templates\Personal directory and no dialog is shown.
-                if (flag == 1 && !string.IsNullOrEmpty(saveName))
+                if (saveMode == 1 && !string.IsNullOrEmpty(saveName))
                 {
                     // 暂存布局的时候，将布局及图片保存到物流管理布局图片路径
                     CurrentOpenedFileName = Application.StartupPath + @"\templates\Personal\" + saveName + ".sef";
@@ -531,7 +531,7 @@ namespace VelnoTix.LansaVio
                 {
                     dlg.InitialDirectory = "C:";
                 }
-                if (flag != 1 && !_saveAsFileChosen)
+                if (saveMode != 1 && !_saveAsFileChosen)
                 {
                     dlg.RestoreDirectory = true;
                     if (_isUpdateText)
@@ -579,9 +579,9 @@ namespace VelnoTix.LansaVio
                 }
 
                 string jsonString = JsonConvert.SerializeObject(this.ProjectVO);
-                // With flag 0, only the selected page is written to the file, not the whole
+                // With saveMode 0, only the selected page is written to the file, not the whole
                 // project.
-                if (flag == 0)
+                if (saveMode == 0)
                 {
                     var dic = this.lvPageList.SelectedItem.DataSource;
                     if (dic.Value != null)
@@ -602,7 +602,7 @@ namespace VelnoTix.LansaVio
                         jsonString = JsonConvert.SerializeObject(pVO);
                     }
                 }
-                else if (flag == 1)//后台保存物流
+                else if (saveMode == 1)//后台保存物流
                 {
                     var selectDic = this.lvPageList.SelectedItem.DataSource;
                     if (selectDic.Value != null)

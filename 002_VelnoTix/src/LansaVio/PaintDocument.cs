@@ -527,7 +527,7 @@ namespace VelnoTix.LansaVio
         private void DrawArea_OnActiveToolChanged(object sender, EventArgs e)
         {
             DrawArea drawArea = (DrawArea)sender;
-            UpdateToolScripButtonsStateByActiveTool(drawArea.ActiveTool);
+            UpdateToolStripButtonsStateByActiveTool(drawArea.ActiveTool);
         }
         private void drawArea_MouseClick(object sender, MouseEventArgs e)
         {
@@ -559,7 +559,7 @@ namespace VelnoTix.LansaVio
         /// 更新工具图标状态
         /// </summary>
         /// <param name="activeTool"></param>
-        public void UpdateToolScripButtonsStateByActiveTool(ToolBase activeTool)
+        public void UpdateToolStripButtonsStateByActiveTool(ToolBase activeTool)
         {
 
         }

@@ -100,7 +100,7 @@ namespace VelnoTix.LansaVio
         {
             // Icons are refreshed from the index before it changes, so they show the state before
             // this click.
-            RefersPageIcon();
+            RefreshPageIcons();
             if (pageIndex == 0)
             {
                 return;
@@ -146,7 +146,7 @@ namespace VelnoTix.LansaVio
 
         private void btnRight_Click(object sender, EventArgs e)
         {
-            RefersPageIcon();
+            RefreshPageIcons();
             // True on the last page, with pageIndex zero-based; e.g. pageTolcount 5 gives the last
             // index 4.
             if (pageIndex + 1 == pageTolcount)
@@ -200,16 +200,16 @@ namespace VelnoTix.LansaVio
             }
 
             // The hover icon appears only when there is an earlier page; leaving restores it
-            // through RefersPageIcon.
+            // through RefreshPageIcons.
             btnLeft.Image = Resources.ktBtnExlLeftMove;
         }
         private void btnLeft_MouseLeave(object sender, EventArgs e)
         {
-            RefersPageIcon();
+            RefreshPageIcons();
         }
         private void btnRight_MouseLeave(object sender, EventArgs e)
         {
-            RefersPageIcon();
+            RefreshPageIcons();
         }
         private void btnRight_MouseMove(object sender, MouseEventArgs e)
         {
@@ -222,7 +222,7 @@ namespace VelnoTix.LansaVio
         /// <summary>
         /// Shows the "No" icons at either end and the normal icons otherwise.
         /// </summary>
-        void RefersPageIcon()
+        void RefreshPageIcons()
         {
             if (pageIndex + 1 == pageTolcount)
             {

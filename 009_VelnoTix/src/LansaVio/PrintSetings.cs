@@ -165,13 +165,13 @@ namespace VelnoTix.LansaVio
             // boxes reset to 1..countPage. With 5 pages, 2 to 7 or 4 to 3 both become 1 to 5.
             if (radioRange.Checked)
             {
-                int num;
+                int end;
                 int start;
-                if (int.TryParse(textRangeLast.InputText, out num) && int.TryParse(textRangeStart.InputText, out start))
+                if (int.TryParse(textRangeLast.InputText, out end) && int.TryParse(textRangeStart.InputText, out start))
                 {
-                    int num1 = ValidationUtil.IntParse(textRangeLast.InputText);
-                    int num2 = ValidationUtil.IntParse(textRangeStart.InputText);
-                    if ((num1 > QuavitixMainFrom.Instance.CurrentActivatedPaintDocument.ProjectVO.Pages.Count()) || (num1 < num2))
+                    int lastPage = ValidationUtil.IntParse(textRangeLast.InputText);
+                    int startPage = ValidationUtil.IntParse(textRangeStart.InputText);
+                    if ((lastPage > QuavitixMainFrom.Instance.CurrentActivatedPaintDocument.ProjectVO.Pages.Count()) || (lastPage < startPage))
                     {
                         textRangeStart.InputText = "1";
                         textRangeLast.InputText = countPage.ToString();
@@ -180,9 +180,9 @@ namespace VelnoTix.LansaVio
             }
             else if (radioAll.Checked)
             {
-                int num;
+                int end;
                 int start;
-                if (int.TryParse(textRangeLast.InputText, out num) && int.TryParse(textRangeStart.InputText, out start))
+                if (int.TryParse(textRangeLast.InputText, out end) && int.TryParse(textRangeStart.InputText, out start))
                 {
                     textRangeStart.InputText = "1";
                     textRangeLast.InputText = countPage.ToString();
@@ -190,13 +190,13 @@ namespace VelnoTix.LansaVio
             }
             else
             {
-                int num;
+                int end;
                 int start;
-                if (int.TryParse(textRangeLast.InputText, out num) && int.TryParse(textRangeStart.InputText, out start))
+                if (int.TryParse(textRangeLast.InputText, out end) && int.TryParse(textRangeStart.InputText, out start))
                 {
-                    int num1 = ValidationUtil.IntParse(textRangeLast.InputText);
-                    int num2 = ValidationUtil.IntParse(textRangeStart.InputText);
-                    if ((currentPage != num1) || (currentPage != num2))
+                    int lastPage = ValidationUtil.IntParse(textRangeLast.InputText);
+                    int startPage = ValidationUtil.IntParse(textRangeStart.InputText);
+                    if ((currentPage != lastPage) || (currentPage != startPage))
                     {
                         textRangeLast.InputText = currentPage.ToString();
                         textRangeStart.InputText = currentPage.ToString();
@@ -220,13 +220,13 @@ namespace VelnoTix.LansaVio
             }
             if (radioRange.Checked)
             {
-                int num;
+                int end;
                 int start;
-                if (int.TryParse(textRangeLast.InputText, out num) && int.TryParse(textRangeStart.InputText, out start))
+                if (int.TryParse(textRangeLast.InputText, out end) && int.TryParse(textRangeStart.InputText, out start))
                 {
-                    int num1 = ValidationUtil.IntParse(textRangeLast.InputText);
-                    int num2 = ValidationUtil.IntParse(textRangeStart.InputText);
-                    if ((num1 > QuavitixMainFrom.Instance.CurrentActivatedPaintDocument.ProjectVO.Pages.Count()) || (num1 < num2))
+                    int lastPage = ValidationUtil.IntParse(textRangeLast.InputText);
+                    int startPage = ValidationUtil.IntParse(textRangeStart.InputText);
+                    if ((lastPage > QuavitixMainFrom.Instance.CurrentActivatedPaintDocument.ProjectVO.Pages.Count()) || (lastPage < startPage))
                     {
                         textRangeStart.InputText = "1";
                         textRangeLast.InputText = countPage.ToString();
@@ -235,9 +235,9 @@ namespace VelnoTix.LansaVio
             }
             else if (radioAll.Checked)
             {
-                int num;
+                int end;
                 int start;
-                if (int.TryParse(textRangeLast.InputText, out num) && int.TryParse(textRangeStart.InputText, out start))
+                if (int.TryParse(textRangeLast.InputText, out end) && int.TryParse(textRangeStart.InputText, out start))
                 {
                     textRangeStart.InputText = "1";
                     textRangeLast.InputText = countPage.ToString();
@@ -245,13 +245,13 @@ namespace VelnoTix.LansaVio
             }
             else
             {
-                int num;
+                int end;
                 int start;
-                if (int.TryParse(textRangeLast.InputText, out num) && int.TryParse(textRangeStart.InputText, out start))
+                if (int.TryParse(textRangeLast.InputText, out end) && int.TryParse(textRangeStart.InputText, out start))
                 {
-                    int num1 = ValidationUtil.IntParse(textRangeLast.InputText);
-                    int num2 = ValidationUtil.IntParse(textRangeStart.InputText);
-                    if ((currentPage != num1) || (currentPage != num2))
+                    int lastPage = ValidationUtil.IntParse(textRangeLast.InputText);
+                    int startPage = ValidationUtil.IntParse(textRangeStart.InputText);
+                    if ((currentPage != lastPage) || (currentPage != startPage))
                     {
                         textRangeLast.InputText = currentPage.ToString();
                         textRangeStart.InputText = currentPage.ToString();

@@ -72,7 +72,7 @@ namespace VelnoTix.LansaVio
 
 		private string iconPath = Application.StartupPath + "//Resources//thumbnail//T50//";
 
-		private Dictionary<string, List<string>> ClassName2 = null;
+		private Dictionary<string, List<string>> _subKindNames = null;
 
 		private string queryItem1 = "";
 
@@ -137,63 +137,63 @@ namespace VelnoTix.LansaVio
 		}
 
 		/// <summary>
-		/// Rebuilds the official grid for the current printer series. An empty classname1 means
-		/// every category. An empty classname2 means every subcategory of the matched category. The
+		/// Rebuilds the official grid for the current printer series. An empty kindKey means
+		/// every category. An empty subKindKey means every subcategory of the matched category. The
 		/// name filter is a case-insensitive substring match.
 		/// </summary>
-		private void InitPrinterList(string classname1 = "", string classname2 = "", string name = "")
+		private void InitPrinterList(string kindKey = "", string subKindKey = "", string name = "")
 		{
 			lstMenu = new List<Vellevia.Forms.LansaVioUI.MenuItemEntity>();
 			List<LabelKindVO> labelKinds = PrinterManager.GetLabelKinds(new PrinterSerieVO
 			{
 				PrinterSerie = _currentPrinter
 			}, false, "", "");
-			List<Vellevia.Forms.LansaVioUI.ListView.DataSource> list = null;
+			List<Vellevia.Forms.LansaVioUI.ListView.DataSource> templateItems = null;
 			if (labelKinds != null)
 			{
-				list = new List<Vellevia.Forms.LansaVioUI.ListView.DataSource>();
-				Vellevia.Forms.LansaVioUI.MenuItemEntity item = new Vellevia.Forms.LansaVioUI.MenuItemEntity
+				templateItems = new List<Vellevia.Forms.LansaVioUI.ListView.DataSource>();
+				Vellevia.Forms.LansaVioUI.MenuItemEntity allMenuItem = new Vellevia.Forms.LansaVioUI.MenuItemEntity
 				{
 					Key = "All",
 					Text = MultiLanguage.GetTemplateMenuContorlText("All", MultiLanguage.DefaultLanguage)
 				};
-				lstMenu.Add(item);
+				lstMenu.Add(allMenuItem);
 				// Keys are the translated KindName, the same text the menu shows.
 				// menu_SelectedItem looks up subcategories by that label.
-				ClassName2 = new Dictionary<string, List<string>>();
-				foreach (LabelKindVO item2 in labelKinds)
+				_subKindNames = new Dictionary<string, List<string>>();
+				foreach (LabelKindVO kind in labelKinds)
 				{
-					item2.KindName = MultiLanguage.GetTemplateMenuContorlText(item2.KindName, MultiLanguage.DefaultLanguage);
-					item2.LanguageKey = MultiLanguage.GetTemplateMenuContorlText(item2.LanguageKey, MultiLanguage.DefaultLanguage);
-					Vellevia.Forms.LansaVioUI.MenuItemEntity item3 = new Vellevia.Forms.LansaVioUI.MenuItemEntity
+					kind.KindName = MultiLanguage.GetTemplateMenuContorlText(kind.KindName, MultiLanguage.DefaultLanguage);
+					kind.LanguageKey = MultiLanguage.GetTemplateMenuContorlText(kind.LanguageKey, MultiLanguage.DefaultLanguage);
+					Vellevia.Forms.LansaVioUI.MenuItemEntity kindMenuItem = new Vellevia.Forms.LansaVioUI.MenuItemEntity
 					{
-						Key = item2.LanguageKey,
-						Text = item2.KindName
+						Key = kind.LanguageKey,
+						Text = kind.KindName
 					};
-					lstMenu.Add(item3);
-					if (item2.KindName2 != null && item2.KindName2.Count > 0)
+					lstMenu.Add(kindMenuItem);
+					if (kind.KindName2 != null && kind.KindName2.Count > 0)
 					{
-						List<string> list2 = new List<string>();
-						foreach (LabelKindVO item4 in item2.KindName2)
+						List<string> subKindNames = new List<string>();
+						foreach (LabelKindVO subKind in kind.KindName2)
 						{
-							item4.KindName = MultiLanguage.GetTemplateMenuContorlText(item4.KindName, MultiLanguage.DefaultLanguage);
-							item4.LanguageKey = MultiLanguage.GetTemplateMenuContorlText(item4.LanguageKey, MultiLanguage.DefaultLanguage);
-							list2.Add(item4.KindName);
-							if (!string.IsNullOrEmpty(classname2) || !string.IsNullOrEmpty(classname1))
+							subKind.KindName = MultiLanguage.GetTemplateMenuContorlText(subKind.KindName, MultiLanguage.DefaultLanguage);
+							subKind.LanguageKey = MultiLanguage.GetTemplateMenuContorlText(subKind.LanguageKey, MultiLanguage.DefaultLanguage);
+							subKindNames.Add(subKind.KindName);
+							if (!string.IsNullOrEmpty(subKindKey) || !string.IsNullOrEmpty(kindKey))
 							{
 								// A category is chosen by LanguageKey. Inside it, a subcategory
-								// must match classname2 exactly, unless classname2 is empty.
-								if (item2.LanguageKey.Equals(classname1) && !string.IsNullOrEmpty(classname1))
+								// must match subKindKey exactly, unless subKindKey is empty.
+								if (kind.LanguageKey.Equals(kindKey) && !string.IsNullOrEmpty(kindKey))
 								{
-									if (item4.LanguageKey.Equals(classname2) && !string.IsNullOrEmpty(classname2))
+									if (subKind.LanguageKey.Equals(subKindKey) && !string.IsNullOrEmpty(subKindKey))
 									{
-										foreach (PageModelData pageModel in item4.PageModels)
+										foreach (PageModelData pageModel in subKind.PageModels)
 										{
 											if (!string.IsNullOrEmpty(name))
 											{
 												if (pageModel.Name.ToLower().Contains(name.ToLower()))
 												{
-													list.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
+													templateItems.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
 													{
 														name = pageModel.Name,
 														Id = pageModel.ID.ToString(),
@@ -203,7 +203,7 @@ namespace VelnoTix.LansaVio
 											}
 											else
 											{
-												list.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
+												templateItems.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
 												{
 													name = pageModel.Name,
 													Id = pageModel.ID.ToString(),
@@ -212,29 +212,29 @@ namespace VelnoTix.LansaVio
 											}
 										}
 									}
-									else if (string.IsNullOrEmpty(classname2))
+									else if (string.IsNullOrEmpty(subKindKey))
 									{
-										foreach (PageModelData pageModel2 in item4.PageModels)
+										foreach (PageModelData pageModel in subKind.PageModels)
 										{
 											if (!string.IsNullOrEmpty(name))
 											{
-												if (pageModel2.Name.ToLower().Contains(name.ToLower()))
+												if (pageModel.Name.ToLower().Contains(name.ToLower()))
 												{
-													list.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
+													templateItems.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
 													{
-														name = pageModel2.Name,
-														Id = pageModel2.ID.ToString(),
-														image = Application.StartupPath + "\\Resources\\thumbnail\\LansaVio\\T50\\" + pageModel2.ImageKey
+														name = pageModel.Name,
+														Id = pageModel.ID.ToString(),
+														image = Application.StartupPath + "\\Resources\\thumbnail\\LansaVio\\T50\\" + pageModel.ImageKey
 													});
 												}
 											}
 											else
 											{
-												list.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
+												templateItems.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
 												{
-													name = pageModel2.Name,
-													Id = pageModel2.ID.ToString(),
-													image = Application.StartupPath + "\\Resources\\thumbnail\\LansaVio\\T50\\" + pageModel2.ImageKey
+													name = pageModel.Name,
+													Id = pageModel.ID.ToString(),
+													image = Application.StartupPath + "\\Resources\\thumbnail\\LansaVio\\T50\\" + pageModel.ImageKey
 												});
 											}
 										}
@@ -243,66 +243,66 @@ namespace VelnoTix.LansaVio
 							}
 							else if (!string.IsNullOrEmpty(name))
 							{
-								foreach (PageModelData pageModel3 in item4.PageModels)
+								foreach (PageModelData pageModel in subKind.PageModels)
 								{
-									if (pageModel3.Name.ToLower().Contains(name.ToLower()))
+									if (pageModel.Name.ToLower().Contains(name.ToLower()))
 									{
-										list.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
+										templateItems.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
 										{
-											name = pageModel3.Name,
-											Id = pageModel3.ID.ToString(),
-											image = Application.StartupPath + "\\Resources\\thumbnail\\LansaVio\\T50\\" + pageModel3.ImageKey
+											name = pageModel.Name,
+											Id = pageModel.ID.ToString(),
+											image = Application.StartupPath + "\\Resources\\thumbnail\\LansaVio\\T50\\" + pageModel.ImageKey
 										});
 									}
 								}
 							}
 							else
 							{
-								foreach (PageModelData pageModel4 in item4.PageModels)
+								foreach (PageModelData pageModel in subKind.PageModels)
 								{
 									// allPageModelData is filled only on an unfiltered load.
 									// btnExt1 resolves the selected ID from it, so opening an
 									// official template depends on such a load having run. Nothing
 									// here clears it, and the lookup takes the first match.
-									allPageModelData.Add(pageModel4);
-									list.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
+									allPageModelData.Add(pageModel);
+									templateItems.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
 									{
-										name = pageModel4.Name,
-										Id = pageModel4.ID.ToString(),
-										image = Application.StartupPath + "\\Resources\\thumbnail\\LansaVio\\T50\\" + pageModel4.ImageKey
+										name = pageModel.Name,
+										Id = pageModel.ID.ToString(),
+										image = Application.StartupPath + "\\Resources\\thumbnail\\LansaVio\\T50\\" + pageModel.ImageKey
 									});
 								}
 							}
 						}
-						ClassName2.Add(item2.KindName, list2);
+						_subKindNames.Add(kind.KindName, subKindNames);
 					}
 					else
 					{
-						if (!string.IsNullOrEmpty(classname1))
+						if (!string.IsNullOrEmpty(kindKey))
 						{
-							if (item2.LanguageKey.Equals(classname1))
+							if (kind.LanguageKey.Equals(kindKey))
 							{
-								foreach (PageModelData pageModel5 in item2.PageModels)
+								foreach (PageModelData pageModel in kind.PageModels)
 								{
 									if (!string.IsNullOrEmpty(name))
 									{
-										if (pageModel5.Name.ToLower().Contains(name.ToLower()))
+										if (pageModel.Name.ToLower().Contains(name.ToLower()))
 										{
-											list.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
+											templateItems.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
 											{
-												name = pageModel5.Name,
-												Id = pageModel5.ID.ToString(),
-												image = Application.StartupPath + "\\Resources\\thumbnail\\LansaVio\\T50\\" + pageModel5.ImageKey
+												name = pageModel.Name,
+												Id = pageModel.ID.ToString(),
+												image = Application.StartupPath + "\\Resources\\thumbnail\\LansaVio\\T50\\" + pageModel.ImageKey
 											});
 										}
 									}
 									else
 									{
-										list.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
+										templateItems.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
 										{
-											name = pageModel5.Name,
-											Id = pageModel5.ID.ToString(),
-											image = Application.StartupPath + "\\Resources\\thumbnail\\LansaVio\\T50\\" + pageModel5.ImageKey
+											name = pageModel.Name,
+											Id = pageModel.ID.ToString(),
+											image = Application.StartupPath + "\\Resources\\thumbnail\\LansaVio\\T50\\" + pageModel.ImageKey
 										});
 									}
 								}
@@ -310,29 +310,29 @@ namespace VelnoTix.LansaVio
 						}
 						else if (!string.IsNullOrEmpty(name))
 						{
-							foreach (PageModelData pageModel6 in item2.PageModels)
+							foreach (PageModelData pageModel in kind.PageModels)
 							{
-								if (pageModel6.Name.ToLower().Contains(name.ToLower()))
+								if (pageModel.Name.ToLower().Contains(name.ToLower()))
 								{
-									list.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
+									templateItems.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
 									{
-										name = pageModel6.Name,
-										Id = pageModel6.ID.ToString(),
-										image = Application.StartupPath + "\\Resources\\thumbnail\\LansaVio\\T50\\" + pageModel6.ImageKey
+										name = pageModel.Name,
+										Id = pageModel.ID.ToString(),
+										image = Application.StartupPath + "\\Resources\\thumbnail\\LansaVio\\T50\\" + pageModel.ImageKey
 									});
 								}
 							}
 						}
 						else
 						{
-							foreach (PageModelData pageModel7 in item2.PageModels)
+							foreach (PageModelData pageModel in kind.PageModels)
 							{
-								allPageModelData.Add(pageModel7);
-								list.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
+								allPageModelData.Add(pageModel);
+								templateItems.Add(new Vellevia.Forms.LansaVioUI.ListView.DataSource
 								{
-									name = pageModel7.Name,
-									Id = pageModel7.ID.ToString(),
-									image = Application.StartupPath + "\\Resources\\thumbnail\\LansaVio\\T50\\" + pageModel7.ImageKey
+									name = pageModel.Name,
+									Id = pageModel.ID.ToString(),
+									image = Application.StartupPath + "\\Resources\\thumbnail\\LansaVio\\T50\\" + pageModel.ImageKey
 								});
 							}
 						}
@@ -346,12 +346,12 @@ namespace VelnoTix.LansaVio
 			{
 				menu.DataSource = lstMenu;
 			}
-			if (list == null || list.Count == 0)
+			if (templateItems == null || templateItems.Count == 0)
 			{
 				FrmTips.ShowTips(this, MultiLanguage.GetContorlText("未查询到相关数据，请重新查询"), 2000, isShowCloseBut: false, ContentAlignment.MiddleCenter, null, TipsSizeMode.ByContent, new Size(300, 50));
 			}
 			// An empty result is still bound, so the grid clears behind the tip.
-			listView.DataSources = list;
+			listView.DataSources = templateItems;
 		}
 
 		private void InitMenuItemList()
@@ -408,15 +408,15 @@ namespace VelnoTix.LansaVio
 			MenuParentItem menuParentItem = sender as MenuParentItem;
 			queryItem1 = menuParentItem.LabelText;
 			queryItem2 = "";
-			if (ClassName2 != null && ClassName2.Count > 0)
+			if (_subKindNames != null && _subKindNames.Count > 0)
 			{
-				if (ClassName2.ContainsKey(menuParentItem.LabelText))
+				if (_subKindNames.ContainsKey(menuParentItem.LabelText))
 				{
-					List<string> list = ClassName2[menuParentItem.LabelText];
-					if (list != null)
+					List<string> subKindNames = _subKindNames[menuParentItem.LabelText];
+					if (subKindNames != null)
 					{
 						classNameList.SelectedSource = "";
-						classNameList.DataSource = list;
+						classNameList.DataSource = subKindNames;
 						// For a category with subcategories, the strip shows them with no
 						// selection, and the query runs across all of them.
 						InitPrinterList((queryItem1 == "All") ? "" : queryItem1, "", textSearch.InputText);
@@ -494,7 +494,7 @@ namespace VelnoTix.LansaVio
 				openTemplate.Filter = "(*.sef)|*.sef";
 				if (openTemplate.ShowDialog() == DialogResult.OK)
 				{
-					string text = Application.StartupPath + "\\templates\\Personal\\";
+					string personalDir = Application.StartupPath + "\\templates\\Personal\\";
 					string fileName = openTemplate.FileName;
 					string safeFileName = openTemplate.SafeFileName;
 					// The file is first opened into the current document. It is copied into the
@@ -509,18 +509,18 @@ namespace VelnoTix.LansaVio
 						{
 							// Drops the last four characters, the ".sef" enforced by the dialog
 							// filter. "Box.sef" gives a "Box.png" preview.
-							string text2 = safeFileName.Substring(0, safeFileName.Length - 4);
-							string filename = Application.StartupPath + "\\templates\\Personal\\" + text2 + ".png";
+							string templateName = safeFileName.Substring(0, safeFileName.Length - 4);
+							string filename = Application.StartupPath + "\\templates\\Personal\\" + templateName + ".png";
 							source.ElementAt(0).Save(filename);
 							// Set before serializing so the saved copy refers to its preview.
-							projectVO.PageModel.ImageKey = text2 + ".png";
+							projectVO.PageModel.ImageKey = templateName + ".png";
 						}
-						string s = JsonConvert.SerializeObject(projectVO);
+						string projectJson = JsonConvert.SerializeObject(projectVO);
 						try
 						{
 							// WriteAllText replaces any personal template with the same file name.
-							File.WriteAllText(text + safeFileName, s, Encoding.UTF8);
-							HistoryManager.Push(text + safeFileName);
+							File.WriteAllText(personalDir + safeFileName, projectJson, Encoding.UTF8);
+							HistoryManager.Push(personalDir + safeFileName);
 							InitDIYTemplate("");
 							openTemplate.Dispose();
 							base.DialogResult = DialogResult.OK;
@@ -547,34 +547,34 @@ namespace VelnoTix.LansaVio
 
 		private void InitDIYTemplate(string query = "")
 		{
-			List<Vellevia.Forms.LansaVioUI.DIYListView.DataSource> list = null;
+			List<Vellevia.Forms.LansaVioUI.DIYListView.DataSource> templateItems = null;
 			diyListView.DataSources = null;
 			diyListView.IsDiy = false;
 			// The match is on the extension containing ".sef", so longer extensions that include
 			// it also pass.
-			List<string> list2 = (from f in Directory.GetFiles(Application.StartupPath + "\\templates\\Personal")
+			List<string> templateFiles = (from f in Directory.GetFiles(Application.StartupPath + "\\templates\\Personal")
 				where Path.GetExtension(f).Contains(".sef")
 				select Path.GetFileName(f)).ToList();
-			if (list2 == null || list2.Count == 0)
+			if (templateFiles == null || templateFiles.Count == 0)
 			{
-				list = new List<Vellevia.Forms.LansaVioUI.DIYListView.DataSource>();
-				list.Add(new Vellevia.Forms.LansaVioUI.DIYListView.DataSource
+				templateItems = new List<Vellevia.Forms.LansaVioUI.DIYListView.DataSource>();
+				templateItems.Add(new Vellevia.Forms.LansaVioUI.DIYListView.DataSource
 				{
 					name = "新建自定义",
 					Id = "new",
 					image = ""
 				});
-				diyListView.DataSources = list;
+				diyListView.DataSources = templateItems;
 			}
-			list = new List<Vellevia.Forms.LansaVioUI.DIYListView.DataSource>();
+			templateItems = new List<Vellevia.Forms.LansaVioUI.DIYListView.DataSource>();
 			// The "new" tile is always first, so the user can import even from an empty folder.
-			list.Add(new Vellevia.Forms.LansaVioUI.DIYListView.DataSource
+			templateItems.Add(new Vellevia.Forms.LansaVioUI.DIYListView.DataSource
 			{
 				name = "新建自定义",
 				Id = "new",
 				image = "ktDIYIcon.png"
 			});
-			foreach (string item in list2)
+			foreach (string item in templateFiles)
 			{
 				// The DIY search is a case-sensitive substring match on the full file name,
 				// extension included.
@@ -582,20 +582,20 @@ namespace VelnoTix.LansaVio
 				{
 					// The display name drops the extension. "a.b.sef" shows as "a.b" with
 					// preview "a.b.png".
-					string text = Path.GetFileNameWithoutExtension(item);
-					list.Add(new Vellevia.Forms.LansaVioUI.DIYListView.DataSource
+					string displayName = Path.GetFileNameWithoutExtension(item);
+					templateItems.Add(new Vellevia.Forms.LansaVioUI.DIYListView.DataSource
 					{
-						name = text,
+						name = displayName,
 						Id = item,
-						image = Application.StartupPath + "\\templates\\Personal\\" + text + ".png"
+						image = Application.StartupPath + "\\templates\\Personal\\" + displayName + ".png"
 					});
 				}
 			}
-			if (list.Count == 0)
+			if (templateItems.Count == 0)
 			{
 				FrmTips.ShowTips(this, MultiLanguage.GetContorlText("未查询到相关数据，请重新查询"), 2000, isShowCloseBut: false, ContentAlignment.TopCenter, null, TipsSizeMode.ByContent, new Size(300, 50));
 			}
-			diyListView.DataSources = list;
+			diyListView.DataSources = templateItems;
 		}
 
 		private void diyListView_btnDeleteClickItemEvent(object sender, EventArgs e)
