@@ -75,7 +75,7 @@ namespace VelnoTix
                     using (Graphics g = Graphics.FromImage(map))
                     {
                         g.Clear(Color.White);
-                        var g1 = g.Save();
+                        var savedState = g.Save();
 
                         try
                         {
@@ -138,7 +138,7 @@ namespace VelnoTix
                         {
                             // The finally block restores the transform even when an item fails.
                             // Drawing errors are swallowed, so a partial thumbnail is still saved.
-                            g.Restore(g1);
+                            g.Restore(savedState);
                         }
                     }
                     map.Save(strFloder + "\\" + MultiLanguage.GetContorlText("最近文件") + ".png");
@@ -297,12 +297,12 @@ namespace VelnoTix
                 var data = JsonConvert.SerializeObject(ProjectVO);
                 try
                 {
-                    PersonalTemplate template1 = new PersonalTemplate();
-                    template1.Content = data;
-                    template1.TerminalType = 3;//根据画布类型传值：1-CE；2-精灵；3-桌面软件
-                    template1.Name = template;
-                    template1.BackgroundImageUrl = "";
-                    template1.ClassName = "";
+                    PersonalTemplate personalTemplate = new PersonalTemplate();
+                    personalTemplate.Content = data;
+                    personalTemplate.TerminalType = 3;//根据画布类型传值：1-CE；2-精灵；3-桌面软件
+                    personalTemplate.Name = template;
+                    personalTemplate.BackgroundImageUrl = "";
+                    personalTemplate.ClassName = "";
                     int iDeviceType = -1;
                     // The printer name is the part after the full-width colon in the status label.
                     // It is matched case-insensitively as a substring of a DeviceType name.
@@ -347,7 +347,7 @@ namespace VelnoTix
                                 break;
                         }
                     }
-                    template1.DeviceType = iDeviceType;
+                    personalTemplate.DeviceType = iDeviceType;
                     var pageModel = JsonConvert.DeserializeObject<GeneralModel>(ProjectVO.PageModel.ModelJson);
                     int iPaperType = 0;
                     // Paper type is 1 for the listed page name or image keys, and 3 for every
@@ -364,20 +364,20 @@ namespace VelnoTix
 
                     // Tape width maps to Height and tape length to Width, truncated to whole
                     // units.
-                    template1.Height = (int)pageModel.TapeWidth;
-                    template1.Width = (int)pageModel.TapeLength;
-                    template1.ID = pageModel.ID;
+                    personalTemplate.Height = (int)pageModel.TapeWidth;
+                    personalTemplate.Width = (int)pageModel.TapeLength;
+                    personalTemplate.ID = pageModel.ID;
                  
-                    template1.IsTemplate = false;
+                    personalTemplate.IsTemplate = false;
                     // Material codes: Nylon 3, PI 2, PET 4, and 1 for any other paper.
-                    template1.MaterialType = pageModel.PaperType == PaperType.IT64_Nylon ? 3 :
+                    personalTemplate.MaterialType = pageModel.PaperType == PaperType.IT64_Nylon ? 3 :
                         pageModel.PaperType == PaperType.IT63_PI ? 2 :
                         pageModel.PaperType == PaperType.IT61_PET ? 4 : 1;
-                    template1.PaperType = iPaperType;
-                    template1.ThumbnailUrl = "";
-                    template1.UserId = ShareMemery.ID;
+                    personalTemplate.PaperType = iPaperType;
+                    personalTemplate.ThumbnailUrl = "";
+                    personalTemplate.UserId = ShareMemery.ID;
 
-                    var postDataStr = WebApiUtils.HttpPost("https://api.labelcloud.example:8788/api/upload/SavePersonalTemplate", JsonConvert.SerializeObject(template1));
+                    var postDataStr = WebApiUtils.HttpPost("https://api.labelcloud.example:8788/api/upload/SavePersonalTemplate", JsonConvert.SerializeObject(personalTemplate));
                     var result = JsonConvert.DeserializeObject<Result>(postDataStr);
                     // Only ResultCode 0 counts as saved and clears ModifyFlag. Any other code
                     // shows the server's ErrorMsg.

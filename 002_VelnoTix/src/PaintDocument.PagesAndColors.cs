@@ -229,7 +229,7 @@ namespace VelnoTix
 
         /// <summary>
         /// Pairs items by index, so it only runs when both pages have the same non-zero item count.
-        /// Pairs whose class names differ are skipped. item is on the target page and item1 is on
+        /// Pairs whose class names differ are skipped. item is on the target page and sourceItem is on
         /// the source page. Text items keep the target's text but take everything else from the
         /// source. Images keep the target's picture but take the source's bounds. A locked target
         /// item is left unchanged. An exception ends the loop, and items before it keep their
@@ -249,8 +249,8 @@ namespace VelnoTix
                 for (int i = 0; i < items.Count; i++)
                 {
                     var item = itemVOs[i];
-                    var item1 = items[i];
-                    if (item1.ClassName.Equals(item.ClassName))
+                    var sourceItem = items[i];
+                    if (sourceItem.ClassName.Equals(item.ClassName))
                     {
                         // The type is looked up only in DrawObject's assembly by the full name
                         // written by GetType().FullName. Names that do not resolve are skipped.
@@ -264,7 +264,7 @@ namespace VelnoTix
                                 if (!locked)
                                 {
                                     string text = (JsonConvert.DeserializeObject(item.Json, type) as DrawText).Text;
-                                    var obj = JsonConvert.DeserializeObject(item1.Json, type) as DrawText;
+                                    var obj = JsonConvert.DeserializeObject(sourceItem.Json, type) as DrawText;
                                     if (obj.IsCenterX)
                                     {
                                         // Centered text is measured against the target page's
@@ -279,7 +279,7 @@ namespace VelnoTix
                             else if (type == typeof(DrawArrangeText))
                             {
                                 string text = (JsonConvert.DeserializeObject(item.Json, type) as DrawArrangeText).Text;
-                                var obj = JsonConvert.DeserializeObject(item1.Json, type) as DrawArrangeText;
+                                var obj = JsonConvert.DeserializeObject(sourceItem.Json, type) as DrawArrangeText;
                                 obj.Text = text;
                                 item.Json = JsonConvert.SerializeObject(obj, jsonSerializerSettings);
                             }
@@ -289,7 +289,7 @@ namespace VelnoTix
                                 if (!locked)
                                 {
                                     string text = (JsonConvert.DeserializeObject(item.Json, type) as DrawDatetime).Text;
-                                    var obj = JsonConvert.DeserializeObject(item1.Json, type) as DrawDatetime;
+                                    var obj = JsonConvert.DeserializeObject(sourceItem.Json, type) as DrawDatetime;
                                     if (obj.IsCenterX)
                                     {
                                         obj.PaperAvailableBounds = new Rectangle(0, 0, (int)(page.PageLength * DrawArea.DPI), (int)(page.PageWidth * DrawArea.DPI));
@@ -303,7 +303,7 @@ namespace VelnoTix
                                 bool locked = (JsonConvert.DeserializeObject(item.Json, type) as DrawImage).Locked;
                                 if (!locked)
                                 {
-                                    RectangleF bounds = (JsonConvert.DeserializeObject(item1.Json, type) as DrawImage).Bounds;
+                                    RectangleF bounds = (JsonConvert.DeserializeObject(sourceItem.Json, type) as DrawImage).Bounds;
                                     var obj = JsonConvert.DeserializeObject(item.Json, type) as DrawImage;
                                     obj.Bounds = bounds;
                                     item.Json = JsonConvert.SerializeObject(obj, jsonSerializerSettings);
@@ -333,8 +333,8 @@ namespace VelnoTix
                 for (int i = 0; i < items.Count; i++)
                 {
                     var item = itemVOs[i];
-                    var item1 = items[i];
-                    if (item1.ClassName.Equals(item.ClassName))
+                    var sourceItem = items[i];
+                    if (sourceItem.ClassName.Equals(item.ClassName))
                     {
                         Type type = typeof(DrawObject).Assembly.GetType(item.ClassName, false, false);
 
@@ -346,14 +346,14 @@ namespace VelnoTix
                                 if (!locked)
                                 {
                                     string text = (JsonConvert.DeserializeObject(item.Json, type) as DrawText).Text;
-                                    var obj = JsonConvert.DeserializeObject(item1.Json, type) as DrawText;
+                                    var obj = JsonConvert.DeserializeObject(sourceItem.Json, type) as DrawText;
                                     item.Json = JsonConvert.SerializeObject(obj, jsonSerializerSettings);
                                 }
                             }
                             else if (type == typeof(DrawArrangeText))
                             {
                                 string text = (JsonConvert.DeserializeObject(item.Json, type) as DrawArrangeText).Text;
-                                var obj = JsonConvert.DeserializeObject(item1.Json, type) as DrawArrangeText;
+                                var obj = JsonConvert.DeserializeObject(sourceItem.Json, type) as DrawArrangeText;
                                 item.Json = JsonConvert.SerializeObject(obj, jsonSerializerSettings);
                             }
                             else if (type == typeof(DrawDatetime))
@@ -362,7 +362,7 @@ namespace VelnoTix
                                 if (!locked)
                                 {
                                     string text = (JsonConvert.DeserializeObject(item.Json, type) as DrawDatetime).Text;
-                                    var obj = JsonConvert.DeserializeObject(item1.Json, type) as DrawDatetime;
+                                    var obj = JsonConvert.DeserializeObject(sourceItem.Json, type) as DrawDatetime;
                                     item.Json = JsonConvert.SerializeObject(obj, jsonSerializerSettings);
                                 }
                             }
@@ -371,7 +371,7 @@ namespace VelnoTix
                                 bool locked = (JsonConvert.DeserializeObject(item.Json, type) as DrawImage).Locked;
                                 if (!locked)
                                 {
-                                    RectangleF bounds = (JsonConvert.DeserializeObject(item1.Json, type) as DrawImage).Bounds;
+                                    RectangleF bounds = (JsonConvert.DeserializeObject(sourceItem.Json, type) as DrawImage).Bounds;
                                     var obj = JsonConvert.DeserializeObject(item.Json, type) as DrawImage;
                                     obj.Bounds = bounds;
                                     item.Json = JsonConvert.SerializeObject(obj, jsonSerializerSettings);

@@ -225,7 +225,7 @@ namespace VelnoTix.LansaVio
                     var pictureHeight = (int)(createBitmap.Height * newWidth * 1.0 / createBitmap.Width);
                     var bitmap = new Bitmap(createBitmap, pictureWidth, pictureHeight);
                     var openHeight = (bounds.Height - bitmap.Height) / 2f;
-                    var hhh = new Rectangle(bounds.X + bounds.Left + 30, (int)(bounds.Y + openHeight), bitmap.Width - 3, bitmap.Height - 3);
+                    var imageRect = new Rectangle(bounds.X + bounds.Left + 30, (int)(bounds.Y + openHeight), bitmap.Width - 3, bitmap.Height - 3);
                     return createBitmap;
                 }
                 else
@@ -234,7 +234,7 @@ namespace VelnoTix.LansaVio
                     var pictureHeight = bounds.Height;
                     var bitmap = new Bitmap(createBitmap, pictureWidth, pictureHeight);
                     var marginLeft = (newWidth - bitmap.Width) / 2f;
-                    var hhh = new Rectangle((int)(bounds.X + marginLeft + 30), bounds.Y, bitmap.Width - 3, bitmap.Height - 3);
+                    var imageRect = new Rectangle((int)(bounds.X + marginLeft + 30), bounds.Y, bitmap.Width - 3, bitmap.Height - 3);
                     return createBitmap;
                 }
             }

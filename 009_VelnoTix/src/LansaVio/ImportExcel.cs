@@ -207,8 +207,8 @@ namespace VelnoTix.LansaVio
                 if (dataTable == null) return;
                 if (dataTable.Rows.Count < 1) return;
                 mainDataTable = AddSeriNumToDataTable(dataTable);
-                DataTable dataTable2 = LayPage();
-                this.dataGridViewList.DataSource = dataTable2;
+                DataTable pageTable = LayPage();
+                this.dataGridViewList.DataSource = pageTable;
                 UpdateCellType();
                 for (int i = 0; i < dataGridViewList.Columns.Count; i++)
                 {
@@ -484,11 +484,11 @@ namespace VelnoTix.LansaVio
                         }
                         else
                         {
-                            string colName2 = ResultDt.Columns[i].ColumnName;
-                            ResultDt.Columns[i].ColumnName = colName2;
-                            dataColumn.DataPropertyName = colName2;
-                            dataColumn.Name = colName2;
-                            dataColumn.HeaderText = colName2;
+                            string colName = ResultDt.Columns[i].ColumnName;
+                            ResultDt.Columns[i].ColumnName = colName;
+                            dataColumn.DataPropertyName = colName;
+                            dataColumn.Name = colName;
+                            dataColumn.HeaderText = colName;
                         }
                         dataColumn.Resizable = DataGridViewTriState.True;
                         dataGridViewList.Columns.Add(dataColumn);
@@ -760,13 +760,13 @@ namespace VelnoTix.LansaVio
             if (end > mainDataTable.Rows.Count) end = mainDataTable.Rows.Count;
             for (int i = start; i <= end - 1; i++)
             {
-                DataRow dr1 = data.NewRow();
-                DataRow dr2 = mainDataTable.Rows[i];
+                DataRow pageRow = data.NewRow();
+                DataRow sourceRow = mainDataTable.Rows[i];
                 foreach (DataColumn col in mainDataTable.Columns)
                 {
-                    dr1[col.ColumnName] = dr2[col.ColumnName];
+                    pageRow[col.ColumnName] = sourceRow[col.ColumnName];
                 }
-                data.Rows.Add(dr1);
+                data.Rows.Add(pageRow);
             }
             return data;
         }

@@ -49,12 +49,12 @@ namespace VelnoTix.LansaVio
             Graphics graphics = e.Graphics;
             graphics.Clear(Color.White);
             // The text must contain "（"; otherwise LastIndexOf returns -1 and Substring throws.
-            string s1 = labTitle2.Text.Substring(0, labTitle2.Text.LastIndexOf("（"));
-            string s2 = labTitle2.Text.Substring(labTitle2.Text.LastIndexOf("（"), labTitle2.Text.Length - s1.Length);
-            graphics.DrawString(s1, font, new SolidBrush(Color.Black), new PointF(0.0f, 0.0f));
-            SizeF sizeF = graphics.MeasureString(s1, font);
+            string blackText = labTitle2.Text.Substring(0, labTitle2.Text.LastIndexOf("（"));
+            string blueText = labTitle2.Text.Substring(labTitle2.Text.LastIndexOf("（"), labTitle2.Text.Length - blackText.Length);
+            graphics.DrawString(blackText, font, new SolidBrush(Color.Black), new PointF(0.0f, 0.0f));
+            SizeF sizeF = graphics.MeasureString(blackText, font);
             // Starts where the measured black part ends.
-            graphics.DrawString(s2, font, new SolidBrush(Color.FromArgb(8, 102, 222)), new PointF(sizeF.Width, 0.0f));
+            graphics.DrawString(blueText, font, new SolidBrush(Color.FromArgb(8, 102, 222)), new PointF(sizeF.Width, 0.0f));
         }
 
         private void labClose_Click(object sender, EventArgs e)

@@ -163,14 +163,14 @@ namespace VelnoTix.LansaVio
                     }
                 }
                 labZoomProportion.Text = netxZoom;
-                float wm1;
+                float scale;
                 if (netxZoom.IndexOf("%") > -1)
                 {
                     // Percent entries become a factor. For example, "125%" gives 125 / 100f =
                     // 1.25.
-                    wm1 = ValidationUtil.IntParse(netxZoom.Replace("%", "")) / 100f;
+                    scale = ValidationUtil.IntParse(netxZoom.Replace("%", "")) / 100f;
 
-                    DrawAreaScale(wm1);
+                    DrawAreaScale(scale);
                 }
                 else
                 {
@@ -178,8 +178,8 @@ namespace VelnoTix.LansaVio
                     // MillimetersToPixelsWidth returns for it. For example, 50 and 189 give about
                     // 0.265.
                     var drawArea = QuavitixMainFrom.Instance.CurrentActivatedPaintDocument.PaintBoard.DrawArea;
-                    wm1 = drawArea.PageBackground.Model.TapeLength / UICommonUtil.MillimetersToPixelsWidth(drawArea.PageBackground.Model.TapeLength);
-                    DrawAreaScale(wm1);
+                    scale = drawArea.PageBackground.Model.TapeLength / UICommonUtil.MillimetersToPixelsWidth(drawArea.PageBackground.Model.TapeLength);
+                    DrawAreaScale(scale);
                 }
             }
             // Scroll state and position are refreshed after DrawAreaScale, because the scale
@@ -209,18 +209,18 @@ namespace VelnoTix.LansaVio
                     }
                 }
                 labZoomProportion.Text = netxZoom;
-                float wm1;
+                float scale;
                 if (netxZoom.IndexOf("%") > -1)
                 {
-                    wm1 = ValidationUtil.IntParse(netxZoom.Replace("%", "")) / 100f;
+                    scale = ValidationUtil.IntParse(netxZoom.Replace("%", "")) / 100f;
 
-                    DrawAreaScale(wm1);
+                    DrawAreaScale(scale);
                 }
                 else
                 {
                     var drawArea = QuavitixMainFrom.Instance.CurrentActivatedPaintDocument.PaintBoard.DrawArea;
-                    wm1 = drawArea.PageBackground.Model.TapeLength / UICommonUtil.MillimetersToPixelsWidth(drawArea.PageBackground.Model.TapeLength);
-                    DrawAreaScale(wm1);
+                    scale = drawArea.PageBackground.Model.TapeLength / UICommonUtil.MillimetersToPixelsWidth(drawArea.PageBackground.Model.TapeLength);
+                    DrawAreaScale(scale);
                 }
             }
             QuavitixMainFrom.Instance.CurrentActivatedPaintDocument?.UpdateScrollState();

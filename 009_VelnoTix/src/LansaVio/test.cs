@@ -14,11 +14,11 @@ namespace VelnoTix.LansaVio
             GC.Collect();
             // Each category's position in listRegex becomes the prefix of its preview image keys,
             // so reordering or inserting entries changes which images the menu shows.
-            var rule = 0;
+            var imagePrefix = 0;
             // Each character is a glyph code in the category fonts. Symbols come out in this
             // string's order, and a character missing here is never offered, whatever the pattern
             // allows.
-            string str = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz!#$%&()*";
+            string glyphChars = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz!#$%&()*";
             string url = Application.StartupPath + @"\Resources\font\katalabelfonts";
             var listRegex = new List<KeyValuePair<string, string>>() {
             new KeyValuePair<string, string> (@"\storage\LansaVio.ttf", "[0-9A-Za-z!#$%&()]"),
@@ -61,42 +61,42 @@ namespace VelnoTix.LansaVio
             List<SymbolItemEntity> data = new List<SymbolItemEntity>();
             foreach (var item in listRegex)
             {
-                Regex re = new Regex(item.Value);
-                MatchCollection mc = re.Matches(str);
-                var list1 = new List<object>();
-                var list2 = new List<object>();
+                Regex categoryPattern = new Regex(item.Value);
+                MatchCollection matches = categoryPattern.Matches(glyphChars);
+                var fontPaths = new List<object>();
+                var glyphs = new List<object>();
                 var imagelist = new List<string>();
 
                 // Numbering starts at 1 to match the image names. For example, arrow is the ninth
-                // entry, so rule is 8, and "[0-7]" yields "8-1.png" to "8-8.png".
+                // entry, so imagePrefix is 8, and "[0-7]" yields "8-1.png" to "8-8.png".
                 int i = 1;
-                foreach (Match ma in mc)
+                foreach (Match match in matches)
                 {
                     // The font path is repeated once per symbol, so the path, glyph and image
                     // lists stay index-aligned.
-                    list1.Add(url + item.Key);
-                    list2.Add(ma.ToString());
-                    imagelist.Add(rule.ToString() + "-" + i.ToString() + ".png");
+                    fontPaths.Add(url + item.Key);
+                    glyphs.Add(match.ToString());
+                    imagelist.Add(imagePrefix.ToString() + "-" + i.ToString() + ".png");
                     i++;
                 }
                 // The prefix advances even when a pattern matches nothing, so later categories
                 // keep their numbers.
-                rule++;
+                imagePrefix++;
                 // If no name matches the path, FirstOrDefault returns a default pair and Text is
                 // null.
                 var entity = new SymbolItemEntity
                 {
                     Key = item.Key,
                     Text = listNames.Where(x => x.Value.Equals(item.Key)).FirstOrDefault().Key,
-                    DataSource = list2.Count()
+                    DataSource = glyphs.Count()
                 };
                 // Every category holds exactly one child, which carries all its symbols.
                 entity.Childrens = new List<SymbolItemEntity>();
                 entity.Childrens.Add(new SymbolItemEntity
                 {
                     imageKey = imagelist,
-                    tag = list1,
-                    m_text = list2,
+                    tag = fontPaths,
+                    m_text = glyphs,
                     imageList = imageList1
                 });
                 data.Add(entity);

@@ -110,23 +110,23 @@ namespace VelnoTix.LansaVio.UserControls
         #region 按钮状态改变打开和收起左侧工具栏
         private void btnRetract_BtnClick(object sender, EventArgs e)
         {
-            var fat = FindForm();
-            for (int i =0;i<fat.Controls.Count;i++)
+            var parentForm = FindForm();
+            for (int i =0;i<parentForm.Controls.Count;i++)
             {
-                if ("panelRightAttribute".Equals(fat.Controls[i].Name))
+                if ("panelRightAttribute".Equals(parentForm.Controls[i].Name))
                 {
                     // Only direct children of the form are searched. A width above 50 counts as
                     // expanded: collapsing moves the container 270 to the right and narrows it to
                     // 40, and expanding reverses the move and restores a width of 299.
-                    if (fat.Controls[i].Size.Width > 50)
+                    if (parentForm.Controls[i].Size.Width > 50)
                     {
-                        fat.Controls[i].Location = new Point(fat.Controls[i].Location.X + 270, fat.Controls[i].Location.Y);
-                        fat.Controls[i].Size = new Size(40, fat.Controls[i].Height);
+                        parentForm.Controls[i].Location = new Point(parentForm.Controls[i].Location.X + 270, parentForm.Controls[i].Location.Y);
+                        parentForm.Controls[i].Size = new Size(40, parentForm.Controls[i].Height);
                     }
                     else
                     {
-                        fat.Controls[i].Location = new Point(fat.Controls[i].Location.X - 270, fat.Controls[i].Location.Y);
-                        fat.Controls[i].Size = new Size(299, fat.Controls[i].Height);
+                        parentForm.Controls[i].Location = new Point(parentForm.Controls[i].Location.X - 270, parentForm.Controls[i].Location.Y);
+                        parentForm.Controls[i].Size = new Size(299, parentForm.Controls[i].Height);
                     }
                 }
             }

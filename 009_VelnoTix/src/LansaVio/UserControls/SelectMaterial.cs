@@ -395,7 +395,7 @@ namespace VelnoTix.LansaVio.UserControls
                     {
                         // 1 stands for "no match", since (i + 1) * 2 is always even and at least
                         // 2.
-                        int t = 1;
+                        int selectIndex = 1;
                         for (int i = 0; i < menu.DataSource.Count; i++)
                         {
                             if (menu.DataSource[i].Text.Equals(kindName))
@@ -405,12 +405,12 @@ namespace VelnoTix.LansaVio.UserControls
                                 // value the designer and SetDeviceConsumables use; position 3
                                 // gives 8. The loop does not stop at a match, so the last entry
                                 // whose text equals kindName wins.
-                                t = (i + 1) * 2;
+                                selectIndex = (i + 1) * 2;
                             }
                         }
-                        if (!t.Equals(1))
+                        if (!selectIndex.Equals(1))
                         {
-                            menu.SelectIndex = t;
+                            menu.SelectIndex = selectIndex;
                             // The list is assigned back to itself so the menu redraws with the new
                             // SelectIndex; the entries do not change.
                             menu.DataSource = menu.DataSource;
@@ -967,8 +967,8 @@ namespace VelnoTix.LansaVio.UserControls
             // InitPrinterList before InitAutoLabel. A missing kind, model or name does nothing.
             if (!string.IsNullOrEmpty(kind) && !string.IsNullOrEmpty(model))
             {
-                PageModelData kind1 = allPageModelData.Where(x => x.Name.Equals(model)).FirstOrDefault();
-                if (kind1 == null)
+                PageModelData matchedModel = allPageModelData.Where(x => x.Name.Equals(model)).FirstOrDefault();
+                if (matchedModel == null)
                 {
                     return;
                 }
@@ -977,13 +977,13 @@ namespace VelnoTix.LansaVio.UserControls
                 if ("DIY".Equals(kind))
                 {
                     InitDIY();
-                    listViewDIYMaterial.SelectedSource = new List<string> { kind1.Name };
+                    listViewDIYMaterial.SelectedSource = new List<string> { matchedModel.Name };
                 }
                 else
                 {
                     listViewDIYMaterial.Visible = false;
                     listViewMaterial.Visible = true;
-                    listViewMaterial.SelectedSource = new List<string> { kind1.ID };
+                    listViewMaterial.SelectedSource = new List<string> { matchedModel.ID };
                 }
 
                 // With a non-empty PCUserAction.UUID that does not contain "00000000" and a device
@@ -1123,19 +1123,19 @@ namespace VelnoTix.LansaVio.UserControls
         /// </summary>
         private void menu_SelectedItem(object sender, EventArgs e)
         {
-            MenuParentItem ben = sender as MenuParentItem;
+            MenuParentItem kindItem = sender as MenuParentItem;
             if (mainFrom)
             {
-                if (all.Equals(ben.LabelText))
+                if (all.Equals(kindItem.LabelText))
                 {
                     InitPrinterList("", textSearch.InputText, comboxSpecifications.SelectedText == all ? "" : comboxSpecifications.SelectedText);
                 }
                 else
                 {
-                    InitPrinterList(ben.LabelText, textSearch.InputText, comboxSpecifications.SelectedText == all ? "" : comboxSpecifications.SelectedText);
+                    InitPrinterList(kindItem.LabelText, textSearch.InputText, comboxSpecifications.SelectedText == all ? "" : comboxSpecifications.SelectedText);
                 }
             }
-            kindName = ben.LabelText;
+            kindName = kindItem.LabelText;
         }
 
         /// <summary>
