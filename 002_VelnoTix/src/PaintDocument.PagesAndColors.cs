@@ -478,12 +478,10 @@ namespace VelnoTix
             // 5 on each side at DPI 8 gives (2000-10)*8 = 15920.
             if (this.DrawArea.PageAutoSize)
             {
-                float num = (2000.0f - DrawArea.PageBackground.Padding.Left - DrawArea.PageBackground.Padding.Right) * DrawArea.DPI;
-                paperAvailableBounds.Width = num;
+                paperAvailableBounds.Width = (2000.0f - DrawArea.PageBackground.Padding.Left - DrawArea.PageBackground.Padding.Right) * DrawArea.DPI;
                 if (DrawArea.PageBackground.Orientation == Vellevia.LibCore.DrawObjects.Orientation.Vertical)
                 {
-                    float num2 = (2000.0f - DrawArea.PageBackground.Padding.Top - DrawArea.PageBackground.Padding.Bottom) * DrawArea.DPI;
-                    paperAvailableBounds.Height = num2;
+                    paperAvailableBounds.Height = (2000.0f - DrawArea.PageBackground.Padding.Top - DrawArea.PageBackground.Padding.Bottom) * DrawArea.DPI;
                 }
             }
             // Allows one unit of tolerance on every side before a box counts as out of the area.

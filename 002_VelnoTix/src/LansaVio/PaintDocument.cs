@@ -849,8 +849,7 @@ namespace VelnoTix.LansaVio
         public PageVO CreateNewSubPage()
         {
             ModifyFlag = true;
-            PageVO pageVO = this.ProjectVO.AddNewPageVO(pages.Count);
-            return pageVO;
+            return this.ProjectVO.AddNewPageVO(pages.Count);
         }
 
         public PageVO CopyNewSubPage(int pageIndex)

@@ -207,8 +207,7 @@ namespace VelnoTix.LansaVio
                 if (dataTable == null) return;
                 if (dataTable.Rows.Count < 1) return;
                 mainDataTable = AddSeriNumToDataTable(dataTable);
-                DataTable pageTable = LayPage();
-                this.dataGridViewList.DataSource = pageTable;
+                this.dataGridViewList.DataSource = LayPage();
                 UpdateCellType();
                 for (int i = 0; i < dataGridViewList.Columns.Count; i++)
                 {

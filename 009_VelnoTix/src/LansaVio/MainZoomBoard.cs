@@ -150,7 +150,7 @@ namespace VelnoTix.LansaVio
         {
             if (QuavitixMainFrom.Instance.CurrentActivatedPaintDocument != null)
             {
-                var currentZoom = labZoomProportion.Text.ToString();
+                var currentZoom = labZoomProportion.Text;
                 string netxZoom="";
                 for(int i = 0; i < zoomList.Count; i++)
                 {
@@ -196,7 +196,7 @@ namespace VelnoTix.LansaVio
         {
             if (QuavitixMainFrom.Instance.CurrentActivatedPaintDocument != null)
             {
-                var currentZoom = labZoomProportion.Text.ToString();
+                var currentZoom = labZoomProportion.Text;
                 string netxZoom = "";
                 for (int i = 0; i < zoomList.Count; i++)
                 {

@@ -502,7 +502,7 @@ namespace VelnoTix.LansaVio
 					if (QuavitixMainFrom.Instance.CurrentActivatedPaintDocument.OpenProject(fileName, null))
 					{
 						ProjectVO projectVO = JsonConvert.DeserializeObject<ProjectVO>(File.ReadAllText(fileName));
-						PrintPreviewForm printPreviewForm = new PrintPreviewForm(projectVO as ProjectVO);
+						PrintPreviewForm printPreviewForm = new PrintPreviewForm(projectVO);
 						bool error;
 						List<Image> source = printPreviewForm.BuildPrintImageTemplateList(out error);
 						if (source != null && source.Count > 0)
