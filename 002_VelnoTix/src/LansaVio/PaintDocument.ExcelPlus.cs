@@ -185,16 +185,16 @@ namespace VelnoTix.LansaVio
 
                     this.CurrentPageVO.IsMultiStage = true;
                     this.CurrentPageVO.IncludeTitle = includeTitle;
-                    // count ends up as the number of pages still not multi-stage after the current
+                    // singleStagePageCount ends up as the number of pages still not multi-stage after the current
                     // page has been marked.
-                    count = 0;
+                    singleStagePageCount = 0;
                     for (int i = 0; i < this.pages.Count; i++)
                     {
                         if (this.pages[i].PageOrderIndex == this.CurrentPageVO.PageOrderIndex)
                             this.pages[i].IsMultiStage = true;
                         if (!this.pages[i].IsMultiStage)
                         {
-                            count++;
+                            singleStagePageCount++;
                         }
                     }
                 }
@@ -379,14 +379,14 @@ namespace VelnoTix.LansaVio
                 {
                     this.DrawArea.AutoAdjustPage();
                 }
-                count = 0;
+                singleStagePageCount = 0;
                 // Unlike the text path, this counts only the leading pages that are not
                 // multi-stage, and stops at the first one that is.
                 for (int i = 0; i < this._projectVO.Pages.Count; i++)
                 {
                     if (!this._projectVO.Pages[i].IsMultiStage)
                     {
-                        count++;
+                        singleStagePageCount++;
                     }
                     else
                     {

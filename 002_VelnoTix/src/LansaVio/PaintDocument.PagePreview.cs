@@ -774,14 +774,14 @@ namespace VelnoTix.LansaVio
                 {
                     this.DrawArea.AutoAdjustPage();
                 }
-                // count is the number of sections before the first data-driven one. For example,
+                // singleStagePageCount is the number of sections before the first data-driven one. For example,
                 // sections [plain, plain, data, plain] give 2.
-                this.count = 0;
+                this.singleStagePageCount = 0;
                 for (int i = 0; i < this._projectVO.Pages.Count; i++)
                 {
                     if (!this._projectVO.Pages[i].IsMultiStage)
                     {
-                        this.count = this.count + 1;
+                        this.singleStagePageCount = this.singleStagePageCount + 1;
                     }
                     else
                     {

@@ -126,7 +126,7 @@ namespace VelnoTix.LansaVio
             PageVO bypageVO = JsonConvert.DeserializeObject<PageVO>(byPageVO);
             if (CurrentPageVO.PageOrderIndex < bypageVO.PageOrderIndex)
             {
-                count--;
+                singleStagePageCount--;
             }
 
             ProjectVO.RemovePageVO(CurrentPageVO);

@@ -126,7 +126,7 @@ namespace VelnoTix.LansaVio
 
         public List<PageVO> pageItem { get; set; } = new List<PageVO>();
 
-        private int count = 0;
+        private int singleStagePageCount = 0;
 
         public bool ModifyFlag { get; set; } = false;
 
@@ -143,7 +143,7 @@ namespace VelnoTix.LansaVio
         private JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings() { TypeNameHandling = TypeNameHandling.All };
         public int pageIndex = 0;
         private int pageSize = 10;
-        private int pageTolcount = 0;
+        private int pageTotalCount = 0;
         private List<DrawObject> _currentPageGraphics = new List<DrawObject>();
         private System.ComponentModel.IContainer components = null;
 
@@ -213,7 +213,7 @@ namespace VelnoTix.LansaVio
 
             if (this.CurrentPageVO.PageOrderIndex < page.PageOrderIndex)
             {
-                this.count--;
+                this.singleStagePageCount--;
             }
 
             if (this.ProjectVO.Pages.Count == 1)

@@ -147,9 +147,9 @@ namespace VelnoTix.LansaVio
         private void btnRight_Click(object sender, EventArgs e)
         {
             RefreshPageIcons();
-            // True on the last page, with pageIndex zero-based; e.g. pageTolcount 5 gives the last
+            // True on the last page, with pageIndex zero-based; e.g. pageTotalCount 5 gives the last
             // index 4.
-            if (pageIndex + 1 == pageTolcount)
+            if (pageIndex + 1 == pageTotalCount)
             {
                 return;
             }
@@ -213,7 +213,7 @@ namespace VelnoTix.LansaVio
         }
         private void btnRight_MouseMove(object sender, MouseEventArgs e)
         {
-            if (pageIndex + 1 == pageTolcount)
+            if (pageIndex + 1 == pageTotalCount)
             {
                 return;
             }
@@ -224,7 +224,7 @@ namespace VelnoTix.LansaVio
         /// </summary>
         void RefreshPageIcons()
         {
-            if (pageIndex + 1 == pageTolcount)
+            if (pageIndex + 1 == pageTotalCount)
             {
                 btnRight.Image = Resources.ktBtnExlRightNo;
             }
