@@ -103,7 +103,7 @@ namespace VelnoTix.LansaVio
                     this.panel1.Visible = true;
                 }
 
-                pageTotalCount = (int)Math.Ceiling((decimal)ShareMemery.PrintExcel.ExcelData.Rows.Count / 10);//工作页总数
+                pageTotalCount = (int)Math.Ceiling((decimal)ShareMemery.PrintExcel.ExcelData.Rows.Count / pageSize);//工作页总数
                 for (int j = pageSize * pageIndex; j < ShareMemery.PrintExcel.ExcelData.Rows.Count; j++)
                 {
                     if (j == pageSize* (pageIndex + 1))
@@ -624,7 +624,7 @@ namespace VelnoTix.LansaVio
                     List<object> content = new List<object>();
                     List<object> listSelect = new List<object>();
                     pvExcelView.SelectedSource = new List<string>();
-                    pageTotalCount = (int)Math.Ceiling((decimal)dsn.SNCount / 10);//工作页总数
+                    pageTotalCount = (int)Math.Ceiling((decimal)dsn.SNCount / pageSize);//工作页总数
                     if (pageSize * pageIndex >= dsn.SNCount)
                     {
                         pageIndex = 0;
