@@ -39,9 +39,9 @@ namespace VelnoTix.LansaVio {
             this.InitializeComponent();
             FontSizUtil fontSizUtil = new FontSizUtil();
             fontSizUtil.FontSizeFormStyle(this);
-            InitLangager();
+            HighlightCurrentLanguage();
         }
-        private void InitLangager() {
+        private void HighlightCurrentLanguage() {
             SetBackGroundColor();
             // The DefaultLanguage key must exist, because calling Clone on a missing (null)
             // setting throws. Unknown values leave no row highlighted and the marker stays at the

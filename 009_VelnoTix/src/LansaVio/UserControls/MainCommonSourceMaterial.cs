@@ -60,7 +60,7 @@ namespace VelnoTix.LansaVio.UserControls
         };
 
         /// <summary>
-        /// Keys must equal the font values in symbolFont and the entries in SelcetImageListIndex.
+        /// Keys must equal the font values in symbolFont and the entries in SelectImageListIndex.
         /// Example: "[0-7]" on char1 yields "0" to "7", which is 8 glyphs with thumbnails "8-1.png"
         /// to "8-8.png".
         /// </summary>
@@ -123,8 +123,8 @@ namespace VelnoTix.LansaVio.UserControls
                 List<object> tags = new List<object>();
                 List<object> texts = new List<object>();
                 List<string> imagens = new List<string>();
-                // Prefix comes from SelcetImageListIndex's own order, not from this list's order.
-                var index = SelcetImageListIndex(item.Key);
+                // Prefix comes from SelectImageListIndex's own order, not from this list's order.
+                var index = SelectImageListIndex(item.Key);
                 int i = 1;
                 foreach (Match m in matches)
                 {
@@ -313,7 +313,7 @@ namespace VelnoTix.LansaVio.UserControls
             List<object> tags = new List<object>();
             List<object> texts = new List<object>();
             List<string> images = new List<string>();
-            var index = SelcetImageListIndex(selectSymbol.Value);
+            var index = SelectImageListIndex(selectSymbol.Value);
             int i = 1;
             foreach (Match m in matches)
             {
@@ -432,7 +432,7 @@ namespace VelnoTix.LansaVio.UserControls
         /// which gives keys like "-1-1.png". The order differs from symbolRegExs: room is 14, greek
         /// 15, safety 16. Reordering shifts every thumbnail.
         /// </summary>
-        private int SelcetImageListIndex(string path)
+        private int SelectImageListIndex(string path)
         {
             List<string> temp = new List<string>()
             {
