@@ -147,8 +147,7 @@ namespace VelnoTix
             {
                 // Any failure writing the layout, such as no write access to the executable's
                 // folder, is ignored.
-                string str = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "DockPanel.config");
-                this.dockPanel.SaveAsXml(str);
+                this.dockPanel.SaveAsXml(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "DockPanel.config"));
             }
             catch
             {
@@ -273,8 +272,7 @@ namespace VelnoTix
             string commonConfigFile = Settings.SETTINGS_DIR + "/" + CommonSettings.FILE_NAME;
             try
             {
-                string testSting = JsonConvert.SerializeObject(this._commonSettings);
-                File.WriteAllText(commonConfigFile, testSting);
+                File.WriteAllText(commonConfigFile, JsonConvert.SerializeObject(this._commonSettings));
             }
             catch (Exception e)
             {
@@ -286,8 +284,7 @@ namespace VelnoTix
             string filePath = Settings.SETTINGS_DIR + "/" + PropertyPaletteSettings.FILE_NAME;
             try
             {
-                string testSting = JsonConvert.SerializeObject(this._propertyPaletteSettings);
-                File.WriteAllText(filePath, testSting);
+                File.WriteAllText(filePath, JsonConvert.SerializeObject(this._propertyPaletteSettings));
             }
             catch (Exception e)
             {

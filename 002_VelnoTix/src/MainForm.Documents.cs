@@ -126,8 +126,7 @@ namespace VelnoTix
                 }
                 else
                 {
-                    string text = Application.StartupPath + "\\templates\\System\\TP\\default.sef";
-                    OpenFile(text);
+                    OpenFile(Application.StartupPath + "\\templates\\System\\TP\\default.sef");
                     GetDeviceName();
                     // The New command is deferred to MainForm_Shown through this flag, so it runs
                     // on the visible form.
@@ -179,8 +178,7 @@ namespace VelnoTix
                 using Bitmap bitmap = new Bitmap(filePath);
                 using MemoryStream memoryStream = new MemoryStream();
                 bitmap.Save(memoryStream, global::System.Drawing.Imaging.ImageFormat.Png);
-                byte[] inArray = memoryStream.ToArray();
-                base64Image = Convert.ToBase64String(inArray);
+                base64Image = Convert.ToBase64String(memoryStream.ToArray());
             }
             catch (Exception)
             {
@@ -294,8 +292,7 @@ namespace VelnoTix
             }
             // The template name becomes the file name. Invalid characters turn into underscores,
             // and a blank name or one over 255 characters falls back to the template ID.
-            char[] invalidFileNameChars = Path.GetInvalidFileNameChars();
-            foreach (char oldChar in invalidFileNameChars)
+            foreach (char oldChar in Path.GetInvalidFileNameChars())
             {
                 text2 = text2.Replace(oldChar, '_');
             }
@@ -317,8 +314,7 @@ namespace VelnoTix
             File.WriteAllText(text3, JsonConvert.SerializeObject(val));
             // jsonPath must already hold a list with at least one label kind. The fetched template
             // is placed first in the first kind's page models.
-            string text4 = File.ReadAllText(jsonPath);
-            List<LabelKindVO> list = JsonConvert.DeserializeObject<List<LabelKindVO>>(text4);
+            List<LabelKindVO> list = JsonConvert.DeserializeObject<List<LabelKindVO>>(File.ReadAllText(jsonPath));
             list[0].PageModels.RemoveAll((PageModelData p) => p.Name == pageModelData.Name);
             list[0].PageModels.Insert(0, pageModelData);
             File.WriteAllText(jsonPath, JsonConvert.SerializeObject(list));
@@ -335,13 +331,8 @@ namespace VelnoTix
             {
                 toolStripMenuItemUploadLog.Visible = false;
             }
-            LeftSideToolForm leftSideToolForm = m_leftsideToolForm;
-            string text;
-            ((Control)(object)m_leftsideToolForm).Text = (text = MultiLanguage.GetContorlOldText("对象", language, oldLanguage));
-            leftSideToolForm.TabText = text;
-            RightSideToolForm rightSideToolForm = m_rightsideToolForm;
-            ((Control)(object)m_rightsideToolForm).Text = (text = MultiLanguage.GetContorlOldText("页面", language, oldLanguage));
-            rightSideToolForm.TabText = text;
+            m_leftsideToolForm.TabText = m_leftsideToolForm.Text = MultiLanguage.GetContorlOldText("对象", language, oldLanguage);
+            m_rightsideToolForm.TabText = m_rightsideToolForm.Text = MultiLanguage.GetContorlOldText("页面", language, oldLanguage);
             MultiLanguage.LoadLeftAndRight(m_rightsideToolForm, oldLanguage, out var inputText);
             MultiLanguage.LoadLeftAndRight(m_leftsideToolForm, oldLanguage, out var inputText2);
         }
@@ -607,11 +598,11 @@ namespace VelnoTix
             // meantime queue only one fit. BeginInvoke delays the fit until pending messages are
             // processed, after the board has its layout size.
             _initialZoomCompletedDocuments.Add(document);
-            BeginInvoke((Delegate)(MethodInvoker)delegate
+            BeginInvoke((MethodInvoker)delegate
             {
                 // If the document was closed, or another one became active before this ran, the
                 // mark is removed so the fit happens on its next activation.
-                if (((Control)(object)document).IsDisposed || CurrentActivatedPaintDocument != document)
+                if (document.IsDisposed || CurrentActivatedPaintDocument != document)
                 {
                     _initialZoomCompletedDocuments.Remove(document);
                 }
@@ -673,7 +664,7 @@ namespace VelnoTix
             _zoomUiUpdating = true;
             try
             {
-                numZoomScale.Value = (float)(scale * 100f);
+                numZoomScale.Value = scale * 100f;
                 txtZoomScaleText.Text = $"{numZoomScale.Value}%";
                 _pendingScale = scale;
                 // Stopping the debounce timer drops any earlier pending zoom change, so it cannot
@@ -688,8 +679,7 @@ namespace VelnoTix
 
         private void PaintDocument_Activated(object sender, EventArgs e)
         {
-            PaintDocument paintDocument = sender as PaintDocument;
-            RefreshPaintDocument(paintDocument);
+            RefreshPaintDocument(sender as PaintDocument);
         }
 
         private void PaintDocument_Deactivate(object sender, EventArgs e)
@@ -713,8 +703,7 @@ namespace VelnoTix
         {
             // A document left undisposed by ReleaseExistingDocuments is reused instead of creating
             // a new one.
-            PaintDocument paintDocument = ReleaseExistingDocuments();
-            PaintDocument paintDocument2 = paintDocument ?? new PaintDocument();
+            PaintDocument paintDocument = ReleaseExistingDocuments() ?? new PaintDocument();
             // Picks the lowest free number starting at 1, so Document1 becomes available again
             // once that document is gone.
             int num = 1;
@@ -724,13 +713,13 @@ namespace VelnoTix
                 num++;
                 text = $"Document{num}";
             }
-            ((Control)(object)paintDocument2).Text = text;
-            ((Form)paintDocument2).Activated -= PaintDocument_Activated;
-            ((Form)paintDocument2).Activated += PaintDocument_Activated;
-            ((Form)paintDocument2).Deactivate -= PaintDocument_Deactivate;
-            ((Form)paintDocument2).Deactivate += PaintDocument_Deactivate;
-            paintDocument2.PaintBoard.ShowRule = _commonSettings.ShowRule;
-            return paintDocument2;
+            paintDocument.Text = text;
+            paintDocument.Activated -= PaintDocument_Activated;
+            paintDocument.Activated += PaintDocument_Activated;
+            paintDocument.Deactivate -= PaintDocument_Deactivate;
+            paintDocument.Deactivate += PaintDocument_Deactivate;
+            paintDocument.PaintBoard.ShowRule = _commonSettings.ShowRule;
+            return paintDocument;
         }
 
         private PaintDocument ReleaseExistingDocuments()
@@ -745,10 +734,9 @@ namespace VelnoTix
                 List<PaintDocument> list = new List<PaintDocument>();
                 if (dockPanel.DocumentStyle == DocumentStyle.SystemMdi)
                 {
-                    Form[] mdiChildren = base.MdiChildren;
-                    foreach (Form form in mdiChildren)
+                    foreach (Form form in base.MdiChildren)
                     {
-                        if (form is PaintDocument paintDocument2 && !((Control)(object)paintDocument2).IsDisposed)
+                        if (form is PaintDocument paintDocument2 && !paintDocument2.IsDisposed)
                         {
                             list.Add(paintDocument2);
                         }
@@ -756,10 +744,9 @@ namespace VelnoTix
                 }
                 else
                 {
-                    IDockContent[] array = dockPanel.DocumentsToArray();
-                    foreach (IDockContent dockContent in array)
+                    foreach (IDockContent dockContent in dockPanel.DocumentsToArray())
                     {
-                        if (dockContent is PaintDocument paintDocument3 && !((Control)(object)paintDocument3).IsDisposed)
+                        if (dockContent is PaintDocument paintDocument3 && !paintDocument3.IsDisposed)
                         {
                             list.Add(paintDocument3);
                         }
@@ -773,14 +760,14 @@ namespace VelnoTix
                 {
                     try
                     {
-                        ((Form)item).Close();
+                        item.Close();
                     }
                     catch
                     {
                     }
                     // Only the first document still alive after Close is returned; any further
                     // survivors remain open.
-                    if (((Control)(object)item).IsDisposed)
+                    if (item.IsDisposed)
                     {
                         continue;
                     }
@@ -791,7 +778,7 @@ namespace VelnoTix
                 }
                 // When nothing survived, a disposed active document is dropped so later code does
                 // not use it.
-                if (paintDocument == null && _currentActivatedPaintDocument != null && ((Control)(object)_currentActivatedPaintDocument).IsDisposed)
+                if (paintDocument == null && _currentActivatedPaintDocument != null && _currentActivatedPaintDocument.IsDisposed)
                 {
                     _currentActivatedPaintDocument = null;
                 }
@@ -821,15 +808,13 @@ namespace VelnoTix
             _initialZoomCompletedDocuments.Clear();
             if (dockPanel.DocumentStyle == DocumentStyle.SystemMdi)
             {
-                Form[] mdiChildren = base.MdiChildren;
-                foreach (Form form in mdiChildren)
+                foreach (Form form in base.MdiChildren)
                 {
                     form.Close();
                 }
                 return;
             }
-            IDockContent[] array = dockPanel.DocumentsToArray();
-            foreach (IDockContent dockContent in array)
+            foreach (IDockContent dockContent in dockPanel.DocumentsToArray())
             {
                 dockContent.DockHandler.DockPanel = null;
                 dockContent.DockHandler.Close();
@@ -848,7 +833,7 @@ namespace VelnoTix
             {
                 return m_rightsideToolForm;
             }
-            string[] array = persistString.Split(new char[1] { ',' });
+            string[] array = persistString.Split(',');
             // A document entry must have exactly three comma-separated parts, with the
             // PaintDocument type name first. Anything else returns null.
             if (array.Length != 3)

@@ -348,7 +348,7 @@ namespace VelnoTix
             try
             {
                 // Ctrl must be held, otherwise the wheel is left alone.
-                if ((int)(Control.ModifierKeys & Keys.Control) == (int)Keys.Control)
+                if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
                 {
                     if (e.Delta > 0)
                     {
@@ -371,7 +371,7 @@ namespace VelnoTix
             txtZoomScaleText.Text = $"{numZoomScale.Value}%";
             // Each change restarts the timer, so a burst of changes rescales the canvas once, with
             // the last value.
-            _pendingScale = (float)numZoomScale.Value / 100f;
+            _pendingScale = numZoomScale.Value / 100f;
             _zoomDebounceTimer.Stop();
             _zoomDebounceTimer.Start();
         }

@@ -284,7 +284,7 @@ namespace VelnoTix
                             if (item.ClassName.Equals("Vellevia.LibCore.DrawObjects.DrawText"))
                             {
                                 dt = JsonConvert.DeserializeObject<Vellevia.LibCore.DrawObjects.DrawText>(item.Json);
-                                fs = (float)dt.CurrentFontFormat.FontSize.Value;
+                                fs = dt.CurrentFontFormat.FontSize.Value;
                                 isWord = true;
                                 break;
                             }
@@ -410,12 +410,12 @@ namespace VelnoTix
                                 dc.SNIndex = k;
                                 dc.BuildText();
                                 string sn = dc.SNText;
-                                fs = (float)dc.FontFormat.FontSize.Value;
+                                fs = dc.FontFormat.FontSize.Value;
                                 FileInf_Struct capb = default(FileInf_Struct);
                                 capb.stadr = (byte)sp;
                                 capb.hao = (byte)sp;
                                 capb.width = (byte)pageProject.PageLength;
-                                capb.repet = (byte)1;
+                                capb.repet = 1;
                                 capb.desreg = FindFontSize(fs);
                                 capb.desreg = (byte)(capb.desreg << 4);
                                 if (dt != null)
@@ -526,7 +526,7 @@ namespace VelnoTix
                                         dt = JsonConvert.DeserializeObject<Vellevia.LibCore.DrawObjects.DrawText>(item.Json);
 
                                     }
-                                    fs = (float)dt.CurrentFontFormat.FontSize.Value;
+                                    fs = dt.CurrentFontFormat.FontSize.Value;
 
                                     isWord = true;
                                     break;
@@ -560,7 +560,7 @@ namespace VelnoTix
                             capb.stadr = (byte)sp;
                             capb.hao = (byte)sp;
                             capb.width = (byte)pageProject.PageLength;
-                            capb.repet = (byte)1;
+                            capb.repet = 1;
                             capb.desreg = FindFontSize(fs);
                             capb.desreg = (byte)(capb.desreg << 4);
                             if (dt != null)

@@ -398,7 +398,7 @@ namespace VelnoTix
 
             string cmdName;
             // The dialog's captions are loaded in the default language before it is shown.
-            Vellevia.LibCore.MultiLanguage.LoadLanguage((Form)dialog, Vellevia.LibCore.MultiLanguage.DefaultLanguage, out cmdName);
+            Vellevia.LibCore.MultiLanguage.LoadLanguage(dialog, Vellevia.LibCore.MultiLanguage.DefaultLanguage, out cmdName);
 
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {

@@ -150,7 +150,7 @@ namespace VelnoTix
 
                 }
                 page.PageLength = infs[i].width;
-                page.PageCopy = (int)infs[i].repet;
+                page.PageCopy = infs[i].repet;
                 num++;
                 // A zero width leaves the length to auto-length, which runs once after all pages
                 // are built.
@@ -176,18 +176,18 @@ namespace VelnoTix
                     drawSN.ColorFormat = drawArea.DefaultColorFormat.Clone();
                     drawSN.PaperAvailableBounds = drawArea.PaperAvailableBounds;
                     // Palie 0 right-aligns; every other value centres.
-                    drawSN.FontFormat.HorizontalAlignment = new HorizontalAlignment?((fcStruct.Palie == 0) ? HorizontalAlignment.Right : HorizontalAlignment.Center);
-                    drawSN.FontFormat.VerticalAlignment = new VerticalAlignment?(VerticalAlignment.Center);
+                    drawSN.FontFormat.HorizontalAlignment = (fcStruct.Palie == 0) ? HorizontalAlignment.Right : HorizontalAlignment.Center;
+                    drawSN.FontFormat.VerticalAlignment = VerticalAlignment.Center;
                     // Ziju is a signed byte stored unsigned: values above 127 wrap negative, so
                     // 254 becomes -2.
-                    drawSN.FontFormat.CharacterSpacing = new int?((int)((fcStruct.Ziju > 127u) ? ((long)((ulong)fcStruct.Ziju - 256uL)) : ((long)((ulong)fcStruct.Ziju))));
-                    drawSN.FontFormat.FontSize = new float?((float)FindFontIndex((infs[i].desreg & 240) >> 4));
+                    drawSN.FontFormat.CharacterSpacing = (fcStruct.Ziju > 127) ? fcStruct.Ziju - 256 : fcStruct.Ziju;
+                    drawSN.FontFormat.FontSize = FindFontIndex((infs[i].desreg & 240) >> 4);
                     // Bit 0 of desreg sets bold, bit 1 underline; bit 2 is cast straight to
                     // Orientation, so that value is 0 or 4.
-                    drawSN.FontFormat.Underline = new bool?((infs[i].desreg & 2) > 0);
-                    drawSN.FontFormat.Bold = new bool?((infs[i].desreg & 1) > 0);
+                    drawSN.FontFormat.Underline = (infs[i].desreg & 2) > 0;
+                    drawSN.FontFormat.Bold = (infs[i].desreg & 1) > 0;
                     drawSN.Orientation = (Orientation)(infs[i].desreg & 4);
-                    drawSN.FillFormat.LineStyle = new LineStyle?(LineStyle.Dash);
+                    drawSN.FillFormat.LineStyle = LineStyle.Dash;
                     drawSN.PrefixContent = "";
                     drawSN.SuffixContent = "";
                     drawSN.StartValue = "1";
@@ -265,13 +265,13 @@ namespace VelnoTix
                         text = Encoding.GetEncoding("gb2312").GetString(array);
                     }
                     DrawText drawText = drawArea.AddNewDrawText(new Rectangle(pos.X, pos.Y, (int)(drawArea.DPI * (page.PageLength - offset)), height), "", "", false);
-                    drawText.FontFormat.HorizontalAlignment = new HorizontalAlignment?(fcStruct.Palie == 0 ? HorizontalAlignment.Right : HorizontalAlignment.Center);
-                    drawText.FontFormat.VerticalAlignment = new VerticalAlignment?(VerticalAlignment.Center);
+                    drawText.FontFormat.HorizontalAlignment = fcStruct.Palie == 0 ? HorizontalAlignment.Right : HorizontalAlignment.Center;
+                    drawText.FontFormat.VerticalAlignment = VerticalAlignment.Center;
                     // Same signed-byte reading of Ziju as for serial numbers.
-                    drawText.FontFormat.CharacterSpacing = new int?((fcStruct.Ziju > 127) ? (int)(fcStruct.Ziju - 256) : (int)fcStruct.Ziju);
-                    drawText.FontFormat.FontSize = new float?(FindFontIndex((infs[i].desreg & 240) >> 4));
-                    drawText.FontFormat.Underline = new bool?((infs[i].desreg & 2) > 0);
-                    drawText.FontFormat.Bold = new bool?((infs[i].desreg & 1) > 0);
+                    drawText.FontFormat.CharacterSpacing = (fcStruct.Ziju > 127) ? fcStruct.Ziju - 256 : fcStruct.Ziju;
+                    drawText.FontFormat.FontSize = FindFontIndex((infs[i].desreg & 240) >> 4);
+                    drawText.FontFormat.Underline = (infs[i].desreg & 2) > 0;
+                    drawText.FontFormat.Bold = (infs[i].desreg & 1) > 0;
                     drawText.Orientation = (Orientation)(infs[i].desreg & 4);
                     drawText.InitText(text);
                     drawText.BuildCharacterAttributes(false);
@@ -299,50 +299,43 @@ namespace VelnoTix
         private int FindFontSize(float fontSize)
         {
             int num = 4;
-            bool flag = fontSize <= 16f;
-            if (flag)
+            if (fontSize <= 16f)
             {
                 num = 1;
             }
             else
             {
-                bool flag2 = fontSize <= 20f;
-                if (flag2)
+                if (fontSize <= 20f)
                 {
                     num = 2;
                 }
                 else
                 {
-                    bool flag3 = fontSize <= 28f;
-                    if (flag3)
+                    if (fontSize <= 28f)
                     {
                         num = 3;
                     }
                     else
                     {
-                        bool flag4 = fontSize <= 32f;
-                        if (flag4)
+                        if (fontSize <= 32f)
                         {
                             num = 4;
                         }
                         else
                         {
-                            bool flag5 = fontSize <= 44f;
-                            if (flag5)
+                            if (fontSize <= 44f)
                             {
                                 num = 5;
                             }
                             else
                             {
-                                bool flag6 = fontSize <= 52f;
-                                if (flag6)
+                                if (fontSize <= 52f)
                                 {
                                     num = 6;
                                 }
                                 else
                                 {
-                                    bool flag7 = fontSize <= 72f;
-                                    if (flag7)
+                                    if (fontSize <= 72f)
                                     {
                                         num = 0;
                                     }
@@ -386,7 +379,7 @@ namespace VelnoTix
             }
         }
 
-        public static bool IsChinese(char c, char nextC = (char)0)
+        public static bool IsChinese(char c, char nextC = '\0')
         {
             if (ShareMemery.PCUserAction.DeviceSn.StartsWith("TP0028A") || ShareMemery.PCUserAction.DeviceSn.StartsWith("TP0014B"))
             {

@@ -168,15 +168,13 @@ namespace VelnoTix
             if (Vellevia.LibCore.CloudModels.ShareMemery.PackageName_ZalterioEditor.Equals(Vellevia.LibCore.CloudModels.ShareMemery.PackageName))
             {
                 //加载Icon图标
-                Icon myicon = new Icon(Application.StartupPath + "\\" + "hlIco.ico");
-                this.Icon = myicon;
+                this.Icon = new Icon(Application.StartupPath + "\\" + "hlIco.ico");
                 this.Text = "MelvaLor Editor";
             }
             else if (Vellevia.LibCore.CloudModels.ShareMemery.PackageName_TalvalixEditor.Equals(Vellevia.LibCore.CloudModels.ShareMemery.PackageName))
             {
                 //加载Icon图标
-                Icon myicon = new Icon(Application.StartupPath + "\\" + "talvalixIco.ico");
-                this.Icon = myicon;
+                this.Icon = new Icon(Application.StartupPath + "\\" + "talvalixIco.ico");
                 this.Text = "TalvalixEditor";
             }
             if (!string.IsNullOrEmpty(Vellevia.LibCore.CloudModels.ShareMemery.Environment) && Vellevia.LibCore.CloudModels.ShareMemery.AppConfig != null)
