@@ -84,16 +84,16 @@ namespace VelnoTix
 
         private void SetDocumentStyle(object sender, EventArgs e)
         {
-            DocumentStyle documentStyle1 = this.dockPanel.DocumentStyle;
-            DocumentStyle documentStyle2 = DocumentStyle.SystemMdi;
-            if (documentStyle1 == documentStyle2)
+            DocumentStyle oldStyle = this.dockPanel.DocumentStyle;
+            DocumentStyle newStyle = DocumentStyle.SystemMdi;
+            if (oldStyle == newStyle)
                 return;
             // Moving into or out of SystemMdi changes how documents are hosted (MDI children
             // versus dock panes), so open documents are closed first. The target style is always
             // SystemMdi, so a second call does nothing.
-            if (documentStyle1 == DocumentStyle.SystemMdi || documentStyle2 == DocumentStyle.SystemMdi)
+            if (oldStyle == DocumentStyle.SystemMdi || newStyle == DocumentStyle.SystemMdi)
                 this.CloseAllDocuments();
-            this.dockPanel.DocumentStyle = documentStyle2;
+            this.dockPanel.DocumentStyle = newStyle;
         }
 
         private void menuItemCloseAllButThisOne_Click(object sender, EventArgs e)
@@ -112,10 +112,10 @@ namespace VelnoTix
             {
                 // DocumentsToArray is a snapshot, because closing a document changes Documents
                 // while the loop runs.
-                foreach (IDockContent documents in this.dockPanel.DocumentsToArray())
+                foreach (IDockContent document in this.dockPanel.DocumentsToArray())
                 {
-                    if (!documents.DockHandler.IsActivated)
-                        documents.DockHandler.Close();
+                    if (!document.DockHandler.IsActivated)
+                        document.DockHandler.Close();
                 }
             }
         }
@@ -128,12 +128,12 @@ namespace VelnoTix
         {
             // The layout file sits next to the executable. Without it the designer layout stays.
             // m_deserializeDockContent maps each saved entry back to a content instance.
-            string str = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "DockPanel.config");
-            if (!File.Exists(str))
+            string configFile = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "DockPanel.config");
+            if (!File.Exists(configFile))
                 return;
             try
             {
-                this.dockPanel.LoadFromXml(str, this.m_deserializeDockContent);
+                this.dockPanel.LoadFromXml(configFile, this.m_deserializeDockContent);
             }
             catch (Exception ex)
             {
@@ -303,16 +303,16 @@ namespace VelnoTix
             ResizeSplash();
             _splashScreen.Visible = true;
             _splashScreen.TopMost = true;
-            System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer();
-            _timer.Tick += (object sender, EventArgs e) =>
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Tick += (object sender, EventArgs e) =>
             {
                 _splashScreen.Visible = false;
-                _timer.Enabled = false;
+                timer.Enabled = false;
                 _showSplash = false;
             };
 
-            _timer.Interval = 1000;
-            _timer.Enabled = true;
+            timer.Interval = 1000;
+            timer.Enabled = true;
         }
 
         private void ResizeSplash()
@@ -352,9 +352,9 @@ namespace VelnoTix
             }
 
             this.tsmPlaceholder.Visible = false;
-            foreach (var ToolStripItem in this._propertyPaletteMenuStripList)
+            foreach (var item in this._propertyPaletteMenuStripList)
             {
-                this.contextMenuStripPropertyPalette.Items.Add(ToolStripItem);
+                this.contextMenuStripPropertyPalette.Items.Add(item);
             }
         }
 
@@ -374,9 +374,9 @@ namespace VelnoTix
 
             // This moves the same items back out of the context menu. tsmPlaceholder is shown only
             // while the items are in the View menu.
-            foreach (var ToolStripItem in this._propertyPaletteMenuStripList)
+            foreach (var item in this._propertyPaletteMenuStripList)
             {
-                this.tsmPropertyPalette.DropDownItems.Add(ToolStripItem);
+                this.tsmPropertyPalette.DropDownItems.Add(item);
             }
             this.tsmPlaceholder.Visible = true;
             this.SetPropertyPaletteMenuCheckedStates();
@@ -429,9 +429,9 @@ namespace VelnoTix
         {
             // This opens a separate main window with its own dock panel; " - New" in the title
             // tells it apart.
-            MainForm MainForm = new MainForm("",false);
-            MainForm.Text = MainForm.Text + " - New";
-            MainForm.Show();
+            MainForm newWindow = new MainForm("",false);
+            newWindow.Text = newWindow.Text + " - New";
+            newWindow.Show();
         }
 
         private void tsmCascade_Click(object sender, EventArgs e)
@@ -761,10 +761,10 @@ namespace VelnoTix
                 var drawArea = this._currentActivatedPaintDocument.DrawArea;
                 // The barcode's bitmap is built and its changes applied before it is added, and
                 // the document is then brought forward.
-                var drawCollection1 = barCodeSettingsForm.DrawBarCode;
-                drawCollection1.InitBitmap();
-                drawCollection1.ApplyChanged();
-                drawArea.AddNewObject(drawCollection1, false, true);
+                var drawBarCode = barCodeSettingsForm.DrawBarCode;
+                drawBarCode.InitBitmap();
+                drawBarCode.ApplyChanged();
+                drawArea.AddNewObject(drawBarCode, false, true);
                 drawArea.Invalidate();
                 this._currentActivatedPaintDocument.Show();
             }
@@ -780,10 +780,10 @@ namespace VelnoTix
             if (barCodeSettingsForm.ShowDialog(this) == DialogResult.OK)
             {
                 var drawArea = this._currentActivatedPaintDocument.DrawArea;
-                var drawCollection1 = barCodeSettingsForm.DrawBarCode;
-                drawCollection1.InitBitmap();
-                drawCollection1.ApplyChanged();
-                drawArea.AddNewObject(drawCollection1, false, true);
+                var drawBarCode = barCodeSettingsForm.DrawBarCode;
+                drawBarCode.InitBitmap();
+                drawBarCode.ApplyChanged();
+                drawArea.AddNewObject(drawBarCode, false, true);
                 drawArea.Invalidate();
                 this._currentActivatedPaintDocument.Show();
             }

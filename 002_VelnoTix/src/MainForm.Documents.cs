@@ -141,8 +141,8 @@ namespace VelnoTix
             }
             UpdateImportExportVisible();
             m_leftsideToolForm.InitMenu();
-            MultiLanguage.LoadLeftAndRight(m_rightsideToolForm, OldLanguage, out var inputText);
-            MultiLanguage.LoadLeftAndRight(m_leftsideToolForm, OldLanguage, out var inputText2);
+            MultiLanguage.LoadLeftAndRight(m_rightsideToolForm, OldLanguage, out _);
+            MultiLanguage.LoadLeftAndRight(m_leftsideToolForm, OldLanguage, out _);
         }
 
         private bool IsInternetAvailable()
@@ -194,21 +194,21 @@ namespace VelnoTix
                 return null;
             }
             string resultJson = WebApiUtils.HttpGet("https://api.labelcloud.example:8788/api/upload/GetSystemTemplate?terminalType=1&templateId=" + templateId);
-            Result obj = JsonConvert.DeserializeObject<Result>(resultJson);
-            if (obj == null || obj.ResultCode != 0)
+            Result result = JsonConvert.DeserializeObject<Result>(resultJson);
+            if (result == null || result.ResultCode != 0)
             {
                 return null;
             }
             // ResultValue is round-tripped through JSON to turn whatever object the first
             // deserialization produced into a SystemTemplate.
-            SystemTemplate systemTemplate = JsonConvert.DeserializeObject<SystemTemplate>(JsonConvert.SerializeObject(obj.ResultValue));
+            SystemTemplate systemTemplate = JsonConvert.DeserializeObject<SystemTemplate>(JsonConvert.SerializeObject(result.ResultValue));
             string base64Image = "";
-            string text = Guid.NewGuid().ToString() + ".png";
+            string imageFileName = Guid.NewGuid().ToString() + ".png";
             try
             {
                 // DownloadImage swallows its own failures. After a failed download base64Image
                 // stays empty, while ImageKey and BackgroundImg still name the GUID file.
-                DownloadImage(systemTemplate.BackgroundImageUrl, Path.Combine(Application.StartupPath + "\\Resources\\", text), out base64Image);
+                DownloadImage(systemTemplate.BackgroundImageUrl, Path.Combine(Application.StartupPath + "\\Resources\\", imageFileName), out base64Image);
             }
             catch
             {
@@ -217,20 +217,20 @@ namespace VelnoTix
             pageModelData.ID = systemTemplate.ID;
             pageModelData.Name = systemTemplate.Type;
             pageModelData.Text = systemTemplate.Name;
-            pageModelData.ImageKey = text;
+            pageModelData.ImageKey = imageFileName;
             pageModelData.BackColor = 0;
             pageModelData.ShapeClass = "Vellevia.LibCore.DrawObjects.PageBackgrounds.GeneralShape";
             pageModelData.ModelClass = "Vellevia.LibCore.DrawObjects.PageBackgrounds.GeneralModel";
             // This JSON only seeds the default padding, die-cut gap, paper type and direction.
             // ModelJson is overwritten below with the fully populated model.
-            pageModelData.ModelJson = "{\"BackgroundImg\":\"" + text + "\",\"DieCutGap\":3,\"PaperDirection\":1,\"PaperType\":1,\"Padding\":{\"Top\":2.5,\"Bottom\":2.5,\"Left\":2,\"Right\":2}}";
+            pageModelData.ModelJson = "{\"BackgroundImg\":\"" + imageFileName + "\",\"DieCutGap\":3,\"PaperDirection\":1,\"PaperType\":1,\"Padding\":{\"Top\":2.5,\"Bottom\":2.5,\"Left\":2,\"Right\":2}}";
             GeneralModel generalModel = JsonConvert.DeserializeObject<GeneralModel>(pageModelData.ModelJson);
             generalModel.ID = systemTemplate.ID;
             generalModel.TapeLength = systemTemplate.Width;
             generalModel.TapeWidth = systemTemplate.Height;
             generalModel.BlackMarkHigh = systemTemplate.Gap;
             generalModel.DieCutGap = systemTemplate.Gap;
-            generalModel.BackgroundImg = text;
+            generalModel.BackgroundImg = imageFileName;
             generalModel.BackgroundImgBase64 = base64Image;
             generalModel.ColumnCount = 1f;
             generalModel.ColumnGap = 1f;
@@ -285,39 +285,39 @@ namespace VelnoTix
                 generalModel.PaperDirection = 0;
             }
             pageModelData.ModelJson = JsonConvert.SerializeObject(generalModel);
-            string text2 = pageModelData.Name;
-            if (string.IsNullOrWhiteSpace(text2))
+            string fileName = pageModelData.Name;
+            if (string.IsNullOrWhiteSpace(fileName))
             {
-                text2 = systemTemplate.ID;
+                fileName = systemTemplate.ID;
             }
             // The template name becomes the file name. Invalid characters turn into underscores,
             // and a blank name or one over 255 characters falls back to the template ID.
             foreach (char oldChar in Path.GetInvalidFileNameChars())
             {
-                text2 = text2.Replace(oldChar, '_');
+                fileName = fileName.Replace(oldChar, '_');
             }
-            if (text2.Length > 255)
+            if (fileName.Length > 255)
             {
-                text2 = systemTemplate.ID;
+                fileName = systemTemplate.ID;
             }
-            string text3 = templateDir + "\\" + text2 + ".set";
+            string templateFilePath = templateDir + "\\" + fileName + ".set";
             // The sanitized name is stored back before the index update. The RemoveAll below then
             // matches entries written by earlier fetches of the same template and replaces them
             // instead of adding duplicates.
-            pageModelData.Name = text2;
-            pageModelData.TemplateFilePath = text3;
-            ProjectVO val = ProjectManager.CreateNewProject(new PrinterSerieVO
+            pageModelData.Name = fileName;
+            pageModelData.TemplateFilePath = templateFilePath;
+            ProjectVO project = ProjectManager.CreateNewProject(new PrinterSerieVO
             {
                 PrinterSerie = printerSeries
             }, null, pageModelData, kindName);
             // An existing .set file with the same name is overwritten.
-            File.WriteAllText(text3, JsonConvert.SerializeObject(val));
+            File.WriteAllText(templateFilePath, JsonConvert.SerializeObject(project));
             // jsonPath must already hold a list with at least one label kind. The fetched template
             // is placed first in the first kind's page models.
-            List<LabelKindVO> list = JsonConvert.DeserializeObject<List<LabelKindVO>>(File.ReadAllText(jsonPath));
-            list[0].PageModels.RemoveAll((PageModelData p) => p.Name == pageModelData.Name);
-            list[0].PageModels.Insert(0, pageModelData);
-            File.WriteAllText(jsonPath, JsonConvert.SerializeObject(list));
+            List<LabelKindVO> labelKinds = JsonConvert.DeserializeObject<List<LabelKindVO>>(File.ReadAllText(jsonPath));
+            labelKinds[0].PageModels.RemoveAll((PageModelData p) => p.Name == pageModelData.Name);
+            labelKinds[0].PageModels.Insert(0, pageModelData);
+            File.WriteAllText(jsonPath, JsonConvert.SerializeObject(labelKinds));
             return pageModelData;
         }
 
@@ -333,8 +333,8 @@ namespace VelnoTix
             }
             m_leftsideToolForm.TabText = m_leftsideToolForm.Text = MultiLanguage.GetContorlOldText("对象", language, oldLanguage);
             m_rightsideToolForm.TabText = m_rightsideToolForm.Text = MultiLanguage.GetContorlOldText("页面", language, oldLanguage);
-            MultiLanguage.LoadLeftAndRight(m_rightsideToolForm, oldLanguage, out var inputText);
-            MultiLanguage.LoadLeftAndRight(m_leftsideToolForm, oldLanguage, out var inputText2);
+            MultiLanguage.LoadLeftAndRight(m_rightsideToolForm, oldLanguage, out _);
+            MultiLanguage.LoadLeftAndRight(m_leftsideToolForm, oldLanguage, out _);
         }
 
         private void MainForm_Shown(object sender, EventArgs e)
@@ -391,26 +391,26 @@ namespace VelnoTix
             }
             // The DPI factor is never below 1, so 120 DPI gives 1.25, while a DPI below 96 still
             // uses 1.0.
-            double num = Math.Max(1.0, (double)ShareMemery.DPIX / 96.0);
-            double num2 = 200.0 * num;
-            double num3 = 322.0 * num;
-            double num4 = (double)clientWidth * 0.65;
-            double num5 = num2 + num3;
+            double dpiFactor = Math.Max(1.0, (double)ShareMemery.DPIX / 96.0);
+            double leftWidth = 200.0 * dpiFactor;
+            double rightWidth = 322.0 * dpiFactor;
+            double maxWidth = (double)clientWidth * 0.65;
+            double totalWidth = leftWidth + rightWidth;
             // When the two panels together would take more than 65% of the dock panel width, both
             // shrink by the same ratio. At 144 DPI (factor 1.5) they want 300 and 483. With a
             // 1000-pixel client the cap is 650, the ratio is about 0.83, and the panels get about
             // 249 and 401.
-            if (num5 > num4 && num5 > 0.0)
+            if (totalWidth > maxWidth && totalWidth > 0.0)
             {
-                double num6 = num4 / num5;
-                num2 *= num6;
-                num3 *= num6;
+                double ratio = maxWidth / totalWidth;
+                leftWidth *= ratio;
+                rightWidth *= ratio;
             }
             // The minimums of 120 and 180 are applied after the shrink, so on a narrow window the
             // pair can still exceed 65%. A 400-pixel client at 96 DPI scales them to about 100 and
             // 160, which are raised to 120 and 180, taking 300 of the 400 pixels.
-            dockPanel.DockLeftPortion = Math.Max(120.0, num2);
-            dockPanel.DockRightPortion = Math.Max(180.0, num3);
+            dockPanel.DockLeftPortion = Math.Max(120.0, leftWidth);
+            dockPanel.DockRightPortion = Math.Max(180.0, rightWidth);
         }
 
         private void ControlDisable()
@@ -627,28 +627,28 @@ namespace VelnoTix
             {
                 return;
             }
-            int num = (paintBoard.ShowRule ? 15 : 0);
-            int num2 = (paintBoard.ShowRule ? 15 : 0);
-            int val = paintBoard.ClientSize.Width - num - 8;
-            int val2 = paintBoard.ClientSize.Height - num2 - 8;
-            val = Math.Max(val, 1);
-            val2 = Math.Max(val2, 1);
+            int ruleWidth = (paintBoard.ShowRule ? 15 : 0);
+            int ruleHeight = (paintBoard.ShowRule ? 15 : 0);
+            int availableWidth = paintBoard.ClientSize.Width - ruleWidth - 8;
+            int availableHeight = paintBoard.ClientSize.Height - ruleHeight - 8;
+            availableWidth = Math.Max(availableWidth, 1);
+            availableHeight = Math.Max(availableHeight, 1);
             // The fit leaves 15 pixels per axis for the ruler when it is shown, plus an 8-pixel
             // margin. With the ruler on, an 800×600 board and 1000×400 paper give 777/1000 = 0.777
             // and 577/400 = 1.44, so the scale is 0.777.
-            float num3 = (float)val / (float)width;
-            float num4 = (float)val2 / (float)height;
+            float scaleX = (float)availableWidth / (float)width;
+            float scaleY = (float)availableHeight / (float)height;
             // Small pages are never enlarged past 100%, and the result never drops below 5%, so
             // very large paper can still overflow the board.
-            float num5 = Math.Min(1f, Math.Min(num3, num4));
-            num5 = Math.Max(0.05f, num5);
-            UpdateZoomUi(num5);
+            float scale = Math.Min(1f, Math.Min(scaleX, scaleY));
+            scale = Math.Max(0.05f, scale);
+            UpdateZoomUi(scale);
             // The zoom controls are synced even when the scale is unchanged. The drawing is
             // rescaled only when the difference exceeds 0.0001, which avoids a redraw for rounding
             // noise.
-            if (Math.Abs(num5 - drawArea.ZoomScale) > 0.0001f)
+            if (Math.Abs(scale - drawArea.ZoomScale) > 0.0001f)
             {
-                DrawAreaScale(num5);
+                DrawAreaScale(scale);
             }
         }
 
@@ -706,14 +706,14 @@ namespace VelnoTix
             PaintDocument paintDocument = ReleaseExistingDocuments() ?? new PaintDocument();
             // Picks the lowest free number starting at 1, so Document1 becomes available again
             // once that document is gone.
-            int num = 1;
-            string text = $"Document{num}";
-            while (FindDocument(text) != null)
+            int number = 1;
+            string name = $"Document{number}";
+            while (FindDocument(name) != null)
             {
-                num++;
-                text = $"Document{num}";
+                number++;
+                name = $"Document{number}";
             }
-            paintDocument.Text = text;
+            paintDocument.Text = name;
             paintDocument.Activated -= PaintDocument_Activated;
             paintDocument.Activated += PaintDocument_Activated;
             paintDocument.Deactivate -= PaintDocument_Deactivate;
@@ -724,21 +724,21 @@ namespace VelnoTix
 
         private PaintDocument ReleaseExistingDocuments()
         {
-            PaintDocument paintDocument = null;
+            PaintDocument survivor = null;
             // Any exception ends the search silently and returns whatever survivor was found so
             // far, possibly null.
             try
             {
                 // Documents come from MdiChildren or from the dock panel, depending on the
                 // document style. Disposed ones are skipped.
-                List<PaintDocument> list = new List<PaintDocument>();
+                List<PaintDocument> documents = new List<PaintDocument>();
                 if (dockPanel.DocumentStyle == DocumentStyle.SystemMdi)
                 {
                     foreach (Form form in base.MdiChildren)
                     {
-                        if (form is PaintDocument paintDocument2 && !paintDocument2.IsDisposed)
+                        if (form is PaintDocument mdiDocument && !mdiDocument.IsDisposed)
                         {
-                            list.Add(paintDocument2);
+                            documents.Add(mdiDocument);
                         }
                     }
                 }
@@ -746,39 +746,39 @@ namespace VelnoTix
                 {
                     foreach (IDockContent dockContent in dockPanel.DocumentsToArray())
                     {
-                        if (dockContent is PaintDocument paintDocument3 && !paintDocument3.IsDisposed)
+                        if (dockContent is PaintDocument dockedDocument && !dockedDocument.IsDisposed)
                         {
-                            list.Add(paintDocument3);
+                            documents.Add(dockedDocument);
                         }
                     }
                 }
-                if (list.Count == 0)
+                if (documents.Count == 0)
                 {
                     return null;
                 }
-                foreach (PaintDocument item in list)
+                foreach (PaintDocument document in documents)
                 {
                     try
                     {
-                        item.Close();
+                        document.Close();
                     }
                     catch
                     {
                     }
                     // Only the first document still alive after Close is returned; any further
                     // survivors remain open.
-                    if (item.IsDisposed)
+                    if (document.IsDisposed)
                     {
                         continue;
                     }
-                    if (paintDocument == null)
+                    if (survivor == null)
                     {
-                        paintDocument = item;
+                        survivor = document;
                     }
                 }
                 // When nothing survived, a disposed active document is dropped so later code does
                 // not use it.
-                if (paintDocument == null && _currentActivatedPaintDocument != null && _currentActivatedPaintDocument.IsDisposed)
+                if (survivor == null && _currentActivatedPaintDocument != null && _currentActivatedPaintDocument.IsDisposed)
                 {
                     _currentActivatedPaintDocument = null;
                 }
@@ -786,7 +786,7 @@ namespace VelnoTix
             catch
             {
             }
-            return paintDocument;
+            return survivor;
         }
 
         public int ChildrenCount
@@ -833,14 +833,14 @@ namespace VelnoTix
             {
                 return m_rightsideToolForm;
             }
-            string[] array = persistString.Split(',');
+            string[] parts = persistString.Split(',');
             // A document entry must have exactly three comma-separated parts, with the
             // PaintDocument type name first. Anything else returns null.
-            if (array.Length != 3)
+            if (parts.Length != 3)
             {
                 return null;
             }
-            if (array[0] != typeof(PaintDocument).ToString())
+            if (parts[0] != typeof(PaintDocument).ToString())
             {
                 return null;
             }

@@ -53,7 +53,7 @@ namespace VelnoTix
                 // every device dialog.
                 List<GraphicsPath> cutPaths = ppf.BuildGraphicsPathList();
                 List<DrawObject> drawObjects = CurrentActivatedPaintDocument.DrawArea.items;
-                List<Color> works = new List<Color>();
+                List<Color> colors = new List<Color>();
 
                 // The cutter outline is not a printed colour. It goes to the device only as the
                 // cut paths built above, so it is skipped here.
@@ -61,13 +61,13 @@ namespace VelnoTix
                 {
                     // 排除切刀切割线
                     if (item is DrawShearBox) continue;
-                    works.AddRange(item.GetDrawColors());
+                    colors.AddRange(item.GetDrawColors());
                 }
                 // Transparent is removed and each colour is kept once, at its first position.
                 // Equality is System.Drawing.Color equality, so a colour made from ARGB values
                 // does not match the named colour with the same value. If no colour is left, the
                 // device dialog still opens with empty lists.
-                works = works.Where(g => g != Color.Transparent).Distinct().ToList();
+                colors = colors.Where(g => g != Color.Transparent).Distinct().ToList();
                 var images = new List<Image>();
                 var pagesTapLengths = new List<float>();
                 bool singleColumnPending = false;
@@ -78,9 +78,9 @@ namespace VelnoTix
                 settings.PageRange = "#";
                 try
                 {
-                    foreach (Color at in works)
+                    foreach (Color color in colors)
                     {
-                        List<Image> ims = ppf.BuildPrintImageList(out singleColumnPending, PrinterManager.Color2Enum(at));
+                        List<Image> ims = ppf.BuildPrintImageList(out singleColumnPending, PrinterManager.Color2Enum(color));
                         // A colour that builds no image adds nothing to images or pagesTapLengths.
                         // Only the first image and the first tape length are kept for each colour.
                         if (ims != null && ims.Count > 0)
@@ -102,25 +102,25 @@ namespace VelnoTix
                     // On the OEM USB path the ribbon is queried only when DevRibFirst is set.
                     if(settings.Option.DevRibFirst)
                     {
-                        string CordCoding = "";
+                        string errMsg = "";
                         Color matColor = Color.Black;
                         Color ribbonBackColor = Color.White;
-                        string rf = "";
-                        string tapeMode = "";
-                        int te=0;
-                        if (fpc.GetMatColor(MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.PrinterSerie.PrinterSerie,  ref ribbonBackColor, ref matColor,ref rf,ref tapeMode,ref te,ref CordCoding))
+                        string partNo = "";
+                        string labelStyleNo = "";
+                        int custom=0;
+                        if (fpc.GetMatColor(MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.PrinterSerie.PrinterSerie,  ref ribbonBackColor, ref matColor,ref partNo,ref labelStyleNo,ref custom,ref errMsg))
                         {
                             // Moves the colour that matches the loaded ribbon to the front, and
                             // swaps the image at the same index with it. Index 0 means it is
                             // already first and -1 means it is absent, so neither swaps. Example:
-                            // works [Red, Black, Blue] with matColor Black gives index 1, so works
+                            // colors [Red, Black, Blue] with matColor Black gives index 1, so colors
                             // becomes [Black, Red, Blue].
-                            int index = works.IndexOf(matColor);
+                            int index = colors.IndexOf(matColor);
                             if (index > 0)
                             {
-                                Color temp = works[0];
-                                works[0] = works[index];
-                                works[index] = temp;
+                                Color temp = colors[0];
+                                colors[0] = colors[index];
+                                colors[index] = temp;
 
                                 Image tempImg = images[0];
                                 images[0] = images[index];
@@ -128,25 +128,25 @@ namespace VelnoTix
                             }
                         }
                     }
-                    fpc.Colors = works;
+                    fpc.Colors = colors;
                     fpc.ColorNames.Clear();
                     // Names are added only for the seven named colours. Any other colour adds no
                     // entry, so ColorNames can be shorter than Colors.
-                    for (int j = 0; j < works.Count; j++)
+                    for (int j = 0; j < colors.Count; j++)
                     {
-                        if (works[j] == Color.Transparent)
+                        if (colors[j] == Color.Transparent)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("透明"));
-                        else if (works[j] == Color.White)
+                        else if (colors[j] == Color.White)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("白色"));
-                        else if (works[j] == Color.Black)
+                        else if (colors[j] == Color.Black)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("黑色"));
-                        else if (works[j] == Color.Red)
+                        else if (colors[j] == Color.Red)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("红色"));
-                        else if (works[j] == Color.Blue)
+                        else if (colors[j] == Color.Blue)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("蓝色"));
-                        else if (works[j] == Color.Green)
+                        else if (colors[j] == Color.Green)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("绿色"));
-                        else if (works[j] == Color.Yellow)
+                        else if (colors[j] == Color.Yellow)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("黄色"));
                     }
 
@@ -165,20 +165,20 @@ namespace VelnoTix
                     DevPath = settings.DevPath;
                     if (settings.Option.DevRibFirst)
                     {
-                        string CordCoding = "";
+                        string errMsg = "";
                         Color matColor = Color.Black;
                         Color ribbonBackColor = Color.White;
-                        string rf = "";
-                        string tapeMode = "";
-                        int te = 0;
-                        if (fpc.GetMatColor(MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.PrinterSerie.PrinterSerie, ref ribbonBackColor, ref matColor, ref rf, ref tapeMode, ref te, ref CordCoding))
+                        string partNo = "";
+                        string labelStyleNo = "";
+                        int custom = 0;
+                        if (fpc.GetMatColor(MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.PrinterSerie.PrinterSerie, ref ribbonBackColor, ref matColor, ref partNo, ref labelStyleNo, ref custom, ref errMsg))
                         {
-                            int index = works.IndexOf(matColor);
+                            int index = colors.IndexOf(matColor);
                             if (index > 0)
                             {
-                                Color temp = works[0];
-                                works[0] = works[index];
-                                works[index] = temp;
+                                Color temp = colors[0];
+                                colors[0] = colors[index];
+                                colors[index] = temp;
 
                                 Image tempImg = images[0];
                                 images[0] = images[index];
@@ -186,23 +186,23 @@ namespace VelnoTix
                             }
                         }
                     }
-                    fpc.Colors = works;
+                    fpc.Colors = colors;
                     fpc.ColorNames.Clear();
-                    for (int j = 0; j < works.Count; j++)
+                    for (int j = 0; j < colors.Count; j++)
                     {
-                        if (works[j] == Color.Transparent)
+                        if (colors[j] == Color.Transparent)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("透明"));
-                        else if (works[j] == Color.White)
+                        else if (colors[j] == Color.White)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("白色"));
-                        else if (works[j] == Color.Black)
+                        else if (colors[j] == Color.Black)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("黑色"));
-                        else if (works[j] == Color.Red)
+                        else if (colors[j] == Color.Red)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("红色"));
-                        else if (works[j] == Color.Blue)
+                        else if (colors[j] == Color.Blue)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("蓝色"));
-                        else if (works[j] == Color.Green)
+                        else if (colors[j] == Color.Green)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("绿色"));
-                        else if (works[j] == Color.Yellow)
+                        else if (colors[j] == Color.Yellow)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("黄色"));
                     }
 
@@ -218,20 +218,20 @@ namespace VelnoTix
                     Vellevia.UsbDev.frmPrintCrt fpc = new Vellevia.UsbDev.frmPrintCrt();
 
                     fpc.DevPath = settings.DevPath;
-                    string CordCoding = "";
+                    string errMsg = "";
                     Color matColor = Color.Black;
                     Color ribbonBackColor = Color.White;
 
                     // The non-thermal path always queries the ribbon colour, whatever DevRibFirst
                     // says.
-                    if (fpc.GetMatColor(MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.PrinterSerie.PrinterSerie, out ribbonBackColor, out matColor, out CordCoding))
+                    if (fpc.GetMatColor(MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.PrinterSerie.PrinterSerie, out ribbonBackColor, out matColor, out errMsg))
                     {
-                        int index = works.IndexOf(matColor);
+                        int index = colors.IndexOf(matColor);
                         if (index > 0)
                         {
-                            Color temp = works[0];
-                            works[0] = works[index];
-                            works[index] = temp;
+                            Color temp = colors[0];
+                            colors[0] = colors[index];
+                            colors[index] = temp;
 
                             Image tempImg = images[0];
                             images[0] = images[index];
@@ -239,23 +239,23 @@ namespace VelnoTix
                         }
                     }
 
-                    fpc.Colors = works;
+                    fpc.Colors = colors;
                     fpc.ColorNames.Clear();
-                    for (int j = 0; j < works.Count; j++)
+                    for (int j = 0; j < colors.Count; j++)
                     {
-                        if (works[j] == Color.Transparent)
+                        if (colors[j] == Color.Transparent)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("透明"));
-                        else if (works[j] == Color.White)
+                        else if (colors[j] == Color.White)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("白色"));
-                        else if (works[j] == Color.Black)
+                        else if (colors[j] == Color.Black)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("黑色"));
-                        else if (works[j] == Color.Red)
+                        else if (colors[j] == Color.Red)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("红色"));
-                        else if (works[j] == Color.Blue)
+                        else if (colors[j] == Color.Blue)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("蓝色"));
-                        else if (works[j] == Color.Green)
+                        else if (colors[j] == Color.Green)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("绿色"));
-                        else if (works[j] == Color.Yellow)
+                        else if (colors[j] == Color.Yellow)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("黄色"));
                     }
 

@@ -48,7 +48,7 @@ namespace VelnoTix
                     CurrentActivatedPaintDocument.Model = 1;
                     var doc = CurrentActivatedPaintDocument;
                     Rectangle bounds =  doc.DrawArea.PageBackground.PaperAvailableBounds;
-                    int sp = 0;
+                    int namesDone = 0;
                     List<DrawObject> drawObjectsTmp = new List<DrawObject>();
                     // Sub-pages are cleared before the loop, so the pages are rebuilt from the
                     // name list.
@@ -59,10 +59,10 @@ namespace VelnoTix
                     DrawObject.IgnoreEvent = true;
                     for (int i = 0; i < frm.Names.Count(); i++)
                     {
-                        // sp counts the names handled so far and always equals i. Pages that
+                        // namesDone counts the names handled so far and always equals i. Pages that
                         // already exist are selected and reused. Once the names outnumber the
                         // pages, a new sub-page is created for each further name.
-                        if (sp < doc.ProjectVO.Pages.Count)
+                        if (namesDone < doc.ProjectVO.Pages.Count)
                         {
                             doc.SelectTabPage(doc.ProjectVO.Pages[i]);
                         }
@@ -74,7 +74,7 @@ namespace VelnoTix
                                 drawArea.AddNewObject(item, false, true);
                             }
                         }
-                        sp++;
+                        namesDone++;
                         // A copy count is applied only when the dialog supplied one for this
                         // index. Otherwise the page keeps its own count.
                         if (frm.PrintCopys.Count > i)
@@ -114,12 +114,12 @@ namespace VelnoTix
 
 
                         //添加初始文字
-                        var item1 = frm.Names[i];
+                        var name = frm.Names[i];
                         DrawObject dobj = dt as DrawObject;
                         {
                             dobj.FontFormat.HorizontalAlignment = HorizontalAlignment.Center;
                             dobj.FontFormat.VerticalAlignment = VerticalAlignment.Center;
-                            dt.InitText(item1);
+                            dt.InitText(name);
                             dt.BuildCharacterAttributes(false);
                             dobj.ApplyChanged();
                             drawArea.CommandPaperAlginMiddle();
@@ -160,26 +160,26 @@ namespace VelnoTix
             // The model JSON saved here is parsed again further down to choose the tape material
             // code.
             _currentActivatedPaintDocument.ProjectVO.PageModel.ModelJson = _currentActivatedPaintDocument.DrawArea.GetModelJson();
-            int pp = 0;
+            int pageCount = 0;
             ExportFileForm exportFrm = new ExportFileForm();
             if (exportFrm.ShowDialog() == DialogResult.OK)
             {
                 // Start and End are 1-based and inclusive, and values below 1 are raised to 1. For
                 // example, Start 2 and End 4 read preview items 1 to 3.
-                int s = exportFrm.Start >= 1 ? exportFrm.Start : 1;
-                int e2 = exportFrm.End >= 1 ? exportFrm.End : 1;
+                int start = exportFrm.Start >= 1 ? exportFrm.Start : 1;
+                int end = exportFrm.End >= 1 ? exportFrm.End : 1;
 
                 // This first pass only counts the non-empty pages in the range. If there are none,
                 // the export stops before any file data is built.
-                for (int i = s - 1; i < e2; i++)
+                for (int i = start - 1; i < end; i++)
                 {
                     PageVO pageProject = (m_rightsideToolForm.listViewPagesPreview.Items[i].Tag as PageVO);
                     if (pageProject.Items.Count > 0)
                     {
-                        pp++;
+                        pageCount++;
                     }
                 }
-                if (pp == 0)
+                if (pageCount == 0)
                 {
                     MessageBox.Show(Vellevia.LibCore.MultiLanguage.GetContorlText("无导出内容!"), Vellevia.LibCore.MultiLanguage.GetContorlText("提示"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
@@ -245,7 +245,7 @@ namespace VelnoTix
                 capa.indexsn = 0;
                 capa.buchanint = 0;
                 capa.buchandec = 0;
-                capa.pitchnum = (byte)Math.Min(pp, byte.MaxValue);
+                capa.pitchnum = (byte)Math.Min(pageCount, byte.MaxValue);
                 capa.Palie = 0;
                 capa.Ziju = 0;
                 // Any alignment other than Right leaves Palie at 0.
@@ -260,13 +260,13 @@ namespace VelnoTix
               
                 capa.Ziju = (byte)_currentActivatedPaintDocument.DrawArea.DefaultFontFormat.CharacterSpacing.Value;
 
-                int sp = 0;
+                int recordIndex = 0;
                 bool isWord = false;
                 float fs = 0;
 
-                // This second pass builds one record per label. sp is the running record index
+                // This second pass builds one record per label. recordIndex is the running record index
                 // across all pages in export order.
-                for (int i = s - 1; i < e2; i++)
+                for (int i = start - 1; i < end; i++)
                 {
                     PageVO pageProject = (m_rightsideToolForm.listViewPagesPreview.Items[i].Tag as PageVO);
                     DrawText dt = null;
@@ -301,8 +301,8 @@ namespace VelnoTix
                             FileInf_Struct capb = default(FileInf_Struct);
                             // stadr and hao both carry the record index, so records are numbered
                             // 0, 1, 2 and so on, whichever page they come from.
-                            capb.stadr = (byte)sp;
-                            capb.hao = (byte)sp;
+                            capb.stadr = (byte)recordIndex;
+                            capb.hao = (byte)recordIndex;
                             capb.width = (byte)pageProject.PageLength;
                             // The page copy count is never written as less than 1. Serial and
                             // Excel records always use 1.
@@ -391,7 +391,7 @@ namespace VelnoTix
 
                             plist.Add(capb);
 
-                            sp += 1;
+                            recordIndex += 1;
                             isWord = false;
                             fs = 0;
                             #endregion
@@ -400,8 +400,8 @@ namespace VelnoTix
                         {
                             #region 序列号
                             int snc = dc.SNCount;
-                            // The serial page was counted once in pp, so it adds snc - 1 records
-                            // to the count. For example, pp 3 and snc 10 give 12.
+                            // The serial page was counted once in pageCount, so it adds snc - 1 records
+                            // to the count. For example, pageCount 3 and snc 10 give 12.
                             capa.pitchnum = (byte)Math.Min(capa.pitchnum + snc - 1, byte.MaxValue);
                             for (int k = 0; k < snc; k++)
                             {
@@ -412,8 +412,8 @@ namespace VelnoTix
                                 string sn = dc.SNText;
                                 fs = dc.FontFormat.FontSize.Value;
                                 FileInf_Struct capb = default(FileInf_Struct);
-                                capb.stadr = (byte)sp;
-                                capb.hao = (byte)sp;
+                                capb.stadr = (byte)recordIndex;
+                                capb.hao = (byte)recordIndex;
                                 capb.width = (byte)pageProject.PageLength;
                                 capb.repet = 1;
                                 capb.desreg = FindFontSize(fs);
@@ -483,12 +483,12 @@ namespace VelnoTix
                                     capb.desreg = (byte)(capb.desreg | (0x02));
                                 }
                                 plist.Add(capb);
-                                sp += 1;
+                                recordIndex += 1;
                                 isWord = false;
                                 fs = 0;
-                                // Once sp reaches pitchnum, no more serial records are written.
+                                // Once recordIndex reaches pitchnum, no more serial records are written.
                                 // The check after this block also ends the page loop.
-                                if (sp == capa.pitchnum)
+                                if (recordIndex == capa.pitchnum)
                                 {
                                     break;
                                 }
@@ -496,14 +496,14 @@ namespace VelnoTix
 
                             #endregion
                         }
-                        if (sp == capa.pitchnum)
+                        if (recordIndex == capa.pitchnum)
                         {
                             break;
                         }
                     }
                     else
                     {
-                        // Each Excel row adds one record beyond the page already counted in pp,
+                        // Each Excel row adds one record beyond the page already counted in pageCount,
                         // and the total is capped at 200.
                         capa.pitchnum = (byte)Math.Min(capa.pitchnum + ShareMemery.PrintExcel.ExcelData.Rows.Count - 1, 200);
                         for (int k = 0; k < ShareMemery.PrintExcel.ExcelData.Rows.Count; k++)
@@ -557,8 +557,8 @@ namespace VelnoTix
 
 
                             FileInf_Struct capb = default(FileInf_Struct);
-                            capb.stadr = (byte)sp;
-                            capb.hao = (byte)sp;
+                            capb.stadr = (byte)recordIndex;
+                            capb.hao = (byte)recordIndex;
                             capb.width = (byte)pageProject.PageLength;
                             capb.repet = 1;
                             capb.desreg = FindFontSize(fs);
@@ -629,14 +629,14 @@ namespace VelnoTix
                                 capb.desreg = (byte)(capb.desreg | (0x02));
                             }
                             plist.Add(capb);
-                            sp += 1;
+                            recordIndex += 1;
                             isWord = false;
                             fs = 0;
                             }
                             #endregion
                             // The Excel loop stops at pitchnum or at 200 records, whichever is
                             // reached first.
-                            if (sp == capa.pitchnum || sp == 200)
+                            if (recordIndex == capa.pitchnum || recordIndex == 200)
                                 break;
                             
                         }
@@ -652,14 +652,14 @@ namespace VelnoTix
                 
                 // If nothing was written in the second pass, the user is told and no file is
                 // saved.
-                if (sp==0)
+                if (recordIndex==0)
                 {
                     MessageBox.Show(Vellevia.LibCore.MultiLanguage.GetContorlText("无导出内容!"), Vellevia.LibCore.MultiLanguage.GetContorlText("提示"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
                 if (_currentActivatedPaintDocument == null)
                     return;
-                _currentActivatedPaintDocument.SaveFileExport(filetxt, capa, plist, sp);
+                _currentActivatedPaintDocument.SaveFileExport(filetxt, capa, plist, recordIndex);
 
             }
         }

@@ -147,10 +147,10 @@ namespace VelnoTix
                 label.Location = new Point(16, 20);
                 form.Controls.Add(label);
 
-                var text = new TextBox();
-                text.Location = new Point(16, 45);
-                text.Size = new Size(288, 24);
-                form.Controls.Add(text);
+                var modelTextBox = new TextBox();
+                modelTextBox.Location = new Point(16, 45);
+                modelTextBox.Size = new Size(288, 24);
+                form.Controls.Add(modelTextBox);
 
                 var btnOk = new Button();
                 btnOk.Text = MultiLanguage.GetContorlText("确定");
@@ -174,7 +174,7 @@ namespace VelnoTix
                 // keeps what was typed. Any result other than OK ends the loop and returns false.
                 while (form.ShowDialog(this) == DialogResult.OK)
                 {
-                    string input = (text.Text ?? "").Trim();
+                    string input = (modelTextBox.Text ?? "").Trim();
                     if (input.Length == 0)
                     {
                         MessageBox.Show(form, MultiLanguage.GetContorlText("请输入耗材型号！"));

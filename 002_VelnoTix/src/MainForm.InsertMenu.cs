@@ -79,10 +79,10 @@ namespace VelnoTix
                         // left selected.
                         draw.ChangeBounds(currentPaper.PaperAvailableSubBounds[0]);
                         currentDrawArea.AddNewObject(draw, false, true);
-                        DrawDecorativeFrame dj2 = (DrawDecorativeFrame)draw.Clone();
+                        DrawDecorativeFrame copy = (DrawDecorativeFrame)draw.Clone();
 
-                        dj2.ChangeBounds(currentPaper.PaperAvailableSubBounds[1]);
-                        currentDrawArea.AddNewObject(dj2, false, true);
+                        copy.ChangeBounds(currentPaper.PaperAvailableSubBounds[1]);
+                        currentDrawArea.AddNewObject(copy, false, true);
 
                         currentDrawArea.items[currentDrawArea.items.Count - 1].Selected = true;
                     }
@@ -97,8 +97,8 @@ namespace VelnoTix
                             {
                                 // The copy count is VCount when it is above 1, otherwise HCount.
                                 // The bounds above always step along Y.
-                                int num = currentDrawArea.PageBackground.Model.VCount > 1 ? currentDrawArea.PageBackground.Model.VCount : currentDrawArea.PageBackground.Model.HCount;
-                                for (int i = 0; i < num; i++)
+                                int copyCount = currentDrawArea.PageBackground.Model.VCount > 1 ? currentDrawArea.PageBackground.Model.VCount : currentDrawArea.PageBackground.Model.HCount;
+                                for (int i = 0; i < copyCount; i++)
                                 {
                                     // Each channel copy is stepped down by one channel height plus
                                     // the top and bottom padding and VSpace scaled by DPI. For
@@ -111,9 +111,9 @@ namespace VelnoTix
                                     // instance.
                                     if (i > 0)
                                     {
-                                        DrawDecorativeFrame dj2 = (DrawDecorativeFrame)draw.Clone();
-                                        dj2.ChangeBounds(bounds);
-                                        currentDrawArea.AddNewObject(dj2, false, true);
+                                        DrawDecorativeFrame copy = (DrawDecorativeFrame)draw.Clone();
+                                        copy.ChangeBounds(bounds);
+                                        currentDrawArea.AddNewObject(copy, false, true);
                                         continue;
                                     }
 
@@ -178,9 +178,9 @@ namespace VelnoTix
                                             //偏移2个像素 不然底部对齐
                                             tempArea = new RectangleF(whole_label_X + margin - (i * 2), whole_label_Y, whole_label_width / 2 - r_margin, whole_label_height);
 
-                                            DrawDecorativeFrame dj2 = (DrawDecorativeFrame)draw.Clone();
-                                            dj2.ChangeBounds(tempArea);
-                                            currentDrawArea.AddNewObject(dj2, false, true);
+                                            DrawDecorativeFrame copy = (DrawDecorativeFrame)draw.Clone();
+                                            copy.ChangeBounds(tempArea);
+                                            currentDrawArea.AddNewObject(copy, false, true);
                                             continue;
                                         }
 
@@ -205,9 +205,9 @@ namespace VelnoTix
 
                                         if (i > 0)
                                         {
-                                            DrawDecorativeFrame dj2 = (DrawDecorativeFrame)draw.Clone();
-                                            dj2.ChangeBounds(tempArea);
-                                            currentDrawArea.AddNewObject(dj2, false, true);
+                                            DrawDecorativeFrame copy = (DrawDecorativeFrame)draw.Clone();
+                                            copy.ChangeBounds(tempArea);
+                                            currentDrawArea.AddNewObject(copy, false, true);
                                             continue;
                                         }
 

@@ -722,7 +722,7 @@ namespace VelnoTix
             try
             {
                 // Cancelling the template dialog returns before anything is built or written.
-                if (frm.ShowDialog() != DialogResult.OK)
+                if (printProtocolForm.ShowDialog() != DialogResult.OK)
                     return;
                 // 参考保存打印设置对话框与预览打印窗口，获取相关设置数据
                 PrintSettingsForm.CurrentSettings.PageModel = CurrentActivatedPaintDocument.DrawArea.PageModel;
@@ -738,16 +738,16 @@ namespace VelnoTix
                     return;
                 }
 
-                bool testPrint = frm.TemplateTestPrint;
-                string tmpName = frm.TemplateName;
-                decimal deepness = frm.TemplateDeepness;
-                decimal speed = frm.TemplateSpeed;
-                decimal copy = frm.TemplateCopy;
-                string tmpLanguage = frm.TemplateLanguage;
-                decimal offsetX = frm.TemplateOffsetX;
-                decimal offsetY = frm.TemplateOffsetY;
-                bool rotate = frm.TemplateRotate;
-                string storageLocation = frm.TemplateStorageLocation;
+                bool testPrint = printProtocolForm.TemplateTestPrint;
+                string tmpName = printProtocolForm.TemplateName;
+                decimal deepness = printProtocolForm.TemplateDeepness;
+                decimal speed = printProtocolForm.TemplateSpeed;
+                decimal copy = printProtocolForm.TemplateCopy;
+                string tmpLanguage = printProtocolForm.TemplateLanguage;
+                decimal offsetX = printProtocolForm.TemplateOffsetX;
+                decimal offsetY = printProtocolForm.TemplateOffsetY;
+                bool rotate = printProtocolForm.TemplateRotate;
+                string storageLocation = printProtocolForm.TemplateStorageLocation;
 
                 foreach (var config in lPrintConfig)
                 {
@@ -763,7 +763,7 @@ namespace VelnoTix
                     config.OffsetY = (int)((float)offsetY * config.DPIY);
                     // FlipType is 3 when rotated and 0 otherwise.
                     config.FlipType = rotate ? 3 : 0;
-                    config.TemplateStorageLocation = frm.TemplateStorageLocation;
+                    config.TemplateStorageLocation = printProtocolForm.TemplateStorageLocation;
                 }
 
 
@@ -938,7 +938,7 @@ namespace VelnoTix
 
         private void menuItemPrintScript_Click(object sender, EventArgs e)
         {
-            frmscrpt.ShowDialog();
+            printScriptForm.ShowDialog();
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace VelnoTix
         private static readonly object PdfFontSubstitutionLock = new object();
 
         #region timeReadlabel
-        private void go() => timeReadlabel.Enabled = true;
+        private void EnableLabelReadTimer() => timeReadlabel.Enabled = true;
         #endregion
 
         #region PDF 字体替换

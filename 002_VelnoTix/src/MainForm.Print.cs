@@ -189,14 +189,14 @@ public partial class MainForm : MdiNo3DForm, IScreenShoterObserver
             // invalid range; either tells the user and gives false.
             bool BuildImages(RibLabColor colorMode)
             {
-                bool b;
-                images = printPreviewForm.BuildPrintImageList(out b, colorMode);
+                bool rangeValid;
+                images = printPreviewForm.BuildPrintImageList(out rangeValid, colorMode);
                 if (images == null || images.Count == 0)
                 {
                     MessageBox.Show(this, MultiLanguage.GetContorlText("没有可以打印的内容."), MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
-                if (!b)
+                if (!rangeValid)
                 {
                     MessageBox.Show(this, MultiLanguage.GetContorlText("打印范围无效"), MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
@@ -220,11 +220,11 @@ public partial class MainForm : MdiNo3DForm, IScreenShoterObserver
                 }
                 else if (_currentPrinter == PrinterSeries.HCreate)
                 {
-                    bool b;
+                    bool rangeValid;
                     // For HCreate the command list is built only for its range flag and page
                     // count. The configs are disposed and cleared at once, so images stays null on
                     // this path.
-                    printConfigs = printPreviewForm.BuildPrintCmdList(out b, out pages, false);
+                    printConfigs = printPreviewForm.BuildPrintCmdList(out rangeValid, out pages, false);
                     if (printConfigs != null)
                     {
                         foreach (var config in printConfigs)
@@ -233,7 +233,7 @@ public partial class MainForm : MdiNo3DForm, IScreenShoterObserver
 
                     }
                     PrinterProgrammingLanguage = HCreatePrintHelper.ProgrammingLanguage.HPRTPPLB;
-                    if (!b)
+                    if (!rangeValid)
                     {
                         MessageBox.Show(this, MultiLanguage.GetContorlText("打印范围无效"), MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;

@@ -530,18 +530,18 @@ namespace VelnoTix
             // processname is given without ".exe". ProcessName also has no extension, so this is a
             // case-insensitive name match. For example, "Tool" matches a running "tool".
             Process[] myProcesses = Process.GetProcesses();
-            bool flag = false;
+            bool running = false;
             foreach (Process myProcess in myProcesses)
             {
                 if (myProcess.ProcessName.ToLowerInvariant() + ".exe" == processname.ToLowerInvariant() + ".exe")
                 {
-                    flag = true;
+                    running = true;
                     break;
                 }
             }
             // The program is only started when no copy is running and the exe sits in the startup
             // folder.
-            if (!flag)
+            if (!running)
             {
                 if (File.Exists(Application.StartupPath + "\\" + processname + ".exe"))
                     Process.Start(Application.StartupPath + "\\" + processname + ".exe");
@@ -605,10 +605,10 @@ namespace VelnoTix
                             frmLibUsbPrintCrt.IsFirmwareUpdate = true;
                             frmLibUsbPrintCrt frm = new frmLibUsbPrintCrt(DevPath);
                             string errMsg = "";
-                            bool b = frm.FirmwareUpdate(out errMsg);
+                            bool updated = frm.FirmwareUpdate(out errMsg);
                             if (updateFirmware != null)
                             {
-                                BeginInvoke(updateFirmware, b, errMsg);
+                                BeginInvoke(updateFirmware, updated, errMsg);
                             }
                         }
                         catch (Exception ex)
@@ -636,11 +636,11 @@ namespace VelnoTix
                             frmOEMPrintCrt.IsFirmwareUpdate = true;
                             frmOEMPrintCrt frm = new frmOEMPrintCrt(DevPath);
                             string errMsg = "";
-                            bool b = frm.FirmwareUpdate(out errMsg);
+                            bool updated = frm.FirmwareUpdate(out errMsg);
                             if (updateFirmware != null)
                             {
 
-                                BeginInvoke(updateFirmware, b, errMsg);
+                                BeginInvoke(updateFirmware, updated, errMsg);
                             }
                         }
                         catch (Exception ex)
@@ -677,11 +677,11 @@ namespace VelnoTix
                                 // Only the network route tells the setting which printer series it
                                 // is talking to before updating.
                                 frm.CurrentSetting.CurrentPrinter = _currentPrinter;
-                                bool b = frm.FirmwareUpdate(out errMsg);
+                                bool updated = frm.FirmwareUpdate(out errMsg);
                                 if (updateFirmware != null)
                                 {
 
-                                    BeginInvoke(updateFirmware, b, errMsg);
+                                    BeginInvoke(updateFirmware, updated, errMsg);
                                 }
 
                             }

@@ -127,7 +127,7 @@ namespace VelnoTix
                 this.paintToolbarGroupPage.SetSelectedPageModel(serieid, seriemodelstockid);
             }
 
-            int num = 0;
+            int pagesDone = 0;
             // Sub-pages are cleared before the loop so each record maps to one page in order.
             paintDocument.DeleteAllSubPages();
             DrawObject.IgnoreEvent = true;
@@ -136,9 +136,9 @@ namespace VelnoTix
             for (int i = 0; i < infs.Count; i++)
             {
                 PageVO page = null;
-                // num grows with i, so an existing page at that position is reused and a new page
+                // pagesDone grows with i, so an existing page at that position is reused and a new page
                 // is created once the existing ones run out.
-                if (num < paintDocument.ProjectVO.Pages.Count)
+                if (pagesDone < paintDocument.ProjectVO.Pages.Count)
                 {
                     page = paintDocument.ProjectVO.Pages[i];
                     paintDocument.SelectTabPage(page);
@@ -151,7 +151,7 @@ namespace VelnoTix
                 }
                 page.PageLength = infs[i].width;
                 page.PageCopy = infs[i].repet;
-                num++;
+                pagesDone++;
                 // A zero width leaves the length to auto-length, which runs once after all pages
                 // are built.
                 if (page.PageLength == 0f)
@@ -159,12 +159,12 @@ namespace VelnoTix
                     autoLength = true;
                 }
                 string text = string.Empty;
-                byte[] array = new byte[infs[i].bytelen];
-                Array.Copy(bData.ToArray(), index, array, 0, array.Length);
+                byte[] record = new byte[infs[i].bytelen];
+                Array.Copy(bData.ToArray(), index, record, 0, record.Length);
                 index += infs[i].bytelen;
                 // Only a first byte of 151, 153 or 154 marks a serial-number record; any other
                 // first byte is read as plain text.
-                if (array.Length > 0 && (!(array[0] != 154 && array[0] != 153) || array[0] == 151))
+                if (record.Length > 0 && (!(record[0] != 154 && record[0] != 153) || record[0] == 151))
                 {
                     // The object is offset units shorter than the page. Example: DPI 8 and
                     // PageLength 30 give a width of 8 * 26 = 208.
@@ -193,37 +193,37 @@ namespace VelnoTix
                     drawSN.StartValue = "1";
                     drawSN.EndValue = "10";
                     drawSN.Interval = 1;
-                    var bytes = array.ToList();
-                    if (array[0] == 151)
+                    var bytes = record.ToList();
+                    if (record[0] == 151)
                     {
                         drawSN.SNStyle = SNStyle.UpFixedDigital;
                         // Start and end values are 16-bit big-endian. Example: bytes
                         // 151,0x00,0x01,0x00,0x0A,151,0x41 give start 1, end 10 (the two bytes
                         // just before the last 151) and suffix "A" from the bytes after it.
-                        drawSN.StartValue = ((array[1] << 8) + array[2]).ToString();
+                        drawSN.StartValue = ((record[1] << 8) + record[2]).ToString();
                         var pos1 = bytes.LastIndexOf(151);
-                        drawSN.EndValue = ((array[pos1 - 2] << 8) + array[pos1 - 1]).ToString();
+                        drawSN.EndValue = ((record[pos1 - 2] << 8) + record[pos1 - 1]).ToString();
                         // Everything up to and including the last marker byte is dropped, so a
                         // marker value inside the suffix text would move this cut and the end
                         // value.
                         bytes.RemoveRange(0, pos1 + 1);
                         drawSN.SuffixContent = Encoding.GetEncoding("gb2312").GetString(bytes.ToArray());
                     }
-                    else if (array[0] == 154)
+                    else if (record[0] == 154)
                     {
                         drawSN.SNStyle = SNStyle.UpRandom;
-                        drawSN.StartValue = ((array[1] << 8) + array[2]).ToString();
+                        drawSN.StartValue = ((record[1] << 8) + record[2]).ToString();
                         var pos1 = bytes.LastIndexOf(154);
-                        drawSN.EndValue = ((array[pos1 - 2] << 8) + array[pos1 - 1]).ToString();
+                        drawSN.EndValue = ((record[pos1 - 2] << 8) + record[pos1 - 1]).ToString();
                         bytes.RemoveRange(0, pos1 + 1);
                         drawSN.SuffixContent = Encoding.GetEncoding("gb2312").GetString(bytes.ToArray());
                     }
-                    else if (array[0] == 153)
+                    else if (record[0] == 153)
                     {
                         drawSN.SNStyle = SNStyle.DownFixedDigital;
-                        drawSN.StartValue = ((array[1] << 8) + array[2]).ToString();
+                        drawSN.StartValue = ((record[1] << 8) + record[2]).ToString();
                         var pos1 = bytes.LastIndexOf(153);
-                        drawSN.EndValue = ((array[pos1 - 2] << 8) + array[pos1 - 1]).ToString();
+                        drawSN.EndValue = ((record[pos1 - 2] << 8) + record[pos1 - 1]).ToString();
                         bytes.RemoveRange(0, pos1 + 1);
                         drawSN.SuffixContent = Encoding.GetEncoding("gb2312").GetString(bytes.ToArray());
                     }
@@ -240,29 +240,29 @@ namespace VelnoTix
                         // character stored high byte first, so the pair is swapped for
                         // Encoding.Unicode. Example: 0x00,0x41 gives 'A'. A byte of exactly 7, or
                         // a low byte with nothing after it, adds nothing.
-                        for (int k = 0; k < array.Length; k++)
+                        for (int k = 0; k < record.Length; k++)
                         {
-                            if (array[k] > 7)
+                            if (record[k] > 7)
                             {
-                                text += Encoding.GetEncoding("gb2312").GetString(new byte[] { array[k] });
+                                text += Encoding.GetEncoding("gb2312").GetString(new byte[] { record[k] });
                             }
-                            else if (array[k] == 0 && k + 1 < array.Length && array[k + 1] >= 0xc0)
+                            else if (record[k] == 0 && k + 1 < record.Length && record[k + 1] >= 0xc0)
                             {
 
-                                text += Encoding.Unicode.GetString(new byte[] { array[k + 1], array[k] });
+                                text += Encoding.Unicode.GetString(new byte[] { record[k + 1], record[k] });
                                 // Skips the second byte of the pair already consumed.
                                 k++;
                             }
-                            else if (array[k] < 7 && k + 1 < array.Length)
+                            else if (record[k] < 7 && k + 1 < record.Length)
                             {
-                                text += Encoding.Unicode.GetString(new byte[] { array[k + 1], array[k] });
+                                text += Encoding.Unicode.GetString(new byte[] { record[k + 1], record[k] });
                                 k++;
                             }
                         }
                     }
                     else
                     {
-                        text = Encoding.GetEncoding("gb2312").GetString(array);
+                        text = Encoding.GetEncoding("gb2312").GetString(record);
                     }
                     DrawText drawText = drawArea.AddNewDrawText(new Rectangle(pos.X, pos.Y, (int)(drawArea.DPI * (page.PageLength - offset)), height), "", "", false);
                     drawText.FontFormat.HorizontalAlignment = fcStruct.Palie == 0 ? HorizontalAlignment.Right : HorizontalAlignment.Center;
@@ -298,50 +298,50 @@ namespace VelnoTix
         /// </summary>
         private int FindFontSize(float fontSize)
         {
-            int num = 4;
+            int sizeCode = 4;
             if (fontSize <= 16f)
             {
-                num = 1;
+                sizeCode = 1;
             }
             else
             {
                 if (fontSize <= 20f)
                 {
-                    num = 2;
+                    sizeCode = 2;
                 }
                 else
                 {
                     if (fontSize <= 28f)
                     {
-                        num = 3;
+                        sizeCode = 3;
                     }
                     else
                     {
                         if (fontSize <= 32f)
                         {
-                            num = 4;
+                            sizeCode = 4;
                         }
                         else
                         {
                             if (fontSize <= 44f)
                             {
-                                num = 5;
+                                sizeCode = 5;
                             }
                             else
                             {
                                 if (fontSize <= 52f)
                                 {
-                                    num = 6;
+                                    sizeCode = 6;
                                 }
                                 else
                                 {
                                     if (fontSize <= 72f)
                                     {
-                                        num = 0;
+                                        sizeCode = 0;
                                     }
                                     else
                                     {
-                                        num = 4;
+                                        sizeCode = 4;
                                     }
                                 }
                             }
@@ -349,7 +349,7 @@ namespace VelnoTix
                     }
                 }
             }
-            return num;
+            return sizeCode;
         }
 
 

@@ -90,8 +90,8 @@ namespace VelnoTix
         private string _lastPromptKind = null;
         private string _lastPromptModel = null;
         private readonly Dictionary<string, DateTime> _matFetchTime = new Dictionary<string, DateTime>();
-        private frmPrintProtocolTemplateSetting frm = new frmPrintProtocolTemplateSetting();
-        private frmPrintScriptSetting frmscrpt = new frmPrintScriptSetting();
+        private frmPrintProtocolTemplateSetting printProtocolForm = new frmPrintProtocolTemplateSetting();
+        private frmPrintScriptSetting printScriptForm = new frmPrintScriptSetting();
         private System.ComponentModel.IContainer components = null;
 
         public MainForm(string startFile = "", bool isFirstInstance = false)
@@ -418,7 +418,7 @@ namespace VelnoTix
                     _currentPrinter = UsbCtrlFunc.GetPrinterSeries(DevPath);
 
                 }
-                bool b = false;//标记是否找到打印机
+                bool found = false;//标记是否找到打印机
                 // DevPath is overwritten on each pass. After the loop it holds the matched path,
                 // or the last path when nothing matched, until the fallback below replaces it.
                 foreach (var dPath in devpaths)
@@ -443,7 +443,7 @@ namespace VelnoTix
                             paintToolbarGroupPage.cbbKinds.Enabled = false;
                             paintToolbarGroupPage.cbbModels.Enabled = false;
                             timeReadlabel.Enabled = false;
-                            b = true;
+                            found = true;
 
                             break;
                         }
@@ -453,7 +453,7 @@ namespace VelnoTix
                         if (UsbCtrlFunc.IsLP(UsbCtrlFunc.GetDevType(dPath)))
                         {
                             timeReadlabel.Enabled = false;
-                            b = true;
+                            found = true;
                             break;
                         }
                     }
@@ -480,7 +480,7 @@ namespace VelnoTix
                             {
                                 timeReadlabel.Enabled = false;
                             }
-                            b = true;
+                            found = true;
                             break;
                         }
                     }
@@ -491,7 +491,7 @@ namespace VelnoTix
                             menuItemCuttorSet.Visible = true;
                             toolStripFirmware.Visible = true;
                             timeReadlabel.Enabled = false;
-                            b = true;
+                            found = true;
                             break;
                         }
                     }
@@ -501,7 +501,7 @@ namespace VelnoTix
                         if (UsbCtrlFunc.IsTP30006000(UsbCtrlFunc.GetDevType(dPath)))
                         {
                             timeReadlabel.Enabled = false;
-                            b = true;
+                            found = true;
                             break;
                         }
                     }
@@ -524,7 +524,7 @@ namespace VelnoTix
                             paintToolbarGroupPage.cbbKinds.Enabled = false;
                             paintToolbarGroupPage.cbbModels.Enabled = false;
                             paintToolbarGroupPage.tsbRead.Enabled = false;
-                            b = true;
+                            found = true;
                             break;
                         }
                     }
@@ -545,7 +545,7 @@ namespace VelnoTix
                             paintToolbarGroupPage.cbbKinds.Enabled = false;
                             paintToolbarGroupPage.cbbModels.Enabled = false;
                             paintToolbarGroupPage.tsbRead.Enabled = false;
-                            b = true;
+                            found = true;
                             break;
                         }
                     }
@@ -568,7 +568,7 @@ namespace VelnoTix
                                 }
                             }
                             timeReadlabel.Enabled = false;
-                            b = true;
+                            found = true;
                             break;
                         }
                     }
@@ -577,7 +577,7 @@ namespace VelnoTix
                         if (UsbCtrlFunc.IsMP(UsbCtrlFunc.GetDevType(dPath)))
                         {
                             timeReadlabel.Enabled = false;
-                            b = true;
+                            found = true;
                             break;
                         }
                     }
@@ -598,7 +598,7 @@ namespace VelnoTix
                             paintToolbarGroupPage.cbbKinds.Enabled = false;
                             paintToolbarGroupPage.cbbModels.Enabled = false;
                             paintToolbarGroupPage.tsbRead.Enabled = false;
-                            b = true;
+                            found = true;
                             break;
                         }
                     }
@@ -619,7 +619,7 @@ namespace VelnoTix
                             paintToolbarGroupPage.cbbKinds.Enabled = false;
                             paintToolbarGroupPage.cbbModels.Enabled = false;
                             paintToolbarGroupPage.tsbRead.Enabled = false;
-                            b = true;
+                            found = true;
                             break;
                         }
                     }
@@ -632,7 +632,7 @@ namespace VelnoTix
                             paintToolbarGroupPage.cbbKinds.Enabled = false;
                             paintToolbarGroupPage.cbbModels.Enabled = false;
                             paintToolbarGroupPage.tsbRead.Enabled = false;
-                            b = true;
+                            found = true;
                             break;
                         }
                     }
@@ -650,7 +650,7 @@ namespace VelnoTix
                             // earlier are replaced.
                             VelnoTix.DialogForms.PrintSettingsForm.CurrentSettings.Speed = 3;
                             VelnoTix.DialogForms.PrintSettingsForm.CurrentSettings.Deepness = 7;
-                            b = true;
+                            found = true;
 
                             // Only the subset that IsBPVellevia accepts gets the automatic update.
                             // The button is still shown for the whole series.
@@ -682,7 +682,7 @@ namespace VelnoTix
                                     InsertUsb = false;
                                     FirmwareUpdate();
                                 }
-                            b = true;
+                            found = true;
                             break;
                         }
                     }
@@ -704,7 +704,7 @@ namespace VelnoTix
                                     InsertUsb = false;
                                     FirmwareUpdate();
                                 }
-                            b = true;
+                            found = true;
                             break;
                         }
                     }
@@ -717,7 +717,7 @@ namespace VelnoTix
                             paintToolbarGroupPage.cbbKinds.Enabled = true;
                             paintToolbarGroupPage.cbbModels.Enabled = true;
                             paintToolbarGroupPage.tsbRead.Enabled = false;//取消默认值
-                            b = true;
+                            found = true;
                             break;
                         }
                     }
@@ -739,13 +739,13 @@ namespace VelnoTix
                             paintToolbarGroupPage.cbbKinds.Enabled = true;
                             paintToolbarGroupPage.cbbModels.Enabled = true;
                             paintToolbarGroupPage.tsbRead.Enabled = true;//取消默认值
-                            b = true;
+                            found = true;
                             break;
                         }
                     }
                 }
                 //判断是否存在第一代打印机
-                if (!b)
+                if (!found)
                 {
                     string ldevpath = devpaths.FirstOrDefault();
                     Vellevia.LibCore.Utils.PrinterSeries dpprinterSeries = UsbCtrlFunc.GetPrinterSeries(ldevpath);

@@ -47,9 +47,9 @@ namespace VelnoTix
                 AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
 
                 // Only the first argument is taken as the file to open; the rest are ignored.
-                string FileToOpen = "";
+                string fileToOpen = "";
                 if (args.Length > 0)
-                    FileToOpen = args[0];
+                    fileToOpen = args[0];
 
                 // 设置visualStyles效果
                 System.Windows.Forms.Application.EnableVisualStyles();
@@ -122,7 +122,7 @@ namespace VelnoTix
                         MultiLanguage.DefaultLanguage = "English";
                     }
 
-                    mainForm = new MainForm(FileToOpen, createdNew);
+                    mainForm = new MainForm(fileToOpen, createdNew);
 
                     Application.Run(mainForm);
                     // Release only when this process created, and so owns, the mutex; ReleaseMutex
@@ -186,8 +186,8 @@ namespace VelnoTix
         {
             try
             {
-                string humpCode = WebApiUtils.HttpGet("https://restapi.amap.com/v3/ip?key=YOUR_AMAP_KEY");
-                LocationResult ret = JsonConvert.DeserializeObject<LocationResult>(humpCode);
+                string resultJson = WebApiUtils.HttpGet("https://restapi.amap.com/v3/ip?key=YOUR_AMAP_KEY");
+                LocationResult ret = JsonConvert.DeserializeObject<LocationResult>(resultJson);
                 // Fields are copied only when status is 1 and info is "OK"; any other reply leaves
                 // the location unset.
                 if (ret != null && ret.status == 1 && ret.info == "OK")

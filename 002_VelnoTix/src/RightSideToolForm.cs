@@ -57,7 +57,7 @@ namespace VelnoTix
 
         private JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All, SerializationBinder = new Materials.TemplateContentLoader.DrawItemBinder() };
         private AutoSizeFromClass auto = new AutoSizeFromClass();
-        private object[] array = null;
+        private object[] printCopiesColumn = null;
 
         private Dictionary<string, Bitmap> excelBitmapList = new Dictionary<string, Bitmap>();
         private readonly Queue<string> _excelBitmapKeys = new Queue<string>();
@@ -744,7 +744,7 @@ namespace VelnoTix
             {
                 listViewDrawItems.Items.Clear();
                 ClearExcelBitmapCache();
-                array = null;
+                printCopiesColumn = null;
 
                 try
                 {
@@ -754,12 +754,12 @@ namespace VelnoTix
                         string dcName = excelData.Columns[i].ColumnName?.ToString() ?? string.Empty;
                         if (dcName.Contains("打印份数"))
                         {
-                            array = excelData.AsEnumerable().Select(d => d.Field<object>(dcName)).ToArray();
+                            printCopiesColumn = excelData.AsEnumerable().Select(d => d.Field<object>(dcName)).ToArray();
                             break;
                         }
                     }
                 }
-                catch { array = null; }
+                catch { printCopiesColumn = null; }
 
                 int count = Math.Min(Vellevia.LibCore.CloudModels.ShareMemery.PrintExcel.ExcelData.Rows.Count, 3000);
                 for (int i = 0; i < count; i++)
@@ -1632,7 +1632,7 @@ namespace VelnoTix
                 int availableWidth = imageBounds.Width - 50;
                 if (tabControlExtra.SelectedTab == tabExcelControl)
                 {
-                    if (array != null && array[0] != null)
+                    if (printCopiesColumn != null && printCopiesColumn[0] != null)
                     {
                         availableWidth = imageBounds.Width - 100;
                     }
@@ -1667,9 +1667,9 @@ namespace VelnoTix
                 {
                     fmt.Alignment = StringAlignment.Near;
                     fmt.LineAlignment = StringAlignment.Center;
-                    if (tabControlExtra.SelectedTab == tabExcelControl && array != null && e.ItemIndex < array.Length && array.Length != 0 && array[0] != null)
+                    if (tabControlExtra.SelectedTab == tabExcelControl && printCopiesColumn != null && e.ItemIndex < printCopiesColumn.Length && printCopiesColumn.Length != 0 && printCopiesColumn[0] != null)
                     {
-                        object copies = array[e.ItemIndex] ?? (object)1;
+                        object copies = printCopiesColumn[e.ItemIndex] ?? (object)1;
                         string copiesText = Convert.ToString(copies);
                         using (var font = new Font(item.Font.FontFamily, 8f, item.Font.Style))
                         {

@@ -262,7 +262,7 @@ namespace VelnoTix
         private void tsb_search_Click(object sender, EventArgs e)
         {
             FindDataForm fd = new FindDataForm();
-            fd.FindEvent += FindDataForm_FindEvent2;
+            fd.FindEvent += FindDataForm_Find;
             fd.FormClosed += FindDataForm_FormClosed;
             // A TopMost form would cover the modal dialog, so TopMost is dropped while the dialog
             // is open and restored afterwards.
@@ -501,20 +501,20 @@ namespace VelnoTix
             }
         }
 
-        private void FindDataForm_FindEvent2(object sender, FindEventArgs args)
+        private void FindDataForm_Find(object sender, FindEventArgs args)
         {
             MatchCollection rs = null;
 
             var MatchVal = args.val;
             if (args.isSelected)
             {
-                var _index = dbView.GetCellCount(DataGridViewElementStates.Selected);
-                if (_index == 0)
+                var selectedCount = dbView.GetCellCount(DataGridViewElementStates.Selected);
+                if (selectedCount == 0)
                 {
                     return;
                 }
 
-                if (_index == 1)
+                if (selectedCount == 1)
                 {
                     // The remembered position equals this cell once it has matched, so the same
                     // cell is not reported twice.
@@ -1545,14 +1545,14 @@ namespace VelnoTix
             e.Cancel = true;
         }
 
-        public void DatabaseBounding(DBCategory dBCategory, string connectionString, string tableName, bool fristIsTitle)
+        public void DatabaseBounding(DBCategory dBCategory, string connectionString, string tableName, bool firstIsTitle)
         {
             // The source is stored first so that refresh, change and the paste checks all see it.
             GlobalParam.Category = dBCategory;
             GlobalParam.ConnectionString = connectionString;
             GlobalParam.TableName = tableName;
-            GlobalParam.FirstIsTitle = fristIsTitle;
-            this.DataBounding(dBCategory, connectionString, tableName, fristIsTitle);
+            GlobalParam.FirstIsTitle = firstIsTitle;
+            this.DataBounding(dBCategory, connectionString, tableName, firstIsTitle);
             TopMost = true;
             this.Show();
         }
