@@ -309,7 +309,7 @@ namespace VelnoTix
             if (numZoomScale.Value < numZoomScale.MaxValue)
             {
                 // Steps up to the next multiple of 5. Example: 37 gives 40, and 40 gives 45.
-                numZoomScale.Value = (int)((numZoomScale.Value / 5) + 1) * 5;
+                numZoomScale.Value = (int)((numZoomScale.Value / PerZoomValue) + 1) * PerZoomValue;
             }
 
         }
@@ -319,7 +319,7 @@ namespace VelnoTix
             {
                 // Steps down to the previous multiple of 5 below the value. Example: 37 gives 35,
                 // and 40 gives 35.
-                numZoomScale.Value = (int)((numZoomScale.Value + 4) / 5) * 5 - 5;
+                numZoomScale.Value = (int)((numZoomScale.Value + 4) / PerZoomValue) * PerZoomValue - PerZoomValue;
             }
 
         }
@@ -354,11 +354,11 @@ namespace VelnoTix
                     {
                         // Wheel zoom moves in steps of 5 and is clamped to 5..500, the same range
                         // DrawAreaScale allows.
-                        numZoomScale.Value = Math.Min(numZoomScale.Value + 5, 500);
+                        numZoomScale.Value = Math.Min(numZoomScale.Value + PerZoomValue, 500);
                     }
                     if (e.Delta < 0)
                     {
-                        numZoomScale.Value = Math.Max(numZoomScale.Value - 5, 5);
+                        numZoomScale.Value = Math.Max(numZoomScale.Value - PerZoomValue, 5);
                     }
                 }
             }

@@ -45,7 +45,7 @@ namespace VelnoTix
             {
                 try
                 {
-                    CurrentActivatedPaintDocument.Model = 1;
+                    CurrentActivatedPaintDocument.Model = PaperModel.Model.Bitmap;
                     var doc = CurrentActivatedPaintDocument;
                     Rectangle bounds =  doc.DrawArea.PageBackground.PaperAvailableBounds;
                     int namesDone = 0;

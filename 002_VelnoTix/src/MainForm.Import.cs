@@ -644,8 +644,8 @@ namespace VelnoTix
                             }
                         }
                     }
-                    // Model is set to 1 only when the name-and-image form is used.
-                    this.CurrentActivatedPaintDocument.Model = 1;
+                    // Model is set to Bitmap only when the name-and-image form is used.
+                    this.CurrentActivatedPaintDocument.Model = PaperModel.Model.Bitmap;
 
                 }
                 frm.Dispose();

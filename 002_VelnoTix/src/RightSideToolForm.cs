@@ -839,10 +839,10 @@ namespace VelnoTix
             // P0: clear the thumbnail cache whenever the previews are re-seeded
             ClearPagePreviewCache();
 
-            // Model 1: rebuild the page list from scratch so the numbering
+            // Bitmap model: rebuild the page list from scratch so the numbering
             // is re-sequenced (Page1, Page2, ...).
             if (MainForm.Instance.CurrentActivatedPaintDocument != null
-                && MainForm.Instance.CurrentActivatedPaintDocument.Model == 1)
+                && MainForm.Instance.CurrentActivatedPaintDocument.Model == PaperModel.Model.Bitmap)
             {
                 listViewPagesPreview.Items.Clear();
                 var pages = projectVO.Pages;
