@@ -400,30 +400,30 @@ namespace VelnoTix
                                         // The stream is rewound so Bitmap reads the image from its
                                         // start.
                                         imageStream.Position = 0;
-                                        using (Bitmap bitmap1 = new Bitmap(imageStream))
+                                        using (Bitmap renderedPage = new Bitmap(imageStream))
                                         {
                                             if (currentPageIndex < currentPaintDocument.ProjectVO.Pages.Count)
                                                 currentPaintDocument.SelectTabPage(currentPaintDocument.ProjectVO.Pages[currentPageIndex]);
                                             else
                                                 currentPaintDocument.CreateNewSubPage();
                                             currentPageIndex++;
-                                            Bitmap b = bitmap1;
-                                            bool need = false;
+                                            Bitmap pageImage = renderedPage;
+                                            bool ownsPageImage = false;
                                             // For the NIIMBOT_KK printer the render is halved and
                                             // then stretched to the printable area. An A4 page
                                             // rendered at 300 dpi (2480x3508) becomes 1240x1754.
                                             if (this._currentPrinter == PrinterSeries.NIIMBOT_KK)
                                             {
-                                                int w = (int)(bitmap1.Width * 0.5);
-                                                int h = (int)(bitmap1.Height * 0.5);
-                                                b = new Bitmap(w, h);
-                                                need = true;
-                                                using (Graphics g = Graphics.FromImage(b))
+                                                int w = (int)(renderedPage.Width * 0.5);
+                                                int h = (int)(renderedPage.Height * 0.5);
+                                                pageImage = new Bitmap(w, h);
+                                                ownsPageImage = true;
+                                                using (Graphics g = Graphics.FromImage(pageImage))
                                                 {
                                                     g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
                                                     g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                                                     g.Clear(Color.White);
-                                                    g.DrawImage(bitmap1, new Rectangle(0, 0, w, h));
+                                                    g.DrawImage(renderedPage, new Rectangle(0, 0, w, h));
                                                 }
                                             }
                                             else
@@ -431,24 +431,24 @@ namespace VelnoTix
                                                 // For other printers the render is shrunk only when
                                                 // it exceeds the printable area, with 2 px taken off
                                                 // each limit.
-                                                if (bitmap1.Width > drawArea.PaperAvailableBounds.Width || bitmap1.Height > drawArea.PaperAvailableBounds.Height)
+                                                if (renderedPage.Width > drawArea.PaperAvailableBounds.Width || renderedPage.Height > drawArea.PaperAvailableBounds.Height)
                                                 {
-                                                    b = DrawImage.GetThumbnail(bitmap1, drawArea.PaperAvailableBounds.Height - 2, drawArea.PaperAvailableBounds.Width - 2);
-                                                    need = true;
+                                                    pageImage = DrawImage.GetThumbnail(renderedPage, drawArea.PaperAvailableBounds.Height - 2, drawArea.PaperAvailableBounds.Width - 2);
+                                                    ownsPageImage = true;
                                                 }
                                             }
-                                            DrawImage drawImage = new DrawImage(b, drawArea.PaperAvailableBounds) { IsCustomeSymbol = false };
+                                            DrawImage drawImage = new DrawImage(pageImage, drawArea.PaperAvailableBounds) { IsCustomeSymbol = false };
                                             if (this._currentPrinter == PrinterSeries.NIIMBOT_KK) drawImage.Bounds = drawArea.PaperAvailableBounds;
                                             drawArea.AddNewObject(drawImage, false, true);
                                             drawArea.Invalidate();
-                                            // need is true only when b is a separate bitmap made
-                                            // here. When b is bitmap1 itself, the using block
+                                            // ownsPageImage is true only when pageImage is a separate bitmap made
+                                            // here. When pageImage is renderedPage itself, the using block
                                             // disposes it.
-                                            if (need)
+                                            if (ownsPageImage)
                                             {
                                                 try
                                                 {
-                                                    b.Dispose();
+                                                    pageImage.Dispose();
                                                 }
                                                 catch { }
                                             }
@@ -687,15 +687,15 @@ namespace VelnoTix
                         // offset is 150.
                         if (bmap.Height < drawArea.PageBackground.PaperAvailableBounds.Height)
                         {
-                            Bitmap bmap1 = DrawImage.GetThumbnail(bmap, bmap.Height, bmap.Width);
-                            int height = (drawArea.PageBackground.PaperAvailableBounds.Height - bmap1.Height) / 2;
-                            img = new DrawImage(bmap1, new Rectangle(drawArea.PageBackground.PaperAvailableBounds.X, drawArea.PageBackground.PaperAvailableBounds.Y + height, bmap1.Width, bmap1.Height));
+                            Bitmap thumbnail = DrawImage.GetThumbnail(bmap, bmap.Height, bmap.Width);
+                            int height = (drawArea.PageBackground.PaperAvailableBounds.Height - thumbnail.Height) / 2;
+                            img = new DrawImage(thumbnail, new Rectangle(drawArea.PageBackground.PaperAvailableBounds.X, drawArea.PageBackground.PaperAvailableBounds.Y + height, thumbnail.Width, thumbnail.Height));
                         }
                         else
                         {
                             // A taller image is given the area height for both limits.
-                            Bitmap bmap1 = DrawImage.GetThumbnail(bmap, drawArea.PageBackground.PaperAvailableBounds.Height, drawArea.PageBackground.PaperAvailableBounds.Height);
-                            img = new DrawImage(bmap1, drawArea.PageBackground.PaperAvailableBounds);
+                            Bitmap thumbnail = DrawImage.GetThumbnail(bmap, drawArea.PageBackground.PaperAvailableBounds.Height, drawArea.PageBackground.PaperAvailableBounds.Height);
+                            img = new DrawImage(thumbnail, drawArea.PageBackground.PaperAvailableBounds);
                         }
                         img.IsCustomeSymbol = false;
                         drawArea.AddNewObject(img, false, true);

@@ -1058,12 +1058,12 @@ namespace VelnoTix
                                 }
                                 catch
                                 {
-                                    var str = new StringBuilder();
+                                    var padding = new StringBuilder();
                                     for (var j = 0; j < i; j++)
                                     {
-                                        str.Append(" ");
+                                        padding.Append(" ");
                                     }
-                                    table.Columns[i].ColumnName = titleRow[i].ToString() + str;
+                                    table.Columns[i].ColumnName = titleRow[i].ToString() + padding;
                                 }
                             }
                         }
@@ -1075,38 +1075,38 @@ namespace VelnoTix
                     break;
                 case DBCategory.File:
                     // The result is passed as the StreamReader's encoding.
-                    var fileType2 = CommonUtil.GetType(ConnectionString);
-                    var table2 = new DataTable();
-                    table2.TableName = ConnectionString;
+                    var encoding = CommonUtil.GetType(ConnectionString);
+                    var fileTable = new DataTable();
+                    fileTable.TableName = ConnectionString;
                     var fs = new FileStream(ConnectionString, FileMode.Open, FileAccess.Read);
-                    var streamReader = new StreamReader(fs, fileType2);
-                    var str2 = "";
-                    string[] arrStr = null;
-                    string[] arrStr2 = null;
+                    var streamReader = new StreamReader(fs, encoding);
+                    var line = "";
+                    string[] fields = null;
+                    string[] titleFields = null;
                     var isTitle = FirstIsTitle;
                     var isFirst = true;
                     var arrLen = 0;
-                    while ((str2 = streamReader.ReadLine()) != null)
+                    while ((line = streamReader.ReadLine()) != null)
                     {
                         // With FirstIsTitle, the first line's fields become column names and no
                         // data row is made from that line.
                         if (isTitle)
                         {
                             isFirst = false;
-                            arrStr2 = str2.Split(',');
+                            titleFields = line.Split(',');
                             isTitle = false;
-                            arrLen = arrStr2.Length;
+                            arrLen = titleFields.Length;
                             for (var i = 0; i < arrLen; i++)
                             {
-                                var column = new DataColumn(arrStr2[i]);
-                                table2.Columns.Add(column);
+                                var column = new DataColumn(titleFields[i]);
+                                fileTable.Columns.Add(column);
                             }
                             continue;
                         }
                         // Fields are split on every comma and quotes get no special treatment, so
                         // a quoted "a,b" becomes two fields.
-                        arrStr = str2.Split(',');
-                        arrLen = arrStr.Length;
+                        fields = line.Split(',');
+                        arrLen = fields.Length;
                         // Without a title line, the column count comes from the first data line.
                         // Columns are named with the localized 列 plus a 1-based number.
                         if (isFirst)
@@ -1114,22 +1114,22 @@ namespace VelnoTix
                             for (var i = 0; i < arrLen; i++)
                             {
                                 var column = new DataColumn(MultiLanguage.GetContorlText("列") + (i + 1));
-                                table2.Columns.Add(column);
+                                fileTable.Columns.Add(column);
                             }
 
                             isFirst = false;
                         }
 
-                        var dr = table2.NewRow();
-                        for (var i = 0; i < arrLen && i < table2.Columns.Count; i++)
+                        var dr = fileTable.NewRow();
+                        for (var i = 0; i < arrLen && i < fileTable.Columns.Count; i++)
                         {
-                            dr[i] = arrStr[i];
+                            dr[i] = fields[i];
                         }
-                        table2.Rows.Add(dr);
+                        fileTable.Rows.Add(dr);
                     }
                     streamReader.Close();
                     fs.Close();
-                    SetData(table2, true);
+                    SetData(fileTable, true);
                     break;
                 case DBCategory.MySql:
                     break;
