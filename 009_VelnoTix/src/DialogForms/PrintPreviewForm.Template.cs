@@ -19,9 +19,9 @@ using Orientation = Vellevia.LibCore.DrawObjects.Orientation;
 
 namespace VelnoTix.DialogForms
 {
-    // The template-image methods that PrintPreviewForm.6.cs calls, moved here out of the
-    // left-out 009 copy of PrintPreviewForm (its PrintPreviewForm.7.cs, PrintPreviewForm.cs and
-    // PrintPreviewForm.4.cs), which the built 002 copy lacks.
+    // The template-image methods that PrintPreviewForm.PreviewImageLists.cs calls, moved here out of the
+    // left-out 009 copy of PrintPreviewForm (its PrintPreviewForm.Toolbar.Repeat.cs, PrintPreviewForm.Repeat.cs and
+    // PrintPreviewForm.PrintLayers.Repeat.cs), which the built 002 copy lacks.
     public partial class PrintPreviewForm : Form
     {
         /// <summary>
