@@ -45,12 +45,12 @@ namespace VelnoTix.DrawObjectPropertyForms
             ndsLblVarName.Visible = isName;
             ndsCmbVarName.Visible = isName;
             ndsLblVarNameTip.Visible = isName;
-            if (isName && ndsCmbVarName.SelectedIndex < 0) ndsCmbVarName.SelectedIndex = 0;   // #218
+            if (isName && ndsCmbVarName.SelectedIndex < 0) ndsCmbVarName.SelectedIndex = 0;
 
             // 自增变量
             ndsLblIncType.Visible = isInc;
             ndsCmbIncType.Visible = isInc;
-            if (isInc && ndsCmbIncType.SelectedIndex < 0) ndsCmbIncType.SelectedIndex = 0;   // #219
+            if (isInc && ndsCmbIncType.SelectedIndex < 0) ndsCmbIncType.SelectedIndex = 0;
 
             // 内容框：只读态
             ndsTbContent.ReadOnly = !(isNone || isName || isInc);
@@ -70,7 +70,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             // Evaluated after the auto-fill above, which may have just set the path.
             ndsLblSelectColumn.Visible = isExcel && !string.IsNullOrEmpty(_ndsExcelFilePath);
             ndsCmbExcelColumn.Visible = isExcel && !string.IsNullOrEmpty(_ndsExcelFilePath);
-            // #256：Excel 合并模式下 Excel 行两控件不可用
+            // Excel 合并模式下 Excel 行两控件不可用
             ndsBtnExcelFile.Enabled = !isExcel || !_ndsIsMergedExcelBinding;
             ndsCmbExcelColumn.Enabled = !isExcel || !_ndsIsMergedExcelBinding;
 
@@ -86,7 +86,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 if (string.IsNullOrEmpty(ndsTxtSerialEnd.Text)) ndsTxtSerialEnd.Text = "1";
                 if (string.IsNullOrEmpty(ndsTxtSerialPrefix.Text) && DrawObject is DrawText && !string.IsNullOrEmpty(carry))
                 {
-                    ndsTxtSerialPrefix.Text = carry;  // #127 把源文字带入「前缀」
+                    ndsTxtSerialPrefix.Text = carry;  // 把源文字带入「前缀」
                 }
             }
 
@@ -114,7 +114,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 {
                     // With no usable table or column, the content is cleared rather than left over
                     // from a previous type.
-                    ndsTbContent.Text = ""; // #249：无有效数据时清空回显
+                    ndsTbContent.Text = ""; // 无有效数据时清空回显
                 }
             }
 
@@ -127,7 +127,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             }
             else if (isSerial)
             {
-                // #127 序号：内容框单行，紧贴序号区正下方
+                // 序号：内容框单行，紧贴序号区正下方
                 ndsTbContent.Visible = true;
                 ndsLblContent.Visible = true;
                 // Single line, 21 px high, placed right under the serial panel.
@@ -139,20 +139,20 @@ namespace VelnoTix.DrawObjectPropertyForms
             }
             else if (isOtObj)
             {
-                // #234/#235 选择对象：下拉与标签同一行，内容框作回显
+                // 选择对象：下拉与标签同一行，内容框作回显
                 ndsLblSelectObject.Location = new System.Drawing.Point(13, 91);   // 同一水平线
                 ndsCbSelectedObject.Location = new Point(74, 87);
                 ndsTbContent.Visible = true;
                 ndsLblContent.Visible = true;
                 ndsLblContent.Location = new Point(10, 129);
-                ndsTbContent.Location = new Point(74, 125);    // #231
+                ndsTbContent.Location = new Point(74, 125);
                 ndsTbContent.Multiline = true;
                 ndsTbContent.ScrollBars = ScrollBars.Vertical;
                 ndsTbContent.Size = new Size(338, 100);
             }
             else if (isOtVar)
             {
-                // #236 选择变量：挤一行放「添加」按钮
+                // 选择变量：挤一行放「添加」按钮
                 ndsLblSelectVariable.Location = new System.Drawing.Point(13, 91);
                 ndsCbSelectedVariable.Location = new Point(74, 87);
                 ndsCbSelectedVariable.Size = new Size(250, 21);
@@ -184,7 +184,7 @@ namespace VelnoTix.DrawObjectPropertyForms
 
         // ---------- 默认名称 ----------
 
-        /// <summary>#207 取当前类型对应的默认名称（文本/条码/RFID）+ 画布最大编号 + 1。</summary>
+        /// <summary>取当前类型对应的默认名称（文本/条码/RFID）+ 画布最大编号 + 1。</summary>
         private string NdsCalcDefaultName()
         {
             string baseName = DrawObject is DrawRfid   ? "RFID"
@@ -214,7 +214,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             return baseName + (maxNumber + 1);
         }
 
-        // ---------- 选定值一：选择对象（#244 步 2/3） ----------
+        // ---------- 选定值一：选择对象 ----------
 
         /// <summary>从画布中按「名称」枚举所有其它对象作候选项（排除自己与没名字的）。</summary>
         private void NdsRefreshObjectValueOptions()
@@ -256,7 +256,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             NdsApplyObjectValueEcho();
         }
 
-        /// <summary>#235 把「内容框」填成当前选中名称的对象里的文字。</summary>
+        /// <summary>把「内容框」填成当前选中名称的对象里的文字。</summary>
         private void NdsApplyObjectValueEcho()
         {
             var picked = ndsCbSelectedObject.SelectedItem as string;
@@ -288,7 +288,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             return null;
         }
 
-        /// <summary>#244 步 3：被引用对象的内容。文本对象取 .Text，码对象取 .Content。</summary>
+        /// <summary>被引用对象的内容。文本对象取 .Text，码对象取 .Content。</summary>
         private string NdsGetReferencedObjectContent(DrawObject obj)
         {
             return NdsReadObjectContent(obj);
@@ -332,7 +332,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 if (string.IsNullOrWhiteSpace(dt.Text) && string.IsNullOrWhiteSpace(content))
                     return false;
                 dt.InitText(content);
-                // #192 内容变化 → 失效缓存排版，让画布按新内容重排
+                // 内容变化 → 失效缓存排版，让画布按新内容重排
                 dt.MarkLayoutDirty();
                 return true;
             }
@@ -429,7 +429,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             catch (Exception) { }
         }
 
-        // ---------- 选定值二：选择变量（#236） ----------
+        // ---------- 选定值二：选择变量 ----------
 
         private void NdsRefreshVariableOptions()
         {
@@ -460,7 +460,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             NdsApplyNamedVariableEcho();
         }
 
-        /// <summary>#235 把内容框填成当前选中变量的值。</summary>
+        /// <summary>把内容框填成当前选中变量的值。</summary>
         private void NdsApplyNamedVariableEcho()
         {
             string val = "";
@@ -480,7 +480,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             NdsWriteContentIfChanged(val);
         }
 
-        /// <summary>#237 新建变量：名非空且不重名则入字典，刷新下拉并选中。</summary>
+        /// <summary>新建变量：名非空且不重名则入字典，刷新下拉并选中。</summary>
         private void NdsBtnAddVariable_Click(object sender, EventArgs e)
         {
             using (var f = new NamedVariableForm())
@@ -558,7 +558,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 string chosenCol = exWin.SelectedColumnName;
                 int    chosenIdx = exWin.SelectedColumnIndex;
 
-                // #81 缓存 ExcelForm 回传的 mainDataTable + 刷新列下拉 → 选中当前列 + 预览
+                // 缓存 ExcelForm 回传的 mainDataTable + 刷新列下拉 → 选中当前列 + 预览
                 _ndsExcelData = exWin.mainDataTable;
                 _ndsExcelColumns = new List<string>();
                 if (_ndsExcelData != null && _ndsExcelData.Columns.Count > 0)
@@ -579,7 +579,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 _ndsExcelSelectedColumnName  = chosenCol;
                 _ndsExcelSelectedColumnIndex = chosenIdx;
 
-                // #81 按列名精确选中下拉项
+                // 按列名精确选中下拉项
                 int wantIdx = -1;
                 if (!string.IsNullOrEmpty(_ndsExcelSelectedColumnName))
                 {
@@ -616,7 +616,7 @@ namespace VelnoTix.DrawObjectPropertyForms
         }
 
         /// <summary>
-        /// #81 把缓存表第一行当前列的值回显到内容框并写回；合并态不处理。
+        /// 把缓存表第一行当前列的值回显到内容框并写回；合并态不处理。
         /// </summary>
         private void NdsUpdateExcelContentPreview()
         {
@@ -642,7 +642,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 && host != null && host.NewExcelColumnIndexList != null && host.NewExcelColumnIndexList.Count > 1;
         }
 
-        /// <summary>#253 合并态：列下拉只显示合并的列名摘要，内容框回显 NewDataSourceContent。</summary>
+        /// <summary>合并态：列下拉只显示合并的列名摘要，内容框回显 NewDataSourceContent。</summary>
         private void NdsApplyMergedExcelEcho()
         {
             var host = NdsHost;

@@ -365,7 +365,7 @@ namespace VelnoTix.DialogForms
                     drawItem is DrawTable ||
                     drawItem is DrawBarCode
 
-                    )//bug_fix #2821
+                    )
                     {
                         ImageLayerConfig imageLayerConfig = new ImageLayerConfig();
                         imageLayerConfig.LayerName = "图片";
@@ -377,7 +377,6 @@ namespace VelnoTix.DialogForms
                         imageLayerConfig.Height = (int)drawItem.Bounds.Height / printConfig.DPI;
                         imageLayerConfig.X = (int)drawItem.X / printConfig.DPI;
                         imageLayerConfig.Y = (int)drawItem.Y / printConfig.DPI;
-                        //bug_fix #2821
                         if (drawItem is DrawTable || drawItem is DrawBarCode)
                         {
                             // Tables and barcodes get the page size multiplied by DPI. Other
