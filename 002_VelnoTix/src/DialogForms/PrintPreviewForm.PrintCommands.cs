@@ -69,7 +69,7 @@ namespace VelnoTix.DialogForms
                     //判断序列号是否存在并且是元素打印
                     if (drawSerialNumber is { IsElementPrint: true }) drawSerialNumber = null;
                     //背景条形码
-                    DrawBarCode drawBarCode = GetDrawDrawBarCode();
+                    DrawBarCode drawBarCode = GetDrawBarCode();
                     //RFID
                     DrawRfid drawRfid = GetDrawRfid();
 
@@ -704,7 +704,7 @@ namespace VelnoTix.DialogForms
                         //背景的序列号打印对象
                         DrawSerialNumber drawSerialNumber = GetDrawSerialNumber();
                         //背景的条形码打印对象
-                        DrawBarCode drawBarCode = GetDrawDrawBarCode();
+                        DrawBarCode drawBarCode = GetDrawBarCode();
                         //RFID
                         DrawRfid drawRfid = GetDrawRfid();
 

@@ -74,7 +74,7 @@ namespace VelnoTix.DialogForms
 
                     this.LoadPage(false);
                     DrawSerialNumber drawSerialNumber = this.GetDrawSerialNumber();
-                    DrawBarCode drawBarCode = this.GetDrawDrawBarCode();
+                    DrawBarCode drawBarCode = this.GetDrawBarCode();
 
                     // 检测当前单页是否存在 NDS 输入源元素（独立于 drawSerialNumber/drawBarCode）
                     int ndsMaxCount = 0;
@@ -445,7 +445,7 @@ namespace VelnoTix.DialogForms
 
 
                             this.LoadPage(pageIndex);
-                            DrawBarCode drawBarCode = this.GetDrawDrawBarCode();
+                            DrawBarCode drawBarCode = this.GetDrawBarCode();
                             DrawSerialNumber drawSerialNumber = this.GetDrawSerialNumber();
                             // The cache is keyed by item index within one page, so it is emptied
                             // for every page to keep items of different pages apart.

@@ -56,7 +56,7 @@ namespace VelnoTix.DialogForms
                     {
                         drawSerialNo = null;
                     }
-                    DrawBarCode drawBarCode = GetDrawDrawBarCode();
+                    DrawBarCode drawBarCode = GetDrawBarCode();
                     DrawRfid rfidText = GetDrawRfid();
                     RfidLayerConfig rfidLayerConfig = null;
                     // If the page holds more than one DrawRfid, the last one in
@@ -341,7 +341,7 @@ namespace VelnoTix.DialogForms
                             {
                                 drawSerialNo = null;
                             }
-                            DrawBarCode drawBarCode = GetDrawDrawBarCode();
+                            DrawBarCode drawBarCode = GetDrawBarCode();
                             DrawRfid rfidText = GetDrawRfid();
                             RfidLayerConfig rfidLayerConfig = null;
                             foreach (var obj in _currentPageGraphics)
@@ -587,7 +587,7 @@ namespace VelnoTix.DialogForms
                 _pageIndex = _projectVO.OpenedPageIndex;
                 PageVO pageVO = _projectVO.Pages[_pageIndex];
                 LoadPage(false);
-                DrawBarCode drawBarCode = GetDrawDrawBarCode();
+                DrawBarCode drawBarCode = GetDrawBarCode();
                 DrawSerialNumber drawSerialNo = GetDrawSerialNumber();
                 if (drawSerialNo != null)
                 {
@@ -635,7 +635,7 @@ namespace VelnoTix.DialogForms
                 {
                     LoadPage(printPageIndex);
                     PageVO pageVO = _projectVO.Pages[printPageIndex];
-                    DrawBarCode drawBarCode = GetDrawDrawBarCode();
+                    DrawBarCode drawBarCode = GetDrawBarCode();
                     DrawSerialNumber drawSerialNo = GetDrawSerialNumber();
                     if (drawSerialNo != null)
                     {

@@ -243,7 +243,7 @@ namespace VelnoTix.DialogForms
             return resoure;
         }
 
-        private DrawBarCode GetDrawDrawBarCode()
+        private DrawBarCode GetDrawBarCode()
         {
             DrawBarCode resoure = null;
             foreach (DrawObject item in _currentPageGraphics)

@@ -29,11 +29,11 @@ namespace VelnoTix.DialogForms
         /// </summary>
         public List<PrintPreviewForm.PrintPreviewPage> BuildPrintSetImageList(out bool _IsTrue)
         {
-            List<PrintPreviewForm.PrintPreviewPage> list = new List<PrintPreviewForm.PrintPreviewPage>();
+            List<PrintPreviewForm.PrintPreviewPage> pages = new List<PrintPreviewForm.PrintPreviewPage>();
             // Cleared first so lengths from an earlier build never mix with this one.
             _pageTapLengths.Clear();
             _IsTrue = true;
-            List<Image> list2 = new List<Image>();
+            List<Image> images = new List<Image>();
             // Settings come from PrintSetings when running as the LansaVio editor package.
             // IsAutoSize is read from, and IsDatabase written to, whichever object is chosen here.
             PrintSettingsVO currentSettings = PrintSettingsForm.CurrentSettings;
@@ -41,10 +41,10 @@ namespace VelnoTix.DialogForms
             {
                 currentSettings = PrintSetings.CurrentSettings;
             }
-            List<int> list3 = new List<int>();
+            List<int> pageIndexes = new List<int>();
             for (int j = 0; j < _projectVO.Pages.Count; j++)
             {
-                list3.Add(j);
+                pageIndexes.Add(j);
             }
             // flag is always true, so every page is built and _IsTrue is always true on return.
             bool flag = true;
@@ -53,25 +53,25 @@ namespace VelnoTix.DialogForms
             {
                 // Seeds one PageLength per copy of each page, in page order: PageCopy 2 and 1 give
                 // [L0, L0, L1]. Branches below insert, append or remove against this list. The
-                // plain-copy branch adds nothing, so its copies keep these seeded lengths. list3
+                // plain-copy branch adds nothing, so its copies keep these seeded lengths. pageIndexes
                 // holds each index once, so the inner test matches once per copy.
                 for (int i = 0; i < _projectVO.Pages.Count; i++)
                 {
                     for (int y = 0; y < _projectVO.Pages[i].PageCopy; y++)
                     {
-                        for (int x = 0; x < list3.Count; x++)
+                        for (int x = 0; x < pageIndexes.Count; x++)
                         {
-                            if (list3[x] == i)
+                            if (pageIndexes[x] == i)
                                 _pageTapLengths.Add(_projectVO.Pages[i].PageLength);
                         }
                     }
                 }
                 int item = 0;
-                foreach (int i in list3)
+                foreach (int i in pageIndexes)
                 {
                     PageVO pageVO = _projectVO.Pages[i];
                     LoadPage(i);
-                    DrawBarCode drawDrawBarCode = GetDrawDrawBarCode();
+                    DrawBarCode drawBarCode = GetDrawBarCode();
                     DrawSerialNumber drawSerialNumber = GetDrawSerialNumber();
                     List<DrawObject> dBDrawObjectList = GetDBDrawObjectList();
                     // Only one branch runs per page, in this order: serial number, barcode
@@ -94,8 +94,8 @@ namespace VelnoTix.DialogForms
                                 Image image = BuildPrintImageTemplate();
                                 if (image != null)
                                 {
-                                    list2.Add(image);
-                                    list.Add(new PrintPreviewForm.PrintPreviewPage
+                                    images.Add(image);
+                                    pages.Add(new PrintPreviewForm.PrintPreviewPage
                                     {
                                         Num = "序号:(" + drawSerialNumber.StartValue + "-" + drawSerialNumber.EndValue + ")",
                                         Image = image
@@ -134,25 +134,25 @@ namespace VelnoTix.DialogForms
                         // ArgumentOutOfRangeException when the list holds pagePos entries or fewer.
                         _pageTapLengths.RemoveAt(pagePos);
                     }
-                    else if (drawDrawBarCode != null)
+                    else if (drawBarCode != null)
                     {
                         for (int m = 0; m < pageVO.PageCopy; m++)
                         {
                             // Each copy renders every barcode index from 0 to Count - 1. Its
                             // length is appended rather than inserted as in the serial branch. Num
                             // shows the total Count, not the current index.
-                            for (int count = 0; count < drawDrawBarCode.Count; count++)
+                            for (int count = 0; count < drawBarCode.Count; count++)
                             {
-                                drawDrawBarCode.Index = count;
-                                drawDrawBarCode.BindSnData();
+                                drawBarCode.Index = count;
+                                drawBarCode.BindSnData();
                                 paintBoard.DrawArea.Invalidate();
                                 Image image2 = BuildPrintImageTemplate();
                                 if (image2 != null)
                                 {
-                                    list2.Add(image2);
-                                    list.Add(new PrintPreviewForm.PrintPreviewPage
+                                    images.Add(image2);
+                                    pages.Add(new PrintPreviewForm.PrintPreviewPage
                                     {
-                                        Num = drawDrawBarCode.Count.ToString(),
+                                        Num = drawBarCode.Count.ToString(),
                                         Image = image2
                                     });
                                     int length2 = 0;
@@ -169,7 +169,7 @@ namespace VelnoTix.DialogForms
                             }
                         }
                         // Resets the index so the page's barcode object starts from 0 next time.
-                        drawDrawBarCode.ResetIndex();
+                        drawBarCode.ResetIndex();
                     }
                     else if (pageVO.IsMultiStage)
                     {
@@ -287,12 +287,12 @@ namespace VelnoTix.DialogForms
                                     if (image3 != null)
                                     {
                                         // The count shown excludes the header row at index 0.
-                                        list.Add(new PrintPreviewForm.PrintPreviewPage
+                                        pages.Add(new PrintPreviewForm.PrintPreviewPage
                                         {
                                             Num = "Excel:(" + (ShareMemery.PrintExcel.ExcelData.Rows.Count - 1).ToString() + ")" + Vellevia.LibCore.Lansavio.MultiLanguage.GetContorlText("条"),
                                             Image = image3
                                         });
-                                        list2.Add(image3);
+                                        images.Add(image3);
                                         int length3 = 0;
                                         if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                                         {
@@ -318,114 +318,114 @@ namespace VelnoTix.DialogForms
                         // Sets IsDatabase on the shared settings object, so the flag stays set
                         // after this method returns.
                         currentSettings.IsDatabase = true;
-                        List<int> list4 = new List<int>();
+                        List<int> checkedRows = new List<int>();
                         // Each copy pass scans the whole grid for rows whose first cell reads "1".
-                        // list4 is cleared at the start of each copy pass, so rows 3 and 5 with
+                        // checkedRows is cleared at the start of each copy pass, so rows 3 and 5 with
                         // PageCopy 2 give [3, 5] in each pass, and each pass renders two labels.
                         DataGridView dataGridView = MainForm.Instance.m_databaseWindow.GetDataGridView();
                         for (int n = 0; n < pageVO.PageCopy; n++)
                         {
-                            list4.Clear();
-                            for (int num = 0; num < dataGridView.RowCount; num++)
+                            checkedRows.Clear();
+                            for (int row = 0; row < dataGridView.RowCount; row++)
                             {
-                                if (dataGridView.Rows[num].Cells[0].Value != null && dataGridView.Rows[num].Cells[0].Value.ToString() == "1")
+                                if (dataGridView.Rows[row].Cells[0].Value != null && dataGridView.Rows[row].Cells[0].Value.ToString() == "1")
                                 {
-                                    list4.Add(num);
+                                    checkedRows.Add(row);
                                 }
                             }
-                            if (list4.Count != 0)
+                            if (checkedRows.Count != 0)
                             {
                                 if (generalModel.PaperType == PaperType.Multiline)
                                 {
-                                    int incream = 0;
+                                    int increment = 0;
                                     List<float?> listFontSize = dBDrawObjectList.Select((DrawObject g) => g.FontFormat.FontSize).ToList();
-                                    for (int num2 = 0; num2 < list4.Count; num2++)
+                                    for (int checkedIndex = 0; checkedIndex < checkedRows.Count; checkedIndex++)
                                     {
-                                        DrawObject drawObject = null;
-                                        for (int num3 = 0; num3 < dBDrawObjectList.Count; num3++)
+                                        DrawObject firstAreaObject = null;
+                                        for (int objIndex = 0; objIndex < dBDrawObjectList.Count; objIndex++)
                                         {
-                                            DrawObject drawObject2 = dBDrawObjectList[num3];
-                                            drawObject2.DataGridView = dataGridView;
-                                            // num2 is a position in list4, offset by the object's
+                                            DrawObject dbObject = dBDrawObjectList[objIndex];
+                                            dbObject.DataGridView = dataGridView;
+                                            // checkedIndex is a position in checkedRows, offset by the object's
                                             // AreaIndex and mapped to the checked grid row. Past
-                                            // the last checked row it falls back to list4[num2].
-                                            // Example: list4 [3, 5], num2 1, AreaIndex 1 gives row 5.
-                                            drawObject2.DataGridViewRowIndex = ((num2 + drawObject2.AreaIndex >= list4.Count) ? list4[num2] : list4[num2 + drawObject2.AreaIndex]);
-                                            if (drawObject2.AreaIndex == 0)
+                                            // the last checked row it falls back to checkedRows[checkedIndex].
+                                            // Example: checkedRows [3, 5], checkedIndex 1, AreaIndex 1 gives row 5.
+                                            dbObject.DataGridViewRowIndex = ((checkedIndex + dbObject.AreaIndex >= checkedRows.Count) ? checkedRows[checkedIndex] : checkedRows[checkedIndex + dbObject.AreaIndex]);
+                                            if (dbObject.AreaIndex == 0)
                                             {
-                                                drawObject = drawObject2;
+                                                firstAreaObject = dbObject;
                                             }
                                             // When the AreaIndex 1 object reads the same first
-                                            // column as the AreaIndex 0 object before it, incream
+                                            // column as the AreaIndex 0 object before it, increment
                                             // becomes 1. Each label then takes two positions. Both
                                             // objects need a non-empty
                                             // DataGridViewColumnIndexList.
-                                            if (drawObject2.AreaIndex == 1 && drawObject != null)
+                                            if (dbObject.AreaIndex == 1 && firstAreaObject != null)
                                             {
-                                                if (drawObject2.DataGridViewColumnIndexList[0] == drawObject.DataGridViewColumnIndexList[0])
+                                                if (dbObject.DataGridViewColumnIndexList[0] == firstAreaObject.DataGridViewColumnIndexList[0])
                                                 {
-                                                    incream = 1;
+                                                    increment = 1;
                                                 }
                                                 else
                                                 {
-                                                    incream = 0;
+                                                    increment = 0;
                                                 }
                                             }
-                                            drawObject2.BindDbData();
+                                            dbObject.BindDbData();
                                         }
-                                        // This adds to the loop's own step: with incream 1, num2
+                                        // This adds to the loop's own step: with increment 1, checkedIndex
                                         // runs 0, 2, 4. An AreaIndex 0 object must come before the
-                                        // AreaIndex 1 object in the list for incream to change.
-                                        num2 += incream;
+                                        // AreaIndex 1 object in the list for increment to change.
+                                        checkedIndex += increment;
                                         paintBoard.DrawArea.Invalidate();
                                         Image image4 = BuildPrintImageTemplate();
                                         if (image4 != null)
                                         {
-                                            list2.Add(image4);
-                                            int num3 = 0;
+                                            images.Add(image4);
+                                            int length4 = 0;
                                             if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                                             {
-                                                num3 = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
+                                                length4 = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
                                             }
                                             else
                                             {
-                                                num3 = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
+                                                length4 = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
                                             }
-                                            _pageTapLengths.Add(num3);
+                                            _pageTapLengths.Add(length4);
                                         }
                                     }
                                 }
                                 else
                                 {
                                     List<float?> listFontSize2 = dBDrawObjectList.Select((DrawObject g) => g.FontFormat.FontSize).ToList();
-                                    for (int num4 = 0; num4 < list4.Count; num4++)
+                                    for (int checkedIndex = 0; checkedIndex < checkedRows.Count; checkedIndex++)
                                     {
-                                        for (int num5 = 0; num5 < dBDrawObjectList.Count; num5++)
+                                        for (int objIndex = 0; objIndex < dBDrawObjectList.Count; objIndex++)
                                         {
-                                            DrawObject drawObject3 = dBDrawObjectList[num5];
-                                            drawObject3.DataGridView = dataGridView;
-                                            drawObject3.DataGridViewRowIndex = list4[num4];
+                                            DrawObject dbObject = dBDrawObjectList[objIndex];
+                                            dbObject.DataGridView = dataGridView;
+                                            dbObject.DataGridViewRowIndex = checkedRows[checkedIndex];
                                             // Font sizes captured before the row loop are
                                             // re-applied before each bind. A size changed while
                                             // binding one row then does not carry into the next.
-                                            drawObject3.FontFormat.FontSize = listFontSize2.ElementAt(num5);
-                                            drawObject3.BindDbData();
+                                            dbObject.FontFormat.FontSize = listFontSize2.ElementAt(objIndex);
+                                            dbObject.BindDbData();
                                         }
                                         paintBoard.DrawArea.Invalidate();
                                         Image image5 = BuildPrintImageTemplate();
                                         if (image5 != null)
                                         {
-                                            list2.Add(image5);
-                                            int num6 = 0;
+                                            images.Add(image5);
+                                            int length5 = 0;
                                             if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                                             {
-                                                num6 = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
+                                                length5 = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
                                             }
                                             else
                                             {
-                                                num6 = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
+                                                length5 = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
                                             }
-                                            _pageTapLengths.Add(num6);
+                                            _pageTapLengths.Add(length5);
                                         }
                                     }
                                 }
@@ -437,7 +437,7 @@ namespace VelnoTix.DialogForms
                                 // OK-only box returns OK however it is closed.
                                 if (MessageBox.Show(MultiLanguage.GetContorlText("请选择需要打印内容"), MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation) == DialogResult.OK)
                                 {
-                                    return list;
+                                    return pages;
                                 }
                             }
                         }
@@ -448,18 +448,18 @@ namespace VelnoTix.DialogForms
                             Image image6 = BuildPrintImageTemplate();
                             if (image6 != null)
                             {
-                                list.Add(new PrintPreviewForm.PrintPreviewPage
+                                pages.Add(new PrintPreviewForm.PrintPreviewPage
                                 {
                                     Num = "",
                                     Image = image6
                                 });
-                                list2.Add(image6);
+                                images.Add(image6);
                             }
                         }
                 }
             }
 
-            return list;
+            return pages;
         }
         /// <summary>
         /// 循环模式打印
@@ -470,11 +470,11 @@ namespace VelnoTix.DialogForms
             // Excel label or the selected database rows. _IsTrue is always true on return.
             _pageTapLengths.Clear();
             _IsTrue = true;
-            List<Image> list = new List<Image>();
+            List<Image> images = new List<Image>();
             PrintSettingsVO currentSettings = PrintSettingsForm.CurrentSettings;
             string pageRange = currentSettings.PageRange;
             bool flag = true;
-            List<int> list2 = new List<int> { 0 };
+            List<int> pageIndexes = new List<int> { 0 };
             _IsTrue = true;
             // Needs at least one page: Pages[0] throws ArgumentOutOfRangeException on an empty
             // project. The single seeded length is adjusted by the branches below.
@@ -482,11 +482,11 @@ namespace VelnoTix.DialogForms
             if (flag)
             {
                 int item = 0;
-                foreach (int j in list2)
+                foreach (int j in pageIndexes)
                 {
                     PageVO pageVO = _projectVO.Pages[0];
                     LoadPage(j);
-                    DrawBarCode drawDrawBarCode = GetDrawDrawBarCode();
+                    DrawBarCode drawBarCode = GetDrawBarCode();
                     DrawSerialNumber drawSerialNumber = GetDrawSerialNumber();
                     List<DrawObject> dBDrawObjectList = GetDBDrawObjectList();
                     if (drawSerialNumber != null)
@@ -503,7 +503,7 @@ namespace VelnoTix.DialogForms
                                 Image image = BuildPrintImageTemplate();
                                 if (image != null)
                                 {
-                                    list.Add(image);
+                                    images.Add(image);
                                     int length = 0;
                                     if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                                     {
@@ -525,19 +525,19 @@ namespace VelnoTix.DialogForms
                         SetSerialNumber(drawSerialNumber);
                         _pageTapLengths.RemoveAt(j);
                     }
-                    else if (drawDrawBarCode != null)
+                    else if (drawBarCode != null)
                     {
                         for (int m = 0; m < 1; m++)
                         {
                             for (int k2 = 0; k2 < 1; k2++)
                             {
-                                drawDrawBarCode.Index = k2;
-                                drawDrawBarCode.BindSnData();
+                                drawBarCode.Index = k2;
+                                drawBarCode.BindSnData();
                                 paintBoard.DrawArea.Invalidate();
                                 Image image2 = BuildPrintImageTemplate();
                                 if (image2 != null)
                                 {
-                                    list.Add(image2);
+                                    images.Add(image2);
                                     int length2 = 0;
                                     if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                                     {
@@ -552,7 +552,7 @@ namespace VelnoTix.DialogForms
                                 }
                             }
                         }
-                        drawDrawBarCode.ResetIndex();
+                        drawBarCode.ResetIndex();
                     }
                     else if (pageVO.IsMultiStage)//寻找模板中的Excel数据内容
                     {
@@ -640,7 +640,7 @@ namespace VelnoTix.DialogForms
                         Image image3 = BuildPrintImageTemplate();
                         if (image3 != null)
                         {
-                            list.Add(image3);
+                            images.Add(image3);
                             int length3 = 0;
                             if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                             {
@@ -660,97 +660,97 @@ namespace VelnoTix.DialogForms
                     {
                         GeneralModel generalModel = JsonConvert.DeserializeObject<GeneralModel>(paintBoard.DrawArea.PageModel.ModelJson);
                         currentSettings.IsDatabase = true;
-                        List<int> list4 = new List<int>();
+                        List<int> checkedRows = new List<int>();
                         DataGridView dataGridView = MainForm.Instance.m_databaseWindow.GetDataGridView();
-                        // list4 is cleared at the start of each copy pass, as in the page build above.
+                        // checkedRows is cleared at the start of each copy pass, as in the page build above.
                         for (int n = 0; n < pageVO.PageCopy; n++)
                         {
-                            list4.Clear();
-                            for (int num = 0; num < dataGridView.RowCount; num++)
+                            checkedRows.Clear();
+                            for (int row = 0; row < dataGridView.RowCount; row++)
                             {
-                                if (dataGridView.Rows[num].Cells[0].Value != null && dataGridView.Rows[num].Cells[0].Value.ToString() == "1")
+                                if (dataGridView.Rows[row].Cells[0].Value != null && dataGridView.Rows[row].Cells[0].Value.ToString() == "1")
                                 {
-                                    list4.Add(num);
+                                    checkedRows.Add(row);
                                 }
                             }
-                            if (list4.Count != 0)
+                            if (checkedRows.Count != 0)
                             {
                                 if (generalModel.PaperType == PaperType.Multiline)
                                 {
-                                    int incream = 0;
+                                    int increment = 0;
                                     List<float?> listFontSize = dBDrawObjectList.Select((DrawObject g) => g.FontFormat.FontSize).ToList();
-                                    for (int num2 = 0; num2 < list4.Count; num2++)
+                                    for (int checkedIndex = 0; checkedIndex < checkedRows.Count; checkedIndex++)
                                     {
-                                        DrawObject drawObject = null;
-                                        for (int num3 = 0; num3 < dBDrawObjectList.Count; num3++)
+                                        DrawObject firstAreaObject = null;
+                                        for (int objIndex = 0; objIndex < dBDrawObjectList.Count; objIndex++)
                                         {
-                                            DrawObject drawObject2 = dBDrawObjectList[num3];
-                                            drawObject2.DataGridView = dataGridView;
-                                            drawObject2.DataGridViewRowIndex = ((num2 + drawObject2.AreaIndex >= list4.Count) ? list4[num2] : list4[num2 + drawObject2.AreaIndex]);
-                                            if (drawObject2.AreaIndex == 0)
+                                            DrawObject dbObject = dBDrawObjectList[objIndex];
+                                            dbObject.DataGridView = dataGridView;
+                                            dbObject.DataGridViewRowIndex = ((checkedIndex + dbObject.AreaIndex >= checkedRows.Count) ? checkedRows[checkedIndex] : checkedRows[checkedIndex + dbObject.AreaIndex]);
+                                            if (dbObject.AreaIndex == 0)
                                             {
-                                                drawObject = drawObject2;
+                                                firstAreaObject = dbObject;
                                             }
-                                            if (drawObject2.AreaIndex == 1 && drawObject != null)
+                                            if (dbObject.AreaIndex == 1 && firstAreaObject != null)
                                             {
-                                                if (drawObject2.DataGridViewColumnIndexList[0] == drawObject.DataGridViewColumnIndexList[0])
+                                                if (dbObject.DataGridViewColumnIndexList[0] == firstAreaObject.DataGridViewColumnIndexList[0])
                                                 {
-                                                    incream = 1;
+                                                    increment = 1;
                                                 }
                                                 else
                                                 {
-                                                    incream = 0;
+                                                    increment = 0;
                                                 }
                                             }
-                                            drawObject2.BindDbData();
+                                            dbObject.BindDbData();
                                         }
-                                        num2 += incream;
+                                        checkedIndex += increment;
                                         paintBoard.DrawArea.Invalidate();
                                         Image image4 = BuildPrintImageTemplate();
                                         if (image4 != null)
                                         {
-                                            list.Add(image4);
-                                            int num3 = 0;
+                                            images.Add(image4);
+                                            int length4 = 0;
                                             if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                                             {
-                                                num3 = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
+                                                length4 = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
                                             }
                                             else
                                             {
-                                                num3 = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
+                                                length4 = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
                                             }
-                                            _pageTapLengths.Add(num3);
+                                            _pageTapLengths.Add(length4);
                                         }
                                     }
                                 }
                                 else
                                 {
                                     List<float?> listFontSize2 = dBDrawObjectList.Select((DrawObject g) => g.FontFormat.FontSize).ToList();
-                                    for (int num4 = 0; num4 < list4.Count; num4++)
+                                    for (int checkedIndex = 0; checkedIndex < checkedRows.Count; checkedIndex++)
                                     {
-                                        for (int num5 = 0; num5 < dBDrawObjectList.Count; num5++)
+                                        for (int objIndex = 0; objIndex < dBDrawObjectList.Count; objIndex++)
                                         {
-                                            DrawObject drawObject3 = dBDrawObjectList[num5];
-                                            drawObject3.DataGridView = dataGridView;
-                                            drawObject3.DataGridViewRowIndex = list4[num4];
-                                            drawObject3.FontFormat.FontSize = listFontSize2.ElementAt(num5);
-                                            drawObject3.BindDbData();
+                                            DrawObject dbObject = dBDrawObjectList[objIndex];
+                                            dbObject.DataGridView = dataGridView;
+                                            dbObject.DataGridViewRowIndex = checkedRows[checkedIndex];
+                                            dbObject.FontFormat.FontSize = listFontSize2.ElementAt(objIndex);
+                                            dbObject.BindDbData();
                                         }
                                         paintBoard.DrawArea.Invalidate();
                                         Image image5 = BuildPrintImageTemplate();
                                         if (image5 != null)
                                         {
-                                            list.Add(image5);
-                                            int num6 = 0;
+                                            images.Add(image5);
+                                            int length5 = 0;
                                             if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                                             {
-                                                num6 = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
+                                                length5 = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
                                             }
                                             else
                                             {
-                                                num6 = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
+                                                length5 = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
                                             }
-                                            _pageTapLengths.Add(num6);
+                                            _pageTapLengths.Add(length5);
                                         }
                                     }
                                 }
@@ -759,7 +759,7 @@ namespace VelnoTix.DialogForms
                             {
                                 if (MessageBox.Show(MultiLanguage.GetContorlText("请选择需要打印内容"), MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation) == DialogResult.OK)
                                 {
-                                    return list;
+                                    return images;
                                 }
                             }
                         }
@@ -772,14 +772,14 @@ namespace VelnoTix.DialogForms
                             Image image6 = BuildPrintImageTemplate();
                             if (image6 != null)
                             {
-                                list.Add(image6);
+                                images.Add(image6);
                             }
                         }
                     }
                 }
             }
 
-            return list;
+            return images;
         }
     }
 }
