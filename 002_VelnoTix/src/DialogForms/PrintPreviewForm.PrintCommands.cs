@@ -298,13 +298,13 @@ namespace VelnoTix.DialogForms
                     {
                         _pageTapLengths.RemoveAt(0);
                         //读取excel数据
-                        object[] _array = null;
-                        if (_array == null)
+                        object[] rowCopies = null;
+                        if (rowCopies == null)
                         {
-                            _array = new object[ShareMemery.PrintExcel.ExcelData.Rows.Count];
+                            rowCopies = new object[ShareMemery.PrintExcel.ExcelData.Rows.Count];
                         }
                         // This scans row 0 of every column for a cell containing the header text,
-                        // and the last matching column wins. With no match _array stays all null,
+                        // and the last matching column wins. With no match rowCopies stays all null,
                         // so every row prints once. An empty sheet throws here or at the header
                         // check below.
                         for (var i = 0; i < ShareMemery.PrintExcel.ExcelData.Columns.Count; ++i)
@@ -312,27 +312,27 @@ namespace VelnoTix.DialogForms
                             string columnName = ShareMemery.PrintExcel.ExcelData.Columns[i].ColumnName.ToString();
                             if (ShareMemery.PrintExcel.ExcelData.Rows[0][columnName].ToString().Contains("打印份数"))
                             {
-                                _array = ShareMemery.PrintExcel.ExcelData.AsEnumerable().Select(d => d.Field<object>(columnName)).ToArray();
+                                rowCopies = ShareMemery.PrintExcel.ExcelData.AsEnumerable().Select(d => d.Field<object>(columnName)).ToArray();
                             }
                         }
                         // When row 0 holds exactly the header text, its entry is removed. That
                         // shifts every count down one index, so the array becomes one shorter than
                         // Rows.Count.
-                        if (_array[0]?.ToString() == "打印份数")
+                        if (rowCopies[0]?.ToString() == "打印份数")
                         {
-                            var list2 = _array.ToList();
-                            list2.RemoveAt(0);
-                            _array = list2.ToArray();
+                            var copyList = rowCopies.ToList();
+                            copyList.RemoveAt(0);
+                            rowCopies = copyList.ToArray();
                         }
                         // Each iteration writes only its own slot, so the parallel loop has no
                         // write conflicts. A null count, or ExcelCopy turned off, becomes 1.
-                        Parallel.For(0, _array.Length, i =>
+                        Parallel.For(0, rowCopies.Length, i =>
                         {
-                            if (_array[i] == null || settings.ExcelCopy == false)
-                                _array[i] = 1;
+                            if (rowCopies[i] == null || settings.ExcelCopy == false)
+                                rowCopies[i] = 1;
                         });
 
-                        List<object> drawTextList3 = new List<object>();
+                        List<object> boundLayers = new List<object>();
                         for (int excelRowIndex = 0; excelRowIndex < ShareMemery.PrintExcel.ExcelData.Rows.Count; excelRowIndex++)
                         {
                             _currentPageGraphics.Clear();
@@ -341,10 +341,10 @@ namespace VelnoTix.DialogForms
                             // The count is converted on every check of the condition. A value
                             // Convert.ToInt32 cannot convert throws and ends the build; zero or a
                             // negative count skips the row.
-                            int countOffset = ShareMemery.PrintExcel.ExcelData.Rows.Count - _array.Length;
-                            for (int prints = 0; prints < (excelRowIndex < countOffset || _array[excelRowIndex - countOffset] == null ? 1 : Convert.ToInt32(_array[excelRowIndex - countOffset])); prints++)
+                            int countOffset = ShareMemery.PrintExcel.ExcelData.Rows.Count - rowCopies.Length;
+                            for (int prints = 0; prints < (excelRowIndex < countOffset || rowCopies[excelRowIndex - countOffset] == null ? 1 : Convert.ToInt32(rowCopies[excelRowIndex - countOffset])); prints++)
                             {
-                                drawTextList3 = new List<object>();
+                                boundLayers = new List<object>();
                                 if (isPrintConfig)
                                 {
                                     //多阶段处理
@@ -388,7 +388,7 @@ namespace VelnoTix.DialogForms
                                                 text.X = drawText.X / cmdCommand.DPIX;
                                                 text.IsVerticalText = false;
                                                 text.Y = drawText.Y / cmdCommand.DPIY;
-                                                drawTextList3.Add(text);
+                                                boundLayers.Add(text);
                                             }
                                         }
                                         else if (obj is DrawBarCode)
@@ -431,7 +431,7 @@ namespace VelnoTix.DialogForms
                                                 barcode.ExtAttr = new byte[5];
                                                 barcode.Bitmap = drawText.BarCodeBitmap;
 
-                                                drawTextList3.Add(barcode);
+                                                boundLayers.Add(barcode);
                                             }
                                         }
                                     }
@@ -448,17 +448,17 @@ namespace VelnoTix.DialogForms
                                         cmdCommand.PageWidth = (int)(paperBounds.Width / cmdCommand.DPIX);
                                         cmdCommand.PageHeight = (int)(paperBounds.Height / cmdCommand.DPIY);
                                     }
-                                    var drawTextList4 = new List<object>();
+                                    var rowLayers = new List<object>();
                                     PrintConfig cmdCmd = new PrintConfig();
                                     // A fresh PrintConfig per row copy gets its own Layers list,
                                     // with the bound layers first and the shared static layers
                                     // after them.
                                     cmdCmd.AssignFromObject(cmdCommand);
 
-                                    drawTextList4 = new List<object>();
-                                    drawTextList4.AddRange(drawTextList3);
-                                    drawTextList4.AddRange(layers);
-                                    cmdCmd.Layers = drawTextList4;
+                                    rowLayers = new List<object>();
+                                    rowLayers.AddRange(boundLayers);
+                                    rowLayers.AddRange(layers);
+                                    cmdCmd.Layers = rowLayers;
                                     // All PageCopy entries are one instance. Only one tape length
                                     // and one printCount step are added per row copy: PageCopy 3
                                     // over 2 rows gives 6 entries, 2 lengths and a printCount of
@@ -494,41 +494,41 @@ namespace VelnoTix.DialogForms
                         {
                             _pageTapLengths.RemoveAt(0);
                             //读取excel数据
-                            object[] _array = null;
+                            object[] rowCopies = null;
                             // Copy counts are read the same way as in the multi-stage branch
                             // above.
-                            if (_array == null)
+                            if (rowCopies == null)
                             {
-                                _array = new object[ShareMemery.PrintExcel.ExcelData.Rows.Count];
+                                rowCopies = new object[ShareMemery.PrintExcel.ExcelData.Rows.Count];
                             }
                             for (var i = 0; i < ShareMemery.PrintExcel.ExcelData.Columns.Count; ++i)
                             {
                                 string columnName = ShareMemery.PrintExcel.ExcelData.Columns[i].ColumnName.ToString();
                                 if (ShareMemery.PrintExcel.ExcelData.Rows[0][columnName].ToString().Contains("打印份数"))
                                 {
-                                    _array = ShareMemery.PrintExcel.ExcelData.AsEnumerable().Select(d => d.Field<object>(columnName)).ToArray();
+                                    rowCopies = ShareMemery.PrintExcel.ExcelData.AsEnumerable().Select(d => d.Field<object>(columnName)).ToArray();
                                 }
                             }
-                            if (_array[0]?.ToString() == "打印份数")
+                            if (rowCopies[0]?.ToString() == "打印份数")
                             {
-                                var list2 = _array.ToList();
-                                list2.RemoveAt(0);
-                                _array = list2.ToArray();
+                                var copyList = rowCopies.ToList();
+                                copyList.RemoveAt(0);
+                                rowCopies = copyList.ToArray();
                             }
-                            Parallel.For(0, _array.Length, i =>
+                            Parallel.For(0, rowCopies.Length, i =>
                             {
-                                if (_array[i] == null || settings.ExcelCopy == false)
-                                    _array[i] = 1;
+                                if (rowCopies[i] == null || settings.ExcelCopy == false)
+                                    rowCopies[i] = 1;
                             });
-                            List<object> drawTextList3 = new List<object>();
+                            List<object> boundLayers = new List<object>();
                             for (int excelRowIndex = 0; excelRowIndex < ShareMemery.PrintExcel.ExcelData.Rows.Count; excelRowIndex++)
                             {
                                 _currentPageGraphics.Clear();
 
-                                int countOffset = ShareMemery.PrintExcel.ExcelData.Rows.Count - _array.Length;
-                                for (int prints = 0; prints < (excelRowIndex < countOffset || _array[excelRowIndex - countOffset] == null ? 1 : Convert.ToInt32(_array[excelRowIndex - countOffset])); prints++)
+                                int countOffset = ShareMemery.PrintExcel.ExcelData.Rows.Count - rowCopies.Length;
+                                for (int prints = 0; prints < (excelRowIndex < countOffset || rowCopies[excelRowIndex - countOffset] == null ? 1 : Convert.ToInt32(rowCopies[excelRowIndex - countOffset])); prints++)
                                 {
-                                    drawTextList3 = new List<object>();
+                                    boundLayers = new List<object>();
                                     if (isPrintConfig)
                                     {
                                         //多阶段处理
@@ -564,7 +564,7 @@ namespace VelnoTix.DialogForms
                                                     rfid.WForm = drawRfid.DataType;
                                                     rfid.IncType = drawRfid.IncType;
                                                     rfid.RfidType = drawRfid.ReaderType;
-                                                    drawTextList3.Add(rfid);
+                                                    boundLayers.Add(rfid);
                                                 }
                                             }
                                         }
@@ -577,14 +577,14 @@ namespace VelnoTix.DialogForms
                                             cmdCommand.PageWidth = (int)(paperBounds.Width / cmdCommand.DPIX);
                                             cmdCommand.PageHeight = (int)(paperBounds.Height / cmdCommand.DPIY);
                                         }
-                                        var drawTextList4 = new List<object>();
+                                        var rowLayers = new List<object>();
                                         PrintConfig cmdCmd = new PrintConfig();
                                         cmdCmd.AssignFromObject(cmdCommand);
 
-                                        drawTextList4 = new List<object>();
-                                        drawTextList4.AddRange(drawTextList3);
-                                        drawTextList4.AddRange(layers);
-                                        cmdCmd.Layers = drawTextList4;
+                                        rowLayers = new List<object>();
+                                        rowLayers.AddRange(boundLayers);
+                                        rowLayers.AddRange(layers);
+                                        cmdCmd.Layers = rowLayers;
 
                                         for (int i = 0; i < page.PageCopy; i++)
                                         {
@@ -893,9 +893,9 @@ namespace VelnoTix.DialogForms
                                 }
                                 else
                                 {
-                                    Dictionary<int, bool> temp2 = GetRangeCustomDic(settings.ExcelPrintRange, false);
-                                    int[] excelRowSelects = new int[temp2.Count];
-                                    temp2.Keys.CopyTo(excelRowSelects, 0);
+                                    Dictionary<int, bool> excelRange = GetRangeCustomDic(settings.ExcelPrintRange, false);
+                                    int[] excelRowSelects = new int[excelRange.Count];
+                                    excelRange.Keys.CopyTo(excelRowSelects, 0);
                                     Array.Sort(excelRowSelects);
                                     // start and end are the smallest and largest keys, each
                                     // raised by one to match
@@ -903,13 +903,13 @@ namespace VelnoTix.DialogForms
                                     // {2,3,5} give start 3 and end 6.
                                     start = excelRowSelects[0] + 1;
 
-                                    end = Math.Max(excelRowSelects[temp2.Count - 1] + 1, start);
+                                    end = Math.Max(excelRowSelects[excelRange.Count - 1] + 1, start);
 
                                     isPaddRow = true;
                                 }
 
 
-                                object[] _array = null;
+                                object[] rowCopies = null;
                                 var isInsertRow = false;
                                 // An exception here ends only this page's RFID rows. Jobs already
                                 // added are kept, and the page loop moves on.
@@ -937,9 +937,9 @@ namespace VelnoTix.DialogForms
                                     }
 
 
-                                    if (_array == null)
+                                    if (rowCopies == null)
                                     {
-                                        _array = new object[ShareMemery.PrintExcel.ExcelData.Rows.Count];
+                                        rowCopies = new object[ShareMemery.PrintExcel.ExcelData.Rows.Count];
                                     }
                                     for (var i = 0; i < ShareMemery.PrintExcel.ExcelData.Columns.Count; ++i)
                                     {
@@ -947,26 +947,26 @@ namespace VelnoTix.DialogForms
                                         if (ShareMemery.PrintExcel.ExcelData.Rows[0][columnName].ToString().Contains("打印份数"))
                                         {
                                             //取出打印份数那一列
-                                            _array = ShareMemery.PrintExcel.ExcelData.AsEnumerable().Select(d => d.Field<object>(columnName)).ToArray();
+                                            rowCopies = ShareMemery.PrintExcel.ExcelData.AsEnumerable().Select(d => d.Field<object>(columnName)).ToArray();
                                         }
                                     }
 
-                                    if (_array[0]?.ToString() == "打印份数")
+                                    if (rowCopies[0]?.ToString() == "打印份数")
                                     {
                                         //去除第一行
-                                        var list = _array.ToList();
-                                        list.RemoveAt(0);
-                                        _array = list.ToArray();
+                                        var copyList = rowCopies.ToList();
+                                        copyList.RemoveAt(0);
+                                        rowCopies = copyList.ToArray();
                                     }
 
 
-                                    for (var i = 0; i < _array.Length; ++i)
+                                    for (var i = 0; i < rowCopies.Length; ++i)
                                     {
-                                        if (_array[i] == null || settings.ExcelCopy == false)
-                                            _array[i] = 1;
+                                        if (rowCopies[i] == null || settings.ExcelCopy == false)
+                                            rowCopies[i] = 1;
                                     }
 
-                                    List<object> drawTextList3 = new List<object>();
+                                    List<object> boundLayers = new List<object>();
 
                                     // start and end are both inclusive, and every row between them
                                     // is printed, even rows left out of a custom range. Keys {2,5}
@@ -977,12 +977,12 @@ namespace VelnoTix.DialogForms
                                         _currentPageGraphics.Clear();
                                         // The count is read at excelRowIndex - 1 because the
                                         // header's own entry was removed above; the first data row
-                                        // at index 1 uses _array[0]. Text that is not a number
+                                        // at index 1 uses rowCopies[0]. Text that is not a number
                                         // throws into this branch's catch, which ends this page's
                                         // rows. A count of zero or less skips the row.
-                                        for (int prints = 0; prints < Convert.ToInt32(_array[excelRowIndex - 1]); prints++)
+                                        for (int prints = 0; prints < Convert.ToInt32(rowCopies[excelRowIndex - 1]); prints++)
                                         {
-                                            drawTextList3 = new List<object>();
+                                            boundLayers = new List<object>();
                                             if (isPrintConfig)
                                             {
                                                 //多阶段处理
@@ -1018,7 +1018,7 @@ namespace VelnoTix.DialogForms
                                                             rfid.WForm = drawRfid.DataType;
                                                             rfid.IncType = drawRfid.IncType;
                                                             rfid.RfidType = drawRfid.ReaderType;
-                                                            drawTextList3.Add(rfid);
+                                                            boundLayers.Add(rfid);
                                                         }
                                                     }
                                                 }
@@ -1033,15 +1033,15 @@ namespace VelnoTix.DialogForms
                                                     cmdCommand.PageWidth = paperBounds.Width / cmdCommand.DPIX;
                                                     cmdCommand.PageHeight = paperBounds.Height / cmdCommand.DPIY;
                                                 }
-                                                var drawTextList4 = new List<object>();
+                                                var rowLayers = new List<object>();
                                                 PrintConfig cmdCmd = new PrintConfig();
                                                 cmdCmd.AssignFromObject(cmdCommand);
 
-                                                drawTextList4 = new List<object>();
-                                                drawTextList4.AddRange(drawTextList3);
+                                                rowLayers = new List<object>();
+                                                rowLayers.AddRange(boundLayers);
 
-                                                drawTextList4.AddRange(layers);
-                                                cmdCmd.Layers = drawTextList4;
+                                                rowLayers.AddRange(layers);
+                                                cmdCmd.Layers = rowLayers;
 
 
                                                 for (int i = 0; i < page.PageCopy; i++)
@@ -1111,19 +1111,19 @@ namespace VelnoTix.DialogForms
                             }
                             else
                             {
-                                Dictionary<int, bool> temp2 = GetRangeCustomDic(settings.ExcelPrintRange, false);
-                                int[] excelRowSelects = new int[temp2.Count];
-                                temp2.Keys.CopyTo(excelRowSelects, 0);
+                                Dictionary<int, bool> excelRange = GetRangeCustomDic(settings.ExcelPrintRange, false);
+                                int[] excelRowSelects = new int[excelRange.Count];
+                                excelRange.Keys.CopyTo(excelRowSelects, 0);
                                 Array.Sort(excelRowSelects);
                                 start = excelRowSelects[0] + 1;
 
-                                end = Math.Max(excelRowSelects[temp2.Count - 1] + 1, start);
+                                end = Math.Max(excelRowSelects[excelRange.Count - 1] + 1, start);
 
                                 isPaddRow = true;
                             }
 
 
-                            object[] _array = null;
+                            object[] rowCopies = null;
                             var isInsertRow = false;
                             DataRow dr = ShareMemery.PrintExcel.ExcelData.NewRow();
                             for (int i = 0; i < ShareMemery.PrintExcel.ExcelData.Columns.Count; i++)
@@ -1143,9 +1143,9 @@ namespace VelnoTix.DialogForms
                             }
 
 
-                            if (_array == null)
+                            if (rowCopies == null)
                             {
-                                _array = new object[ShareMemery.PrintExcel.ExcelData.Rows.Count];
+                                rowCopies = new object[ShareMemery.PrintExcel.ExcelData.Rows.Count];
                             }
                             for (var i = 0; i < ShareMemery.PrintExcel.ExcelData.Columns.Count; ++i)
                             {
@@ -1153,26 +1153,26 @@ namespace VelnoTix.DialogForms
                                 if (ShareMemery.PrintExcel.ExcelData.Rows[0][columnName].ToString().Contains("打印份数"))
                                 {
                                     //取出打印份数那一列
-                                    _array = ShareMemery.PrintExcel.ExcelData.AsEnumerable().Select(d => d.Field<object>(columnName)).ToArray();
+                                    rowCopies = ShareMemery.PrintExcel.ExcelData.AsEnumerable().Select(d => d.Field<object>(columnName)).ToArray();
                                 }
                             }
 
-                            if (_array[0]?.ToString() == "打印份数")
+                            if (rowCopies[0]?.ToString() == "打印份数")
                             {
                                 //去除第一行
-                                var list = _array.ToList();
-                                list.RemoveAt(0);
-                                _array = list.ToArray();
+                                var copyList = rowCopies.ToList();
+                                copyList.RemoveAt(0);
+                                rowCopies = copyList.ToArray();
                             }
 
 
-                            for (var i = 0; i < _array.Length; ++i)
+                            for (var i = 0; i < rowCopies.Length; ++i)
                             {
-                                if (_array[i] == null || settings.ExcelCopy == false)
-                                    _array[i] = 1;
+                                if (rowCopies[i] == null || settings.ExcelCopy == false)
+                                    rowCopies[i] = 1;
                             }
 
-                            List<object> drawTextList3 = new List<object>();
+                            List<object> boundLayers = new List<object>();
 
                             for (int excelRowIndex = isPaddRow ? start : 1; isPaddRow ? excelRowIndex <= end : excelRowIndex < ShareMemery.PrintExcel.ExcelData.Rows.Count; excelRowIndex++)
                             {
@@ -1180,9 +1180,9 @@ namespace VelnoTix.DialogForms
                                 // Convert.ToInt32 rounds halves to even, so a cell of 2.5 gives 2
                                 // copies and 3.5 gives 4. A non-numeric count throws, and the
                                 // outer catch ends the whole build.
-                                for (int prints = 0; prints < Convert.ToInt32(_array[excelRowIndex - 1]); prints++)
+                                for (int prints = 0; prints < Convert.ToInt32(rowCopies[excelRowIndex - 1]); prints++)
                                 {
-                                    drawTextList3 = new List<object>();
+                                    boundLayers = new List<object>();
                                     if (isPrintConfig)
                                     {
                                         //多阶段处理
@@ -1216,7 +1216,7 @@ namespace VelnoTix.DialogForms
                                                     text.ContentColor = System.Drawing.Color.Black;
                                                     text.X = drawText.X / cmdCommand.DPIX;
                                                     text.Y = drawText.Y / cmdCommand.DPIY;
-                                                    drawTextList3.Add(text);
+                                                    boundLayers.Add(text);
                                                 }
                                             }
                                             else if (obj is DrawBarCode)
@@ -1259,7 +1259,7 @@ namespace VelnoTix.DialogForms
                                                     barcode.ExtAttr = new byte[5];
                                                     barcode.Bitmap = drawText.BarCodeBitmap;
 
-                                                    drawTextList3.Add(barcode);
+                                                    boundLayers.Add(barcode);
                                                 }
                                             }
                                         }
@@ -1274,15 +1274,15 @@ namespace VelnoTix.DialogForms
                                             cmdCommand.PageWidth = (int)(paperBounds.Width / cmdCommand.DPIX);
                                             cmdCommand.PageHeight = (int)(paperBounds.Height / cmdCommand.DPIY);
                                         }
-                                        var drawTextList4 = new List<object>();
+                                        var rowLayers = new List<object>();
                                         PrintConfig cmdCmd = new PrintConfig();
                                         cmdCmd.AssignFromObject(cmdCommand);
 
-                                        drawTextList4 = new List<object>();
-                                        drawTextList4.AddRange(drawTextList3);
+                                        rowLayers = new List<object>();
+                                        rowLayers.AddRange(boundLayers);
 
-                                        drawTextList4.AddRange(layers);
-                                        cmdCmd.Layers = drawTextList4;
+                                        rowLayers.AddRange(layers);
+                                        cmdCmd.Layers = rowLayers;
                                         for (int i = 0; i < page.PageCopy; i++)
                                         {
                                             printConfigList.Add(cmdCmd);

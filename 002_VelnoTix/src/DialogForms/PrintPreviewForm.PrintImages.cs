@@ -642,13 +642,13 @@ namespace VelnoTix.DialogForms
                                     selectCount = true;
                                 }
                                 object[] arrlabelCount = null;
-                                bool flag3 = false;
+                                bool headerInserted = false;
                                 try
                                 {
                                     
                                     // Build a row holding the column names and put it at index 0,
                                     // unless the first row already holds them. Data row n then
-                                    // sits at index n, so rowIndex can start at 1. flag3 records
+                                    // sits at index n, so rowIndex can start at 1. headerInserted records
                                     // the insertion so the finally block removes exactly that row
                                     // from the shared table.
                                     DataRow dr = ShareMemery.PrintExcel.ExcelData.NewRow();
@@ -659,7 +659,7 @@ namespace VelnoTix.DialogForms
                                     if (!(object.Equals(ShareMemery.PrintExcel.ExcelData.Rows[0][0], dr[0]) && object.Equals(ShareMemery.PrintExcel.ExcelData.Rows[0][ShareMemery.PrintExcel.ExcelData.Columns.Count - 1], dr[ShareMemery.PrintExcel.ExcelData.Columns.Count - 1])))
                                     {
                                         ShareMemery.PrintExcel.ExcelData.Rows.InsertAt(dr, 0);
-                                        flag3 = true;
+                                        headerInserted = true;
                                     }
 
                                     for (int elemIndex = 0; elemIndex < ShareMemery.PrintExcel.ExcelData.Rows.Count; elemIndex++)
@@ -917,7 +917,7 @@ namespace VelnoTix.DialogForms
                                 {
                                     // Remove the header row only when this method inserted it, so
                                     // a table that already began with its names is left as it was.
-                                    if (flag3 && HasMultiStageExcelData() && ShareMemery.PrintExcel.ExcelData.Rows.Count > 0)
+                                    if (headerInserted && HasMultiStageExcelData() && ShareMemery.PrintExcel.ExcelData.Rows.Count > 0)
                                     {
                                         ShareMemery.PrintExcel.ExcelData.Rows.RemoveAt(0);
                                     }
