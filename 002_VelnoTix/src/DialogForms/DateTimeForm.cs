@@ -21,7 +21,7 @@ namespace VelnoTix.DialogForms
         private List<string> _dateFormats = new List<string>();
         private List<string> _timeFormats = new List<string>();
         private List<DateTimeSplit> _dateTimeSplits = new List<DateTimeSplit>();
-        private bool _mtbTimeTextChangedIngoreFlag = false;
+        private bool _ignoreTimeTextChanged = false;
         private DrawDatetime _drawDatetimeTmp;
 
         public DateTimeForm()
@@ -388,9 +388,9 @@ namespace VelnoTix.DialogForms
 
         private void mtbTime_TextChanged(object sender, EventArgs e)
         {
-            if (_mtbTimeTextChangedIngoreFlag)
+            if (_ignoreTimeTextChanged)
             {
-                _mtbTimeTextChangedIngoreFlag = false;
+                _ignoreTimeTextChanged = false;
                 return;
             }
             string[] temp = mtbTime.Text.Split(':');
@@ -404,7 +404,7 @@ namespace VelnoTix.DialogForms
                 hour %= 24;
                 minute %= 60;
                 mtbTime.Text = hour.ToString().PadLeft(2, '0') + ":" + minute.ToString().PadLeft(2, '0');
-                _mtbTimeTextChangedIngoreFlag = true;
+                _ignoreTimeTextChanged = true;
             }
             BuildDateTime(_drawDatetimeTmp);
         }

@@ -325,7 +325,7 @@ namespace VelnoTix.DialogForms
                                     print = fixedImageZoom as Bitmap;
                                     // 在黑白/抖动处理前抓取 alpha 快照，否则回写的 alpha 会来自处理后的 bitmap。
                                     alphaSnapshot = CreateAlphaSnapshot(fixedImage, (int)rect.Width, (int)rect.Height);
-                                    Bitmap bitmapstring;
+                                    Bitmap monoBitmap;
                                     // Dithering is used only for RGB colour images in grayscale
                                     // mode without HD. Everything else becomes plain black and
                                     // white.
@@ -338,56 +338,56 @@ namespace VelnoTix.DialogForms
                                         // to dithering.
                                         if (print.Width < 640 && print.Height < 640)
                                         {
-                                            float aa = 1.0629921f;
+                                            float contrast = 1.0629921f;
                                             {
-                                                var aaImage = Vellevia.Utils.UICommonUtil.AdjustContrastAndBrightness(print, aa, 0);
+                                                var contrasted = Vellevia.Utils.UICommonUtil.AdjustContrastAndBrightness(print, contrast, 0);
                                                 // Each helper may hand back the same instance. The
                                                 // old bitmap is disposed only when a new one was
                                                 // returned, so the one still in use is never freed.
-                                                if (aaImage != print)
+                                                if (contrasted != print)
                                                 {
                                                     print.Dispose();
-                                                    print = aaImage;
+                                                    print = contrasted;
                                                 }
                                             }
                                             {
-                                                var aaImage2 = Vellevia.Utils.UICommonUtil.GrayImage(print, 2);
-                                                if (aaImage2 != print)
+                                                var grayed = Vellevia.Utils.UICommonUtil.GrayImage(print, 2);
+                                                if (grayed != print)
                                                 {
                                                     print.Dispose();
-                                                    print = aaImage2;
+                                                    print = grayed;
                                                 }
                                             }
                                             {
-                                                var aaImage3 = Vellevia.Utils.UICommonUtil.SharpenImage(print);
-                                                if (aaImage3 != print)
+                                                var sharpened = Vellevia.Utils.UICommonUtil.SharpenImage(print);
+                                                if (sharpened != print)
                                                 {
                                                     print.Dispose();
-                                                    print = aaImage3;
+                                                    print = sharpened;
                                                 }
                                             }
                                         }
                                         {
-                                            var aaImage4 = Vellevia.Utils.UICommonUtil.dither(print);
-                                            bitmapstring = aaImage4;
-                                            if (aaImage4 != print)
+                                            var dithered = Vellevia.Utils.UICommonUtil.dither(print);
+                                            monoBitmap = dithered;
+                                            if (dithered != print)
                                             {
                                                 print.Dispose();
-                                                print = aaImage4;
+                                                print = dithered;
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        var aaImage5 = Vellevia.Utils.UICommonUtil.convertToBMW(print);
-                                        bitmapstring = aaImage5;
-                                        if (aaImage5 != print)
+                                        var blackWhite = Vellevia.Utils.UICommonUtil.convertToBMW(print);
+                                        monoBitmap = blackWhite;
+                                        if (blackWhite != print)
                                         {
                                             print.Dispose();
-                                            print = aaImage5;
+                                            print = blackWhite;
                                         }
                                     }
-                                    var bitmapResult = bitmapstring;
+                                    var bitmapResult = monoBitmap;
                                     if (alphaSnapshot != null)
                                     {
                                         alphaPreservedBitmap = RestoreAlphaToProcessed(print, alphaSnapshot);
@@ -588,10 +588,10 @@ namespace VelnoTix.DialogForms
                                 // The 1-bit branch adds none.
                                 _pageColors.Add(8);
 
-                                var aaPrintResult = Vellevia.Utils.PrintPipeline.Process(resizeImage,
+                                var pipelineResult = Vellevia.Utils.PrintPipeline.Process(resizeImage,
                                     new PrintPipelineOption { HighlightPercent = 20 });
                                 resizeImage?.Dispose();
-                                return aaPrintResult;
+                                return pipelineResult;
                             }
                             else if (Vellevia.UsbDev.UsbCtrlFunc.IsSupportDoubleColor(PrintSettingsForm.CurrentSettings
                                          .DevPath,
@@ -668,8 +668,8 @@ namespace VelnoTix.DialogForms
                         {
                             if (drawArea.PageBackground.Orientation == Orientation.Vertical)
                             {
-                                var p1 = ((DrawShearBox)obj).GetGraphicsPath();
-                                if (p1 != null)
+                                var shearPath = ((DrawShearBox)obj).GetGraphicsPath();
+                                if (shearPath != null)
                                 {
                                     using (var matrix = new Matrix())
                                     {
@@ -678,17 +678,17 @@ namespace VelnoTix.DialogForms
                                         // images.
                                         matrix.Rotate(270, MatrixOrder.Append);
                                         matrix.Translate(0, paperBounds.Width, MatrixOrder.Append);
-                                        p1.Transform(matrix);
-                                        path.AddPath(p1, false);
+                                        shearPath.Transform(matrix);
+                                        path.AddPath(shearPath, false);
                                     }
                                 }
                             }
                             else
                             {
-                                var p1 = ((DrawShearBox)obj).GetGraphicsPath();
-                                if (p1 != null)
+                                var shearPath = ((DrawShearBox)obj).GetGraphicsPath();
+                                if (shearPath != null)
                                 {
-                                    path.AddPath(p1, false);
+                                    path.AddPath(shearPath, false);
                                 }
                             }
                         }

@@ -791,9 +791,9 @@ namespace VelnoTix.DialogForms
                                                             // The available width becomes (segment length - left
                                                             // padding - right padding) * DPI. For example, 30
                                                             // with paddings 2 and 2 at DPI 8 gives 208. An
-                                                            // unparseable cell leaves label_With at 0.
-                                                            float.TryParse(arrLabelWidth[rowIndex].ToString(), out float label_With);
-                                                            drawText.PaperAvailableBounds = new Rectangle(drawText.PaperAvailableBounds.X, drawText.PaperAvailableBounds.Y, Convert.ToInt32((label_With - pagemodel.Padding.Left - pagemodel.Padding.Right) * paintBoard.DrawArea.DPI), drawText.PaperAvailableBounds.Height);
+                                                            // unparseable cell leaves labelWidth at 0.
+                                                            float.TryParse(arrLabelWidth[rowIndex].ToString(), out float labelWidth);
+                                                            drawText.PaperAvailableBounds = new Rectangle(drawText.PaperAvailableBounds.X, drawText.PaperAvailableBounds.Y, Convert.ToInt32((labelWidth - pagemodel.Padding.Left - pagemodel.Padding.Right) * paintBoard.DrawArea.DPI), drawText.PaperAvailableBounds.Height);
                                                         }
                                                         drawText.BindDbData(pageVO.IncludeTitle, (int)drawText.Bounds.Width);
 

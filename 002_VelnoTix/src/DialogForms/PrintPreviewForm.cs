@@ -264,7 +264,7 @@ namespace VelnoTix.DialogForms
         /// <summary>
         /// 应用对象值引用（参考BasePropertyForm的逻辑）
         /// </summary>
-        private void ApplyObjectValueRefernce(DrawBarCode drawBarCode)
+        private void ApplyObjectValueReference(DrawBarCode drawBarCode)
         {
             if (drawBarCode.SourceType != DataSourceType.ObjectValueReference) return;
             
@@ -324,7 +324,7 @@ namespace VelnoTix.DialogForms
         /// <summary>
         /// 应用命名变量引用
         /// </summary>
-        private void ApplyNamedVariableRefernce(DrawBarCode drawBarCode)
+        private void ApplyNamedVariableReference(DrawBarCode drawBarCode)
         {
             if (drawBarCode.SourceType != DataSourceType.NamedVariable) return;
             
@@ -497,13 +497,13 @@ namespace VelnoTix.DialogForms
                         // 处理对象值引用
                         if (drawItem.SourceType == DataSourceType.ObjectValueReference)
                         {
-                            ApplyObjectValueRefernce(drawItem);
+                            ApplyObjectValueReference(drawItem);
                         }
 
                         // 处理命名变量引用
                         if (drawItem.SourceType == DataSourceType.NamedVariable)
                         {
-                            ApplyNamedVariableRefernce(drawItem);
+                            ApplyNamedVariableReference(drawItem);
                         }
                     }
                     else if (item is DrawText)
@@ -578,13 +578,13 @@ namespace VelnoTix.DialogForms
                             // 处理对象值引用
                             if (drawItem.SourceType == DataSourceType.ObjectValueReference)
                             {
-                                ApplyObjectValueRefernce(drawItem);
+                                ApplyObjectValueReference(drawItem);
                             }
                             
                             // 处理命名变量引用
                             if (drawItem.SourceType == DataSourceType.NamedVariable)
                             {
-                                ApplyNamedVariableRefernce(drawItem);
+                                ApplyNamedVariableReference(drawItem);
                             }
                         }
                         else if (item is DrawText drawText)

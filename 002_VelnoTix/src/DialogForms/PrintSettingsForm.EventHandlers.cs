@@ -271,10 +271,10 @@ namespace VelnoTix.DialogForms
 								{
 									MainForm.Instance.DevPath = strDevPath;
 									int intType = 0;
-									string devName2 = "";
-									if (UsbCtrlFunc.GetMP_Type_Name(ShareMemery.PCUserAction.DeviceSn, out devName2, out intType))
+									string devName = "";
+									if (UsbCtrlFunc.GetMP_Type_Name(ShareMemery.PCUserAction.DeviceSn, out devName, out intType))
 									{
-										MainForm.Instance.tsblblPrintName.Text = MultiLanguage.GetContorlText("当前机型：") + devName2;
+										MainForm.Instance.tsblblPrintName.Text = MultiLanguage.GetContorlText("当前机型：") + devName;
 									}
 
 									return;
@@ -488,14 +488,14 @@ namespace VelnoTix.DialogForms
 							{
 								if (PrinterSettings.InstalledPrinters.Count > 0)
 								{
-									var inum = -1;
+									var printerIndex = -1;
 									foreach (string sPrinterName in PrinterSettings.InstalledPrinters)
 									{
-										inum++;
+										printerIndex++;
 										cbbModels.Items.Add(sPrinterName);
 										if (sPrinterName.Contains("BP106") || sPrinterName.Contains("BP108"))
 										{
-											cbbModels.SelectedIndex = inum;
+											cbbModels.SelectedIndex = printerIndex;
 											MainForm.Instance.SystemPrintDevice = sPrinterName;
 										}
 									}

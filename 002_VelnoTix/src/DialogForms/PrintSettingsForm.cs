@@ -460,16 +460,16 @@ namespace VelnoTix.DialogForms
             {
                 try
                 {
-                    List<string> textArry = new List<string>();
+                    List<string> cutTypeTexts = new List<string>();
                     // Device type 0x3300 has five cut choices. The other devices in this series
                     // have four.
                     if (UsbCtrlFunc.GetDevType(this._strDevPath) == 0x3300)
                     {
-                        textArry = new List<string> { "无", "划线", "半切", "砧板全切", "剪刀全切" };
+                        cutTypeTexts = new List<string> { "无", "划线", "半切", "砧板全切", "剪刀全切" };
                     }
                     else
                     {
-                        textArry = new List<string> { "无", "划线", "半切", "全切" };
+                        cutTypeTexts = new List<string> { "无", "划线", "半切", "全切" };
                     }
                     this.grbcutype.Visible = false;
                     this.grbLineType.Visible = true;
@@ -477,7 +477,7 @@ namespace VelnoTix.DialogForms
                     this.lblspeed.Visible = this.cmbSpeed.Visible = true;
 
                     this.cmbCutType.Items.Clear();
-                    this.cmbCutType.Items.AddRange(textArry.ToArray());
+                    this.cmbCutType.Items.AddRange(cutTypeTexts.ToArray());
                     // The saved CutType is used as a list position, so the list order must follow
                     // CutType's numeric order.
                     this.cmbCutType.SelectedIndex = newVo != null ? (int)newVo.CutType : 0;

@@ -333,9 +333,9 @@ namespace VelnoTix.DialogForms
                                 paintDocument = mainForm.CreateNewDocument();
                                 paintDocument.MdiParent = mainForm;
                                 MainForm.Instance.CurrentActivatedPaintDocument = paintDocument;
-                                bool bres = paintDocument.OpenProject(_selectedPageModel.TemplateFilePath);
+                                bool opened = paintDocument.OpenProject(_selectedPageModel.TemplateFilePath);
 
-                                if (bres)
+                                if (opened)
                                     paintDocument.Show();
                                 try
                                 {
@@ -349,12 +349,12 @@ namespace VelnoTix.DialogForms
                                             var crt = new frmLibUsbPrintCrt(devPath);
                                             GeneralModel GeneralModel = JsonConvert.DeserializeObject<GeneralModel>(pageModelData.ModelJson);
                                             GeneralModel = Vellevia.LibCore.Utils.InlineTailHelper.GetPrintModel(GeneralModel);
-                                            var gettapeData = crt.GetRFIDData((int)GeneralModel.TapeWidth, (int)GeneralModel.TapeLength,
+                                            var rfidData = crt.GetRFIDData((int)GeneralModel.TapeWidth, (int)GeneralModel.TapeLength,
                                              GeneralModel.PaperDirection, (int)GeneralModel.PaperType, GeneralModel.DieCutGap, (int)GeneralModel.TapeTailLength,
                                                 pageModelData.ID, true);
-                                            if (gettapeData != null)
+                                            if (rfidData != null)
                                             {
-                                                crt.SetRFIDData(gettapeData);
+                                                crt.SetRFIDData(rfidData);
                                                 ShareMemery.PCUserAction.Gap = GeneralModel.DieCutGap;
                                                 ShareMemery.PCUserAction.LableSn = pageModelData.ID;                                                                  
                                             }
@@ -375,7 +375,7 @@ namespace VelnoTix.DialogForms
                                     MainForm.Instance.paintToolbarGroupPage.tsbHorizontal.Checked = false;
                                 }
 
-                                if (bres )
+                                if (opened )
                                 {
                                     string str = "";
                                     if (File.Exists(_selectedPageModel.TemplateFilePath))
@@ -422,13 +422,13 @@ namespace VelnoTix.DialogForms
                             paintDocument.Show();
                             if (string.IsNullOrEmpty(_templateId) || !_templateId.Equals(_selectedPageModel.ID))
                             {
-                                var devPath1 = MainForm.Instance.DevPath;
-                                var devType1 = HidUsbCtrlFunc.GetDevType(devPath1);
-                                if (HidUsbCtrlFunc.IsEnabled && HidUsbCtrlFunc.DevicePaths.Contains(devPath1) && (HidUsbCtrlFunc.IsT5080(devType1) || HidUsbCtrlFunc.IsMP5056(devType1)))
+                                var devPath = MainForm.Instance.DevPath;
+                                var devType = HidUsbCtrlFunc.GetDevType(devPath);
+                                if (HidUsbCtrlFunc.IsEnabled && HidUsbCtrlFunc.DevicePaths.Contains(devPath) && (HidUsbCtrlFunc.IsT5080(devType) || HidUsbCtrlFunc.IsMP5056(devType)))
                                 {
                                     try
                                     {
-                                        var crt = new frmLibUsbPrintCrt(devPath1);
+                                        var crt = new frmLibUsbPrintCrt(devPath);
 
                                         var GeneralModel = JsonConvert.DeserializeObject<GeneralModel>(pageModelData.ModelJson);
 
@@ -484,14 +484,14 @@ namespace VelnoTix.DialogForms
                             paintDocument.MdiParent = mainForm;
 
                             MainForm.Instance.CurrentActivatedPaintDocument = paintDocument;
-                            bool bres = paintDocument.OpenProject(fileName);
+                            bool opened = paintDocument.OpenProject(fileName);
 
                             var _PageBackgroundOrientation = mainForm.CurrentActivatedPaintDocument.DrawArea.PageBackground.Orientation;
 
-                            if (bres)
+                            if (opened)
                                 paintDocument.Show();
 
-                            if (bres)
+                            if (opened)
                             {
                                 string str = "";
                                 if (File.Exists(fileName))
@@ -904,19 +904,19 @@ namespace VelnoTix.DialogForms
             var senderMenuItem = sender as ToolStripMenuItem;
             if (senderMenuItem.Tag != null && lvLabelModels.SelectedItems.Count > 0)
             {
-                var _backgoundModel = lvLabelModels.SelectedItems[0].Tag as PageModelData;
+                var backgroundModel = lvLabelModels.SelectedItems[0].Tag as PageModelData;
                 var _labelKindVO = senderMenuItem.Tag as LabelKindVO;
 
                 var project = new ProjectVO()
                 {
                     LabelKindName = _labelKindVO.KindName,
                     PrinterSerie = new PrinterSerieVO() { PrinterSerie = _currentPrinter },
-                    PageModel = _backgoundModel,
+                    PageModel = backgroundModel,
                     OpenedPageIndex = 0,
                     PageOrderCounter = 0,
                     Pages = new List<PageVO>()
                 };
-                TemplateManager.AddTemplate(project, _labelKindVO.KindName, _backgoundModel.Name);
+                TemplateManager.AddTemplate(project, _labelKindVO.KindName, backgroundModel.Name);
             }
         }
 
@@ -1091,15 +1091,15 @@ namespace VelnoTix.DialogForms
             var senderMenuItem = sender as ToolStripMenuItem;
             if (senderMenuItem.Tag != null && lvLabelModels.SelectedItems.Count > 0)
             {
-                var _backgoundModel = lvLabelModels.SelectedItems[0].Tag as PageModelData;
+                var backgroundModel = lvLabelModels.SelectedItems[0].Tag as PageModelData;
                 var _labelKindVO = senderMenuItem.Tag as LabelKindVO;
 
-                ProjectVO project = ReadTemplateProject(_backgoundModel.TemplateFilePath);
+                ProjectVO project = ReadTemplateProject(backgroundModel.TemplateFilePath);
                 project.LabelKindName = _labelKindVO.KindName;
                 project.PrinterSerie = new PrinterSerieVO() { PrinterSerie = _currentPrinter };
-                project.PageModel = _backgoundModel;
-                TemplateManager.AddTemplate(project, _labelKindVO.KindName, _backgoundModel.Name);
-                TemplateManager.DeleteTemplate(new PrinterSerieVO() { PrinterSerie = _currentPrinter }, this._selectedKindVO.KindName, _backgoundModel.Name);
+                project.PageModel = backgroundModel;
+                TemplateManager.AddTemplate(project, _labelKindVO.KindName, backgroundModel.Name);
+                TemplateManager.DeleteTemplate(new PrinterSerieVO() { PrinterSerie = _currentPrinter }, this._selectedKindVO.KindName, backgroundModel.Name);
                 this._getLabelKindVOs = TemplateManager.GetTemplateKinds(new PrinterSerieVO() { PrinterSerie = _currentPrinter });
                 this.InitLabelModels(this._getLabelKindVOs.Where(g => g.KindName == this._selectedKindVO.KindName).FirstOrDefault());
             }
@@ -1567,25 +1567,25 @@ namespace VelnoTix.DialogForms
                 {
                     int w = clipRect.Width;
                     int h = (int)((bit.Height * clipRect.Width) * 1.0f / bit.Width);
-                    Bitmap bit2 = new Bitmap(bit, w, h);
-                    var ccc = (clipRect.Height - bit2.Height) / 2f;
-                    Rectangle r= new Rectangle(clipRect.X, (int)(clipRect.Y +ccc), bit2.Width - 1, bit2.Height - 1);
+                    Bitmap scaled = new Bitmap(bit, w, h);
+                    var offset = (clipRect.Height - scaled.Height) / 2f;
+                    Rectangle r= new Rectangle(clipRect.X, (int)(clipRect.Y +offset), scaled.Width - 1, scaled.Height - 1);
                     g.FillRectangle(Brushes.White, r);
-                    g.DrawImage(bit2, r);
+                    g.DrawImage(scaled, r);
                     g.DrawRectangle(Pens.Black, r);
-                    bit2.Dispose();
+                    scaled.Dispose();
                 }
                 else
                 {
                     int w = (int)(bit.Width * clipRect.Height * 1.0f / bit.Height);
                     int h = clipRect.Height;
-                    Bitmap bit2 = new Bitmap(bit, w, h);
-                    var ccc = (clipRect.Width - bit2.Width) / 2f;
-                    Rectangle r = new Rectangle((int)(clipRect.X + ccc), clipRect.Y, bit2.Width- 1, bit2.Height - 1);
+                    Bitmap scaled = new Bitmap(bit, w, h);
+                    var offset = (clipRect.Width - scaled.Width) / 2f;
+                    Rectangle r = new Rectangle((int)(clipRect.X + offset), clipRect.Y, scaled.Width- 1, scaled.Height - 1);
                     g.FillRectangle(Brushes.White, r);
-                    g.DrawImage(bit2, r);
+                    g.DrawImage(scaled, r);
                     g.DrawRectangle(Pens.Black, r);
-                    bit2.Dispose();
+                    scaled.Dispose();
                 }
          
                 bit.Dispose();
@@ -1999,10 +1999,10 @@ namespace VelnoTix.DialogForms
                     if (_templateKinds != null)
                     {
                         isRecentFile = false;
-                        string _dirrectoryPath = Application.StartupPath + @"\templates\RecentFiles\" + _currentPrinter;
-                        if (System.IO.Directory.Exists(_dirrectoryPath))
+                        string recentDir = Application.StartupPath + @"\templates\RecentFiles\" + _currentPrinter;
+                        if (System.IO.Directory.Exists(recentDir))
                         {
-                            string[] filePaths = System.IO.Directory.GetFiles(_dirrectoryPath, MultiLanguage.GetContorlText("最近文件") + ".png");
+                            string[] filePaths = System.IO.Directory.GetFiles(recentDir, MultiLanguage.GetContorlText("最近文件") + ".png");
                             if (filePaths.Length != 0)
                             {
                                 this.isRecentFile = true;
@@ -2022,11 +2022,11 @@ namespace VelnoTix.DialogForms
                     if(this.lvLabelKinds.Items.Count>0) this.lvLabelKinds.Items[0].Selected =true;
                     if (!string.IsNullOrEmpty(_templateId))
                     {
-                        string _lableKind = "";
-                        PrinterManager.GetLabelKind(_templateId,new PrinterSerieVO() { PrinterSerie = _currentPrinter },ref _lableKind, ref _selectLabel);
+                        string kindName = "";
+                        PrinterManager.GetLabelKind(_templateId,new PrinterSerieVO() { PrinterSerie = _currentPrinter },ref kindName, ref _selectLabel);
                         for (int i = 0; i < this.lvLabelKinds.Items.Count; i++)
                         {
-                            if (MultiLanguage.GetContorlText(_lableKind) == this.lvLabelKinds.Items[i].Text)
+                            if (MultiLanguage.GetContorlText(kindName) == this.lvLabelKinds.Items[i].Text)
                             {
                                 this.lvLabelKinds.Items[i].Selected = true;
                                 this.isReadSuccessed = true;
@@ -2079,11 +2079,11 @@ namespace VelnoTix.DialogForms
             e.DrawFocusRectangle(); //当ComboBox获得焦点时，在ComboBoxItem上加上焦点矩形框
             //获取每个Item的垂直平方向的起始点，使其处于垂直居中状态
             int iY = (int)e.Graphics.MeasureString(cbPrinters.Items[e.Index].ToString(), e.Font).Height;
-            var PrintertTep = new Point(e.Bounds.X + 4, e.Bounds.Y + (cbPrinters.ItemHeight - iY) / 2);
+            var textPos = new Point(e.Bounds.X + 4, e.Bounds.Y + (cbPrinters.ItemHeight - iY) / 2);
 
             //设置颜色字体展示
             e.Graphics.DrawString(cbPrinters.Items[e.Index].ToString(), e.Font,
-           Brushes.Black, PrintertTep);
+           Brushes.Black, textPos);
         }
 
         /// <summary>

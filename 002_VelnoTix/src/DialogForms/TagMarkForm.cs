@@ -169,11 +169,11 @@ namespace VelnoTix.DialogForms
             if (pnlNumber == 0)
                 pcbLeft.Enabled = false; //向左箭头为false
 
-            foreach (Control conp in this.panelButtons.Controls)
+            foreach (Control control in this.panelButtons.Controls)
             {
-                if (conp.Name == "btnSign")
+                if (control.Name == "btnSign")
                 {
-                    btnText = conp.Text;
+                    btnText = control.Text;
                 }
             }
 

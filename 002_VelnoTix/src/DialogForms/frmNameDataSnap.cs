@@ -127,11 +127,11 @@ namespace VelnoTix.DialogForms
                     for (int i = 0; i < totalRowNum; i++)
                     {
                         bool hascopy = false;
-                        int copytemp = 1;
+                        int copies = 1;
                         // Whether a copy-count column exists is decided once from the last cell of
                         // the first data row, and that choice applies to every row. The loop only
                         // runs when there are at least two rows, so Rows[1] exists here.
-                        if (int.TryParse(result.Tables[0].Rows[1][columnNum - 1].ToString(), out copytemp))
+                        if (int.TryParse(result.Tables[0].Rows[1][columnNum - 1].ToString(), out copies))
                         {
                             hascopy = true;
                         }
@@ -160,9 +160,9 @@ namespace VelnoTix.DialogForms
                         // the grid rows always stay the same length.
                         this.Names.Add(strname);
                         // A copy cell that does not parse as an integer falls back to 1 copy.
-                        if (hascopy && int.TryParse(names[columnNum - 1].ToString(), out copytemp))
+                        if (hascopy && int.TryParse(names[columnNum - 1].ToString(), out copies))
                         {
-                            this.PrintCopys.Add(copytemp);
+                            this.PrintCopys.Add(copies);
                         }
                         else
                         {

@@ -146,9 +146,9 @@ namespace VelnoTix.DialogForms
                 // message.
                 if (Vellevia.UsbDev.OEMUsbCtrlFunc.IsEnabled && Vellevia.UsbDev.OEMUsbCtrlFunc.DevicePaths.Contains(MainForm.Instance.DevPath))
                 {
-                    using (var awd = new Vellevia.UsbDev.frmOEMPrintCrt())
+                    using (var printCrt = new Vellevia.UsbDev.frmOEMPrintCrt())
                     {
-                        ret = awd.ConfigWiFi(ref errorMsg, ref ip, MainForm.Instance.DevPath, ssid, pwd);
+                        ret = printCrt.ConfigWiFi(ref errorMsg, ref ip, MainForm.Instance.DevPath, ssid, pwd);
                     }
                 }
                 // Invoke is synchronous, so the UI thread reads ret, ip and errorMsg only after

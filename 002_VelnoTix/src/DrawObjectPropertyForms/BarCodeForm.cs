@@ -336,7 +336,7 @@ namespace VelnoTix.DrawObjectPropertyForms
         protected override void SaveDrawObjectProperty()
         {
             decimal size = this.nubHeight.Value;
-            decimal width1 = this.nubWidth.Value;
+            decimal width = this.nubWidth.Value;
 
 
             DrawBarCode.BarcodeFormat = this.BarcodeFormat;
@@ -354,7 +354,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             rect.X = (float)this.nubX.Value * dpi;
             rect.Y = (float)this.nubY.Value * dpi;
             if (this.nubWidth.Value != 0)
-                rect.Width = (float)width1 * MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI;
+                rect.Width = (float)width * MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI;
             if (this.nubHeight.Value != 0)
                 rect.Height = (float)size * MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI;
             if (DrawBarCode.BarcodeOptions != null)
@@ -412,12 +412,12 @@ namespace VelnoTix.DrawObjectPropertyForms
                 {
                     isRotate = false;
                     rect.Width = (float)(System.Convert.ToDouble(size) * MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI);
-                    rect.Height = (float)(System.Convert.ToDouble(width1) * MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI);
+                    rect.Height = (float)(System.Convert.ToDouble(width) * MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI);
                 }
                 else
                 {
                     isRotate = false;
-                    rect.Width = (float)(System.Convert.ToDouble(width1) * MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI);
+                    rect.Width = (float)(System.Convert.ToDouble(width) * MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI);
                     rect.Height = (float)(System.Convert.ToDouble(size) * MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI);
                 }
 
@@ -427,7 +427,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 if (!wasSideways)
                 {
                     if (_width != 0)
-                        rect.Width = (float)(System.Convert.ToDouble(width1) * MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI);
+                        rect.Width = (float)(System.Convert.ToDouble(width) * MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI);
                     if (_height != 0)
                         rect.Height = (float)(System.Convert.ToDouble(size) * MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI);
                 }
@@ -436,7 +436,7 @@ namespace VelnoTix.DrawObjectPropertyForms
 
                     isRotate = true;
                     rect.Width = (float)(System.Convert.ToDouble(size) * MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI);
-                    rect.Height = (float)(System.Convert.ToDouble(width1) * MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI);
+                    rect.Height = (float)(System.Convert.ToDouble(width) * MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DPI);
                 }
 
             }
@@ -805,10 +805,10 @@ namespace VelnoTix.DrawObjectPropertyForms
                 // above 128 is refused.
                 if (lbProtocols.SelectedIndex == 10)
                 {
-                    Byte[] tmpbyte = System.Text.Encoding.Default.GetBytes(tbContent.Text);
-                    for (int i = 0; i < tmpbyte.Length; i++)
+                    Byte[] bytes = System.Text.Encoding.Default.GetBytes(tbContent.Text);
+                    for (int i = 0; i < bytes.Length; i++)
                     {
-                        if (tmpbyte[i] > 128)
+                        if (bytes[i] > 128)
                         {
                             MessageBox.Show(MultiLanguage.GetContorlText("该条码暂不支持中文"), MultiLanguage.GetContorlText("错误"), MessageBoxButtons.OK,
                                    MessageBoxIcon.Error);

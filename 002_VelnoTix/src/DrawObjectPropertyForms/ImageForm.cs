@@ -256,14 +256,14 @@ namespace VelnoTix.DrawObjectPropertyForms
                 path.Transform(mtx);
                 rt_内边框 = path.GetBounds();
 
-                float fbig = 10;
-                rtControl.X = rt_内边框.X - fbig / 2;
-                rtControl.Y = rt_内边框.Y - fbig / 2;
-                rtControl.Width = rtControl.Height = fbig;
+                float handleSize = 10;
+                rtControl.X = rt_内边框.X - handleSize / 2;
+                rtControl.Y = rt_内边框.Y - handleSize / 2;
+                rtControl.Width = rtControl.Height = handleSize;
                 _lsControlPoints.Add(rtControl);
 
-                rtControl.X = rt_内边框.Right - fbig / 2;
-                rtControl.Y = rt_内边框.Bottom - fbig / 2;
+                rtControl.X = rt_内边框.Right - handleSize / 2;
+                rtControl.Y = rt_内边框.Bottom - handleSize / 2;
                 _lsControlPoints.Add(rtControl);
             }
             catch { }
@@ -316,8 +316,8 @@ namespace VelnoTix.DrawObjectPropertyForms
                 GraphicsPath path = new GraphicsPath(_tmpPath.PathPoints, _tmpPath.PathTypes);
                 path.Transform(mtx);
                 orgRegion.Exclude(path);
-                HatchBrush hb = new HatchBrush(HatchStyle.Percent10, Color.Black, Color.Transparent);
-                graphics.FillRegion(hb, orgRegion);
+                HatchBrush hatchBrush = new HatchBrush(HatchStyle.Percent10, Color.Black, Color.Transparent);
+                graphics.FillRegion(hatchBrush, orgRegion);
                 graphics.DrawPath(Pens.Red, path);
                 ShowSelectedPoint(graphics);
             }

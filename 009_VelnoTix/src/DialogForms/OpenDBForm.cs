@@ -65,7 +65,7 @@ namespace VelnoTix.DialogForms
         /// <summary>
         /// 该变量测定是选择并连接了数据源退出的窗口还是单纯的退出
         /// </summary>
-        private bool isCancle = true;
+        private bool isCancel = true;
         /// <summary>
         /// 关闭窗体事件
         /// </summary>
@@ -73,10 +73,10 @@ namespace VelnoTix.DialogForms
         /// <param name="e"></param>
         private void OpenDBForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // isCancle starts true and is set false only just before Close on a successful pick.
+            // isCancel starts true and is set false only just before Close on a successful pick.
             // Every other way out, including the title bar, ends with Cancel. Callers of
             // ShowDialog read this value.
-            if (!isCancle)
+            if (!isCancel)
             {
                 this.DialogResult = DialogResult.OK;//数据库选择成功
             }
@@ -547,7 +547,7 @@ namespace VelnoTix.DialogForms
                         {
                             // CSV and text files have no tables to pick. The dialog ends here with
                             // OK, and GlobalParam.TableName is left as it was.
-                            this.isCancle = false;
+                            this.isCancel = false;
 
                             GlobalParam.Category = DBCategory.File;
                             GlobalParam.ConnectionString = textBox_dbFileName.Text.Trim();
@@ -566,7 +566,7 @@ namespace VelnoTix.DialogForms
                         break;
                     case ".txt":
                         {
-                            this.isCancle = false;
+                            this.isCancel = false;
 
                             GlobalParam.Category = DBCategory.File;
                             GlobalParam.ConnectionString = textBox_dbFileName.Text.Trim();
@@ -676,8 +676,8 @@ namespace VelnoTix.DialogForms
 
         private void btn_db_cancle_Click(object sender, EventArgs e)
         {
-            // Closing with isCancle true makes FormClosed return Cancel.
-            this.isCancle = true;
+            // Closing with isCancel true makes FormClosed return Cancel.
+            this.isCancel = true;
             this.Close();
         }
 
@@ -725,15 +725,15 @@ namespace VelnoTix.DialogForms
             constr = "Provider=sqloledb;Data Source=" + txtServerName.Text + ";Initial Catalog=master;integrated security=SSPI";
             if (!checkBox_w.Checked)
             {
-                string usrer = textBox_db_UserName.Text;
+                string user = textBox_db_UserName.Text;
                 // An empty user name is refused, but an empty password is passed through.
-                if (string.IsNullOrEmpty(usrer))
+                if (string.IsNullOrEmpty(user))
                 {
                     MessageBox.Show(MultiLanguage.GetContorlText("用户名不能为空。"));
                     return;
                 }
                 string pwd = textBox_db_Pwd.Text;
-                constr = "Provider=sqloledb;Data Source=" + txtServerName.Text + ";Initial Catalog=master;uid=" + usrer + ";pwd=" + pwd;
+                constr = "Provider=sqloledb;Data Source=" + txtServerName.Text + ";Initial Catalog=master;uid=" + user + ";pwd=" + pwd;
             }
             DataTable dt = new DataTable();
             try
@@ -776,7 +776,7 @@ namespace VelnoTix.DialogForms
 
         private void butTableSelect_cancle_Click(object sender, EventArgs e)
         {
-            this.isCancle = true;
+            this.isCancel = true;
             Close();
         }
         /// <summary>
@@ -799,7 +799,7 @@ namespace VelnoTix.DialogForms
         /// </summary>
         private void btnTableSelect_next_Click(object sender, EventArgs e)
         {
-            this.isCancle = false;
+            this.isCancel = false;
             Close();
         }
 

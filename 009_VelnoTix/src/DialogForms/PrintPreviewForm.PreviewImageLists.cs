@@ -529,9 +529,9 @@ namespace VelnoTix.DialogForms
                     {
                         for (int m = 0; m < 1; m++)
                         {
-                            for (int k2 = 0; k2 < 1; k2++)
+                            for (int barcodeIndex = 0; barcodeIndex < 1; barcodeIndex++)
                             {
-                                drawBarCode.Index = k2;
+                                drawBarCode.Index = barcodeIndex;
                                 drawBarCode.BindSnData();
                                 paintBoard.DrawArea.Invalidate();
                                 Image image2 = BuildPrintImageTemplate();

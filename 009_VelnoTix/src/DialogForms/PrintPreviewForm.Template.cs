@@ -65,7 +65,7 @@ namespace VelnoTix.DialogForms
                 }
 
                 //特殊处理长度不足的压敏除霜餐等
-                List<string> tex = new List<string>()
+                List<string> shortTapeImages = new List<string>()
                 {
                     "t5156.png",
                     "t5157.png",
@@ -85,7 +85,7 @@ namespace VelnoTix.DialogForms
                 // A list entry that contains the background name counts as a match. In the symbol
                 // editor package the variant with "E" before the extension is loaded, so
                 // "t5156.png" becomes "t5156E.png".
-                if (tex.Where((x => x.Contains(model.BackgroundImg))).FirstOrDefault() != null &&
+                if (shortTapeImages.Where((x => x.Contains(model.BackgroundImg))).FirstOrDefault() != null &&
                     ShareMemery.PackageName == ShareMemery.PackageName_LansaVioEditor)
                 {
                     bg = model.BackgroundImg.Replace(".png", "E.png");
