@@ -1242,7 +1242,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             nubHeight.Minimum = 1;
             // These formats get a floor of 5 in both boxes; SaveDrawObjectProperty also makes them
             // square.
-            if ((int)DrawBarCode.BarcodeFormat == 2048 || (int)DrawBarCode.BarcodeFormat == 32 || DrawBarCode.BarcodeFormat == ZXing.BarcodeFormat.AZTEC)
+            if (DrawBarCode.BarcodeFormat == ZXing.BarcodeFormat.QR_CODE || DrawBarCode.BarcodeFormat == ZXing.BarcodeFormat.DATA_MATRIX || DrawBarCode.BarcodeFormat == ZXing.BarcodeFormat.AZTEC)
             {
                 nubWidth.Minimum = 5;
                 nubHeight.Minimum = 5;
@@ -1292,7 +1292,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                     _index = lbProtocols.SelectedIndex;
                     // For these formats alignment is fixed to position 1 and the combo is
                     // disabled.
-                    if ((int)DrawBarCode.BarcodeFormat == 128 || DrawBarCode.BarcodeFormat == BarcodeFormat.EAN_8)
+                    if (DrawBarCode.BarcodeFormat == ZXing.BarcodeFormat.EAN_13 || DrawBarCode.BarcodeFormat == BarcodeFormat.EAN_8)
                     {
                         cbbAlign.SelectedIndex = 1;
                         cbbAlign.Enabled = false;
@@ -1312,7 +1312,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                         find = true;
                         lbProtocols.SelectedItem = item;
                         _index = lbProtocols.SelectedIndex;
-                        if ((int)DrawBarCode.BarcodeFormat == 128 || DrawBarCode.BarcodeFormat == BarcodeFormat.EAN_8)
+                        if (DrawBarCode.BarcodeFormat == ZXing.BarcodeFormat.EAN_13 || DrawBarCode.BarcodeFormat == BarcodeFormat.EAN_8)
                         {
                             cbbAlign.SelectedIndex = 1;
                             cbbAlign.Enabled = false;
@@ -1705,7 +1705,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             if (DrawBarCode.BarcodeOptions != null)
             {
                 // For these formats the human-readable text is hidden, whatever cbbPlace says.
-                if ((int)DrawBarCode.BarcodeFormat == 2048 || (int)DrawBarCode.BarcodeFormat == 32 || DrawBarCode.BarcodeFormat == ZXing.BarcodeFormat.AZTEC)
+                if (DrawBarCode.BarcodeFormat == ZXing.BarcodeFormat.QR_CODE || DrawBarCode.BarcodeFormat == ZXing.BarcodeFormat.DATA_MATRIX || DrawBarCode.BarcodeFormat == ZXing.BarcodeFormat.AZTEC)
                 {
                     DrawBarCode.BarcodeOptions.PureBarcode = true;
                 }
@@ -1786,7 +1786,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             float newRect;
             // These formats are made square using the larger side, so 30 x 20 becomes 30 x 30.
             // This runs after the swap, so the result is the same either way.
-            if ((int)DrawBarCode.BarcodeFormat == 2048 || (int)DrawBarCode.BarcodeFormat == 32 || DrawBarCode.BarcodeFormat == ZXing.BarcodeFormat.AZTEC)
+            if (DrawBarCode.BarcodeFormat == ZXing.BarcodeFormat.QR_CODE || DrawBarCode.BarcodeFormat == ZXing.BarcodeFormat.DATA_MATRIX || DrawBarCode.BarcodeFormat == ZXing.BarcodeFormat.AZTEC)
             {
                 rect.Height = newRect = Math.Max(rect.Height, rect.Width);
                 rect.Width = newRect;
@@ -2299,7 +2299,7 @@ namespace VelnoTix.DrawObjectPropertyForms
 
                 // Multiline formats clear AcceptButton. With no default button, Enter in a
                 // multiline TextBox adds a new line instead of pressing OK.
-                if (vo.Format == BarcodeFormat.DATA_MATRIX || (int)vo.Format == 1024 || (int)vo.Format == 2048 || vo.Format == ZXing.BarcodeFormat.AZTEC)
+                if (vo.Format == BarcodeFormat.DATA_MATRIX || vo.Format == ZXing.BarcodeFormat.PDF_417 || vo.Format == ZXing.BarcodeFormat.QR_CODE || vo.Format == ZXing.BarcodeFormat.AZTEC)
                 {
                     AcceptButton = null;
                     KeyPreview = true;
@@ -3191,7 +3191,7 @@ namespace VelnoTix.DrawObjectPropertyForms
 
             // These formats keep both sides equal. Setting nubHeight raises its handler, which
             // writes the same value back and stops because nothing changes.
-            if (BarcodeFormat == ZXing.BarcodeFormat.AZTEC || (int)BarcodeFormat == 32 || (int)BarcodeFormat == 2048)
+            if (BarcodeFormat == ZXing.BarcodeFormat.AZTEC || BarcodeFormat == ZXing.BarcodeFormat.DATA_MATRIX || BarcodeFormat == ZXing.BarcodeFormat.QR_CODE)
             {
                 _width = nubWidth.Value;
                 _height = nubWidth.Value;
@@ -3218,7 +3218,7 @@ namespace VelnoTix.DrawObjectPropertyForms
 
         private void nubHeight_ValueChanged(object sender, EventArgs e)
         {
-            if (BarcodeFormat == ZXing.BarcodeFormat.AZTEC || (int)BarcodeFormat == 32 || (int)BarcodeFormat == 2048)
+            if (BarcodeFormat == ZXing.BarcodeFormat.AZTEC || BarcodeFormat == ZXing.BarcodeFormat.DATA_MATRIX || BarcodeFormat == ZXing.BarcodeFormat.QR_CODE)
             {
                 _width = nubHeight.Value;
                 _height = nubHeight.Value;
