@@ -568,7 +568,7 @@ namespace VelnoTix.DialogForms
 		private void cmbMatSource_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			if (_printerSetIniting) return;
-			bool isThirdParty = (int)GetSelectedMatSource() != (int)KPMatSource.OFFICIAL;
+			bool isThirdParty = GetSelectedMatSource() != KPMatSource.OFFICIAL;
 			if (isThirdParty)
 			{
 				// Clearing the time makes ApplyHeatSliderMode start from the midpoint of the new

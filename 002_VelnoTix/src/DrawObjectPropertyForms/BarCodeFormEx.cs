@@ -769,29 +769,24 @@ namespace VelnoTix.DrawObjectPropertyForms
             switch (style)
             {
                 case SNStyle.XStyle: // 数字(0 - 999)
-                    int intValue1 = CommonUtil.IntParse(startValue);
-                    formattedContent = intValue1.ToString();
+                    formattedContent = CommonUtil.IntParse(startValue).ToString();
                     break;
 
                 // The padded styles add leading zeros: a start of 7 shows as 07, or as 007 for the
                 // three-digit style. Longer numbers are not cut, so 123 stays 123 under the
                 // two-digit style.
                 case SNStyle.XXStyle:
-                    int intValue2 = CommonUtil.IntParse(startValue);
-                    formattedContent = intValue2.ToString("00");
+                    formattedContent = CommonUtil.IntParse(startValue).ToString("00");
                     break;
 
                 case SNStyle.XXXStyle: // 数字(000 - 999)
-                    int intValue3 = CommonUtil.IntParse(startValue);
-                    formattedContent = intValue3.ToString("000");
+                    formattedContent = CommonUtil.IntParse(startValue).ToString("000");
                     break;
                 case SNStyle.ShStyle:
-                    int intValue4 = CommonUtil.IntParse(startValue);
-                    formattedContent = intValue4.ToString();
+                    formattedContent = CommonUtil.IntParse(startValue).ToString();
                     break;
                 case SNStyle.ShStyle2:
-                    int intValue5 = CommonUtil.IntParse(startValue);
-                    formattedContent = intValue5.ToString("0000");
+                    formattedContent = CommonUtil.IntParse(startValue).ToString("0000");
                     break;
 
                 case SNStyle.ZhStyle: // 大写字母(A - Z)

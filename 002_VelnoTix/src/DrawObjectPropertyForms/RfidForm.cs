@@ -376,8 +376,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             // 使用加密安全的随机数生成器生成随机字节
             new System.Security.Cryptography.RNGCryptoServiceProvider().GetBytes(buffer);
                                       // 将字节数组转换为十六进制字符串（大写）
-            string hexString = BitConverter.ToString(buffer).Replace("-", "");
-            return hexString;
+            return BitConverter.ToString(buffer).Replace("-", "");
         }
     }
 

@@ -233,7 +233,7 @@ namespace VelnoTix.DialogForms
                                                     // JSON, so pageVO keeps the bound values after this
                                                     // method returns.
                                                     pageVO.Items[l].Json = JsonConvert.SerializeObject(tempdt, jsonSerializerSettings);
-                                                    _currentPageGraphics.Add(tempdt as DrawObject);
+                                                    _currentPageGraphics.Add(tempdt);
                                                 }
                                             }
                                             else
@@ -589,12 +589,11 @@ namespace VelnoTix.DialogForms
                                 if (tempdt.IsBdExcel)
                                 {
                                     tempdt.RowIndex = 1;
-                                    var txtlen = (int)((DrawObject)tempdt).Bounds.Width;
-                                    tempdt.BindDbData(pageVO.IncludeTitle, txtlen);
+                                    tempdt.BindDbData(pageVO.IncludeTitle, (int)tempdt.Bounds.Width);
                                     if (tempdt.Text.Length > 1 && tempdt.Text.Trim('\0').Length >= 1)
                                     {
                                         pageVO.Items[l].Json = JsonConvert.SerializeObject(tempdt, jsonSerializerSettings);
-                                        _currentPageGraphics.Add(tempdt as DrawObject);
+                                        _currentPageGraphics.Add(tempdt);
                                     }
                                 }
                                 else
