@@ -1484,7 +1484,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 AutoScaleHumanText = true
             };
 
-            DrawObject.FillFormat.LineStyle = (LineStyle)1000;
+            DrawObject.FillFormat.LineStyle = LineStyle.None;
 
             // Cloned so later edits to this element do not change the area default.
             DrawObject.ColorFormat = MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.DefaultColorFormat.Clone();

@@ -557,7 +557,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             if (nubVertical.Value != 0m) DrawBarCode.Excursion = (int)((float)nubVertical.Value * dpi1); else DrawBarCode.Excursion = 0;
 
             // 旋转
-            isRotate = !(DrawObject.RotationAngle == RotationAngle._90 || (int)DrawObject.RotationAngle == 270);
+            isRotate = !(DrawObject.RotationAngle == RotationAngle._90 || DrawObject.RotationAngle == RotationAngle.Angle_270);
             int i = 0;
             // The checked button's Tag becomes RotationAngle. When none is checked, the angle
             // stays as it was.
@@ -577,7 +577,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             // 0 or 180 with isRotate clear, they are swapped and isRotate is set. The sizes written
             // above are replaced here on every path except 0 or 180 with isRotate set and a zero
             // _width or _height.
-            if (DrawObject.RotationAngle == RotationAngle._90 || (int)DrawObject.RotationAngle == 270)
+            if (DrawObject.RotationAngle == RotationAngle._90 || DrawObject.RotationAngle == RotationAngle.Angle_270)
             {
                 if (isRotate)
                 {

@@ -156,7 +156,7 @@ namespace VelnoTix.DrawObjectPropertyForms
                 cmbLineStyle.Items.Clear();
                 //先添加没有线框的选项
                 if (MultiLanguage.DefaultLanguage == "Chinese")
-                    cmbLineStyle.Items.Add((LineStyle)1000);
+                    cmbLineStyle.Items.Add(LineStyle.None);
                 foreach (LineStyle ls in Enum.GetValues(typeof(LineStyle)))
                 {
                     //如果已经添加了，就不再添加
@@ -344,7 +344,7 @@ namespace VelnoTix.DrawObjectPropertyForms
             Graphics g = e.Graphics;
             object style = cmbLineStyle.Items[e.Index];
             // The 1000 entry has no DashStyle, so it is drawn as text instead of a line.
-            if (style.Equals((LineStyle)1000))
+            if (style.Equals(LineStyle.None))
             {
                 string strNone = "（无）";
                 Rectangle noneRect = e.Bounds;
