@@ -232,9 +232,9 @@ namespace VelnoTix.DialogForms
                         // GetContorlText translates only the text before "(" and keeps the
                         // mnemonic, so "全切(&F)" becomes the looked-up text plus "(&F)". An empty
                         // result leaves the label unchanged.
-                        this.rbCut0.Text = GetContorlText(this.rbCut0.Text) == "" ? this.rbCut0.Text : GetContorlText(this.rbCut0.Text);
-                        this.rbCut1.Text = GetContorlText(this.rbCut1.Text) == "" ? this.rbCut1.Text : GetContorlText(this.rbCut1.Text);
-                        this.rbCut2.Text = GetContorlText(this.rbCut2.Text) == "" ? this.rbCut2.Text : GetContorlText(this.rbCut2.Text);
+                        this.rbCut0.Text = TranslateMnemonicLabel(this.rbCut0.Text) == "" ? this.rbCut0.Text : TranslateMnemonicLabel(this.rbCut0.Text);
+                        this.rbCut1.Text = TranslateMnemonicLabel(this.rbCut1.Text) == "" ? this.rbCut1.Text : TranslateMnemonicLabel(this.rbCut1.Text);
+                        this.rbCut2.Text = TranslateMnemonicLabel(this.rbCut2.Text) == "" ? this.rbCut2.Text : TranslateMnemonicLabel(this.rbCut2.Text);
 
                         this.lblfirstcut.Text = "Lead Edge:";
                         this.cmbfirstcut.Items.Clear();
@@ -374,7 +374,7 @@ namespace VelnoTix.DialogForms
         }
 
 
-        private string GetContorlText(string str)
+        private string TranslateMnemonicLabel(string str)
         {
             // An empty return tells the callers in InitCutOption to keep the original text.
             if (string.IsNullOrEmpty(str) || !str.Contains(@"(&"))

@@ -690,8 +690,8 @@ namespace VelnoTix.DialogForms
 
         private void checkBox_w_CheckedChanged(object sender, EventArgs e)
         {
-            CheckBox temp = (CheckBox)sender;
-            if (!temp.Checked)
+            CheckBox checkBox = (CheckBox)sender;
+            if (!checkBox.Checked)
             {
                 // The user name and password are only used with SQL Server login, so they are
                 // enabled only when Windows authentication is off.
