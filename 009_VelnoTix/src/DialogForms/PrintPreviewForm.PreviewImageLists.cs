@@ -146,25 +146,25 @@ namespace VelnoTix.DialogForms
                                 drawBarCode.Index = count;
                                 drawBarCode.BindSnData();
                                 paintBoard.DrawArea.Invalidate();
-                                Image image2 = BuildPrintImageTemplate();
-                                if (image2 != null)
+                                Image image = BuildPrintImageTemplate();
+                                if (image != null)
                                 {
-                                    images.Add(image2);
+                                    images.Add(image);
                                     pages.Add(new PrintPreviewForm.PrintPreviewPage
                                     {
                                         Num = drawBarCode.Count.ToString(),
-                                        Image = image2
+                                        Image = image
                                     });
-                                    int length2 = 0;
+                                    int length = 0;
                                     if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                                     {
-                                        length2 = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
+                                        length = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
                                     }
                                     else
                                     {
-                                        length2 = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
+                                        length = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
                                     }
-                                    _pageTapLengths.Add(length2);
+                                    _pageTapLengths.Add(length);
                                 }
                             }
                         }
@@ -283,26 +283,26 @@ namespace VelnoTix.DialogForms
                                     {
                                         paintBoard.DrawArea.AutoAdjustPage();
                                     }
-                                    Image image3 = BuildPrintImageTemplate();
-                                    if (image3 != null)
+                                    Image image = BuildPrintImageTemplate();
+                                    if (image != null)
                                     {
                                         // The count shown excludes the header row at index 0.
                                         pages.Add(new PrintPreviewForm.PrintPreviewPage
                                         {
                                             Num = "Excel:(" + (ShareMemery.PrintExcel.ExcelData.Rows.Count - 1).ToString() + ")" + Vellevia.LibCore.Lansavio.MultiLanguage.GetContorlText("条"),
-                                            Image = image3
+                                            Image = image
                                         });
-                                        images.Add(image3);
-                                        int length3 = 0;
+                                        images.Add(image);
+                                        int length = 0;
                                         if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                                         {
-                                            length3 = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
+                                            length = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
                                         }
                                         else
                                         {
-                                            length3 = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
+                                            length = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
                                         }
-                                        _pageTapLengths.Add(length3);
+                                        _pageTapLengths.Add(length);
                                     }
                                 }
                             }
@@ -378,26 +378,26 @@ namespace VelnoTix.DialogForms
                                         // AreaIndex 1 object in the list for increment to change.
                                         checkedIndex += increment;
                                         paintBoard.DrawArea.Invalidate();
-                                        Image image4 = BuildPrintImageTemplate();
-                                        if (image4 != null)
+                                        Image image = BuildPrintImageTemplate();
+                                        if (image != null)
                                         {
-                                            images.Add(image4);
-                                            int length4 = 0;
+                                            images.Add(image);
+                                            int length = 0;
                                             if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                                             {
-                                                length4 = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
+                                                length = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
                                             }
                                             else
                                             {
-                                                length4 = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
+                                                length = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
                                             }
-                                            _pageTapLengths.Add(length4);
+                                            _pageTapLengths.Add(length);
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    List<float?> listFontSize2 = dBDrawObjectList.Select((DrawObject g) => g.FontFormat.FontSize).ToList();
+                                    List<float?> fontSizes = dBDrawObjectList.Select((DrawObject g) => g.FontFormat.FontSize).ToList();
                                     for (int checkedIndex = 0; checkedIndex < checkedRows.Count; checkedIndex++)
                                     {
                                         for (int objIndex = 0; objIndex < dBDrawObjectList.Count; objIndex++)
@@ -408,24 +408,24 @@ namespace VelnoTix.DialogForms
                                             // Font sizes captured before the row loop are
                                             // re-applied before each bind. A size changed while
                                             // binding one row then does not carry into the next.
-                                            dbObject.FontFormat.FontSize = listFontSize2.ElementAt(objIndex);
+                                            dbObject.FontFormat.FontSize = fontSizes.ElementAt(objIndex);
                                             dbObject.BindDbData();
                                         }
                                         paintBoard.DrawArea.Invalidate();
-                                        Image image5 = BuildPrintImageTemplate();
-                                        if (image5 != null)
+                                        Image image = BuildPrintImageTemplate();
+                                        if (image != null)
                                         {
-                                            images.Add(image5);
-                                            int length5 = 0;
+                                            images.Add(image);
+                                            int length = 0;
                                             if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                                             {
-                                                length5 = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
+                                                length = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
                                             }
                                             else
                                             {
-                                                length5 = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
+                                                length = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
                                             }
-                                            _pageTapLengths.Add(length5);
+                                            _pageTapLengths.Add(length);
                                         }
                                     }
                                 }
@@ -445,15 +445,15 @@ namespace VelnoTix.DialogForms
                     else
                         for (int j = 0; j < pageVO.PageCopy; j++)
                         {
-                            Image image6 = BuildPrintImageTemplate();
-                            if (image6 != null)
+                            Image image = BuildPrintImageTemplate();
+                            if (image != null)
                             {
                                 pages.Add(new PrintPreviewForm.PrintPreviewPage
                                 {
                                     Num = "",
-                                    Image = image6
+                                    Image = image
                                 });
-                                images.Add(image6);
+                                images.Add(image);
                             }
                         }
                 }
@@ -534,21 +534,21 @@ namespace VelnoTix.DialogForms
                                 drawBarCode.Index = barcodeIndex;
                                 drawBarCode.BindSnData();
                                 paintBoard.DrawArea.Invalidate();
-                                Image image2 = BuildPrintImageTemplate();
-                                if (image2 != null)
+                                Image image = BuildPrintImageTemplate();
+                                if (image != null)
                                 {
-                                    images.Add(image2);
-                                    int length2 = 0;
+                                    images.Add(image);
+                                    int length = 0;
                                     if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                                     {
-                                        length2 = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
+                                        length = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
                                     }
                                     else
                                     {
-                                        length2 = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
+                                        length = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
                                     }
                                     // Appended after the seed, giving [P, len].
-                                    _pageTapLengths.Add(length2);
+                                    _pageTapLengths.Add(length);
                                 }
                             }
                         }
@@ -636,20 +636,20 @@ namespace VelnoTix.DialogForms
                         {
                             paintBoard.DrawArea.AutoAdjustPage();
                         }
-                        Image image3 = BuildPrintImageTemplate();
-                        if (image3 != null)
+                        Image image = BuildPrintImageTemplate();
+                        if (image != null)
                         {
-                            images.Add(image3);
-                            int length3 = 0;
+                            images.Add(image);
+                            int length = 0;
                             if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                             {
-                                length3 = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
+                                length = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
                             }
                             else
                             {
-                                length3 = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
+                                length = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
                             }
-                            _pageTapLengths.Add(length3);
+                            _pageTapLengths.Add(length);
                         }
                         // Removed only when it was inserted above.
                         if (headerInserted) ShareMemery.PrintExcel.ExcelData.Rows.RemoveAt(0);
@@ -705,26 +705,26 @@ namespace VelnoTix.DialogForms
                                         }
                                         checkedIndex += increment;
                                         paintBoard.DrawArea.Invalidate();
-                                        Image image4 = BuildPrintImageTemplate();
-                                        if (image4 != null)
+                                        Image image = BuildPrintImageTemplate();
+                                        if (image != null)
                                         {
-                                            images.Add(image4);
-                                            int length4 = 0;
+                                            images.Add(image);
+                                            int length = 0;
                                             if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                                             {
-                                                length4 = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
+                                                length = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
                                             }
                                             else
                                             {
-                                                length4 = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
+                                                length = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
                                             }
-                                            _pageTapLengths.Add(length4);
+                                            _pageTapLengths.Add(length);
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    List<float?> listFontSize2 = dBDrawObjectList.Select((DrawObject g) => g.FontFormat.FontSize).ToList();
+                                    List<float?> fontSizes = dBDrawObjectList.Select((DrawObject g) => g.FontFormat.FontSize).ToList();
                                     for (int checkedIndex = 0; checkedIndex < checkedRows.Count; checkedIndex++)
                                     {
                                         for (int objIndex = 0; objIndex < dBDrawObjectList.Count; objIndex++)
@@ -732,24 +732,24 @@ namespace VelnoTix.DialogForms
                                             DrawObject dbObject = dBDrawObjectList[objIndex];
                                             dbObject.DataGridView = dataGridView;
                                             dbObject.DataGridViewRowIndex = checkedRows[checkedIndex];
-                                            dbObject.FontFormat.FontSize = listFontSize2.ElementAt(objIndex);
+                                            dbObject.FontFormat.FontSize = fontSizes.ElementAt(objIndex);
                                             dbObject.BindDbData();
                                         }
                                         paintBoard.DrawArea.Invalidate();
-                                        Image image5 = BuildPrintImageTemplate();
-                                        if (image5 != null)
+                                        Image image = BuildPrintImageTemplate();
+                                        if (image != null)
                                         {
-                                            images.Add(image5);
-                                            int length5 = 0;
+                                            images.Add(image);
+                                            int length = 0;
                                             if (paintBoard.DrawArea.PageBackground.Orientation == Orientation.Landscape)
                                             {
-                                                length5 = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
+                                                length = (int)((float)paperBounds.Height / _projectVO.DPI + 0.5f);
                                             }
                                             else
                                             {
-                                                length5 = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
+                                                length = (int)((float)paperBounds.Width / _projectVO.DPI + 0.5f);
                                             }
-                                            _pageTapLengths.Add(length5);
+                                            _pageTapLengths.Add(length);
                                         }
                                     }
                                 }
@@ -768,10 +768,10 @@ namespace VelnoTix.DialogForms
                         // One image and no new length; the seeded PageLength stands for it.
                         for (int k = 0; k < 1; k++)
                         {
-                            Image image6 = BuildPrintImageTemplate();
-                            if (image6 != null)
+                            Image image = BuildPrintImageTemplate();
+                            if (image != null)
                             {
-                                images.Add(image6);
+                                images.Add(image);
                             }
                         }
                     }
