@@ -139,17 +139,17 @@ namespace VelnoTix.Materials
             if (_printerSerie == null) return;
 
             List<LabelKindVO> kinds = null;
-            string ggg, brandName;
-            List<string> driverRuntime = null;
+            string deviceModel, matchedPid;
+            List<string> privatePids = null;
             try
             {
-                ggg = "";
-                brandName = "";
+                deviceModel = "";
+                matchedPid = "";
                 // Device query and kind lookup failures are swallowed, leaving kinds null and the
                 // template list empty.
                 UsbCtrlFunc.IsXMJX(MainForm.Instance != null ? MainForm.Instance.DevPath : null,
-                    out ggg, out brandName, out driverRuntime);
-                kinds = PrinterManager.GetLabelKinds(_printerSerie, true, ggg, brandName, driverRuntime);
+                    out deviceModel, out matchedPid, out privatePids);
+                kinds = PrinterManager.GetLabelKinds(_printerSerie, true, deviceModel, matchedPid, privatePids);
             }
             catch { }
             if (kinds == null) return;

@@ -819,13 +819,13 @@ namespace VelnoTix.Materials
             string keep = _cbSpec.SelectedTag as string;
             if (byName) {
                 _specGen++;
-                List<string> specs0 = new List<string>();
+                List<string> nameKeys = new List<string>();
                 foreach (Pair p in ScopePairs()) {
                     if (p.Model == null) continue;
                     string n = FilterKeyOf(p);
-                    if (n.Length > 0 && !specs0.Contains(n)) specs0.Add(n);
+                    if (n.Length > 0 && !nameKeys.Contains(n)) nameKeys.Add(n);
                 }
-                SetSpecItems(specs0, keep);
+                SetSpecItems(nameKeys, keep);
                 return;
             }
             List<PageModelData> models = new List<PageModelData>();
@@ -1056,8 +1056,8 @@ namespace VelnoTix.Materials
             ToolStripMenuItem miEdit = new ToolStripMenuItem(MultiLanguage.GetContorlText("修改"));
             miEdit.Click += delegate {
                 IsNewDIY = true;
-                PrinterSerieVO ps2 = (_cbPrinters.SelectedTag as PrinterSerieVO) ?? new PrinterSerieVO { PrinterSerie = _currentPrinter };
-                QueueLaunch(() => { ProjectLauncher.LaunchNew(ps2, p.Kind, p.Model, true, _templateId); CurrentPrinter = CaptureCurrentPrinter(ps2.PrinterSerie); });
+                PrinterSerieVO printerSerie = (_cbPrinters.SelectedTag as PrinterSerieVO) ?? new PrinterSerieVO { PrinterSerie = _currentPrinter };
+                QueueLaunch(() => { ProjectLauncher.LaunchNew(printerSerie, p.Kind, p.Model, true, _templateId); CurrentPrinter = CaptureCurrentPrinter(printerSerie.PrinterSerie); });
             };
             menu.Items.Add(miEdit);
             menu.Show(_grid, e.Location);

@@ -60,8 +60,8 @@ namespace VelnoTix.Materials
                         MainForm.Instance.CurrentActivatedPaintDocument = newDocument;
                         // OpenProject 把工程切到主窗口的当前机型：先设为所选机型（启动时主窗口尚无机型）
                         mainForm._currentPrinter = currentPrinter;
-                        bool flag = newDocument.OpenProject(selectedPageModel.TemplateFilePath, null);
-                        if (flag)
+                        bool opened = newDocument.OpenProject(selectedPageModel.TemplateFilePath, null);
+                        if (opened)
                             newDocument.Show();
                         try
                         {
@@ -72,14 +72,14 @@ namespace VelnoTix.Materials
                                     && ProjectLauncher.IsDeviceMatchPrinter(devType, currentPrinter))
                                 {
                                     pageModelData = selectedPageModel;
-                                    frmLibUsbPrintCrt frmLibUsbPrintCrt = new frmLibUsbPrintCrt(MainForm.Instance.DevPath);
+                                    frmLibUsbPrintCrt printCrt = new frmLibUsbPrintCrt(MainForm.Instance.DevPath);
                                     GeneralModel generalModel = JsonConvert.DeserializeObject<GeneralModel>(pageModelData.ModelJson);
                                     generalModel = InlineTailHelper.GetPrintModel(generalModel);
-                                    byte[] rFIDData = frmLibUsbPrintCrt.GetRFIDData((int)generalModel.TapeWidth, (int)generalModel.TapeLength,
+                                    byte[] rfidData = printCrt.GetRFIDData((int)generalModel.TapeWidth, (int)generalModel.TapeLength,
                                         generalModel.PaperDirection, (int)generalModel.PaperType, generalModel.DieCutGap, (int)generalModel.TapeTailLength, pageModelData.ID, true);
-                                    if (rFIDData != null)
+                                    if (rfidData != null)
                                     {
-                                        frmLibUsbPrintCrt.SetRFIDData(rFIDData);
+                                        printCrt.SetRFIDData(rfidData);
                                         ShareMemery.PCUserAction.Gap = generalModel.DieCutGap;
                                         ShareMemery.PCUserAction.LableSn = pageModelData.ID;
                                     }
@@ -100,7 +100,7 @@ namespace VelnoTix.Materials
                             mainForm.paintToolbarGroupPage.tsbHorizontal.Checked = false;
                         }
 
-                        if (flag)
+                        if (opened)
                         {
                             string json = "";
                             if (System.IO.File.Exists(selectedPageModel.TemplateFilePath))
@@ -154,16 +154,16 @@ namespace VelnoTix.Materials
                         {
                             try
                             {
-                                frmLibUsbPrintCrt frmLibUsbPrintCrt2 = new frmLibUsbPrintCrt(MainForm.Instance.DevPath);
-                                GeneralModel generalModel2 = JsonConvert.DeserializeObject<GeneralModel>(pageModelData.ModelJson);
-                                generalModel2 = InlineTailHelper.GetPrintModel(generalModel2);
-                                byte[] rFIDData2 = frmLibUsbPrintCrt2.GetRFIDData((int)generalModel2.TapeWidth, (int)generalModel2.TapeLength,
-                                    generalModel2.PaperDirection, (int)generalModel2.PaperType, generalModel2.DieCutGap,
-                                    (int)generalModel2.TapeTailLength, pageModelData.ID, true);
-                                if (rFIDData2 != null)
+                                frmLibUsbPrintCrt printCrt = new frmLibUsbPrintCrt(MainForm.Instance.DevPath);
+                                GeneralModel generalModel = JsonConvert.DeserializeObject<GeneralModel>(pageModelData.ModelJson);
+                                generalModel = InlineTailHelper.GetPrintModel(generalModel);
+                                byte[] rfidData = printCrt.GetRFIDData((int)generalModel.TapeWidth, (int)generalModel.TapeLength,
+                                    generalModel.PaperDirection, (int)generalModel.PaperType, generalModel.DieCutGap,
+                                    (int)generalModel.TapeTailLength, pageModelData.ID, true);
+                                if (rfidData != null)
                                 {
-                                    frmLibUsbPrintCrt2.SetRFIDData(rFIDData2);
-                                    ShareMemery.PCUserAction.Gap = generalModel2.DieCutGap;
+                                    printCrt.SetRFIDData(rfidData);
+                                    ShareMemery.PCUserAction.Gap = generalModel.DieCutGap;
                                     ShareMemery.PCUserAction.LableSn = pageModelData.ID;
                                 }
                             }
@@ -219,13 +219,13 @@ namespace VelnoTix.Materials
                     newDocument.MdiParent = mainForm;
 
                     MainForm.Instance.CurrentActivatedPaintDocument = newDocument;
-                    bool flag = newDocument.OpenProject(fileName, null);
+                    bool opened = newDocument.OpenProject(fileName, null);
                     Vellevia.LibCore.DrawObjects.Orientation orientation = mainForm.CurrentActivatedPaintDocument.DrawArea.PageBackground.Orientation;
 
-                    if (flag)
+                    if (opened)
                         newDocument.Show();
 
-                    if (flag)
+                    if (opened)
                     {
                         string json = "";
                         if (System.IO.File.Exists(fileName))

@@ -55,8 +55,8 @@ namespace PrintSetup
             _bInit = false;
 
             // 兼容高DPI
-            ControlDpiHelper obj = new ControlDpiHelper(this.Controls, this.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic));
-            obj.EditControl();
+            ControlDpiHelper dpiHelper = new ControlDpiHelper(this.Controls, this.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic));
+            dpiHelper.EditControl();
             if (UsbCtrlFunc.IsEnabled && UsbCtrlFunc.DevicePaths.Contains(MainForm.Instance.DevPath))
             {
                 this.grbhalfcutset.Visible = true;

@@ -404,7 +404,7 @@ namespace VelnoTix.UserControls
             Graphics g = e.Graphics;
             if (_hatchStyleHash[e.Index].Equals(HatchStyleEx.None))
             {
-                string stringstr = "（无）";
+                string noneText = "（无）";
                 StringFormat formatString = new StringFormat();
                 formatString.Alignment = StringAlignment.Center;
                 // In the edit portion the text is not centred vertically and no 3D border is
@@ -413,11 +413,11 @@ namespace VelnoTix.UserControls
                 {
                     formatString.LineAlignment = StringAlignment.Center;
                 }
-                Rectangle rectcbbr = e.Bounds;
-                rectcbbr.Offset(0, 3);
+                Rectangle textRect = e.Bounds;
+                textRect.Offset(0, 3);
                 using (Font font = new Font(FontFamily.GenericSerif, 9))
                 {
-                    g.DrawString(stringstr, font, Brushes.Black, rectcbbr, formatString);
+                    g.DrawString(noneText, font, Brushes.Black, textRect, formatString);
                 }
             }
             else if (_hatchStyleHash[e.Index] is HatchStyleEx)
@@ -463,18 +463,18 @@ namespace VelnoTix.UserControls
             Graphics g = e.Graphics;
             if (_textureHash[e.Index].Equals(TextureStyle.None))
             {
-                string stringstr = "（无）";
+                string noneText = "（无）";
                 StringFormat formatString = new StringFormat();
                 formatString.Alignment = StringAlignment.Center;
                 if (!e.State.HasFlag(DrawItemState.ComboBoxEdit))
                 {
                     formatString.LineAlignment = StringAlignment.Center;
                 }
-                Rectangle rectcell = e.Bounds;
-                rectcell.Offset(0, 3);
+                Rectangle textRect = e.Bounds;
+                textRect.Offset(0, 3);
                 using (Font font = new Font(FontFamily.GenericSerif, 9))
                 {
-                    g.DrawString(stringstr, font, Brushes.Black, rectcell, formatString);
+                    g.DrawString(noneText, font, Brushes.Black, textRect, formatString);
                 }
             }
             else
@@ -515,7 +515,7 @@ namespace VelnoTix.UserControls
             Graphics g = e.Graphics;
             if (_lineStyleHash[e.Index].Equals(LineStyle.None))
             {
-                string strColorName = "（无）";
+                string noneText = "（无）";
                 Rectangle rect = e.Bounds;
                 rect.Offset(0, 3);
                 using (StringFormat formatString = new StringFormat())
@@ -523,7 +523,7 @@ namespace VelnoTix.UserControls
                 {
                     formatString.Alignment = StringAlignment.Center;
                     formatString.LineAlignment = StringAlignment.Center;
-                    g.DrawString(strColorName, font, Brushes.Black, rect, formatString);
+                    g.DrawString(noneText, font, Brushes.Black, rect, formatString);
                 }
             }
             else
@@ -533,15 +533,15 @@ namespace VelnoTix.UserControls
                 Pen drawPen = new Pen(Color.Black);
                 drawPen.DashStyle = style;
                 // When no pattern is returned, the pen keeps the stock pattern of its DashStyle.
-                var dashPatten = DashPatternManager.GetDefaultDashPattern(style);
-                if (dashPatten != null)
+                var dashPattern = DashPatternManager.GetDefaultDashPattern(style);
+                if (dashPattern != null)
                 {
-                    drawPen.DashPattern = dashPatten;
+                    drawPen.DashPattern = dashPattern;
                 }
                 // Vertical middle of the item, e.g. Top 20 and Bottom 40 give 30.
-                var middheight = e.Bounds.Top + (e.Bounds.Bottom - e.Bounds.Top) / 2;
-                g.DrawLine(drawPen, new Point(e.Bounds.Left, middheight),
-                    new Point(e.Bounds.Right, middheight));
+                var middleY = e.Bounds.Top + (e.Bounds.Bottom - e.Bounds.Top) / 2;
+                g.DrawLine(drawPen, new Point(e.Bounds.Left, middleY),
+                    new Point(e.Bounds.Right, middleY));
                 drawPen.Dispose();
             }
         }
@@ -552,11 +552,11 @@ namespace VelnoTix.UserControls
             e.DrawBackground();
             e.DrawFocusRectangle();
             Graphics g = e.Graphics;
-            string strColorName = (string)cbbLineWeight.Items[e.Index];
+            string weightText = (string)cbbLineWeight.Items[e.Index];
             Rectangle rect = e.Bounds;
             using (Font font = new Font(FontFamily.GenericSansSerif, 9))
             {
-                g.DrawString(strColorName, font, Brushes.Black, rect);
+                g.DrawString(weightText, font, Brushes.Black, rect);
             }
         }
 

@@ -198,9 +198,9 @@ namespace VelnoTix.UserControls
 
         private void toggleButton_Paint(object sender, PaintEventArgs e)
         {
-            Graphics gps = e.Graphics;
-            Color gbrTop = Color.White;
-            Color gbrBottom = Color.White;
+            Graphics g = e.Graphics;
+            Color topColor = Color.White;
+            Color bottomColor = Color.White;
             // 渐变背景色
             if (toggleButton.Checked)
             {
@@ -210,29 +210,29 @@ namespace VelnoTix.UserControls
                 if (!this.RectangleToScreen(toggleButton.ClientRectangle).Contains(MousePosition))
                 {
                     // 初始状态
-                    gbrTop = ColorTranslator.FromHtml("#FFFFFF");
-                    gbrBottom = ColorTranslator.FromHtml("#DDDDDD");
+                    topColor = ColorTranslator.FromHtml("#FFFFFF");
+                    bottomColor = ColorTranslator.FromHtml("#DDDDDD");
                 }
                 else
                 {
                     // 鼠标按下/移上状态
                     if(Control.MouseButtons.Equals(MouseButtons.Left))
                     {
-                        gbrTop = ColorTranslator.FromHtml("#F5F5F5");
-                        gbrBottom = ColorTranslator.FromHtml("#CCCCCC");
+                        topColor = ColorTranslator.FromHtml("#F5F5F5");
+                        bottomColor = ColorTranslator.FromHtml("#CCCCCC");
                     }
                     else
                     {
-                        gbrTop = ColorTranslator.FromHtml("#FFFFFF");
-                        gbrBottom = ColorTranslator.FromHtml("#EEEEEE");
+                        topColor = ColorTranslator.FromHtml("#FFFFFF");
+                        bottomColor = ColorTranslator.FromHtml("#EEEEEE");
                     }
                 }
                 // The brush spans the button, while the fill covers this control's
                 // ClientRectangle. The Graphics belongs to the button, so the output is clipped to
                 // it.
-                using (var gbr = new System.Drawing.Drawing2D.LinearGradientBrush(this.toggleButton.ClientRectangle, gbrTop, gbrBottom, System.Drawing.Drawing2D.LinearGradientMode.Vertical))
+                using (var gradientBrush = new System.Drawing.Drawing2D.LinearGradientBrush(this.toggleButton.ClientRectangle, topColor, bottomColor, System.Drawing.Drawing2D.LinearGradientMode.Vertical))
                 {
-                    gps.FillRectangle(gbr, this.ClientRectangle);
+                    g.FillRectangle(gradientBrush, this.ClientRectangle);
                 }
             }
             else
@@ -240,48 +240,48 @@ namespace VelnoTix.UserControls
                 if (!this.RectangleToScreen(toggleButton.ClientRectangle).Contains(MousePosition))
                 {
                     // 初始状态
-                    gbrTop = ColorTranslator.FromHtml("#FFFFFF");
-                    gbrBottom = ColorTranslator.FromHtml("#8CCCE5");
+                    topColor = ColorTranslator.FromHtml("#FFFFFF");
+                    bottomColor = ColorTranslator.FromHtml("#8CCCE5");
                 }
                 else
                 {
                     // 鼠标按下/移上状态
                     if (Control.MouseButtons.Equals(MouseButtons.Left))
                     {
-                        gbrTop = ColorTranslator.FromHtml("#EEFCFF");
-                        gbrBottom = ColorTranslator.FromHtml("#59B9D3");
+                        topColor = ColorTranslator.FromHtml("#EEFCFF");
+                        bottomColor = ColorTranslator.FromHtml("#59B9D3");
                     }
                     else
                     {
-                        gbrTop = ColorTranslator.FromHtml("#FFFFFF");
-                        gbrBottom = ColorTranslator.FromHtml("#B5E0EA");
+                        topColor = ColorTranslator.FromHtml("#FFFFFF");
+                        bottomColor = ColorTranslator.FromHtml("#B5E0EA");
                     }
                 }
-                using (var gbr = new System.Drawing.Drawing2D.LinearGradientBrush(this.toggleButton.ClientRectangle, gbrTop, gbrBottom, System.Drawing.Drawing2D.LinearGradientMode.Vertical))
+                using (var gradientBrush = new System.Drawing.Drawing2D.LinearGradientBrush(this.toggleButton.ClientRectangle, topColor, bottomColor, System.Drawing.Drawing2D.LinearGradientMode.Vertical))
                 {
-                    gps.FillRectangle(gbr, this.ClientRectangle);
+                    g.FillRectangle(gradientBrush, this.ClientRectangle);
                 }
             }
             // 添加文字
             Rectangle rect = new Rectangle(0, 0, this.toggleButton.Size.Width, this.toggleButton.Size.Height);
             // The image is stretched over the whole button, 62x94 with the designer size.
-            gps.DrawImage(_toggleButtonImage, rect);
-            gps.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+            g.DrawImage(_toggleButtonImage, rect);
+            g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             var textFont = new Font("宋体", 10, FontStyle.Regular);
             // The title sits in the bottom 22 pixels: y from 94 - 22 = 72 to 94. Location is
             // (0,0), so it matches the button's own coordinates.
             RectangleF textRect = new RectangleF(this.toggleButton.Location.X, this.toggleButton.Location.Y + this.toggleButton.Height - 22, this.toggleButton.Size.Width, 22);
-            StringFormat stringFor = new StringFormat();
-            stringFor.Alignment = StringAlignment.Center;
-            Color tc = ColorTranslator.FromHtml("#333333");
-            using (var brush = new SolidBrush(tc))
+            StringFormat stringFormat = new StringFormat();
+            stringFormat.Alignment = StringAlignment.Center;
+            Color textColor = ColorTranslator.FromHtml("#333333");
+            using (var brush = new SolidBrush(textColor))
             {
-                gps.DrawString(MultiLanguage.GetContorlText(_title), textFont, brush, textRect, stringFor);
+                g.DrawString(MultiLanguage.GetContorlText(_title), textFont, brush, textRect, stringFormat);
             }
             // The font and format are disposed by hand after drawing. The string is drawn inside
             // the brush's using block, so both are still alive at that point.
             textFont.Dispose();
-            stringFor.Dispose();
+            stringFormat.Dispose();
             //绘制边框
             ControlPaint.DrawBorder(e.Graphics, toggleButton.ClientRectangle, Color.DimGray, 1, ButtonBorderStyle.Solid, Color.DimGray, 0, ButtonBorderStyle.Solid, Color.DimGray, 1, ButtonBorderStyle.Solid, Color.DimGray, 0, ButtonBorderStyle.Solid);
             //设置布局按钮提示文字

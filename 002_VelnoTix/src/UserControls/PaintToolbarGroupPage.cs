@@ -679,9 +679,9 @@ namespace VelnoTix.UserControls
             string strError = "";
             string sType = "";
             string sID = "";
-            bool bBoolean = false;
-            float fOffset = 0;
-            var tmpseries = MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.PrinterSerie.PrinterSerie;
+            bool isDieCut = false;
+            float dpi = 0;
+            var printerSeries = MainForm.Instance.CurrentActivatedPaintDocument.DrawArea.PrinterSerie.PrinterSerie;
             if (HidUsbCtrlFunc.IsEnabled && HidUsbCtrlFunc.DevicePaths.Contains(MainForm.Instance.DevPath))
             {
                 // Returns "" rather than null so tsbRead_Click keeps polling instead of treating
@@ -689,9 +689,9 @@ namespace VelnoTix.UserControls
                 if (frmLibUsbPrintCrt.IsDeviceBusy(MainForm.Instance.DevPath)) return "";
                 using (frmLibUsbPrintCrt frmusbprint = new frmLibUsbPrintCrt(MainForm.Instance.DevPath))
                 {
-                    bool nResult;
-                    nResult = frmusbprint.GetMatSpecail(tmpseries, out sType, out sID, out bBoolean, out fOffset, out strError);  //调用并获取打印机的材料
-                    if (nResult)
+                    bool gotMaterial;
+                    gotMaterial = frmusbprint.GetMatSpecail(printerSeries, out sType, out sID, out isDieCut, out dpi, out strError);  //调用并获取打印机的材料
+                    if (gotMaterial)
                     {
                         SetSelectedPageModel(sType, sID);
                     }
@@ -708,19 +708,19 @@ namespace VelnoTix.UserControls
                     // This if is separate from the T70Max test below, not an else-if. A T70S
                     // therefore also reaches that else branch and runs GetMatSpecail after its
                     // colors are applied.
-                    if (tmpseries == Vellevia.LibCore.Utils.PrinterSeries.T70S)
+                    if (printerSeries == Vellevia.LibCore.Utils.PrinterSeries.T70S)
                     {
                         Color colBack = Color.White;
                         Color colFore = Color.Black;
 						int custom = 0;
-                        if (!frmoem.GetMatColor(tmpseries, ref colBack, ref colFore, ref sType, ref sID, ref custom, ref strError))  //调用并获取打印机的材料
+                        if (!frmoem.GetMatColor(printerSeries, ref colBack, ref colFore, ref sType, ref sID, ref custom, ref strError))  //调用并获取打印机的材料
                         {
                             return strError;
                         }
                             MainForm.Instance.CurrentActivatedPaintDocument.SetFrontColor(colFore);
                             MainForm.Instance.CurrentActivatedPaintDocument.SetBackgroundColor(colBack);
                     }
-                    if (tmpseries == PrinterSeries.T70Max || tmpseries == PrinterSeries.T70Max2)
+                    if (printerSeries == PrinterSeries.T70Max || printerSeries == PrinterSeries.T70Max2)
                     {
                         Color colBack = Color.White;
                         Color colFore = Color.Black;
@@ -728,7 +728,7 @@ namespace VelnoTix.UserControls
                         // SetPaperPadding. The starting value is 300 here and 0 on the network
                         // path.
                         int custom = 300;
-                        if (!frmoem.GetMatColor(tmpseries, ref colBack, ref colFore, ref sType, ref sID, ref custom, ref strError))  //调用并获取打印机的材料
+                        if (!frmoem.GetMatColor(printerSeries, ref colBack, ref colFore, ref sType, ref sID, ref custom, ref strError))  //调用并获取打印机的材料
                         {
 							return strError;
                         }
@@ -739,8 +739,8 @@ namespace VelnoTix.UserControls
                     }
                     else
                     {
-                        bool nResult = frmoem.GetMatSpecail(tmpseries, out sType, out sID, out bBoolean, out strError);  //调用并获取打印机的材料
-                        if (nResult)
+                        bool gotMaterial = frmoem.GetMatSpecail(printerSeries, out sType, out sID, out isDieCut, out strError);  //调用并获取打印机的材料
+                        if (gotMaterial)
                         {
                             SetSelectedPageModel(sType, sID);
                         }
@@ -756,11 +756,11 @@ namespace VelnoTix.UserControls
                 using (frmPrintCrt frmusbprint = new frmPrintCrt())
                 {
                     frmusbprint.DevPath = MainForm.Instance.DevPath;
-                    if (tmpseries == PrinterSeries.T70S)
+                    if (printerSeries == PrinterSeries.T70S)
                     {
                         Color colBack = Color.White;
                         Color colFore = Color.Black;
-                        if (!frmusbprint.GetMatColor(tmpseries, out colBack, out colFore, out strError))  //调用并获取打印机的材料
+                        if (!frmusbprint.GetMatColor(printerSeries, out colBack, out colFore, out strError))  //调用并获取打印机的材料
                         {
                             return strError;
                         }
@@ -769,7 +769,7 @@ namespace VelnoTix.UserControls
                     }
                     else
                     {
-                        if (!frmusbprint.GetMatSpecail(tmpseries, out sType, out sID, out bBoolean, out strError))
+                        if (!frmusbprint.GetMatSpecail(printerSeries, out sType, out sID, out isDieCut, out strError))
                         {
                             return strError;
                         }
@@ -784,16 +784,16 @@ namespace VelnoTix.UserControls
             {
                 // On a network port only T70Max and T70Max2 are read. Any other series does
                 // nothing here and counts as a successful read.
-                if (tmpseries == PrinterSeries.T70Max || tmpseries == PrinterSeries.T70Max2)
+                if (printerSeries == PrinterSeries.T70Max || printerSeries == PrinterSeries.T70Max2)
                 {
                     using (var frm = new frmOEMPrintCrt(MainForm.Instance.DevPath))
                     {
-                        frm.CurrentSetting.CurrentPrinter = tmpseries;
+                        frm.CurrentSetting.CurrentPrinter = printerSeries;
 
                         Color colBack = Color.White;
                         Color colFore = Color.Black;
                         int custom = 0;
-                        if (!frm.GetMatColor(tmpseries, ref colBack, ref colFore, ref sType, ref sID, ref custom, ref strError))
+                        if (!frm.GetMatColor(printerSeries, ref colBack, ref colFore, ref sType, ref sID, ref custom, ref strError))
                         {
                             return strError;
                         }
@@ -906,8 +906,8 @@ namespace VelnoTix.UserControls
             GeneralModel mg = null;
             // Chooses the model class to deserialise. isPlate below is a separate flag that only
             // goes to the dialog.
-            bool isplate = dPageModelData.ModelClass.Contains("PlateModel");
-            if (isplate)
+            bool isPlateModel = dPageModelData.ModelClass.Contains("PlateModel");
+            if (isPlateModel)
             {
                 ms = JsonConvert.DeserializeObject<PlateModel>(dPageModelData.ModelJson);
             }
@@ -953,7 +953,7 @@ namespace VelnoTix.UserControls
             int diyDirection = 1;
             PaperType papType = PaperType.DieCut;
             string diyStr = "DIY";
-            if (isplate && ms != null)
+            if (isPlateModel && ms != null)
             {
                 tapelength = (decimal)ms.TapeLength;
                 tapewidth = (decimal)ms.TapeWidth;
@@ -1022,12 +1022,12 @@ namespace VelnoTix.UserControls
             // A new template gets "DIY" prefixed once, with any "DIY" the user typed removed:
             // "Box" and "DIY Box" both become "DIYBox". An edited template keeps the typed name as
             // is.
-            string name2 = (dlg.diyName ?? "").Trim();
+            string typedName = (dlg.diyName ?? "").Trim();
 
             // 3. 重算文件名（因为 dlg 返回了用户输入的新名字）
             string fileName = string.IsNullOrEmpty(oldIndexPath)
-                ? diyStr + name2.Replace(diyStr, "").Trim() // 新建
-                : name2; // 修改
+                ? diyStr + typedName.Replace(diyStr, "").Trim() // 新建
+                : typedName; // 修改
 
             // 再次清理文件名非法字符
             foreach (char c in Path.GetInvalidFileNameChars())
@@ -1097,7 +1097,7 @@ namespace VelnoTix.UserControls
             // --- 核心业务逻辑开始 ---
             try
             {
-                if (isplate && ms != null)
+                if (isPlateModel && ms != null)
                 {
                     // A. 更新内存中的 PageModelData (BasicLabel)
                     ms.TapeLength = (float)dlg.diyLength;
@@ -1156,19 +1156,19 @@ namespace VelnoTix.UserControls
                         // The new id is chosen against every id already in this series' index, so
                         // it does not clash with another DIY entry.
                         string jsonstr = File.Exists(diyIndexPath) ? File.ReadAllText(diyIndexPath) : "";
-                        List<LabelKindVO> tmplabelKinds = JsonConvert.DeserializeObject<List<LabelKindVO>>(jsonstr);
-                        if (tmplabelKinds != null && tmplabelKinds.Count > 0)
+                        List<LabelKindVO> indexKinds = JsonConvert.DeserializeObject<List<LabelKindVO>>(jsonstr);
+                        if (indexKinds != null && indexKinds.Count > 0)
                         {
-                            List<PageModelData> tmplabels = new List<PageModelData>();
-                            foreach (var lblkind in tmplabelKinds)
+                            List<PageModelData> indexModels = new List<PageModelData>();
+                            foreach (var indexKind in indexKinds)
                             {
-                                if (lblkind != null && lblkind.PageModels != null)
-                                    tmplabels.AddRange(lblkind.PageModels);
+                                if (indexKind != null && indexKind.PageModels != null)
+                                    indexModels.AddRange(indexKind.PageModels);
                             }
-                            if (tmplabels != null && tmplabels.Count > 0)
+                            if (indexModels != null && indexModels.Count > 0)
                             {
                                 var usedIds = new HashSet<string>();
-                                foreach (var lbl in tmplabels)
+                                foreach (var lbl in indexModels)
                                     if (!string.IsNullOrEmpty(lbl.ID)) usedIds.Add(lbl.ID);
                                 // Random ids fall in 30000–39999, since the upper bound is
                                 // exclusive, with up to 1000 tries. After that the id is one past
@@ -1184,7 +1184,7 @@ namespace VelnoTix.UserControls
                                 if (newId == null)
                                 {
                                     int maxId = 29999;
-                                    foreach (var lbl in tmplabels)
+                                    foreach (var lbl in indexModels)
                                         if (int.TryParse(lbl.ID, out int n) && n > maxId) maxId = n;
                                     newId = (maxId + 1).ToString();
                                 }
@@ -1253,7 +1253,7 @@ namespace VelnoTix.UserControls
                         // SetSelectedPageModel later finds this id.
                         if (HidUsbCtrlFunc.IsEnabled && HidUsbCtrlFunc.DevicePaths.Contains(MainForm.Instance.DevPath))
                         {
-                            var tmpdev = new frmLibUsbPrintCrt(MainForm.Instance.DevPath);
+                            var printCrt = new frmLibUsbPrintCrt(MainForm.Instance.DevPath);
                             int rbnType = 1;
                             // The ribbon type stays 1 for paper types not listed.
                             switch (dlg.PaperType)
@@ -1264,9 +1264,9 @@ namespace VelnoTix.UserControls
                                 case PaperType.ContinuousTape: rbnType = 0; break;      //直接健值量產用的nLBLparam = 0
 
                             }
-                            byte[] data = tmpdev.GetRFIDData((int)dlg.diyWidth, (int)dlg.diyLength, dlg.diyDirection, rbnType, (int)dlg.diyGap, 0, lbleid, false);
+                            byte[] data = printCrt.GetRFIDData((int)dlg.diyWidth, (int)dlg.diyLength, dlg.diyDirection, rbnType, (int)dlg.diyGap, 0, lbleid, false);
                             if (data != null)
-                                tmpdev.SetRFIDData(data);
+                                printCrt.SetRFIDData(data);
 
 
                         }

@@ -194,7 +194,7 @@ namespace VelnoTix.UserControls
             // name. Names already in the fixed list, and the family returned for docFontName, are
             // left out of the sorted part.
             InstalledFontCollection fonts = new InstalledFontCollection();
-            List<FontFamily> ff = fonts.Families.ToList();
+            List<FontFamily> installedFamilies = fonts.Families.ToList();
             List<string> defaultFontNames = new List<string>();
 
             string docFontName = MultiLanguage.DefaultLanguage != "Chinese" 
@@ -205,19 +205,19 @@ namespace VelnoTix.UserControls
             if (MultiLanguage.DefaultLanguage == "Chinese")
             {
                 defaultFontNames.Add("默认");
-                if (ff.Exists(g => g.Name.Equals("黑体")))
+                if (installedFamilies.Exists(g => g.Name.Equals("黑体")))
                 {
                     defaultFontNames.Add("黑体");
                 }
-                if (ff.Exists(g => g.Name.Equals("宋体")))
+                if (installedFamilies.Exists(g => g.Name.Equals("宋体")))
                 {
                     defaultFontNames.Add("宋体");
                 }
-                if (ff.Exists(g => g.Name.Equals("楷体")))
+                if (installedFamilies.Exists(g => g.Name.Equals("楷体")))
                 {
                     defaultFontNames.Add("楷体");
                 }
-                if (ff.Exists(g => g.Name.Equals("隶书")))
+                if (installedFamilies.Exists(g => g.Name.Equals("隶书")))
                 {
                     defaultFontNames.Add("隶书");
                 }
@@ -242,7 +242,7 @@ namespace VelnoTix.UserControls
                 defaultFontNames.Add("Arial");
             }
 
-            List<string> fontNames = ff.Where(g => (!(defaultFontNames.Contains(g.Name))) && 
+            List<string> fontNames = installedFamilies.Where(g => (!(defaultFontNames.Contains(g.Name))) && 
                 (!(privateFontFamily.Name.Equals(g.Name)))).OrderBy(g => g.Name).Select(g => g.Name).ToList();
             fontNames.InsertRange(0, defaultFontNames);
 
@@ -252,9 +252,9 @@ namespace VelnoTix.UserControls
                 comboBoxFontFamilies.Items.Clear();
                 for (int i = 0; i < fontNames.Count; i++)
                 {
-                    string str = fontNames[i];
-                    comboBoxFontFamilies.Items.Add(str);
-                    fontFamilyIndexDic[str] = i;
+                    string fontName = fontNames[i];
+                    comboBoxFontFamilies.Items.Add(fontName);
+                    fontFamilyIndexDic[fontName] = i;
                 }
             }
             fonts.Dispose();

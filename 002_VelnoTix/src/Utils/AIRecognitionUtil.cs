@@ -512,8 +512,8 @@ namespace VelnoTix.Utils
                     int row = (int)c["row"];
                     int col = (int)c["col"];
                     string cellText = (string)c["text"] ?? string.Empty;
-                    DrawText cellText2 = GetCellDrawText(drawTable, row, col);
-                    if (cellText2 != null) cellText2.InitText(cellText);
+                    DrawText textBox = GetCellDrawText(drawTable, row, col);
+                    if (textBox != null) textBox.InitText(cellText);
                 }
 
                 // Rebuilt after the text is set so cell layout follows the new content before

@@ -10,7 +10,7 @@ namespace VelnoTix.Utils
 {
     /// <summary>
     /// Shrinks fonts that were enlarged by a high screen DPI. Each new size is the old size divided
-    /// by DpiX/Dpi. For example, with DpiX 144 a 9pt font becomes 9 / (144/96) = 6pt.
+    /// by DpiX/baseDpi. For example, with DpiX 144 a 9pt font becomes 9 / (144/96) = 6pt.
     /// </summary>
     public class ControlDpiHelper
     {
@@ -116,11 +116,11 @@ namespace VelnoTix.Utils
         //设置控件文字
         private void EditControlFont(Control control)
         {
-            int Dpi = 96;
-            // Pixel-unit fonts use a smaller divisor. With DpiX 144: Dpi = (int)(144 / 1.57) = 91,
+            int baseDpi = 96;
+            // Pixel-unit fonts use a smaller divisor. With DpiX 144: baseDpi = (int)(144 / 1.57) = 91,
             // and 9 / (144/91) ≈ 5.69.
             if (control.Font.Unit == System.Drawing.GraphicsUnit.Pixel)
-                Dpi = (int)(DpiX / 1.57);
+                baseDpi = (int)(DpiX / 1.57);
 
             // The first matching type wins, so the order of these branches decides which branch
             // handles a derived control type.
@@ -130,28 +130,28 @@ namespace VelnoTix.Utils
                 // The three-argument Font constructor always produces a Point-unit font, so a
                 // Pixel font is converted here. A later pass over the same control would take the
                 // 96 path.
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)Dpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
             }
             else if (control is LinkLabel)
             {
                 LinkLabel o = (LinkLabel)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)Dpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
             }
             else if (control is TextBox)
             {
                 TextBox o = (TextBox)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)Dpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
             }
             else if (control is Button)
             {
                 Button o = (Button)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)Dpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
             }
             else if (control is BtnExt)
             {
                 BtnExt o = (BtnExt)control;
                 // BtnExt is scaled through BtnFont, not through Font.
-                o.BtnFont = new System.Drawing.Font(o.BtnFont.FontFamily, o.BtnFont.Size / ((float)DpiX / (float)Dpi), o.BtnFont.Style);
+                o.BtnFont = new System.Drawing.Font(o.BtnFont.FontFamily, o.BtnFont.Size / ((float)DpiX / (float)baseDpi), o.BtnFont.Style);
             }
             else if (control is DataGridView)
             {
@@ -159,71 +159,71 @@ namespace VelnoTix.Utils
                 // Only row and row-header cell styles that have their own font are changed. The
                 // grid's own Font is left as it is.
                 if (o.RowsDefaultCellStyle != null && o.RowsDefaultCellStyle.Font != null)
-                    o.RowsDefaultCellStyle.Font = new System.Drawing.Font(o.RowsDefaultCellStyle.Font.FontFamily, o.RowsDefaultCellStyle.Font.Size / ((float)DpiX / (float)Dpi), o.RowsDefaultCellStyle.Font.Style);
+                    o.RowsDefaultCellStyle.Font = new System.Drawing.Font(o.RowsDefaultCellStyle.Font.FontFamily, o.RowsDefaultCellStyle.Font.Size / ((float)DpiX / (float)baseDpi), o.RowsDefaultCellStyle.Font.Style);
                 if (o.RowHeadersDefaultCellStyle != null && o.RowHeadersDefaultCellStyle.Font != null)
-                    o.RowHeadersDefaultCellStyle.Font = new System.Drawing.Font(o.RowHeadersDefaultCellStyle.Font.FontFamily, o.RowHeadersDefaultCellStyle.Font.Size / ((float)DpiX / (float)Dpi), o.RowHeadersDefaultCellStyle.Font.Style);
+                    o.RowHeadersDefaultCellStyle.Font = new System.Drawing.Font(o.RowHeadersDefaultCellStyle.Font.FontFamily, o.RowHeadersDefaultCellStyle.Font.Size / ((float)DpiX / (float)baseDpi), o.RowHeadersDefaultCellStyle.Font.Style);
             }
             else if (control is NumericUpDown)
             {
                 NumericUpDown o = (NumericUpDown)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)Dpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
             }
             else if (control is ComboBox)
             {
                 ComboBox o = (ComboBox)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)Dpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
             }
             else if (control is System.Windows.Forms.RadioButton)
             {
                 System.Windows.Forms.RadioButton o = (System.Windows.Forms.RadioButton)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)Dpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
             }
             else if (control is CheckBox)
             {
                 CheckBox o = (CheckBox)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)Dpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
             }
             else if (control is ListView)
             {
                 ListView o = (ListView)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)Dpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
                 //item单独
-                for (int a = 0; a < o.Items.Count; a++)
+                for (int i = 0; i < o.Items.Count; i++)
                 {
                     // Items that have their own font do not follow the ListView's font, so each
                     // item is reassigned the new one.
-                    o.Items[a].Font = o.Font;
+                    o.Items[i].Font = o.Font;
                 }
             }
             else if (control is NumTextBox)
             {
                 NumTextBox o = (NumTextBox)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)Dpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
             }
             else if (control is Vellevia.Forms.LansaVioUI.RadioButton)
             {
                 Vellevia.Forms.LansaVioUI.RadioButton o = (Vellevia.Forms.LansaVioUI.RadioButton)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)Dpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
             }
             else if (control is MaskedTextBox)
             {
                 MaskedTextBox o = (MaskedTextBox)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)Dpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
             }
             else if (control is GroupBox)
             {
                 GroupBox o = (GroupBox)control;
                 // The unit is read before the font is replaced, because afterwards it is always
                 // Point.
-                var type = o.Font.Unit;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)Dpi), o.Font.Style);
-                if (type == System.Drawing.GraphicsUnit.Point)
+                var unit = o.Font.Unit;
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
+                if (unit == System.Drawing.GraphicsUnit.Point)
                 {
                     if (o.Controls != null)
                     {
-                        foreach (Control control1 in o.Controls)
+                        foreach (Control child in o.Controls)
                         {
-                            GroupBoxOpt(control1, o);
+                            GroupBoxOpt(child, o);
                         }
                     }
                 }
@@ -231,15 +231,15 @@ namespace VelnoTix.Utils
             else if (control is TabPage)
             {
                 TabPage o = (TabPage)control;
-                var type = o.Font.Unit;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)Dpi), o.Font.Style);
-                if (type == System.Drawing.GraphicsUnit.Point)
+                var unit = o.Font.Unit;
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
+                if (unit == System.Drawing.GraphicsUnit.Point)
                 {
                     if (o.Controls != null)
                     {
-                        foreach (Control control1 in o.Controls)
+                        foreach (Control child in o.Controls)
                         {
-                            TabPageOpt(control1, o);
+                            TabPageOpt(child, o);
                         }
                     }
                 }
@@ -247,15 +247,15 @@ namespace VelnoTix.Utils
             else if (control is TabControl)
             {
                 TabControl o = (TabControl)control;
-                var type = o.Font.Unit;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)Dpi), o.Font.Style);
-                if (type == System.Drawing.GraphicsUnit.Point)
+                var unit = o.Font.Unit;
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
+                if (unit == System.Drawing.GraphicsUnit.Point)
                 {
                     if (o.Controls != null)
                     {
-                        foreach (Control control1 in o.Controls)
+                        foreach (Control child in o.Controls)
                         {
-                            TabControlOpt(control1, o);
+                            TabControlOpt(child, o);
                         }
                     }
                 }
@@ -271,25 +271,25 @@ namespace VelnoTix.Utils
         {
             if (control is GroupBox)
             {
-                foreach (Control control1 in control.Controls)
+                foreach (Control child in control.Controls)
                 {
-                    TabControlOpt(control1, tabControl);
+                    TabControlOpt(child, tabControl);
                 }
             }
 
             if (control is TabPage)
             {
-                foreach (Control control1 in control.Controls)
+                foreach (Control child in control.Controls)
                 {
-                    TabControlOpt(control1, tabControl);
+                    TabControlOpt(child, tabControl);
                 }
             }
 
             if (control is TabControl)
             {
-                foreach (Control control1 in control.Controls)
+                foreach (Control child in control.Controls)
                 {
-                    TabControlOpt(control1, tabControl);
+                    TabControlOpt(child, tabControl);
                 }
             }
 
@@ -311,25 +311,25 @@ namespace VelnoTix.Utils
         {
             if (control is GroupBox)
             {
-                foreach (Control control1 in control.Controls)
+                foreach (Control child in control.Controls)
                 {
-                    GroupBoxOpt(control1, topGroupBox);
+                    GroupBoxOpt(child, topGroupBox);
                 }
             }
 
             if (control is TabPage)
             {
-                foreach (Control control1 in control.Controls)
+                foreach (Control child in control.Controls)
                 {
-                    GroupBoxOpt(control1, topGroupBox);
+                    GroupBoxOpt(child, topGroupBox);
                 }
             }
 
             if (control is TabControl)
             {
-                foreach (Control control1 in control.Controls)
+                foreach (Control child in control.Controls)
                 {
-                    GroupBoxOpt(control1, topGroupBox);
+                    GroupBoxOpt(child, topGroupBox);
                 }
             }
 
@@ -349,25 +349,25 @@ namespace VelnoTix.Utils
         {
             if (control is GroupBox)
             {
-                foreach (Control control1 in control.Controls)
+                foreach (Control child in control.Controls)
                 {
-                    TabPageOpt(control1, topTab);
+                    TabPageOpt(child, topTab);
                 }
             }
 
             if (control is TabPage)
             {
-                foreach (Control control1 in control.Controls)
+                foreach (Control child in control.Controls)
                 {
-                    TabPageOpt(control1, topTab);
+                    TabPageOpt(child, topTab);
                 }
             }
 
             if (control is TabControl)
             {
-                foreach (Control control1 in control.Controls)
+                foreach (Control child in control.Controls)
                 {
-                    TabPageOpt(control1, topTab);
+                    TabPageOpt(child, topTab);
                 }
             }
 
