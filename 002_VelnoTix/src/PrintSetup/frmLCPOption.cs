@@ -134,11 +134,11 @@ namespace PrintSetup
                 // cloned input values are kept.
                 if (UsbCtrlFunc.IsEnabled)
                 {
-                    _lcpOptionOut.HalfCutScaleX =(float)(float) numscaleX.Value;
-                    _lcpOptionOut.HalfCutScaleY =(float)(float)numscaleY.Value;
-                    _lcpOptionOut.HalfCutOffsetX =(float)(float) numoffsetX.Value;
-                    _lcpOptionOut.HalfCutOffsetY = (float)(float)numoffsetY.Value;
-                    _lcpOptionOut.PageLengthOffset = (float)(float)numpagelengthoffset.Value;
+                    _lcpOptionOut.HalfCutScaleX = (float)numscaleX.Value;
+                    _lcpOptionOut.HalfCutScaleY = (float)numscaleY.Value;
+                    _lcpOptionOut.HalfCutOffsetX = (float)numoffsetX.Value;
+                    _lcpOptionOut.HalfCutOffsetY = (float)numoffsetY.Value;
+                    _lcpOptionOut.PageLengthOffset = (float)numpagelengthoffset.Value;
                 }
             }
         }

@@ -689,8 +689,7 @@ namespace VelnoTix.UserControls
                 if (frmLibUsbPrintCrt.IsDeviceBusy(MainForm.Instance.DevPath)) return "";
                 using (frmLibUsbPrintCrt frmusbprint = new frmLibUsbPrintCrt(MainForm.Instance.DevPath))
                 {
-                    bool gotMaterial;
-                    gotMaterial = frmusbprint.GetMatSpecail(printerSeries, out sType, out sID, out isDieCut, out dpi, out strError);  //调用并获取打印机的材料
+                    bool gotMaterial = frmusbprint.GetMatSpecail(printerSeries, out sType, out sID, out isDieCut, out dpi, out strError);  //调用并获取打印机的材料
                     if (gotMaterial)
                     {
                         SetSelectedPageModel(sType, sID);
@@ -1291,8 +1290,7 @@ namespace VelnoTix.UserControls
                 {
                     try
                     {
-                        string jsonstr = File.ReadAllText(diyIndexPath);
-                        labelKinds = JsonConvert.DeserializeObject<List<LabelKindVO>>(jsonstr);
+                        labelKinds = JsonConvert.DeserializeObject<List<LabelKindVO>>(File.ReadAllText(diyIndexPath));
                     }
                     catch { }
                 }

@@ -1043,7 +1043,7 @@ namespace VelnoTix.Utils
                     // Scales both sides by the square root of the byte ratio, treating PNG size as
                     // following pixel area, with 5% headroom. Example: a 16 MiB PNG gives
                     // sqrt(4/16) * 0.95 = 0.475, so 2000x1000 becomes 950x475.
-                    double factor = Math.Sqrt((double)MAX_UPLOAD_IMAGE_BYTES / (double)byteLength) * 0.95d;
+                    double factor = Math.Sqrt((double)MAX_UPLOAD_IMAGE_BYTES / byteLength) * 0.95d;
                     // Each pass shrinks by at least 10% and by at most 95%, so the 12 attempts
                     // always end.
                     factor = Math.Min(0.9d, Math.Max(0.05d, factor));

@@ -100,8 +100,7 @@ namespace VelnoTix.Utils
                             // listed its name. A field visited before its container is still
                             // scaled. The match relies on the control's Name being the same as its
                             // field name.
-                            var nameRe = fieldInfoNameList.Exists(x => x == fieldInfo.Name);
-                            if (!nameRe)
+                            if (!fieldInfoNameList.Exists(x => x == fieldInfo.Name))
                             {
                                 EditControlFont(fieldControl);
                             }
@@ -130,28 +129,28 @@ namespace VelnoTix.Utils
                 // The three-argument Font constructor always produces a Point-unit font, so a
                 // Pixel font is converted here. A later pass over the same control would take the
                 // 96 path.
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / baseDpi), o.Font.Style);
             }
             else if (control is LinkLabel)
             {
                 LinkLabel o = (LinkLabel)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / baseDpi), o.Font.Style);
             }
             else if (control is TextBox)
             {
                 TextBox o = (TextBox)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / baseDpi), o.Font.Style);
             }
             else if (control is Button)
             {
                 Button o = (Button)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / baseDpi), o.Font.Style);
             }
             else if (control is BtnExt)
             {
                 BtnExt o = (BtnExt)control;
                 // BtnExt is scaled through BtnFont, not through Font.
-                o.BtnFont = new System.Drawing.Font(o.BtnFont.FontFamily, o.BtnFont.Size / ((float)DpiX / (float)baseDpi), o.BtnFont.Style);
+                o.BtnFont = new System.Drawing.Font(o.BtnFont.FontFamily, o.BtnFont.Size / ((float)DpiX / baseDpi), o.BtnFont.Style);
             }
             else if (control is DataGridView)
             {
@@ -159,34 +158,34 @@ namespace VelnoTix.Utils
                 // Only row and row-header cell styles that have their own font are changed. The
                 // grid's own Font is left as it is.
                 if (o.RowsDefaultCellStyle != null && o.RowsDefaultCellStyle.Font != null)
-                    o.RowsDefaultCellStyle.Font = new System.Drawing.Font(o.RowsDefaultCellStyle.Font.FontFamily, o.RowsDefaultCellStyle.Font.Size / ((float)DpiX / (float)baseDpi), o.RowsDefaultCellStyle.Font.Style);
+                    o.RowsDefaultCellStyle.Font = new System.Drawing.Font(o.RowsDefaultCellStyle.Font.FontFamily, o.RowsDefaultCellStyle.Font.Size / ((float)DpiX / baseDpi), o.RowsDefaultCellStyle.Font.Style);
                 if (o.RowHeadersDefaultCellStyle != null && o.RowHeadersDefaultCellStyle.Font != null)
-                    o.RowHeadersDefaultCellStyle.Font = new System.Drawing.Font(o.RowHeadersDefaultCellStyle.Font.FontFamily, o.RowHeadersDefaultCellStyle.Font.Size / ((float)DpiX / (float)baseDpi), o.RowHeadersDefaultCellStyle.Font.Style);
+                    o.RowHeadersDefaultCellStyle.Font = new System.Drawing.Font(o.RowHeadersDefaultCellStyle.Font.FontFamily, o.RowHeadersDefaultCellStyle.Font.Size / ((float)DpiX / baseDpi), o.RowHeadersDefaultCellStyle.Font.Style);
             }
             else if (control is NumericUpDown)
             {
                 NumericUpDown o = (NumericUpDown)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / baseDpi), o.Font.Style);
             }
             else if (control is ComboBox)
             {
                 ComboBox o = (ComboBox)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / baseDpi), o.Font.Style);
             }
             else if (control is System.Windows.Forms.RadioButton)
             {
                 System.Windows.Forms.RadioButton o = (System.Windows.Forms.RadioButton)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / baseDpi), o.Font.Style);
             }
             else if (control is CheckBox)
             {
                 CheckBox o = (CheckBox)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / baseDpi), o.Font.Style);
             }
             else if (control is ListView)
             {
                 ListView o = (ListView)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / baseDpi), o.Font.Style);
                 //item单独
                 for (int i = 0; i < o.Items.Count; i++)
                 {
@@ -198,17 +197,17 @@ namespace VelnoTix.Utils
             else if (control is NumTextBox)
             {
                 NumTextBox o = (NumTextBox)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / baseDpi), o.Font.Style);
             }
             else if (control is Vellevia.Forms.LansaVioUI.RadioButton)
             {
                 Vellevia.Forms.LansaVioUI.RadioButton o = (Vellevia.Forms.LansaVioUI.RadioButton)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / baseDpi), o.Font.Style);
             }
             else if (control is MaskedTextBox)
             {
                 MaskedTextBox o = (MaskedTextBox)control;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / baseDpi), o.Font.Style);
             }
             else if (control is GroupBox)
             {
@@ -216,7 +215,7 @@ namespace VelnoTix.Utils
                 // The unit is read before the font is replaced, because afterwards it is always
                 // Point.
                 var unit = o.Font.Unit;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / baseDpi), o.Font.Style);
                 if (unit == System.Drawing.GraphicsUnit.Point)
                 {
                     if (o.Controls != null)
@@ -232,7 +231,7 @@ namespace VelnoTix.Utils
             {
                 TabPage o = (TabPage)control;
                 var unit = o.Font.Unit;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / baseDpi), o.Font.Style);
                 if (unit == System.Drawing.GraphicsUnit.Point)
                 {
                     if (o.Controls != null)
@@ -248,7 +247,7 @@ namespace VelnoTix.Utils
             {
                 TabControl o = (TabControl)control;
                 var unit = o.Font.Unit;
-                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / (float)baseDpi), o.Font.Style);
+                o.Font = new System.Drawing.Font(o.Font.FontFamily, o.Font.Size / ((float)DpiX / baseDpi), o.Font.Style);
                 if (unit == System.Drawing.GraphicsUnit.Point)
                 {
                     if (o.Controls != null)

@@ -310,8 +310,7 @@ namespace VelnoTix.Utils
                 if (!File.Exists(FAVORITELIST_FILEPATH))
                     return new List<FavoriteVO>();
 
-                string strJson = File.ReadAllText(FAVORITELIST_FILEPATH);
-                var list = JsonConvert.DeserializeObject<List<FavoriteVO>>(strJson);
+                var list = JsonConvert.DeserializeObject<List<FavoriteVO>>(File.ReadAllText(FAVORITELIST_FILEPATH));
                 return list == null ? new List<FavoriteVO>() : list;
             }
             catch (Exception)

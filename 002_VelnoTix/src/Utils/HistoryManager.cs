@@ -81,8 +81,7 @@ namespace VelnoTix.Utils
             catch (Exception ex)
             {
                 // Failures are only logged to the console, and the file is left unchanged.
-                string msg = ex.Message;
-                Console.WriteLine(msg);
+                Console.WriteLine(ex.Message);
             }
         }
     }
