@@ -572,7 +572,7 @@ namespace VelnoTix.UserControls
             {
                 bool wasIgnoring = _ignoreStateChangedFlag;
                 _ignoreStateChangedFlag = true;
-                DefaultFillFormat.FillTexture = 0;
+                DefaultFillFormat.FillTexture = (int)TextureStyle.None;
                 cbbTexture.SelectedIndex = 0;
                 _ignoreStateChangedFlag = wasIgnoring;
             }
