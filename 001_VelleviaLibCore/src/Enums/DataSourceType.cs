@@ -1,7 +1,7 @@
 namespace Vellevia.LibCore.Enums
 {
     /// <summary>
-    /// 元素内容的数据来源（数据源面板）。各窗口对同一来源用的名称不同：数据源下拉（BasePropertyForm.4.cs）列出一组，
+    /// 元素内容的数据来源（数据源面板）。各窗口对同一来源用的名称不同：数据源下拉（BasePropertyForm.DataSourcePage.cs）列出一组，
     /// 类型切换、内容写回、保存、条码窗口与打印预览用另外的名称；同一来源的各个名称取同一个值。
     /// 编号按数据源下拉的顺序（不是产品原有的编号）。
     /// </summary>
