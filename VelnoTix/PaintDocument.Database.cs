@@ -13,8 +13,8 @@ using ZXing.Common;
 namespace VelnoTix
 {
     /// <summary>
-    /// The database merge and bind members the database window (009 DatabaseForm) calls, moved
-    /// from the 009 copy of PaintDocument (its PaintDocument.ObjectProperty.Repeat.cs and PaintDocument.OpenAndObjectMenu.Repeat.cs).
+    /// The database merge and bind members the database window (DatabaseForm) calls, moved
+    /// from the left-out copy of PaintDocument (its PaintDocument.ObjectProperty.Repeat.cs and PaintDocument.OpenAndObjectMenu.Repeat.cs).
     /// </summary>
     public partial class PaintDocument : DockContent
     {

@@ -20,8 +20,8 @@ using Orientation = Vellevia.LibCore.DrawObjects.Orientation;
 namespace VelnoTix.DialogForms
 {
     // The template-image methods that PrintPreviewForm.PreviewImageLists.cs calls, moved here out of the
-    // left-out 009 copy of PrintPreviewForm (its PrintPreviewForm.Toolbar.Repeat.cs, PrintPreviewForm.Repeat.cs and
-    // PrintPreviewForm.PrintLayers.Repeat.cs), which the built 002 copy lacks.
+    // left-out copy of PrintPreviewForm (its PrintPreviewForm.Toolbar.Repeat.cs, PrintPreviewForm.Repeat.cs and
+    // PrintPreviewForm.PrintLayers.Repeat.cs), which the built pieces lack.
     public partial class PrintPreviewForm : Form
     {
         /// <summary>
