@@ -25,8 +25,8 @@ namespace Vellevia.Utils
         /// </summary>
         public int HighlightPercent = 12;
         /// <summary>
-        /// Compared against the blue byte in SimpleThreshold; a blue byte above this value becomes
-        /// white.
+        /// Compared against the brightness in SimpleThreshold; a pixel brighter than this value
+        /// becomes white.
         /// </summary>
         public int Threshold = 127;
         public bool EnableOtsu = true;
@@ -372,9 +372,9 @@ namespace Vellevia.Utils
                 byte* row = buf + y * stride;
                 for (int x = 0; x < w; x++)
                 {
-                    // Only the blue byte is tested, so the input is expected to be grey already,
-                    // with equal channels. Alpha is left unchanged.
-                    byte gray = row[x * 4];
+                    // The brightness of the pixel is tested, with the weights V16GrayData uses.
+                    // Alpha is left unchanged.
+                    double gray = row[x * 4 + 2] * 0.299 + row[x * 4 + 1] * 0.587 + row[x * 4] * 0.114;
                     byte bw = gray > threshold ? (byte)255 : (byte)0;
                     byte* p = row + x * 4;
                     *p = *(p + 1) = *(p + 2) = bw;

@@ -30,6 +30,24 @@ namespace Vellevia.Tests
         }
 
         [Fact]
+        public void ThresholdJudgesColoursByBrightness()
+        {
+            using (var src = new Bitmap(40, 20))
+            {
+                using (var g = Graphics.FromImage(src))
+                {
+                    g.FillRectangle(Brushes.Yellow, 0, 0, 20, 20);
+                    g.FillRectangle(Brushes.Blue, 20, 0, 20, 20);
+                }
+                using (var dst = PrintPipeline.Process(src, new PrintPipelineOption { Mode = PrintMode.Threshold, Threshold = 127 }))
+                {
+                    Assert.Equal(Color.White.ToArgb(), dst.GetPixel(5, 5).ToArgb());
+                    Assert.Equal(Color.Black.ToArgb(), dst.GetPixel(30, 5).ToArgb());
+                }
+            }
+        }
+
+        [Fact]
         public void TransparentSourcePrintsOnWhiteAndOutputSizeIsApplied()
         {
             using (var src = new Bitmap(10, 10))
