@@ -100,7 +100,9 @@ namespace Vellevia.UsbDev
                     // old picture.
                     GraphBuffer = new byte[0];
                 }
-                return Encoding.UTF8.GetString(graphicsBytes);
+                // ISO-8859-1 maps each byte to the char of the same value, so the bitmap bytes of
+                // 0x80 and above come through unchanged.
+                return Encoding.GetEncoding(28591).GetString(graphicsBytes);
             }
         }
         public static byte[] CreateGraphicsTSPL(byte[] graph, int x, int y)

@@ -100,6 +100,37 @@ namespace Vellevia.Tests
         }
 
         [Fact]
+        public void GraphicsCommandTextKeepsTheBitmapBytes()
+        {
+            byte[] png;
+            using (var bmp = new Bitmap(16, 8))
+            using (var ms = new System.IO.MemoryStream())
+            {
+                using (var g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    g.FillRectangle(Brushes.Black, 0, 0, 8, 8);
+                }
+                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                png = ms.ToArray();
+            }
+            var language = HCreatePrintHelper.PrinterProgrammingLanguage;
+            try
+            {
+                // EPL builds the same bytes for both; the black half gives bytes of 0xFF.
+                HCreatePrintHelper.PrinterProgrammingLanguage = HCreatePrintHelper.ProgrammingLanguage.EPL;
+                byte[] bytes = HCreatePrintHelper.CreateGraphicsTSPL(png, 0, 0);
+                string text = HCreatePrintHelper.CreateGraphics(png, 0, 0);
+                Assert.Contains((byte)0xFF, bytes);
+                Assert.Equal(bytes, Encoding.GetEncoding(28591).GetBytes(text));
+            }
+            finally
+            {
+                HCreatePrintHelper.PrinterProgrammingLanguage = language;
+            }
+        }
+
+        [Fact]
         public void EmptyLabelGivesNoFieldsButStillEndsTheJob()
         {
             string job = Zpl(new PrintDriver_ZPL { printSettingConfig = Label() }.HCreatePrint());
