@@ -41,9 +41,8 @@ namespace Vellevia.UsbDev.UserControls
                 return;
             if (fontsize > availsize) return;
 
-            // This is the list position, not the item text: "101" is index 12, and no selection
-            // gives -1.
-            fontId = cmdFontId.SelectedIndex;
+            // The item text is the font ID: "101" gives 101, and no selection gives 0.
+            fontId = Convert.ToInt32(cmdFontId.SelectedItem);
             if (!OEMUsbCtrlFunc.IsEnabled) return;
             RunBackgroundWorker("btnDownloadTTF");
         }
@@ -93,9 +92,7 @@ namespace Vellevia.UsbDev.UserControls
                     byte[] strFontName = Encoding.Default.GetBytes((string)txtFontName.Invoke(new Func<string>(() => txtFontName.Text)));
                     int fontsize = ttfFontbytes.Length;
                     FONT_PARA font = new FONT_PARA();
-                    // The ID sent depends only on file size: above 0x100000 (1,048,576) bytes it
-                    // is 1, otherwise 0. A 2,000,000-byte file gets 1.
-                    font.Font_ID = (ushort)(fontsize > 0x100000 ? 1 : 0);
+                    font.Font_ID = (ushort)fontId;
                     font.Font_Location = 0;
                     font.Font_Size = fontsize;
                     // Names longer than Font_Name are cut; shorter ones leave the rest as
