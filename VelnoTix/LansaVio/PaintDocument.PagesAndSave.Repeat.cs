@@ -490,9 +490,12 @@ namespace VelnoTix.LansaVio
                         {
                             CurrentOpenedFileName = fdialog.FileName;
                         }
+                        else
+                        {
+                            return;
+                        }
                     }
-                    // A cancelled dialog leaves CurrentOpenedFileName as it was. Only an empty
-                    // name ends the save here.
+                    // A cancelled dialog ends the save above. An empty name ends it here.
                     if (String.IsNullOrEmpty(CurrentOpenedFileName))
                     {
                         return;

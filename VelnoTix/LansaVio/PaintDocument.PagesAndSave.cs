@@ -538,12 +538,15 @@ namespace VelnoTix.LansaVio
                         dlg.Title = "保存";
                     else
                         dlg.Title = "另存为";
-                    // If the dialog is cancelled, CurrentOpenedFileName keeps its earlier value.
-                    // The save then goes on to that file, and only an empty name stops it.
+                    // A cancelled dialog ends the save, so no earlier file is overwritten.
                     if (dlg.ShowDialog(this) == DialogResult.OK)
                     {
                         CurrentOpenedFileName = dlg.FileName;
                         //保存文件
+                    }
+                    else
+                    {
+                        return;
                     }
                 }
 
