@@ -49,8 +49,8 @@ namespace VelnoTix.DialogForms
 
       /// <summary>
       /// Builds one image per label that would be printed and refills _pageTapLengths alongside it.
-      /// _IsTrue starts true and is set only by GetPrintPageRange. Any exception is swallowed by
-      /// the catch below, so the caller gets the images built up to that point.
+      /// _IsTrue starts true and is set by GetPrintPageRange. An exception sets it false in the
+      /// catch below, so the caller does not print the images built up to that point.
       /// </summary>
       public List<Image> BuildPrintImageList(out bool _IsTrue)
       {
@@ -1009,7 +1009,7 @@ namespace VelnoTix.DialogForms
               }
               return ImageList;
           }
-          catch { return ImageList; }
+          catch { _IsTrue = false; return ImageList; }
           finally
           {
               // Collection is forced after building many images. PreviewFlag is reset here so it

@@ -747,7 +747,8 @@ namespace VelnoTix.DialogForms
 
                                         // The copy count is the cell converted by Convert.ToInt32.
                                         // A count of 0 skips the row. A non-numeric cell throws,
-                                        // and the catch below then ends this page's segments.
+                                        // and the catch below then ends this page's segments and
+                                        // clears _IsTrue, so the images are not printed.
                                         for (int copyIndex = 0; copyIndex < Convert.ToInt32(arrlabelCount[rowIndex - 1]); copyIndex++)
                                         {
                                             for (int elemIndex = 0; elemIndex < pageVO.Items.Count; elemIndex++)
@@ -912,6 +913,7 @@ namespace VelnoTix.DialogForms
                                 catch
                                 {
                                     //excel数据不符合标准
+                                    _IsTrue = false;
                                 }
                                 finally
                                 {
