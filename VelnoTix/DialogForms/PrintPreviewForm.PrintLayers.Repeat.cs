@@ -259,7 +259,7 @@ namespace VelnoTix.DialogForms
                                 barCodeLayerConfig.CodeType = 21;
                                 break;
                             case ZXing.BarcodeFormat.CODABAR:
-                                barCodeLayerConfig.CodeType = 11;
+                                barCodeLayerConfig.CodeType = 18;
                                 break;
                             default:
                                 barCodeLayerConfig.CodeType = barCode.GetZPLCodeType();

@@ -295,7 +295,7 @@ namespace VelnoTix.DialogForms
                         else if (dt.BarcodeFormat == ZXing.BarcodeFormat.PDF_417)
                             barCodeLayerConfig.CodeType = 87;
                         else if (dt.BarcodeFormat == ZXing.BarcodeFormat.CODABAR)
-                            barCodeLayerConfig.CodeType = 11;
+                            barCodeLayerConfig.CodeType = 18;
                         else if (dt.BarcodeFormat == ZXing.BarcodeFormat.ITF)
                             barCodeLayerConfig.CodeType = 9;
                         else if (dt.BarcodeFormat == ZXing.BarcodeFormat.RSS_14)
