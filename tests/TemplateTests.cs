@@ -34,6 +34,23 @@ namespace Vellevia.Tests
         }
 
         [Fact]
+        public void TemplateSavedIntoAFolderWhoseDirectoryIsGoneReportsFailure()
+        {
+            var series = new PrinterSerieVO { PrinterSerie = PrinterSeries.MP };
+            var kind = PrinterManager.GetLabelKinds(series, false).First();
+            var project = ProjectManager.CreateNewProject(series, kind, kind.PageModels[0]);
+            string folder = "Shelves " + System.Guid.NewGuid().ToString("N");
+            TemplateManager.AddTemplateFolder(series, folder);
+            Directory.Delete(AppDomain.CurrentDomain.BaseDirectory + "Templates\\DIY\\MP\\" + folder);
+            try
+            {
+                Assert.False(TemplateManager.AddTemplate(project, folder, "Bin label"));
+                Assert.Empty(TemplateManager.GetTemplateKinds(series).Single(k => k.KindName == folder).PageModels);
+            }
+            finally { TemplateManager.DeleteTemplateFolder(series, folder); }
+        }
+
+        [Fact]
         public void AddingAFavouriteLeavesAListItCannotReadAlone()
         {
             string list = VelnoTix.Utils.FavoriteManager.FAVORITELIST_FILEPATH, cut = "[{\"Guid\":\"1\",";

@@ -153,7 +153,8 @@ namespace Vellevia.LibCore.Utils
         /// <param name="projectVO">The project vo(项目VO)</param>
         /// <param name="folderName">Name of the folder(文件夹名字)</param>
         /// <param name="templateName">Name of the template(模板名字)</param>
-        public static void AddTemplate(ProjectVO projectVO, string folderName, string templateName)
+        /// <returns>false when the template could not be saved</returns>
+        public static bool AddTemplate(ProjectVO projectVO, string folderName, string templateName)
         {
             try
             {
@@ -173,7 +174,7 @@ namespace Vellevia.LibCore.Utils
                 DeleteTemplate(projectVO.PrinterSerie, folderName, templateName);
                 List<LabelKindVO> list = GetTemplateKinds(projectVO.PrinterSerie);
                 // The folder name is used as a directory under the series; if that directory does
-                // not exist, the write throws and the whole add is silently skipped.
+                // not exist, the write throws and the add returns false.
                 string filePath = TemplateBasePath + projectVO.PrinterSerie.PrinterSerie.ToString() + "\\" + folderName + "\\" + templateName + ".set";
                 File.WriteAllText(filePath, JsonConvert.SerializeObject(projectVO));
                 // Throws if PageModel is null, after the .set file has already been written,
@@ -193,10 +194,11 @@ namespace Vellevia.LibCore.Utils
                     }
                 }
                 SaveTemplates(projectVO.PrinterSerie, list);
+                return true;
             }
             catch (Exception)
             {
-
+                return false;
             }
         }
 
