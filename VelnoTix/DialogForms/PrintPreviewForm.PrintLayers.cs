@@ -291,25 +291,25 @@ namespace VelnoTix.DialogForms
                         // listed here are resolved by GetZPLCodeType, and a result of -1 sends the
                         // barcode to the image path.
                         if (dt.BarcodeFormat == ZXing.BarcodeFormat.CODE_128)
-                            barCodeLayerConfig.CodeType = 0;
+                            barCodeLayerConfig.CodeType = 13;
                         else if (dt.BarcodeFormat == ZXing.BarcodeFormat.PDF_417)
-                            barCodeLayerConfig.CodeType = 87;
+                            barCodeLayerConfig.CodeType = 21;
                         else if (dt.BarcodeFormat == ZXing.BarcodeFormat.CODABAR)
                             barCodeLayerConfig.CodeType = 18;
                         else if (dt.BarcodeFormat == ZXing.BarcodeFormat.ITF)
-                            barCodeLayerConfig.CodeType = 9;
+                            barCodeLayerConfig.CodeType = 10;
                         else if (dt.BarcodeFormat == ZXing.BarcodeFormat.RSS_14)
                             barCodeLayerConfig.CodeType = 4;
                         else if (dt.BarcodeFormat == ZXing.BarcodeFormat.QR_CODE)
-                            barCodeLayerConfig.CodeType = 2;
+                            barCodeLayerConfig.CodeType = 87;
                         else if (dt.BarcodeFormat == ZXing.BarcodeFormat.DATA_MATRIX)
-                            barCodeLayerConfig.CodeType = 3;
+                            barCodeLayerConfig.CodeType = 88;
                         else if (dt.BarcodeFormat == ZXing.BarcodeFormat.CODE_39)
-                            barCodeLayerConfig.CodeType = 1;
-                        else if (dt.BarcodeFormat == ZXing.BarcodeFormat.EAN_13)
-                            barCodeLayerConfig.CodeType = 21;
-                        else if (dt.BarcodeFormat == ZXing.BarcodeFormat.EAN_8)
                             barCodeLayerConfig.CodeType = 11;
+                        else if (dt.BarcodeFormat == ZXing.BarcodeFormat.EAN_13)
+                            barCodeLayerConfig.CodeType = 0;
+                        else if (dt.BarcodeFormat == ZXing.BarcodeFormat.EAN_8)
+                            barCodeLayerConfig.CodeType = 1;
                         else
                             barCodeLayerConfig.CodeType = dt.GetZPLCodeType();
 
