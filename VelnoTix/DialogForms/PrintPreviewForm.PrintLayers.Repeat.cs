@@ -241,7 +241,7 @@ namespace VelnoTix.DialogForms
                                 barCodeLayerConfig.CodeType = 9;
                                 break;
                             case ZXing.BarcodeFormat.ITF:
-                                barCodeLayerConfig.CodeType = 4;
+                                barCodeLayerConfig.CodeType = 10;
                                 break;
                             case ZXing.BarcodeFormat.UPC_A:
                                 barCodeLayerConfig.CodeType = 2;
