@@ -207,6 +207,36 @@ namespace Vellevia.Tests
         }
 
         [Fact]
+        public void ReverseAreaKeepsItsShapeThroughLoadAndCopyAndSurvivesAZeroWidthResize()
+        {
+            var outline = new System.Drawing.Drawing2D.GraphicsPath();
+            outline.AddPolygon(new[] { new PointF(10, 10), new PointF(60, 10), new PointF(35, 50) });
+            var page = new PageVO(1)
+            {
+                PageLength = 100,
+                Items = new List<DrawItemVO> { new DrawItemVO { ClassName = typeof(DrawReverseColor).FullName, Json = Json(new DrawReverseColor(outline)) } },
+            };
+            var path = typeof(DrawReverseColor).GetField("_tmpPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            using (var area = new DrawArea())
+            {
+                area.InitByPageVO(page);
+                var copy = area.ActiveLayer.Graphics[0].Clone();
+                Assert.Equal(new RectangleF(10, 10, 50, 40), copy.Bounds);
+                // a corner of the bounds lies outside the triangle
+                Assert.False(((System.Drawing.Drawing2D.GraphicsPath)path.GetValue(copy)).IsVisible(12, 48));
+            }
+
+            // dragging the right edge onto the left one, then out again, then turning the area
+            var area2 = new DrawReverseColor();
+            area2.MoveHandleTo(new Point(100, 150), 4, false);
+            area2.ApplyChanged();
+            area2.MoveHandleTo(new Point(180, 150), 4, false);
+            area2.ApplyChanged();
+            area2.ChangeRotationAngle(RotationAngle.Angle_90);
+            Assert.Equal(new Size(100, 80), Size.Round(area2.Bounds.Size));
+        }
+
+        [Fact]
         public void UndoingAMoveAfterDeleteAndAddLeavesTheOtherObjectsAlone()
         {
             using (var area = new DrawArea())

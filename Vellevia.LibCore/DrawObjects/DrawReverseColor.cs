@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using Vellevia.LibCore.Utils;
@@ -104,10 +105,19 @@ namespace Vellevia.LibCore.DrawObjects
             }
         }
 
+        // Written last and without a type name, so a copy or a loaded area reads it after its
+        // bounds and keeps its shape.
+        [JsonProperty(Order = 1, TypeNameHandling = TypeNameHandling.None)]
         private PathData _pathData = null;
 
         [JsonIgnore]
         private GraphicsPath _tmpPath = null;
+
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            _tmpPath = new GraphicsPath(_pathData.Points, _pathData.Types);
+        }
 
         // default constructor
         public DrawReverseColor()
@@ -158,8 +168,8 @@ namespace Vellevia.LibCore.DrawObjects
                 // restored once the HDC has been released.
                 GraphicsState gstate = g.Save();
 
-                // After a JSON round trip only _pathData survives, because _tmpPath is not
-                // serialized, so the path is rebuilt here on first draw.
+                // _tmpPath is not serialized; OnDeserialized rebuilds it from _pathData after a
+                // JSON round trip, and a path still missing is rebuilt here.
                 if (null == _tmpPath)
                 {
                     _tmpPath = new GraphicsPath(_pathData.Points, _pathData.Types);
@@ -244,6 +254,7 @@ namespace Vellevia.LibCore.DrawObjects
         /// <summary>
         /// With a pending clone, maps the path by the offset and the size ratio from the old bounds
         /// to the clone's normalized bounds. Without one, it only moves the path back onto _bounds.
+        /// A clone with no width or height keeps the old bounds, so the path is never squashed flat.
         /// Zero-width or zero-height old bounds would make sx or sy infinite.
         /// </summary>
         public override void ApplyChanged()
@@ -252,14 +263,20 @@ namespace Vellevia.LibCore.DrawObjects
             {
                 var dr = VirtualClone as DrawReverseColor;
                 var bounds = DrawHelper.GetNormalizedRectangle(VirtualClone.Bounds);
+                if (bounds.Width == 0 || bounds.Height == 0)
+                {
+                    bounds = _bounds;
+                }
                 float dx = bounds.X - _bounds.X;
                 float dy = bounds.Y - _bounds.Y;
                 float sx = bounds.Width / _bounds.Width;
                 float sy = bounds.Height / _bounds.Height;
 
+                // Scales about the old corner, then moves that corner by the offset.
                 var matrix = new Matrix();
-                matrix.Translate(dx, dy);
+                matrix.Translate(-_bounds.X, -_bounds.Y);
                 matrix.Scale(sx, sy, MatrixOrder.Append);
+                matrix.Translate(_bounds.X + dx, _bounds.Y + dy, MatrixOrder.Append);
 
                 _tmpPath.Transform(matrix);
                 _pathData = _tmpPath.PathData;
