@@ -237,6 +237,19 @@ namespace Vellevia.Tests
         }
 
         [Fact]
+        public void RoundRectangleTakesTheGivenColours()
+        {
+            using (var canvas = new Bitmap(100, 80))
+            using (var g = Graphics.FromImage(canvas))
+            {
+                g.Clear(Color.White);
+                new DrawRoundRectangle(10, 10, 60, 40, Color.Red, Color.Blue, true, 3).Draw(g);
+                Assert.Equal(Color.Blue.ToArgb(), canvas.GetPixel(40, 30).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), canvas.GetPixel(40, 10).ToArgb());
+            }
+        }
+
+        [Fact]
         public void UndoingAMoveAfterDeleteAndAddLeavesTheOtherObjectsAlone()
         {
             using (var area = new DrawArea())

@@ -56,8 +56,8 @@ namespace Vellevia.LibCore.DrawObjects
 			_bounds = new RectangleF(0, 0, 1, 1);
 		}
 		/// <summary>
-		/// The colour, fill and line-width parameters are ignored; only the position and size are
-		/// stored.
+		/// Stores the position and size, the line colour and width, and the fill colour; without
+		/// filled the fill stays transparent.
 		/// </summary>
 		public DrawRectangle(int x, int y, int width, int height, System.Drawing.Color lineColor, System.Drawing.Color fillColor, bool filled, int lineWidth)
 		{
@@ -65,6 +65,9 @@ namespace Vellevia.LibCore.DrawObjects
 			_bounds.Y = y;
 			_bounds.Width = width;
 			_bounds.Height = height;
+			ColorFormat.LineColor = lineColor;
+			ColorFormat.FillColor = filled ? fillColor : System.Drawing.Color.Transparent;
+			FillFormat.LineWeight = lineWidth;
 		}
 		/// <summary>
 		/// 绘制

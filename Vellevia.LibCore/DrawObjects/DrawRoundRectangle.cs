@@ -25,6 +25,9 @@ namespace Vellevia.LibCore.DrawObjects
             _bounds.Y = y;
             _bounds.Width = width;
             _bounds.Height = height;
+            ColorFormat.LineColor = lineColor;
+            ColorFormat.FillColor = filled ? fillColor : Color.Transparent;
+            FillFormat.LineWeight = lineWidth;
         }
 
         /// <summary>
