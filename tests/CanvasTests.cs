@@ -250,6 +250,28 @@ namespace Vellevia.Tests
         }
 
         [Fact]
+        public void PlateCentresItsSingleBottomHole()
+        {
+            var model = new Vellevia.LibCore.DrawObjects.PageBackgrounds.PlateModel
+            {
+                TapeLength = 50, TapeWidth = 30, HoleWidth = 10, HoleHeight = 4, HoleMarginBottom = 5,
+                HoleStyle = Vellevia.LibCore.DrawObjects.PageBackgrounds.HoleStyle.Single4,
+            };
+            var plate = new Vellevia.LibCore.DrawObjects.PageBackgrounds.Plate(model) { DPI = 4 };
+            plate.Orientation = Orientation.Horizontal;
+            using (var canvas = new Bitmap(200, 120))
+            using (var g = Graphics.FromImage(canvas))
+            {
+                g.Clear(Color.White);
+                plate.Draw(g, 0);
+                // the hole is the outline in the band above the bottom margin, inside the paper's border
+                var hole = Enumerable.Range(2, 196).Where(x => Enumerable.Range(84, 17).Any(y => canvas.GetPixel(x, y).ToArgb() == Color.FromArgb(0x68, 0x68, 0x68).ToArgb())).ToList();
+                Assert.NotEmpty(hole);
+                Assert.InRange((hole.First() + hole.Last()) / 2f, 99, 101);
+            }
+        }
+
+        [Fact]
         public void UndoingAMoveAfterDeleteAndAddLeavesTheOtherObjectsAlone()
         {
             using (var area = new DrawArea())

@@ -253,7 +253,7 @@ namespace Vellevia.LibCore.DrawObjects.PageBackgrounds
                             mLeft = plate.HoleMarginBottom * DPI;
                             if (Orientation == Orientation.Horizontal)
                             {
-                                var rect = new RectangleF(X + PaperWidth / 2 - mLeft + x, Y + PaperHeight - height - mLeft + y, width, height);
+                                var rect = new RectangleF(X + PaperWidth / 2 - width / 2 + x, Y + PaperHeight - height - mLeft + y, width, height);
                                 DrawHelper.DrawRoundRectangle(g, borderPen, Rectangle.Truncate(rect), 10);
                             }
                             else
