@@ -18,5 +18,13 @@ namespace Vellevia.Tests
             Assert.Equal(power.GPath.GetBounds().Size, power.TranslatedPath.GetBounds().Size);
             Assert.NotEqual(power.GPath.GetBounds().Location, power.TranslatedPath.GetBounds().Location);
         }
+
+        [Fact]
+        public void RoundedSudokuFrameOutlineHasASize()
+        {
+            var data = new Vellevia.LibCore.PathDatas.SudokuDataEasy7().SudokuPathDatas[0];
+            var bounds = new System.Drawing.Drawing2D.GraphicsPath(data.Points, data.Types).GetBounds();
+            Assert.True(bounds.X >= 0 && bounds.Y >= 0 && bounds.Width > 25 && bounds.Height > 25, bounds.ToString());
+        }
     }
 }

@@ -27,7 +27,7 @@ namespace Vellevia.LibCore.PathDatas
                         DashStyle = DashStyle.Dash
                     };
                     GraphicsPath path = new GraphicsPath();
-                    var rect = new RectangleF(0, 0, 0, 0);
+                    var rect = new RectangleF(0, 0, 200, 200);
                     // The sides and corner arcs are added in turn as top, right, bottom, left.
                     // Each arc starts where the side before it ends, so they form one connected
                     // figure. Changing the order would break the figure.
