@@ -11,7 +11,7 @@ using static Vellevia.Tests.Reflect;
 
 namespace Vellevia.Tests
 {
-    /// <summary>Slips on jobs of the main window: z-order steps, selecting a hatched shape, the New dialog's selection after a search, Cancel on Close.</summary>
+    /// <summary>Slips on jobs of the main window: z-order steps, selecting a hatched shape, the New dialog's selection after a search, an arrange-text path type, Cancel on Close.</summary>
     [Collection("MainWindow")]
     public class EditingSlipTests
     {
@@ -96,6 +96,21 @@ namespace Vellevia.Tests
             Assert.Equal(2, frames.Distinct().Count());
             Assert.Equal(2, frames.Count);
             Assert.All(frames, f => Assert.True(((System.Drawing.RectangleF)area.PageBackground.PaperAvailableBounds).Contains(f.Bounds)));
+        }
+
+        /// <summary>Insert > arrange text: a click on another path type takes that type, and only its button stays pressed.</summary>
+        [Fact]
+        public void ArrangeTextPathButtonTakesItsTypeAlone()
+        {
+            main.OpenCopy(out _);
+            using (var dialog = new ArrangeTextForm())
+            {
+                dialog.Show();
+                Application.DoEvents();
+                Field<Button>(dialog, "btnPath3").PerformClick();
+                Assert.Equal(3, dialog.DrawArrangeText.PathStyle);
+                Assert.Equal(new[] { 3 }, Enumerable.Range(1, 6).Where(i => Field<Vellevia.Forms.ButtonEx>(dialog, "btnPath" + i).Checked));
+            }
         }
 
         [Fact]

@@ -169,7 +169,7 @@ namespace VelnoTix.DialogForms
             this.btnPath6.DrawBorderOnChecked = true;
             this.btnPath6.FlatAppearance.BorderSize = 0;
             this.btnPath6.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnPath6.GroupId = 0;
+            this.btnPath6.GroupId = 1;
             this.btnPath6.Image = global::VelnoTix.Properties.Resources._40x40_路径类型_46;
             this.btnPath6.Location = new System.Drawing.Point(207, 41);
             this.btnPath6.Margin = new System.Windows.Forms.Padding(0);
@@ -188,7 +188,7 @@ namespace VelnoTix.DialogForms
             this.btnPath5.DrawBorderOnChecked = true;
             this.btnPath5.FlatAppearance.BorderSize = 0;
             this.btnPath5.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnPath5.GroupId = 0;
+            this.btnPath5.GroupId = 1;
             this.btnPath5.Image = global::VelnoTix.Properties.Resources._40x40_路径类型_45;
             this.btnPath5.Location = new System.Drawing.Point(168, 41);
             this.btnPath5.Margin = new System.Windows.Forms.Padding(0);
@@ -207,7 +207,7 @@ namespace VelnoTix.DialogForms
             this.btnPath4.DrawBorderOnChecked = true;
             this.btnPath4.FlatAppearance.BorderSize = 0;
             this.btnPath4.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnPath4.GroupId = 0;
+            this.btnPath4.GroupId = 1;
             this.btnPath4.Image = global::VelnoTix.Properties.Resources._40x40_路径类型_44;
             this.btnPath4.Location = new System.Drawing.Point(129, 41);
             this.btnPath4.Margin = new System.Windows.Forms.Padding(0);
@@ -226,7 +226,7 @@ namespace VelnoTix.DialogForms
             this.btnPath3.DrawBorderOnChecked = true;
             this.btnPath3.FlatAppearance.BorderSize = 0;
             this.btnPath3.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnPath3.GroupId = 0;
+            this.btnPath3.GroupId = 1;
             this.btnPath3.Image = global::VelnoTix.Properties.Resources._40x40_路径类型_43;
             this.btnPath3.Location = new System.Drawing.Point(90, 41);
             this.btnPath3.Margin = new System.Windows.Forms.Padding(0);
@@ -245,7 +245,7 @@ namespace VelnoTix.DialogForms
             this.btnPath2.DrawBorderOnChecked = true;
             this.btnPath2.FlatAppearance.BorderSize = 0;
             this.btnPath2.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnPath2.GroupId = 0;
+            this.btnPath2.GroupId = 1;
             this.btnPath2.Image = global::VelnoTix.Properties.Resources._40x40_路径类型_42;
             this.btnPath2.Location = new System.Drawing.Point(51, 41);
             this.btnPath2.Margin = new System.Windows.Forms.Padding(0);
@@ -264,7 +264,7 @@ namespace VelnoTix.DialogForms
             this.btnPath1.DrawBorderOnChecked = true;
             this.btnPath1.FlatAppearance.BorderSize = 0;
             this.btnPath1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnPath1.GroupId = 0;
+            this.btnPath1.GroupId = 1;
             this.btnPath1.Image = global::VelnoTix.Properties.Resources._40x40_路径类型_41;
             this.btnPath1.Location = new System.Drawing.Point(12, 41);
             this.btnPath1.Margin = new System.Windows.Forms.Padding(0);
