@@ -228,6 +228,41 @@ namespace Vellevia.Tests
             Assert.Equal("Cherry", found);
         }
 
+        /// <summary>The name-sticker sheet (.xlsx and .xls): a person without a photo leaves the photos of the rows below on their own rows.</summary>
+        [Fact]
+        public void NameSheetKeepsEachPhotoOnItsOwnRow()
+        {
+            foreach (var book in new NPOI.SS.UserModel.IWorkbook[] { new XSSFWorkbook(), new NPOI.HSSF.UserModel.HSSFWorkbook() })
+            {
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + (book is XSSFWorkbook ? ".xlsx" : ".xls"));
+                var sheet = book.CreateSheet("Names");
+                var drawing = sheet.CreateDrawingPatriarch();
+                string[] names = { "Name", "Alice", "Bob", "Carol" };
+                for (int r = 0; r < names.Length; r++) sheet.CreateRow(r).CreateCell(1).SetCellValue(names[r]);
+                // Alice (row 1) has a red photo in column A, Bob none, Carol (row 3) a blue one.
+                foreach (int row in new[] { 1, 3 })
+                    using (var photo = new Bitmap(20, 20))
+                    using (var png = new MemoryStream())
+                    {
+                        using (var g = Graphics.FromImage(photo)) g.Clear(row == 1 ? Color.Red : Color.Blue);
+                        photo.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                        var anchor = book.GetCreationHelper().CreateClientAnchor();
+                        anchor.Col1 = 0; anchor.Row1 = row; anchor.Col2 = 1; anchor.Row2 = row + 1;
+                        drawing.CreatePicture(anchor, book.AddPicture(png.ToArray(), NPOI.SS.UserModel.PictureType.PNG));
+                    }
+                using (var stream = File.Create(file)) book.Write(stream);
+
+                using (var form = new frmNameDataSnap { NameFilePath = file })
+                {
+                    Call(form, "InitNameFile");
+                    Assert.Equal(new[] { "Alice", "Bob", "Carol" }, form.Names);
+                    Assert.Equal(new int?[] { Color.Red.ToArgb(), null, Color.Blue.ToArgb() },
+                        Enumerable.Range(0, 3).Select(i => i < form.Images.Count && form.Images[i] != null ? ((Bitmap)form.Images[i]).GetPixel(10, 10).ToArgb() : (int?)null));
+                }
+                File.Delete(file);
+            }
+        }
+
         [Fact]
         public void ImportedImagesAreCaptionedWithTheirFolderName()
         {

@@ -192,11 +192,15 @@ namespace VelnoTix.DialogForms
                 using (FileStream fs = File.OpenRead(filepath))
                 {
                     XSSFWorkbook wk = new XSSFWorkbook(fs);//2007及以上版本Excel
-                    System.Collections.IList pictures = wk.GetAllPictures();
+                    // One entry per data row of the first sheet (row 0 is the header): the picture
+                    // anchored on that row, or null.
+                    XSSFSheet sheet = (XSSFSheet)wk.GetSheetAt(0);
+                    List<XSSFShape> shapes = sheet.GetDrawingPatriarch()?.GetShapes() ?? new List<XSSFShape>();
+                    List<XSSFPictureData> pictures = Enumerable.Range(1, sheet.LastRowNum).Select(row => shapes.OfType<XSSFPicture>().FirstOrDefault(p => p.ClientAnchor.Row1 == row)?.PictureData as XSSFPictureData).ToList();
                     foreach (XSSFPictureData pic in pictures)
                     {
                         //从图片流（MemoryStream）创建Image对象
-                        string imagetype = pic.SuggestFileExtension();
+                        string imagetype = pic?.SuggestFileExtension() ?? "";
                         if (imagetype.Equals("jpg"))
                         {
                             Images.Add(Image.FromStream(new MemoryStream(pic.Data)));
@@ -216,6 +220,10 @@ namespace VelnoTix.DialogForms
                         else if (imagetype.Equals("gif"))
                         {
                             Images.Add(Image.FromStream(new MemoryStream(pic.Data)));
+                        }
+                        else
+                        {
+                            Images.Add(null);
                         }
                     }
                 }
@@ -227,8 +235,9 @@ namespace VelnoTix.DialogForms
             return true;
         }
         /// <summary>
-        /// Collects every picture in the .xls workbook in workbook order, keeping only jpg, png,
-        /// jpeg, bmp and gif. Any failure returns false, leaving the images read so far in Images.
+        /// Collects one entry per data row of the .xls workbook's first sheet: the row's picture when
+        /// it is jpg, png, jpeg, bmp or gif, else null. Any failure returns false, leaving the images
+        /// read so far in Images.
         /// </summary>
         private bool ExcelToImageH(string filepath)
         {
@@ -238,11 +247,15 @@ namespace VelnoTix.DialogForms
                 using (FileStream fs = File.OpenRead(filepath))
                 {
                     HSSFWorkbook wk = new HSSFWorkbook(fs);//2003版本
-                    System.Collections.IList pictures = wk.GetAllPictures();
+                    // One entry per data row of the first sheet (row 0 is the header): the picture
+                    // anchored on that row, or null.
+                    HSSFSheet sheet = (HSSFSheet)wk.GetSheetAt(0);
+                    HSSFPatriarch patriarch = sheet.DrawingPatriarch as HSSFPatriarch;
+                    List<HSSFPictureData> pictures = Enumerable.Range(1, sheet.LastRowNum).Select(row => patriarch?.Children.OfType<HSSFPicture>().FirstOrDefault(p => p.ClientAnchor.Row1 == row)?.PictureData as HSSFPictureData).ToList();
                     foreach (HSSFPictureData pic in pictures)
                     {
                         //从图片流（MemoryStream）创建Image对象
-                        string imagetype = pic.SuggestFileExtension();
+                        string imagetype = pic?.SuggestFileExtension() ?? "";
                         if (imagetype.Equals("jpg"))
                         {
                             Images.Add(Image.FromStream(new MemoryStream(pic.Data)));
@@ -262,6 +275,10 @@ namespace VelnoTix.DialogForms
                         else if (imagetype.Equals("gif"))
                         {
                             Images.Add(Image.FromStream(new MemoryStream(pic.Data)));
+                        }
+                        else
+                        {
+                            Images.Add(null);
                         }
                     }
                 }
@@ -320,17 +337,21 @@ namespace VelnoTix.DialogForms
             {
                 ExcelWorkbook workBook = package.Workbook;
                 ExcelWorksheet workSheet = workBook.Worksheets.First();
-                // Last used row of the first worksheet; each row adds at most one image, in row
-                // order.
+                // Last used row of the first worksheet; each data row adds one entry, in row order,
+                // so Images[k] belongs to the k-th data row as the names do.
                 int rowcount = workSheet.Dimension.End.Row;
-                for (int i = 1; i <= rowcount; i++)
+                for (int i = 2; i <= rowcount; i++)
                 {
-                    // Drawing anchors are zero-based while i is one-based, so sheet row 1 (the
-                    // header) is anchor row 0. Only the first drawing on a row is used, and a
-                    // drawing that is not an ExcelPicture adds nothing.
+                    // Drawing anchors are zero-based while i is one-based, so sheet row 2 (the
+                    // first row after the header) is anchor row 1. Only the first drawing on a row
+                    // is used; a row without an ExcelPicture adds null.
                     if (workSheet.Drawings.Where(o => o.From.Row == i - 1).FirstOrDefault() is ExcelPicture excelPicture)
                     {
                         this.Images.Add(new Bitmap(excelPicture.Image));
+                    }
+                    else
+                    {
+                        this.Images.Add(null);
                     }
                 }
             }
