@@ -78,15 +78,20 @@ namespace VelnoTix
                 settings.PageRange = "#";
                 try
                 {
-                    foreach (Color color in colors)
+                    foreach (Color color in colors.ToList())
                     {
                         List<Image> ims = ppf.BuildPrintImageList(out singleColumnPending, PrinterManager.Color2Enum(color));
-                        // A colour that builds no image adds nothing to images or pagesTapLengths.
-                        // Only the first image and the first tape length are kept for each colour.
+                        // A colour that builds no image is dropped from colors, so colors, images
+                        // and pagesTapLengths keep the same indexes. Only the first image and the
+                        // first tape length are kept for each colour.
                         if (ims != null && ims.Count > 0)
                         {
                             pagesTapLengths.Add(ppf.PageTapLengths[0]);
                             images.Add(ims[0]);
+                        }
+                        else
+                        {
+                            colors.Remove(color);
                         }
                     }
                 }
