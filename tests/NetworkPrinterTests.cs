@@ -1,6 +1,11 @@
+using System;
+using System.Configuration;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using Vellevia.UsbDev;
+using VelnoTix.DialogForms;
 using Xunit;
 
 namespace Vellevia.Tests
@@ -30,6 +35,33 @@ namespace Vellevia.Tests
                 {
                     UdpUtil.Close();
                 }
+            }
+        }
+
+        [Fact]
+        public void WifiPasswordOfTheLastConfigurationIsNotSavedAsPlainText()
+        {
+            string file = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath;
+            string before = File.Exists(file) ? File.ReadAllText(file) : null;
+            try
+            {
+                using (var dialog = new frmNetWorkPrintDialog())
+                {
+                    // What a successful USB WiFi configuration hands over (the device answers with its IP).
+                    var device = Activator.CreateInstance(typeof(frmNetWorkPrintDialog).GetNestedType("ScannedDevice", BindingFlags.NonPublic));
+                    device.GetType().GetProperty("Ip").SetValue(device, "192.168.1.50");
+                    device.GetType().GetProperty("WifiConfiguredSsid").SetValue(device, "Shop-AP");
+                    device.GetType().GetProperty("WifiConfiguredPwd").SetValue(device, "pw-Shop#2024");
+                    Reflect.Call(dialog, "SaveLastDevice", device);
+                }
+                string saved = File.ReadAllText(file);
+                Assert.Contains("Shop-AP", saved);
+                Assert.DoesNotContain("pw-Shop#2024", saved);
+            }
+            finally
+            {
+                if (before == null) File.Delete(file);
+                else File.WriteAllText(file, before);
             }
         }
     }

@@ -8,6 +8,8 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
@@ -241,7 +243,7 @@ namespace VelnoTix.DialogForms
                     textNetWorkIP.Text = ShareMemery.NetWorkIP;
                 }
                 if (!string.IsNullOrEmpty(ssid)) txtSsid.Text = ssid;
-                if (!string.IsNullOrEmpty(pwd)) txtPwd.Text = pwd;
+                if (!string.IsNullOrEmpty(pwd)) txtPwd.Text = UnprotectPwd(pwd);
             }
             catch { }
         }
@@ -254,7 +256,15 @@ namespace VelnoTix.DialogForms
             if (!string.IsNullOrEmpty(dev.Ip)) this.SaveAppSetting("WifiLastDeviceIp", dev.Ip);
             this.SaveAppSetting("WifiLastDevicePort", dev.Port.ToString());
             if (!string.IsNullOrEmpty(dev.WifiConfiguredSsid)) this.SaveAppSetting("WifiConfiguredSsid", dev.WifiConfiguredSsid.ToString());
-            if (!string.IsNullOrEmpty(dev.WifiConfiguredPwd)) this.SaveAppSetting("WifiConfiguredPwd", dev.WifiConfiguredPwd.ToString());
+            // The password is kept encrypted for the current user (DPAPI), not as plain text.
+            if (!string.IsNullOrEmpty(dev.WifiConfiguredPwd)) this.SaveAppSetting("WifiConfiguredPwd", Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(dev.WifiConfiguredPwd), null, DataProtectionScope.CurrentUser)));
+        }
+
+        // A password saved before it was encrypted is read as it stands.
+        private static string UnprotectPwd(string value)
+        {
+            try { return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(value), null, DataProtectionScope.CurrentUser)); }
+            catch { return value; }
         }
         #endregion
 
