@@ -8,6 +8,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.Data.Sql;
 using System.IO;
+using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -348,7 +349,7 @@ namespace VelnoTix.DialogForms
                         dbMessage = JsonConvert.DeserializeObject<DbMessage>(File.ReadAllText(Application.StartupPath + "\\dbmessage.json"));
                         this.txtServerName.Text = dbMessage.ServerIP;
                         this.textBox_db_UserName.Text = dbMessage.ServerName;
-                        this.textBox_db_Pwd.Text = dbMessage.ServerPwd;
+                        this.textBox_db_Pwd.Text = UnprotectPwd(dbMessage.ServerPwd);
                         this.checkBox_w.Checked = dbMessage.ServerWindows;
                     }
                     catch (Exception)
@@ -655,7 +656,7 @@ namespace VelnoTix.DialogForms
                 // fields Done reads back on the next visit.
                 this.dbMessage.ServerIP = txtServerName.Text;
                 this.dbMessage.ServerName = textBox_db_UserName.Text;
-                this.dbMessage.ServerPwd = textBox_db_Pwd.Text;
+                this.dbMessage.ServerPwd = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(textBox_db_Pwd.Text), null, DataProtectionScope.CurrentUser));
                 this.dbMessage.ServerWindows = this.checkBox_w.Checked;
 
                 File.WriteAllText(Application.StartupPath + "\\dbmessage.json", JsonConvert.SerializeObject(this.dbMessage));
@@ -666,6 +667,13 @@ namespace VelnoTix.DialogForms
             {
                 MessageBox.Show(ex.Message);
             }
+        }
+
+        // The saved password is encrypted for the current user (DPAPI); one saved before that is read as it stands.
+        private static string UnprotectPwd(string value)
+        {
+            try { return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(value), null, DataProtectionScope.CurrentUser)); }
+            catch (Exception) { return value; }
         }
 
         private void btn_db_prev_Click(object sender, EventArgs e)
