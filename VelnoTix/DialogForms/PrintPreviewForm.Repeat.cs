@@ -90,7 +90,8 @@ namespace VelnoTix.DialogForms
         private Dictionary<int, object> TempDrawBarCodeObjDic = new Dictionary<int, object>();
         private JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings
         {
-            TypeNameHandling = TypeNameHandling.All
+            TypeNameHandling = TypeNameHandling.All,
+            SerializationBinder = new Materials.TemplateContentLoader.DrawItemBinder()
         };
         List<DrawObject> _currentPageGraphics = new List<DrawObject>();
         private void PrintPreviewForm_Load(object sender, EventArgs e)
@@ -255,6 +256,7 @@ namespace VelnoTix.DialogForms
                 //图形列表
                 JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings();
                 jsonSerializerSettings.TypeNameHandling = TypeNameHandling.All;
+                jsonSerializerSettings.SerializationBinder = new Materials.TemplateContentLoader.DrawItemBinder();
                 foreach (DrawItemVO drawItemVO in pageVO.Items)
                 {
                     DrawObject obj = (DrawObject)JsonConvert.DeserializeObject(drawItemVO.Json, jsonSerializerSettings);

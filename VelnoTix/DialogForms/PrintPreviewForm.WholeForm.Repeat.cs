@@ -66,7 +66,7 @@ namespace VelnoTix.DialogForms
 
         List<DrawObject> _currentPageGraphics = new List<DrawObject>();
         ProjectVO _projectVO;
-        JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All };
+        JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All, SerializationBinder = new Materials.TemplateContentLoader.DrawItemBinder() };
         public PrintPreviewForm(ProjectVO projectVO)
         {
             InitializeComponent();
@@ -293,6 +293,7 @@ namespace VelnoTix.DialogForms
                 _currentPageGraphics.Clear();
                 JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings();
                 jsonSerializerSettings.TypeNameHandling = TypeNameHandling.All;
+                jsonSerializerSettings.SerializationBinder = new Materials.TemplateContentLoader.DrawItemBinder();
                 foreach (DrawItemVO drawItemVO in pageVO.Items)
                 {
                     DrawObject drawObject = (DrawObject)JsonConvert.DeserializeObject(drawItemVO.Json, jsonSerializerSettings);

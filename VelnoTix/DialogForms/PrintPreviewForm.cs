@@ -60,6 +60,7 @@ namespace VelnoTix.DialogForms
         private JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings
         {
             TypeNameHandling = TypeNameHandling.Auto,
+            SerializationBinder = new Materials.TemplateContentLoader.DrawItemBinder(),
         };
         private bool isExcelAutoLength = false;
 
@@ -459,6 +460,7 @@ namespace VelnoTix.DialogForms
                 _currentPageGraphics.Clear();
                 JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings();
                 jsonSerializerSettings.TypeNameHandling = TypeNameHandling.Auto;
+                jsonSerializerSettings.SerializationBinder = new Materials.TemplateContentLoader.DrawItemBinder();
                 List<DrawObject> drawObjects = new List<DrawObject>();
                 foreach (DrawItemVO itemVO in pageVO.Items)
                 {
