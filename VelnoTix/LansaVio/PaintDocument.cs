@@ -140,7 +140,7 @@ namespace VelnoTix.LansaVio
         private int TotalCount = 0;
         private int height = 0;
         public Vellevia.Forms.LansaVioUI.ImageListView ImageListView = null;
-        private JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings() { TypeNameHandling = TypeNameHandling.All };
+        private JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings() { TypeNameHandling = TypeNameHandling.All, SerializationBinder = new VelnoTix.Materials.TemplateContentLoader.DrawItemBinder() };
         public int pageIndex = 0;
         private int pageSize = 10;
         private int pageTotalCount = 0;
