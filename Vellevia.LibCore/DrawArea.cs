@@ -144,9 +144,9 @@ namespace Vellevia.LibCore
 
         /// <summary>
         /// Allowed types are anything from the assembly that defines DrawObject or from ZXing,
-        /// object, primitives, enums, string, decimal, and types whose namespace is exactly
-        /// System.Drawing. Arrays and generic types pass only when their element type and type
-        /// arguments pass too.
+        /// object, primitives, enums, string, decimal, PathData (a decorative frame's outline), and
+        /// types whose namespace is exactly System.Drawing. Arrays and generic types pass only
+        /// when their element type and type arguments pass too.
         /// </summary>
         private static bool IsDrawObjectContentType(Type type)
         {
@@ -168,8 +168,8 @@ namespace Vellevia.LibCore
                     || definition.Namespace == "System.Collections.ObjectModel";
                 return definitionAllowed && type.GetGenericArguments().All(IsDrawObjectContentType);
             }
-            // The namespace test is an exact match, so types in System.Drawing.Drawing2D or
-            // System.Drawing.Imaging do not pass.
+            // The namespace test is an exact match, so types in System.Drawing.Drawing2D (other
+            // than PathData) or System.Drawing.Imaging do not pass.
             return type.Assembly == typeof(DrawObject).Assembly
                 // A bar code's content: its ZXing options, whose hints map to plain objects.
                 || type.Assembly == typeof(ZXing.Common.EncodingOptions).Assembly
@@ -178,6 +178,7 @@ namespace Vellevia.LibCore
                 || type.IsEnum
                 || type == typeof(string)
                 || type == typeof(decimal)
+                || type == typeof(PathData)
                 || type.Namespace == "System.Drawing";
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
@@ -165,6 +166,27 @@ namespace Vellevia.Tests
                 }
             }
             finally { PrintSettingsForm.CurrentSettings.DevType = devType; }
+        }
+
+        [Fact]
+        public void DeviceDriverLaysOutALabelWithADecorativeFrame()
+        {
+            var document = main.OpenCopy(out _);
+            document.DrawArea.AddNewDrawText(new Rectangle(20, 20, 300, 40), "FRAMED");
+            using (var outline = new GraphicsPath())
+            {
+                outline.AddRectangle(new Rectangle(0, 0, 100, 60));
+                document.DrawArea.AddNewObject(new DrawDecorativeFrame(outline.PathData));
+            }
+            document.BuildCurrentPageVO();
+            using (var driver = new PrintDriver_Device())
+            {
+                driver.printSetting = new PrintSetting { CurrentSetting = PrintSettingsForm.CurrentSettings, DrawArea = document.DrawArea, ProjectVO = document.ProjectVO };
+                driver.LoadPage(0);
+                // The page the driver lays out holds both items, the frame with its outline (a PathData).
+                var board = Field<Vellevia.LibCore.PaintBoard>(driver, "paintBoard");
+                Assert.Equal(2, board.DrawArea.ActiveLayer.Graphics.Count);
+            }
         }
     }
 }
