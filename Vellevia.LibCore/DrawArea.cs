@@ -183,6 +183,20 @@ namespace Vellevia.LibCore
         }
 
         /// <summary>
+        /// 反序列化时只允许 IsDrawObjectContentType 接受的类型，供其他程序集的 TypeNameHandling 设置使用
+        /// </summary>
+        public sealed class DrawObjectContentBinder : Newtonsoft.Json.Serialization.DefaultSerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = base.BindToType(assemblyName, typeName);
+                if (!IsDrawObjectContentType(type))
+                    throw new JsonSerializationException("Type not allowed: " + typeName);
+                return type;
+            }
+        }
+
+        /// <summary>
         /// 对象移动事件
         /// </summary>
         /// <param name="obj"></param>

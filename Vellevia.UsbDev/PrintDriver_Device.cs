@@ -23,7 +23,7 @@ namespace Vellevia.UsbDev
         private List<float> _pageTapLengths = new List<float>();
         Dictionary<int, object> TempDrawObjDic = new Dictionary<int, object>();
         List<Vellevia.LibCore.DrawObjects.DrawObject> _currentPageGraphics = new List<Vellevia.LibCore.DrawObjects.DrawObject>();
-        JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All };
+        JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All, SerializationBinder = new DrawArea.DrawObjectContentBinder() };
         private bool _disposed;
         private Rectangle paperAvailableBounds;
         private Rectangle paperBounds;
@@ -1330,7 +1330,7 @@ namespace Vellevia.UsbDev
                     }
                 }
                 _currentPageGraphics.Clear();
-                JsonSerializerSettings settings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All };
+                JsonSerializerSettings settings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All, SerializationBinder = new DrawArea.DrawObjectContentBinder() };
                 foreach (DrawItemVO item in pageVO.Items)
                 {
                     Vellevia.LibCore.DrawObjects.DrawObject print = (Vellevia.LibCore.DrawObjects.DrawObject)JsonConvert.DeserializeObject(item.Json, settings);
