@@ -102,6 +102,37 @@ namespace Vellevia.Tests
         }
 
         [Fact]
+        public void NonNumericCopiesCellStopsTheAllPagesPrint()
+        {
+            var document = main.OpenCopy(out _);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(file, "Name,打印份数\nApple,2\nBanana,x\nCherry,1\n", System.Text.Encoding.UTF8);
+            var tab = ExcelTab(file, true);
+            Call(tab, "Dgv_ColumnHeaderMouseClick", null, new DataGridViewCellMouseEventArgs(1, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            Field<Button>(tab, "btnImportText").PerformClick();
+            document.BuildCurrentPageVO();
+            bool copy = PrintSettingsForm.CurrentSettings.ExcelCopy;
+            string range = PrintSettingsForm.CurrentSettings.PageRange;
+            PrintSettingsForm.CurrentSettings.ExcelCopy = true;
+            PrintSettingsForm.CurrentSettings.PageRange = "*";
+            try
+            {
+                using (var preview = new PrintPreviewForm(document.ProjectVO))
+                {
+                    // Banana's copies cell is no number: the list is not valid, rather than Apple's pages alone.
+                    preview.BuildPrintImageList(out bool ok);
+                    Assert.False(ok);
+                }
+            }
+            finally
+            {
+                PrintSettingsForm.CurrentSettings.ExcelCopy = copy;
+                PrintSettingsForm.CurrentSettings.PageRange = range;
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void DatabaseWindowPastesTheChosenRowsTwoColumnsAsText()
         {
             main.OpenCopy(out _);

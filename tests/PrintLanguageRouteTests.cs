@@ -188,5 +188,22 @@ namespace Vellevia.Tests
                 Assert.Equal(2, board.DrawArea.ActiveLayer.Graphics.Count);
             }
         }
+
+        [Fact]
+        public void BarCodeLayersTakeTheirOwnZplSymbology()
+        {
+            var document = main.OpenCopy(out _);
+            using (var preview = new PrintPreviewForm(document.ProjectVO))
+            {
+                foreach (var pair in new[] { Tuple.Create(ZXing.BarcodeFormat.CODE_128, "^BC"), Tuple.Create(ZXing.BarcodeFormat.CODABAR, "^BK") })
+                {
+                    var barCode = new DrawBarCode { IsElementPrint = true };
+                    barCode.InitBarCode(pair.Item1);
+                    var config = new Vellevia.LibCore.PrintConfig { PageWidth = 50, PageHeight = 30, DPIX = 8, DPIY = 8, Gap = 3, Copy = 1 };
+                    config.Layers = preview.GetPrintLayers(new List<DrawObject> { barCode }, config);
+                    Assert.Contains(pair.Item2, Encoding.UTF8.GetString(new PrintDriver_ZPL { printSettingConfig = config }.HCreatePrint().ToArray()));
+                }
+            }
+        }
     }
 }

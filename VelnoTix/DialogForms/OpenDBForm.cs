@@ -349,7 +349,7 @@ namespace VelnoTix.DialogForms
                         dbMessage = JsonConvert.DeserializeObject<DbMessage>(File.ReadAllText(Application.StartupPath + "\\dbmessage.json"));
                         this.txtServerName.Text = dbMessage.ServerIP;
                         this.textBox_db_UserName.Text = dbMessage.ServerName;
-                        this.textBox_db_Pwd.Text = UnprotectPwd(dbMessage.ServerPwd);
+                        this.textBox_db_Pwd.Text = frmNetWorkPrintDialog.UnprotectPwd(dbMessage.ServerPwd);
                         this.checkBox_w.Checked = dbMessage.ServerWindows;
                     }
                     catch (Exception)
@@ -667,13 +667,6 @@ namespace VelnoTix.DialogForms
             {
                 MessageBox.Show(ex.Message);
             }
-        }
-
-        // The saved password is encrypted for the current user (DPAPI); one saved before that is read as it stands.
-        private static string UnprotectPwd(string value)
-        {
-            try { return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(value), null, DataProtectionScope.CurrentUser)); }
-            catch (Exception) { return value; }
         }
 
         private void btn_db_prev_Click(object sender, EventArgs e)

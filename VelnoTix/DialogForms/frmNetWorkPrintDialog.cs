@@ -260,8 +260,9 @@ namespace VelnoTix.DialogForms
             if (!string.IsNullOrEmpty(dev.WifiConfiguredPwd)) this.SaveAppSetting("WifiConfiguredPwd", Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(dev.WifiConfiguredPwd), null, DataProtectionScope.CurrentUser)));
         }
 
-        // A password saved before it was encrypted is read as it stands.
-        private static string UnprotectPwd(string value)
+        // Reads a password kept encrypted for the current user (DPAPI), here and in OpenDBForm; one saved
+        // before it was encrypted is read as it stands.
+        internal static string UnprotectPwd(string value)
         {
             try { return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(value), null, DataProtectionScope.CurrentUser)); }
             catch { return value; }
