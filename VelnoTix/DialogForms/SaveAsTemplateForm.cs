@@ -57,7 +57,11 @@ namespace VelnoTix.DialogForms
             if (TemplateManager.TemplateExist(_projectVO.PrinterSerie, folder, name)
                 && MessageBox.Show(this, MultiLanguage.GetContorlText("模板已存在，是否覆盖？"), Text, MessageBoxButtons.YesNo) != DialogResult.Yes)
                 return;
-            TemplateManager.AddTemplate(_projectVO, folder, name);
+            if (!TemplateManager.AddTemplate(_projectVO, folder, name))
+            {
+                MessageBox.Show(this, MultiLanguage.GetContorlText("保存失败"));
+                return;
+            }
             DialogResult = DialogResult.OK;
         }
     }
