@@ -22,7 +22,7 @@ namespace Vellevia.Tests
 
             Assert.True(TemplateManager.AddTemplateFolder(series, folder));
             Assert.False(TemplateManager.AddTemplateFolder(series, folder));
-            TemplateManager.AddTemplate(project, folder, "Bin label");
+            Assert.True(TemplateManager.AddTemplate(project, folder, "Bin label"));
 
             var model = TemplateManager.GetTemplateKinds(series).Single(k => k.KindName == folder).PageModels.Single();
             Assert.Equal("Bin label", model.Name);
@@ -30,24 +30,11 @@ namespace Vellevia.Tests
 
             TemplateManager.DeleteTemplate(series, folder, "Bin label");
             Assert.Empty(TemplateManager.GetTemplateKinds(series).Single(k => k.KindName == folder).PageModels);
+            // A folder whose directory is gone takes no template, and says so.
+            Directory.Delete(AppDomain.CurrentDomain.BaseDirectory + "Templates\\DIY\\MP\\" + folder, true);
+            Assert.False(TemplateManager.AddTemplate(project, folder, "Bin label"));
+            Assert.Empty(TemplateManager.GetTemplateKinds(series).Single(k => k.KindName == folder).PageModels);
             TemplateManager.DeleteTemplateFolder(series, folder);
-        }
-
-        [Fact]
-        public void TemplateSavedIntoAFolderWhoseDirectoryIsGoneReportsFailure()
-        {
-            var series = new PrinterSerieVO { PrinterSerie = PrinterSeries.MP };
-            var kind = PrinterManager.GetLabelKinds(series, false).First();
-            var project = ProjectManager.CreateNewProject(series, kind, kind.PageModels[0]);
-            string folder = "Shelves " + System.Guid.NewGuid().ToString("N");
-            TemplateManager.AddTemplateFolder(series, folder);
-            Directory.Delete(AppDomain.CurrentDomain.BaseDirectory + "Templates\\DIY\\MP\\" + folder);
-            try
-            {
-                Assert.False(TemplateManager.AddTemplate(project, folder, "Bin label"));
-                Assert.Empty(TemplateManager.GetTemplateKinds(series).Single(k => k.KindName == folder).PageModels);
-            }
-            finally { TemplateManager.DeleteTemplateFolder(series, folder); }
         }
 
         [Fact]
