@@ -8,7 +8,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Data.Sql;
 using System.IO;
-using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -656,7 +655,7 @@ namespace VelnoTix.DialogForms
                 // fields Done reads back on the next visit.
                 this.dbMessage.ServerIP = txtServerName.Text;
                 this.dbMessage.ServerName = textBox_db_UserName.Text;
-                this.dbMessage.ServerPwd = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(textBox_db_Pwd.Text), null, DataProtectionScope.CurrentUser));
+                this.dbMessage.ServerPwd = frmNetWorkPrintDialog.ProtectPwd(textBox_db_Pwd.Text);
                 this.dbMessage.ServerWindows = this.checkBox_w.Checked;
 
                 File.WriteAllText(Application.StartupPath + "\\dbmessage.json", JsonConvert.SerializeObject(this.dbMessage));

@@ -256,12 +256,16 @@ namespace VelnoTix.DialogForms
             if (!string.IsNullOrEmpty(dev.Ip)) this.SaveAppSetting("WifiLastDeviceIp", dev.Ip);
             this.SaveAppSetting("WifiLastDevicePort", dev.Port.ToString());
             if (!string.IsNullOrEmpty(dev.WifiConfiguredSsid)) this.SaveAppSetting("WifiConfiguredSsid", dev.WifiConfiguredSsid.ToString());
-            // The password is kept encrypted for the current user (DPAPI), not as plain text.
-            if (!string.IsNullOrEmpty(dev.WifiConfiguredPwd)) this.SaveAppSetting("WifiConfiguredPwd", Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(dev.WifiConfiguredPwd), null, DataProtectionScope.CurrentUser)));
+            if (!string.IsNullOrEmpty(dev.WifiConfiguredPwd)) this.SaveAppSetting("WifiConfiguredPwd", ProtectPwd(dev.WifiConfiguredPwd));
         }
 
-        // Reads a password kept encrypted for the current user (DPAPI), here and in OpenDBForm; one saved
-        // before it was encrypted is read as it stands.
+        // A saved password, here and in OpenDBForm, is kept encrypted for the current user (DPAPI).
+        internal static string ProtectPwd(string value)
+        {
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(value), null, DataProtectionScope.CurrentUser));
+        }
+
+        // One saved before it was encrypted is read as it stands.
         internal static string UnprotectPwd(string value)
         {
             try { return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(value), null, DataProtectionScope.CurrentUser)); }
