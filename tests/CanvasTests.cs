@@ -6,6 +6,7 @@ using Vellevia.LibCore;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Utils;
 using Xunit;
+using PB = Vellevia.LibCore.DrawObjects.PageBackgrounds;
 
 namespace Vellevia.Tests
 {
@@ -249,26 +250,58 @@ namespace Vellevia.Tests
             }
         }
 
-        [Fact]
-        public void PlateCentresItsSingleBottomHole()
+        // Bounding boxes of the hole outlines drawn inside a plate's paper (its border left out), top to bottom.
+        static Rectangle[] PlateHoles(PB.PlateModel model, Orientation orientation)
         {
-            var model = new Vellevia.LibCore.DrawObjects.PageBackgrounds.PlateModel
-            {
-                TapeLength = 50, TapeWidth = 30, HoleWidth = 10, HoleHeight = 4, HoleMarginBottom = 5,
-                HoleStyle = Vellevia.LibCore.DrawObjects.PageBackgrounds.HoleStyle.Single4,
-            };
-            var plate = new Vellevia.LibCore.DrawObjects.PageBackgrounds.Plate(model) { DPI = 4 };
-            plate.Orientation = Orientation.Horizontal;
-            using (var canvas = new Bitmap(200, 120))
+            var plate = new PB.Plate(model) { DPI = 4, ShowHitInput = false };
+            plate.Orientation = orientation;
+            var paper = plate.PaperBounds;
+            var holes = new List<Rectangle>();
+            using (var canvas = new Bitmap(paper.Width + 10, paper.Height + 30))
             using (var g = Graphics.FromImage(canvas))
             {
                 g.Clear(Color.White);
                 plate.Draw(g, 0);
-                // the hole is the outline in the band above the bottom margin, inside the paper's border
-                var hole = Enumerable.Range(2, 196).Where(x => Enumerable.Range(84, 17).Any(y => canvas.GetPixel(x, y).ToArgb() == Color.FromArgb(0x68, 0x68, 0x68).ToArgb())).ToList();
-                Assert.NotEmpty(hole);
-                Assert.InRange((hole.First() + hole.Last()) / 2f, 99, 101);
+                var grey = new HashSet<Point>(from x in Enumerable.Range(4, paper.Width - 8) from y in Enumerable.Range(4, paper.Height - 8)
+                                              where canvas.GetPixel(x, y).ToArgb() == Color.FromArgb(0x68, 0x68, 0x68).ToArgb() select new Point(x, y));
+                while (grey.Count > 0)
+                {
+                    var todo = new Stack<Point>(new[] { grey.First() });
+                    var box = new Rectangle(todo.Peek(), Size.Empty);
+                    grey.Remove(todo.Peek());
+                    while (todo.Count > 0)
+                    {
+                        var p = todo.Pop();
+                        box = Rectangle.Union(box, new Rectangle(p, Size.Empty));
+                        for (int dx = -1; dx <= 1; dx++)
+                            for (int dy = -1; dy <= 1; dy++)
+                                if (grey.Remove(new Point(p.X + dx, p.Y + dy))) todo.Push(new Point(p.X + dx, p.Y + dy));
+                    }
+                    holes.Add(box);
+                }
             }
+            return holes.OrderBy(r => r.Y).ThenBy(r => r.X).ToArray();
+        }
+
+        [Fact]
+        public void PlateHolesSitOnTheirEdgesInBothLayouts()
+        {
+            // 50 x 30 mm at 4 dots/mm, holes 20 x 16 dots, 3 mm (12 dots) from the edges and 5 mm (20) from the bottom one;
+            // a second label cell 5 mm further along the length
+            PB.PlateModel Model(PB.HoleStyle style, int cells = 1) =>
+                new PB.PlateModel
+                {
+                    TapeLength = 50, TapeWidth = 30, HoleWidth = 10, HoleHeight = 4, HoleMarginBottom = 5, HCount = cells, HSpace = 5,
+                    PaperType = PB.PaperType.Plate, HoleStyle = style,
+                };
+            Rectangle Hole(int x, int y) => new Rectangle(x, y, 16, 20);
+            Assert.Equal(new[] { new Rectangle(90, 84, 20, 16) }, PlateHoles(Model(PB.HoleStyle.Single4), Orientation.Horizontal));
+            // Turned, the length runs down the screen, and each hole turns with its label cell.
+            Assert.Equal(new[] { Hole(20, 90) }, PlateHoles(Model(PB.HoleStyle.Single4), Orientation.Vertical));
+            Assert.Equal(new[] { Hole(12, 90), Hole(84, 90), Hole(12, 310), Hole(84, 310) },
+                PlateHoles(Model(PB.HoleStyle.Double6, 2), Orientation.Vertical));
+            Assert.Equal(new[] { Hole(12, 40), Hole(84, 40), Hole(12, 140), Hole(84, 140), Hole(12, 260), Hole(84, 260), Hole(12, 360), Hole(84, 360) },
+                PlateHoles(Model(PB.HoleStyle.Four2, 2), Orientation.Vertical));
         }
 
         [Fact]

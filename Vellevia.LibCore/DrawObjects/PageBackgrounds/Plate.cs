@@ -179,8 +179,8 @@ namespace Vellevia.LibCore.DrawObjects.PageBackgrounds
             if (!string.IsNullOrEmpty(Model.BackgroundImg))
                 return;
             var plate = Model as PlateModel;
-            // This starting value is only kept for styles whose case never reassigns mLeft. Four2
-            // is one of them, so its vertical branch uses 3 * DPI.
+            // This starting value is only kept for styles whose case never reassigns mLeft; none of
+            // those cases reads mLeft.
             float mLeft = 3 * DPI;
             // The drawn hole width is half of HoleWidth, which matches the HoleWidth / 2 used in
             // SetPaperPrintBounds. HoleHeight is used in full.
@@ -258,7 +258,7 @@ namespace Vellevia.LibCore.DrawObjects.PageBackgrounds
                             }
                             else
                             {
-                                var rect = new RectangleF(X + mLeft + y, Y + PaperWidth / 2 - mLeft + x, width, height);
+                                var rect = new RectangleF(X + mLeft + y, Y + PaperWidth / 2 - width / 2 + x, height, width);
                                 DrawHelper.DrawRoundRectangle(g, borderPen, Rectangle.Truncate(rect), 10);
                             }
                             break;
@@ -383,8 +383,8 @@ namespace Vellevia.LibCore.DrawObjects.PageBackgrounds
                             }
                             else
                             {
-                                var rect = new RectangleF(X + plate.HoleMarginTop * DPI + x, Y + PaperWidth / 2 - height / 2 + y, width, height);
-                                var rect1 = new RectangleF(X + PaperHeight - plate.HoleMarginBottom * DPI - width + x, Y + PaperWidth / 2 - height / 2 + y, width, height);
+                                var rect = new RectangleF(X + plate.HoleMarginTop * DPI + y, Y + PaperWidth / 2 - width / 2 + x, height, width);
+                                var rect1 = new RectangleF(X + PaperHeight - plate.HoleMarginBottom * DPI - height + y, Y + PaperWidth / 2 - width / 2 + x, height, width);
                                 DrawHelper.DrawRoundRectangle(g, borderPen, Rectangle.Truncate(rect), 10);
                                 DrawHelper.DrawRoundRectangle(g, borderPen, Rectangle.Truncate(rect1), 10);
                             }
@@ -434,10 +434,10 @@ namespace Vellevia.LibCore.DrawObjects.PageBackgrounds
                             }
                             else
                             {
-                                var rect = new RectangleF(X + plate.HoleMarginTop * DPI + x, Y + PaperWidth / 4 - width / 2 + y, height, width);
-                                var rect1 = new RectangleF(X + PaperHeight - plate.HoleMarginTop * DPI - height + x, Y + PaperWidth / 4 - width / 2 + y, height, width);
-                                var rect2 = new RectangleF(X + plate.HoleMarginBottom * DPI + x, Y + PaperWidth * 3 / 4 - width + mLeft + y, height, width);
-                                var rect3 = new RectangleF(X + PaperHeight - plate.HoleMarginBottom * DPI - height + x, Y + PaperWidth * 3 / 4 - width + mLeft + y, height, width);
+                                var rect = new RectangleF(X + plate.HoleMarginTop * DPI + y, Y + PaperWidth / 4 - width / 2 + x, height, width);
+                                var rect1 = new RectangleF(X + PaperHeight - plate.HoleMarginBottom * DPI - height + y, Y + PaperWidth / 4 - width / 2 + x, height, width);
+                                var rect2 = new RectangleF(X + plate.HoleMarginTop * DPI + y, Y + PaperWidth * 3 / 4 - width / 2 + x, height, width);
+                                var rect3 = new RectangleF(X + PaperHeight - plate.HoleMarginBottom * DPI - height + y, Y + PaperWidth * 3 / 4 - width / 2 + x, height, width);
                                 DrawHelper.DrawRoundRectangle(g, borderPen, Rectangle.Truncate(rect), 10);
                                 DrawHelper.DrawRoundRectangle(g, borderPen, Rectangle.Truncate(rect1), 10);
                                 DrawHelper.DrawRoundRectangle(g, borderPen, Rectangle.Truncate(rect2), 10);
