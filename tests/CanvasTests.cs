@@ -302,6 +302,9 @@ namespace Vellevia.Tests
                 PlateHoles(Model(PB.HoleStyle.Double6, 2), Orientation.Vertical));
             Assert.Equal(new[] { Hole(12, 40), Hole(84, 40), Hole(12, 140), Hole(84, 140), Hole(12, 260), Hole(84, 260), Hole(12, 360), Hole(84, 360) },
                 PlateHoles(Model(PB.HoleStyle.Four2, 2), Orientation.Vertical));
+            Assert.Equal(new[] { Hole(20, 40), Hole(20, 140) }, PlateHoles(Model(PB.HoleStyle.Double4), Orientation.Vertical));
+            Assert.Equal(new[] { Hole(52, 12), Hole(12, 90), Hole(84, 90), Hole(52, 168), Hole(52, 232), Hole(12, 310), Hole(84, 310), Hole(52, 388) },
+                PlateHoles(Model(PB.HoleStyle.Four3, 2), Orientation.Vertical));
         }
 
         [Fact]

@@ -346,8 +346,8 @@ namespace Vellevia.LibCore.DrawObjects.PageBackgrounds
                             }
                             else
                             {
-                                var rect = new RectangleF(X + mLeft + y, Y + PaperWidth / 4 - height / 2 + x, height, width);
-                                var rect1 = new RectangleF(X + mLeft + y, Y + PaperWidth * 3 / 4 - height / 2 + x, height, width);
+                                var rect = new RectangleF(X + mLeft + y, Y + PaperWidth / 4 - width / 2 + x, height, width);
+                                var rect1 = new RectangleF(X + mLeft + y, Y + PaperWidth * 3 / 4 - width / 2 + x, height, width);
                                 DrawHelper.DrawRoundRectangle(g, borderPen, Rectangle.Truncate(rect), 10);
                                 DrawHelper.DrawRoundRectangle(g, borderPen, Rectangle.Truncate(rect1), 10);
                             }
@@ -459,10 +459,10 @@ namespace Vellevia.LibCore.DrawObjects.PageBackgrounds
                             }
                             else
                             {
-                                var rect = new RectangleF(X + PaperHeight / 2 - width / 2 + x, Y + plate.HoleMarginTop * DPI + y, height, width);
-                                var rect1 = new RectangleF(X + PaperHeight - height - plate.HoleMarginBottom * DPI + x, Y + PaperWidth / 2 - height + y, height, width);
-                                var rect2 = new RectangleF(X + plate.HoleMarginLeft * DPI + x, Y + PaperWidth / 2 - height + y, height, width);
-                                var rect3 = new RectangleF(X + PaperHeight / 2 - width / 2 + x, Y + PaperWidth - width - plate.HoleMarginRight * DPI + y, height, width);
+                                var rect = new RectangleF(X + PaperHeight / 2 - height / 2 + y, Y + plate.HoleMarginTop * DPI + x, height, width);
+                                var rect1 = new RectangleF(X + PaperHeight - height - plate.HoleMarginBottom * DPI + y, Y + PaperWidth / 2 - width / 2 + x, height, width);
+                                var rect2 = new RectangleF(X + plate.HoleMarginLeft * DPI + y, Y + PaperWidth / 2 - width / 2 + x, height, width);
+                                var rect3 = new RectangleF(X + PaperHeight / 2 - height / 2 + y, Y + PaperWidth - width - plate.HoleMarginRight * DPI + x, height, width);
                                 DrawHelper.DrawRoundRectangle(g, borderPen, Rectangle.Truncate(rect), 10);
                                 DrawHelper.DrawRoundRectangle(g, borderPen, Rectangle.Truncate(rect1), 10);
                                 DrawHelper.DrawRoundRectangle(g, borderPen, Rectangle.Truncate(rect2), 10);
