@@ -35,6 +35,13 @@ namespace Vellevia.Tests
             Assert.False(TemplateManager.AddTemplate(project, folder, "Bin label"));
             Assert.Empty(TemplateManager.GetTemplateKinds(series).Single(k => k.KindName == folder).PageModels);
             TemplateManager.DeleteTemplateFolder(series, folder);
+
+            // A series with no template store yet has no folders and no templates.
+            var fresh = new PrinterSerieVO { PrinterSerie = PrinterSeries.LP };
+            string store = AppDomain.CurrentDomain.BaseDirectory + "Templates\\DIY\\LP";
+            if (Directory.Exists(store)) Directory.Delete(store, true);
+            Assert.Empty(TemplateManager.GetTemplateKinds(fresh));
+            Assert.False(TemplateManager.TemplateExist(fresh, "自定义", "Bin label"));
         }
 
         [Fact]

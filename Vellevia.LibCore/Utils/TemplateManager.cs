@@ -26,8 +26,8 @@ namespace Vellevia.LibCore.Utils
         /// <returns></returns>
         public static List<LabelKindVO> GetTemplateKinds(PrinterSerieVO printerSerie)
         {
-            // Returns null when anything fails, including an empty file, which deserializes to
-            // null. Callers that iterate the result without checking for null will throw.
+            // A missing or empty store gives an empty list. Returns null when the store cannot be
+            // read; callers that iterate the result without checking for null will throw.
             try
             {
                 // T50Plus and T50Pro share one template store, saved under T50Plus. SaveTemplates
@@ -39,12 +39,12 @@ namespace Vellevia.LibCore.Utils
                 string JsonPath = GetTemplateJsonPath(printerSerie);
                 if (!System.IO.File.Exists(JsonPath))
                 {
-                    // Creates an empty file, which fails if the series folder is missing. That
-                    // lands in the catch and returns null.
+                    // Creates the series folder and an empty file.
+                    System.IO.Directory.CreateDirectory(Path.GetDirectoryName(JsonPath));
                     System.IO.File.Create(JsonPath).Dispose();
                 }
                 string json = System.IO.File.ReadAllText(JsonPath);
-                return JsonConvert.DeserializeObject<List<LabelKindVO>>(json);
+                return JsonConvert.DeserializeObject<List<LabelKindVO>>(json) ?? new List<LabelKindVO>();
             }
             catch (Exception ex)
             {
