@@ -22,6 +22,7 @@ namespace Vellevia.Tests
 
             Assert.True(TemplateManager.AddTemplateFolder(series, folder));
             Assert.False(TemplateManager.AddTemplateFolder(series, folder));
+            Assert.True(TemplateManager.TemplateFolderExist(series, folder));
             Assert.True(TemplateManager.AddTemplate(project, folder, "Bin label"));
 
             var model = TemplateManager.GetTemplateKinds(series).Single(k => k.KindName == folder).PageModels.Single();
@@ -32,6 +33,7 @@ namespace Vellevia.Tests
             Assert.Empty(TemplateManager.GetTemplateKinds(series).Single(k => k.KindName == folder).PageModels);
             // A folder whose directory is gone takes no template, and says so.
             Directory.Delete(AppDomain.CurrentDomain.BaseDirectory + "Templates\\DIY\\MP\\" + folder, true);
+            Assert.False(TemplateManager.TemplateFolderExist(series, folder));
             Assert.False(TemplateManager.AddTemplate(project, folder, "Bin label"));
             Assert.Empty(TemplateManager.GetTemplateKinds(series).Single(k => k.KindName == folder).PageModels);
             TemplateManager.DeleteTemplateFolder(series, folder);

@@ -291,13 +291,13 @@ namespace Vellevia.LibCore.Utils
         /// <summary>
         /// Templates the folder exist(模板文件是否存在)
         /// </summary>
+        /// <param name="printerSerie">The printer serie(打印机系列)</param>
         /// <param name="folderName">Name of the folder(文件夹名字)</param>
         /// <returns></returns>
-        public static bool TemplateFolderExist(string folderName)
+        public static bool TemplateFolderExist(PrinterSerieVO printerSerie, string folderName)
         {
-            // Checks for a file, not a directory, directly under the DIY base and without a series
-            // name.
-            return File.Exists(TemplateBasePath + folderName);
+            // The folder that AddTemplateFolder creates under the series.
+            return Directory.Exists(TemplateBasePath + printerSerie.PrinterSerie.ToString() + "\\" + folderName);
         }
         /// <summary>
         /// Saves the templates(保存模板)
