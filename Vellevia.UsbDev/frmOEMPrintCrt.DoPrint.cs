@@ -1226,6 +1226,7 @@ namespace Vellevia.UsbDev {
                             tmpbytesCommand.AddRange(new byte[] { 0x1D, 0x76, 0x30, 0x00, 0x36, 0x01, 0xb4, 0x0D });
                             if (OEMUsbCtrlFunc.BulkWrite(hdev, tmpbytesCommand.ToArray(), tmpbytesCommand.Count) < 0) {
                                 SetMsg(String.Empty, MultiLanguage.GetContorlText("启动打印失败"));
+                                imagePrint.Dispose();
                                 return false;
                             }
 
@@ -1259,6 +1260,7 @@ namespace Vellevia.UsbDev {
                                     break;
                                 }
                             }
+                            imagePrint.Dispose();
 
                             if (status) {
                                 SetMsg(MultiLanguage.GetContorlText("打印中..."), String.Empty);
