@@ -39,9 +39,10 @@ namespace Vellevia.UsbDev
         /// <summary>
         /// Holds the last struct read from the device. SetDEV_INFO edits only the current
         /// material's fields, so the other materials' fields go back unchanged. If no read has
-        /// succeeded, a default-constructed struct is written.
+        /// succeeded, nothing is written, so the other materials' fields are not sent as zeros.
         /// </summary>
         private P100DeviceUtil.DEV_INFO dEV_INFO = new global::Vellevia.UsbDev.P100DeviceUtil.DEV_INFO();
+        private bool devInfoRead = false;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -161,7 +162,8 @@ namespace Vellevia.UsbDev
 
 
         /// <summary>
-        /// Failures are silent. Only success shows a message, and exceptions are swallowed.
+        /// Writes only once ReadDevice has read the struct. Failures are silent. Only success shows
+        /// a message, and exceptions are swallowed.
         /// </summary>
         private void WriteDevice()
         {
@@ -169,7 +171,7 @@ namespace Vellevia.UsbDev
             try
             {
                 byte[] btDEV_INFO = P100DeviceUtil.StructToBytes<P100DeviceUtil.DEV_INFO>(SetDEV_INFO());
-                if (btDEV_INFO != null)
+                if (btDEV_INFO != null && devInfoRead)
                 {
                     if (HidUsbCtrlFunc.IsEnabled && HidUsbCtrlFunc.DevicePaths.Contains(_strDevPath))
                     {
@@ -229,6 +231,7 @@ namespace Vellevia.UsbDev
                         if (HidUsbCtrlFunc.VendorReq(hdev, bRequest, 0x0000, pdata, 200) > 0)
                         {
                             dEV_INFO = P100DeviceUtil.BytesToStruct<P100DeviceUtil.DEV_INFO>(pdata);
+                            devInfoRead = true;
                             InitDefault(dEV_INFO);
                             ret = 1;
                         }
