@@ -606,7 +606,9 @@ namespace Vellevia.UsbDev
                     }
                     catch (Exception ex)
                     {
-
+                        // A row that cannot be cut ends the preparation here, so the caller starts no
+                        // job with rows, tape lengths or cut paths missing.
+                        throw;
                     }
                 }
                 else
@@ -688,7 +690,9 @@ namespace Vellevia.UsbDev
                                 }
                                 catch (Exception ex)
                                 {
-
+                                    // A row that cannot be cut ends the preparation here, so the caller starts no
+                                    // job with rows, tape lengths or cut paths missing.
+                                    throw;
                                 }
                             }
                             else
@@ -763,7 +767,9 @@ namespace Vellevia.UsbDev
                                 }
                                 catch (Exception ex)
                                 {
-
+                                    // A row that cannot be cut ends the preparation here, so the caller starts no
+                                    // job with rows, tape lengths or cut paths missing.
+                                    throw;
                                 }
                             }
                             else

@@ -342,7 +342,7 @@ namespace Vellevia.UsbDev
             needClr = new frmPrintCrt.NeedClr(NeedClrMethod);
 
             // The page lists are built before the timer is enabled, because the first tick prints
-            // _allImages.
+            // _allImages. A row that cannot be cut throws here, and the timer stays off.
             InitPrintImages();
 
             // Printing starts on the first timer tick, after Load has finished, and the tick

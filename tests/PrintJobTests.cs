@@ -405,5 +405,19 @@ namespace Vellevia.Tests
                 Assert.Equal(new[] { 30f, 50f }, window._allPageTapLengths);
             }
         }
+
+        [Fact]
+        public void TwoRowSheetWhoseRowsCannotBeCutIsNotPrepared()
+        {
+            using (var window = UsbPrintWindow())
+            {
+                // 4 mm between the rows: the first 20-dot row with its half gap is taller than the 40-dot label
+                window.CurrentSetting.Option.ChromaticPrinting = false;
+                window.CurrentSetting.PaperModel.VCount = 2;
+                window.CurrentSetting.PaperModel.VSpace = 4;
+                try { Assert.ThrowsAny<Exception>(() => Call(window, "InitPrintImages")); }
+                finally { window.CurrentSetting.PaperModel.VSpace = 0; }
+            }
+        }
     }
 }
