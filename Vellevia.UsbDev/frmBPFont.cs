@@ -545,10 +545,11 @@ namespace Vellevia.UsbDev
                 fontdot.EndCharH = 0x00;
                 fontdot.CharData = new byte[iTotalChar * ByteSize];
 
-                int iTotalChar1 = 56261;
+                // One glyph for each code the loop below writes: 126 lead bytes times 191 trail bytes.
+                int iTotalChar1 = 24066;
                 int ByteSize1 = ((pFontAttr.FontWidth + 7) / 8) * pFontAttr.FontHeight;
-                fontdot.TotalChar1L = (byte)(iTotalChar % 256);
-                fontdot.TotalChar1H = (byte)(iTotalChar / 256);
+                fontdot.TotalChar1L = (byte)(iTotalChar1 % 256);
+                fontdot.TotalChar1H = (byte)(iTotalChar1 / 256);
                 fontdot.FontWidth1L = (byte)(pFontAttr.FontWidth % 256);
                 fontdot.FontWidth1H = (byte)(pFontAttr.FontWidth / 256);
                 fontdot.FontHeight1L = (byte)(pFontAttr.FontHeight % 256);

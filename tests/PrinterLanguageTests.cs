@@ -1,9 +1,11 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
+using System.Windows.Forms;
 using Vellevia.LibCore;
 using Vellevia.UsbDev;
 using Xunit;
+using static Vellevia.Tests.Reflect;
 
 namespace Vellevia.Tests
 {
@@ -128,6 +130,27 @@ namespace Vellevia.Tests
             {
                 HCreatePrintHelper.PrinterProgrammingLanguage = language;
             }
+        }
+
+        [Fact]
+        public void SavedDoubleByteFontHoldsOneGlyphForEachCodeItWrites()
+        {
+            string file = System.IO.Path.GetTempFileName();
+            using (var form = new frmBPFont())
+            {
+                ((ComboBox)Field(form, "ComboBoxFontEncode")).SelectedIndex = 1;
+                ((TextBox)Field(form, "EditCodePage")).Text = "936";
+                ((TextBox)Field(form, "EditFontWidth")).Text = "8";
+                ((TextBox)Field(form, "EditFontHeight")).Text = "8";
+                var font = (frmBPFont._FontAttr)Call(form, "FontStructure", file);
+                var glyph = new frmBPFont._CharAttr();
+                Assert.True(form.MakeFont(ref font, ref glyph));
+            }
+            byte[] saved = System.IO.File.ReadAllBytes(file);
+            System.IO.File.Delete(file);
+            // the 24-byte header, 96 half-width glyphs of 8 bytes, then 126 x 191 double-byte glyphs of 8 bytes
+            Assert.Equal(24066, saved[12] | saved[13] << 8);
+            Assert.Equal(24 + 96 * 8 + 24066 * 8, saved.Length);
         }
 
         [Fact]
