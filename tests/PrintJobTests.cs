@@ -416,7 +416,7 @@ namespace Vellevia.Tests
                 window.CurrentSetting.PaperModel.VCount = 2;
                 window.CurrentSetting.PaperModel.VSpace = 4;
                 try { Assert.ThrowsAny<Exception>(() => Call(window, "InitPrintImages")); }
-                finally { window.CurrentSetting.PaperModel.VSpace = 0; }
+                finally { window.CurrentSetting.PaperModel.VCount = 1; window.CurrentSetting.PaperModel.VSpace = 0; }
             }
         }
     }
