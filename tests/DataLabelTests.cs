@@ -122,6 +122,11 @@ namespace Vellevia.Tests
                     // Banana's copies cell is no number: the list is not valid, rather than Apple's pages alone.
                     preview.BuildPrintImageList(out bool ok);
                     Assert.False(ok);
+                    // So too the printer commands, and the sheet keeps its rows (no header row left in it).
+                    int rows = ShareMemery.PrintExcel.ExcelData.Rows.Count;
+                    preview.BuildPrintCmdList(out ok, out _);
+                    Assert.False(ok);
+                    Assert.Equal(rows, ShareMemery.PrintExcel.ExcelData.Rows.Count);
                 }
             }
             finally

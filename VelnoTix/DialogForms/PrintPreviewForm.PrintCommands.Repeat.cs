@@ -45,8 +45,8 @@ namespace VelnoTix.DialogForms
         /// Builds the printer jobs for the pages chosen in the print settings. Each label yields
         /// one PrintConfig per page copy. printCount counts labels and _pageTapLengths gets one
         /// tape length per label. With isPrintConfig false, labels are only counted and no variable
-        /// layers are built. _IsTrue is set only from the page-range parse. Any exception ends the
-        /// build, and the jobs gathered so far are returned.
+        /// layers are built. _IsTrue is set from the page-range parse. Any exception ends the build,
+        /// and the jobs gathered so far are returned with _IsTrue false.
         /// </summary>
         public List<PrintConfig> BuildPrintCmdList(out bool _IsTrue, out int printCount, bool isOriginalImage = false, bool isPrintConfig = true)
         {
@@ -54,6 +54,9 @@ namespace VelnoTix.DialogForms
             _IsTrue = true;
             printCount = 0;
             List<PrintConfig> printDatas = new List<PrintConfig>();
+            // Set while a header row inserted below is in the shared table, so that finally takes
+            // it out again when a row throws.
+            bool headerRowInserted = false;
 
             //否原始图片进行打印
             if (isOriginalImage)
@@ -875,6 +878,7 @@ namespace VelnoTix.DialogForms
                                         else
                                         {
                                             CloudModels.ShareMemery.PrintExcel.ExcelData.Rows.InsertAt(removeRow, 0);
+                                            headerRowInserted = true;
                                         }
                                     }
                                     if (nums == null)
@@ -997,6 +1001,7 @@ namespace VelnoTix.DialogForms
                                     // minimal mode this must run once for every insert check
                                     // above.
                                     if (!MultiLanguage.IsMinimal) CloudModels.ShareMemery.PrintExcel.ExcelData.Rows.RemoveAt(0);
+                                    headerRowInserted = false;
 
                                     #endregion
                                 }
@@ -1049,6 +1054,7 @@ namespace VelnoTix.DialogForms
                                     else
                                     {
                                         CloudModels.ShareMemery.PrintExcel.ExcelData.Rows.InsertAt(removeRow, 0);
+                                        headerRowInserted = true;
                                     }
                                 }
                                 if (nums == null)
@@ -1238,6 +1244,7 @@ namespace VelnoTix.DialogForms
                                     }
                                 }
                                 if (!MultiLanguage.IsMinimal) CloudModels.ShareMemery.PrintExcel.ExcelData.Rows.RemoveAt(0);
+                                headerRowInserted = false;
 
                                 #endregion
                             }
@@ -1258,13 +1265,14 @@ namespace VelnoTix.DialogForms
             }
             catch (Exception)
             {
-
+                _IsTrue = false;
             }
             finally
             {
                 // Forces a collection after building many bitmaps and fonts.
                 GC.Collect();
                 CloudModels.ShareMemery.PreviewFlag = false;
+                if (headerRowInserted) CloudModels.ShareMemery.PrintExcel.ExcelData.Rows.RemoveAt(0);
             }
 
             return printDatas;

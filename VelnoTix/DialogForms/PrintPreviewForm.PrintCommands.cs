@@ -30,7 +30,7 @@ namespace VelnoTix.DialogForms
         /// only; anything else uses the pages from GetPrintPageRange. printCount returns the label
         /// total and _pageTapLengths the tape length per label. With isPrintConfig false the loops
         /// still run and count, but serial, barcode and sheet-bound labels add no jobs or lengths.
-        /// Any exception ends the build, and the jobs added so far are returned.
+        /// Any exception ends the build, and the jobs added so far are returned with _IsTrue false.
         /// </summary>
         public List<PrintConfig> BuildPrintCmdList(out bool _IsTrue, out int printCount, bool isPrintConfig = true)
         {
@@ -46,6 +46,9 @@ namespace VelnoTix.DialogForms
             }
 
             List<PrintConfig> printConfigList = new List<PrintConfig>();
+            // Set while a multi-stage page's inserted header row is in the shared sheet, so that
+            // finally takes it out again when a row throws.
+            bool headerRowInserted = false;
 
             try
             {
@@ -912,7 +915,7 @@ namespace VelnoTix.DialogForms
                                 object[] rowCopies = null;
                                 var isInsertRow = false;
                                 // An exception here ends only this page's RFID rows. Jobs already
-                                // added are kept, and the page loop moves on.
+                                // added are kept, _IsTrue turns false, and the page loop moves on.
                                 try
                                 {
                                     // A row of column names goes in at index 0 unless the first
@@ -1066,6 +1069,7 @@ namespace VelnoTix.DialogForms
                                 }
                                 catch (Exception ex)
                                 {
+                                    _IsTrue = false;
                                 }
                                 finally
                                 {
@@ -1139,7 +1143,7 @@ namespace VelnoTix.DialogForms
                             else
                             {
                                 ShareMemery.PrintExcel.ExcelData.Rows.InsertAt(dr, 0);
-                                isInsertRow = true;
+                                isInsertRow = headerRowInserted = true;
                             }
 
 
@@ -1304,13 +1308,13 @@ namespace VelnoTix.DialogForms
                                 }
                             }
 
-                            // This takes the inserted header row back out of the shared sheet. It
-                            // is outside any finally, so an exception in the loop above leaves the
-                            // row in place.
+                            // This takes the inserted header row back out of the shared sheet. When
+                            // the loop above throws, the finally below takes it out instead.
                             if (isInsertRow && ShareMemery.PrintExcel.ExcelData.Rows.Count > 0)
                             {
                                 ShareMemery.PrintExcel.ExcelData.Rows.RemoveAt(0);
                             }
+                            headerRowInserted = false;
 
                         }
                         else
@@ -1333,16 +1337,21 @@ namespace VelnoTix.DialogForms
             }
             catch
             {
+                _IsTrue = false;
             }
             finally
             {
                 // This runs on every exit, including the early return for the current page and
                 // after a caught exception.
                 ShareMemery.PreviewFlag = false;
+                if (headerRowInserted && ShareMemery.PrintExcel.ExcelData.Rows.Count > 0)
+                {
+                    ShareMemery.PrintExcel.ExcelData.Rows.RemoveAt(0);
+                }
             }
 
             // This is reached only after an exception, and the jobs added before it are returned
-            // as they are.
+            // with _IsTrue false, so that they are not taken for the whole job.
             return printConfigList;
         }
         #endregion

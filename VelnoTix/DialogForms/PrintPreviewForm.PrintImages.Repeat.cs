@@ -56,6 +56,9 @@ namespace VelnoTix.DialogForms
       {
           _IsTrue = true; 
           List<Image> ImageList = new List<Image>();
+          // Set while a title row inserted below is in the shared table, so that finally takes it
+          // out again when a row throws.
+          bool titleRowInserted = false;
           try
           {
               ShareMemery.PreviewFlag = true;
@@ -639,6 +642,7 @@ namespace VelnoTix.DialogForms
                                       // Row 0 becomes the title row for the loop below. Row 0 is
                                       // removed after the loop under the same condition.
                                       ShareMemery.PrintExcel.ExcelData.Rows.InsertAt(title_dr, 0);
+                                      titleRowInserted = true;
                                   }
                               }
                               for (int i = 0; i < ShareMemery.PrintExcel.ExcelData.Rows.Count; i++)
@@ -851,6 +855,7 @@ namespace VelnoTix.DialogForms
                               // row 0 from the shared table.
                               if(!MultiLanguage.IsMinimal)
                                 ShareMemery.PrintExcel.ExcelData.Rows.RemoveAt(0);
+                              titleRowInserted = false;
                           }
                           else if (dbDraw.Count > 0)
                           {
@@ -1016,6 +1021,7 @@ namespace VelnoTix.DialogForms
               // is cleared on both the normal and the exception path.
               GC.Collect();
               ShareMemery.PreviewFlag = false;
+              if (titleRowInserted) ShareMemery.PrintExcel.ExcelData.Rows.RemoveAt(0);
           }
       }
     }

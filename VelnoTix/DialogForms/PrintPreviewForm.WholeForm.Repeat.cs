@@ -561,6 +561,9 @@ namespace VelnoTix.DialogForms
         {
             _IsTrue = true;
             List<Image> imageList = new List<Image>();
+            // Set while a header row inserted below is in the shared table, so that finally takes
+            // it out again when a row throws.
+            bool headerRowInserted = false;
             try
             {
                 ShareMemery.PreviewFlag = true;
@@ -1045,6 +1048,7 @@ namespace VelnoTix.DialogForms
                                 if (ShareMemery.PrintExcel.ExcelData.Rows[0][0] != titledataRow[0] || ShareMemery.PrintExcel.ExcelData.Rows[0][ShareMemery.PrintExcel.ExcelData.Columns.Count - 1] != titledataRow[ShareMemery.PrintExcel.ExcelData.Columns.Count - 1])
                                 {
                                     ShareMemery.PrintExcel.ExcelData.Rows.InsertAt(titledataRow, 0);
+                                    headerRowInserted = true;
                                 }
                                 //获取每行打印份数
                                 for (int j = 0; j < ShareMemery.PrintExcel.ExcelData.Rows.Count; j++)
@@ -1254,6 +1258,7 @@ namespace VelnoTix.DialogForms
                                     }
                                 }
                                 ShareMemery.PrintExcel.ExcelData.Rows.RemoveAt(0);
+                                headerRowInserted = false;
                             }
                             else
                             {
@@ -1279,6 +1284,7 @@ namespace VelnoTix.DialogForms
             finally
             {
                 ShareMemery.PreviewFlag = false;
+                if (headerRowInserted) ShareMemery.PrintExcel.ExcelData.Rows.RemoveAt(0);
             }
             return imageList;
         }
@@ -1294,6 +1300,9 @@ namespace VelnoTix.DialogForms
             _IsTrue = true;
             printCount = 0;
             List<PrintConfig> imageList = new List<PrintConfig>();
+            // Set while a header row inserted below is in the shared table, so that finally takes
+            // it out again when a row throws.
+            bool headerRowInserted = false;
             try
             {
                 ShareMemery.PreviewFlag = true;
@@ -2037,6 +2046,7 @@ namespace VelnoTix.DialogForms
                                     if (ShareMemery.PrintExcel.ExcelData.Rows[0][0] != titledataRow[0] || ShareMemery.PrintExcel.ExcelData.Rows[0][ShareMemery.PrintExcel.ExcelData.Columns.Count - 1] != titledataRow[ShareMemery.PrintExcel.ExcelData.Columns.Count - 1])
                                     {
                                         ShareMemery.PrintExcel.ExcelData.Rows.InsertAt(titledataRow, 0);
+                                        headerRowInserted = true;
                                     }
                                     if (lst == null)
                                     {
@@ -2141,6 +2151,7 @@ namespace VelnoTix.DialogForms
                                         }
                                     }
                                     ShareMemery.PrintExcel.ExcelData.Rows.RemoveAt(0);
+                                    headerRowInserted = false;
                                 }
 
                             }
@@ -2179,6 +2190,7 @@ namespace VelnoTix.DialogForms
                                 if (ShareMemery.PrintExcel.ExcelData.Rows[0][0] != titledataRow[0] || ShareMemery.PrintExcel.ExcelData.Rows[0][ShareMemery.PrintExcel.ExcelData.Columns.Count - 1] != titledataRow[ShareMemery.PrintExcel.ExcelData.Columns.Count - 1])
                                 {
                                     ShareMemery.PrintExcel.ExcelData.Rows.InsertAt(titledataRow, 0);
+                                    headerRowInserted = true;
                                 }
                                 if (lst == null)
                                 {
@@ -2337,6 +2349,7 @@ namespace VelnoTix.DialogForms
                                     }
                                 }
                                 ShareMemery.PrintExcel.ExcelData.Rows.RemoveAt(0);
+                                headerRowInserted = false;
 
                             }
                             else
@@ -2356,12 +2369,13 @@ namespace VelnoTix.DialogForms
             }
             catch
             {
-
+                _IsTrue = false;
             }
             finally
             {
                 GC.Collect();
                 ShareMemery.PreviewFlag = false;
+                if (headerRowInserted) ShareMemery.PrintExcel.ExcelData.Rows.RemoveAt(0);
             }
             return imageList;
         }
