@@ -138,6 +138,38 @@ namespace Vellevia.Tests
         }
 
         [Fact]
+        public void NonNumericCopiesCellGivesTheRfidPrintNoLabels()
+        {
+            var document = main.OpenCopy(out _);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+            // Read without a title row, the sheet's first row names the copies column.
+            File.WriteAllText(file, "Name,打印份数\nApple,2\nBanana,x\nCherry,1\n", System.Text.Encoding.UTF8);
+            var tab = ExcelTab(file, false);
+            Call(tab, "Dgv_ColumnHeaderMouseClick", null, new DataGridViewCellMouseEventArgs(1, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            Field<Button>(tab, "btnImportText").PerformClick();
+            document.BuildCurrentPageVO();
+            bool copy = PrintSettingsForm.CurrentSettings.ExcelCopy;
+            string range = PrintSettingsForm.CurrentSettings.PageRange;
+            PrintSettingsForm.CurrentSettings.ExcelCopy = true;
+            PrintSettingsForm.CurrentSettings.PageRange = "*";
+            try
+            {
+                using (var preview = new PrintPreviewForm(document.ProjectVO))
+                {
+                    // Banana's copies cell is no number: no labels, rather than the rows before it alone.
+                    preview.BuildPrintRfidConfigList(out int labels);
+                    Assert.Equal(0, labels);
+                }
+            }
+            finally
+            {
+                PrintSettingsForm.CurrentSettings.ExcelCopy = copy;
+                PrintSettingsForm.CurrentSettings.PageRange = range;
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void DatabaseWindowPastesTheChosenRowsTwoColumnsAsText()
         {
             main.OpenCopy(out _);

@@ -558,15 +558,19 @@ namespace VelnoTix.DialogForms
                 }
                 return rfidLayerConfigList;
             }
-            catch { }
+            catch
+            {
+                printCount = 0;
+                rfidLayerConfigList.Clear();
+            }
             finally
             {
                 // Runs even when an exception is thrown, so PreviewFlag never stays set after this
                 // method returns.
                 CloudModels.ShareMemery.PreviewFlag = false;
             }
-            // Reached only after an exception. The list built so far is returned, and printCount
-            // reflects only the labels counted before the failure.
+            // Reached only after an exception. The list is emptied and printCount is 0, so that
+            // no part of the job is written as if it were the whole.
             return rfidLayerConfigList;
         }
         #endregion

@@ -2822,7 +2822,8 @@ namespace VelnoTix.DialogForms
             }
             catch
             {
-
+                printCount = 0;
+                imageList.Clear();
             }
             finally
             {
