@@ -341,7 +341,7 @@ namespace VelnoTix
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {

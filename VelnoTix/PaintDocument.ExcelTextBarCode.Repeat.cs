@@ -373,6 +373,7 @@ namespace VelnoTix
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -572,6 +573,7 @@ namespace VelnoTix
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, MultiLanguage.GetContorlText("警告"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
