@@ -301,13 +301,13 @@ namespace VelnoTix
 
             var strCount = dbView.CurrentCell.Value.ToString();
 
-            var MatchVal = args.val;
+            var MatchVal = Regex.Escape(args.val);
 
             MatchCollection rs = null;
 
             if (args.isFullCharacter)
             {
-                MatchVal = "^" + args.val + "$";
+                MatchVal = "^" + Regex.Escape(args.val) + "$";
             }
 
             if (!args.isCase)
@@ -361,11 +361,11 @@ namespace VelnoTix
                     {
                         //dbview循环查找，当查到时进行跳出
                         strCount = dbView.Rows[FindedRowIndex].Cells[FindedColumnIndex].Value.ToString();
-                        MatchVal = args.val;
+                        MatchVal = Regex.Escape(args.val);
                         rs = null;
                         if (args.isFullCharacter)
                         {
-                            MatchVal = "^" + args.val + "$";
+                            MatchVal = "^" + Regex.Escape(args.val) + "$";
                         }
 
                         if (!args.isCase)
@@ -449,11 +449,11 @@ namespace VelnoTix
                     while (FindedColumnIndex < dbView.Columns.Count)
                     {
                         strCount = dbView.Rows[FindedRowIndex].Cells[FindedColumnIndex].Value.ToString();
-                        MatchVal = args.val;
+                        MatchVal = Regex.Escape(args.val);
                         rs = null;
                         if (args.isFullCharacter)
                         {
-                            MatchVal = "^" + args.val + "$";
+                            MatchVal = "^" + Regex.Escape(args.val) + "$";
                         }
 
                         if (!args.isCase)
@@ -505,7 +505,7 @@ namespace VelnoTix
         {
             MatchCollection rs = null;
 
-            var MatchVal = args.val;
+            var MatchVal = Regex.Escape(args.val);
             if (args.isSelected)
             {
                 var selectedCount = dbView.GetCellCount(DataGridViewElementStates.Selected);
@@ -525,11 +525,11 @@ namespace VelnoTix
                     else
                     {
                         var strName = dbView.SelectedCells[0].Value.ToString();
-                        MatchVal = args.val;
+                        MatchVal = Regex.Escape(args.val);
                         rs = null;
                         if (args.isFullCharacter)
                         {
-                            MatchVal = "^" + args.val + "$";
+                            MatchVal = "^" + Regex.Escape(args.val) + "$";
                         }
 
                         if (!args.isCase)
@@ -576,13 +576,13 @@ namespace VelnoTix
 
             var strCount = dbView.CurrentCell.Value?.ToString() ?? "";
 
-            var MatchVal = args.val;
+            var MatchVal = Regex.Escape(args.val);
             MatchCollection rs = null;
-            // The search text is a regular expression. isFullCharacter anchors it so the whole
-            // cell must match; for example, "1" then finds "1" but not "10".
+            // The search text is matched as it is written (escaped), so "(1" finds "(1)". isFullCharacter
+            // anchors it so the whole cell must match; for example, "1" then finds "1" but not "10".
             if (args.isFullCharacter)
             {
-                MatchVal = "^" + args.val + "$";
+                MatchVal = "^" + Regex.Escape(args.val) + "$";
             }
 
             if (!args.isCase)
@@ -639,11 +639,11 @@ namespace VelnoTix
                     {
                         //dbview循环查找，当查到时进行跳出
                         strCount = dbView.Rows[FindedRowIndex].Cells[FindedColumnIndex].Value?.ToString() ?? "";
-                        MatchVal = args.val;
+                        MatchVal = Regex.Escape(args.val);
                         rs = null;
                         if (args.isFullCharacter)
                         {
-                            MatchVal = "^" + args.val + "$";
+                            MatchVal = "^" + Regex.Escape(args.val) + "$";
                         }
 
                         if (!args.isCase)
@@ -732,11 +732,11 @@ namespace VelnoTix
                     while (FindedColumnIndex < dbView.Columns.Count)
                     {
                         strCount = dbView.Rows[FindedRowIndex].Cells[FindedColumnIndex].Value?.ToString() ?? "";
-                        MatchVal = args.val;
+                        MatchVal = Regex.Escape(args.val);
                         rs = null;
                         if (args.isFullCharacter)
                         {
-                            MatchVal = "^" + args.val + "$";
+                            MatchVal = "^" + Regex.Escape(args.val) + "$";
                         }
 
                         if (!args.isCase)
