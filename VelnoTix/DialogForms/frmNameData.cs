@@ -210,9 +210,9 @@ namespace VelnoTix.DialogForms
             {
                 string folderPath = ImageFilePath;//文件夹路径
                 ImagePaths = Directory.GetFiles(folderPath).ToList();
-                // Keeps top-level files only. The extension test is case-sensitive and matches
-                // anywhere in the path.
-                ImagePaths = ImagePaths.Where(g => g.Contains(".jpg") || g.Contains(".png") || g.Contains(".bmp") || g.Contains(".jpeg")).ToList();
+                // Keeps top-level files only, by their extension in any case: "A.JPG" is kept,
+                // "notes.txt" is not.
+                ImagePaths = ImagePaths.Where(g => new[] { ".jpg", ".png", ".bmp", ".jpeg" }.Contains(Path.GetExtension(g).ToLowerInvariant())).ToList();
                 txtImagesPath.Text = folderPath;
             }
         }
