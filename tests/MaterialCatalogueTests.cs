@@ -156,6 +156,18 @@ namespace Vellevia.Tests
             Assert.True(area.PageBackground.Model.TapeLength > length * 1.5f);
         }
 
+        [Fact]
+        public void DiySettingsOfABlackMarkLabelKeepItsBlackMarkHeight()
+        {
+            NewLabel(PrinterSeries.MP);
+            using (var dialog = new NewCreateDIY("Box", 50, 30, 0, 0, 2, 2, 2, 2, 3, 10, Vellevia.LibCore.DrawObjects.PageBackgrounds.PaperType.BlackMark, 0, 8, "", "", 0, 1, 1, false))
+            {
+                Assert.Equal(3m, ((Vellevia.Forms.LansaVioUI.NumTextBox)Field(dialog, "numCut")).Num);
+                Call(dialog, "btnOK_BtnClick", dialog, EventArgs.Empty);
+                Assert.Equal(3m, dialog.diyBlackMarkHigh);
+            }
+        }
+
         /// <summary>Answers the export page range (1 to lastPage) and the file dialogs that open while an action runs, with the given file.</summary>
         static void WithDialogsAnswered(string file, Action action, int lastPage = 1)
         {

@@ -366,9 +366,10 @@ namespace VelnoTix.DialogForms
                 numCut.Num = diyBlackMarkHigh;
                 // The black-mark length is raised to 10 to match the control's minimum.
                 numBlackLength.Num = diyBlackMarkLength < 10 ?10:diyBlackMarkLength;
-                // numCut keeps this value. The same control serves as gap and as black-mark
-                // height, relabelled when the paper type changes.
-                numCut.Num = diyGap;
+                // The same control serves as gap and as black-mark height, relabelled when the
+                // paper type changes: a black-mark type keeps the black-mark height, others show the gap.
+                if (PaperType != PaperType.BlackMark && PaperType != PaperType.BlackStick && PaperType != PaperType.BlackStickFolding)
+                    numCut.Num = diyGap;
                 numWidth.MaxValue = 120;
                 numHeight.MaxValue = 800;
                 // Both BlackStick and BlackStickFolding select the single combined card/sticker
