@@ -171,7 +171,7 @@ namespace Vellevia.Tests
             }
         }
         [Fact]
-        public void DatabaseRowMergedAsTextShowsItsValue()
+        public void DatabaseRowMergedAsTextShowsItsValueAndFindTakesItsText()
         {
             main.OpenCopy(out _);
             var table = new DataTable("Goods");
@@ -179,12 +179,29 @@ namespace Vellevia.Tests
             table.Columns.Add("Code");
             table.Rows.Add("Name", "Code");
             table.Rows.Add("Gear", "G-207");
-            table.Rows.Add("Spring", "S-318");
+            table.Rows.Add("Spring (B)", "S-318");
             var database = main.Form.m_databaseWindow;
             Call(database, "SetData", table, true);
             Call(database, "MergeDataToLayoutByText", 2, new List<int> { 1 });
             var texts = main.Form.CurrentActivatedPaintDocument.DrawArea.ActiveLayer.Graphics.Items.OfType<DrawText>();
             Assert.Contains(texts, t => t.Text.TrimEnd((char)0) == "S-318");
+            // Find takes the text as written: an open bracket is no pattern error.
+            Call(database, "FindDataForm_Find", database, new FindEventArgs { val = "(b", direction = 1 });
+            Assert.Equal("Spring (B)", Field<DataGridView>(database, "dbView").CurrentCell.Value);
+        }
+        [Fact]
+        public void NameDataTakesTheFolderImagesByTheirExtensionInAnyCase()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "photos.jpg-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "A.JPG"), "");
+            File.WriteAllText(Path.Combine(folder, "notes.txt"), "");
+            using (var dialog = new frmNameData(null, folder))
+            {
+                Call(dialog, "InitImageFile");
+                Assert.Equal(new[] { "A.JPG" }, dialog.ImagePaths.Select(Path.GetFileName));
+            }
+            Directory.Delete(folder, true);
         }
         [Fact]
         public void SerialNumberSeriesPrintsOneLabelPerValue()
