@@ -1,4 +1,9 @@
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
 using Vellevia.Forms.NewStyle;
+using Vellevia.LibCore.CloudModels;
+using VelnoTix.Utils;
 using Xunit;
 
 namespace Vellevia.Tests
@@ -25,6 +30,30 @@ namespace Vellevia.Tests
                 Assert.Equal(12, slider.Value);
                 Assert.Equal(3, changes);
             }
+        }
+
+        class GroupedForm : Form
+        {
+            private GroupBox box = new GroupBox { Name = "box", Font = new Font("Arial", 9f) };
+            public Label Inner = new Label { Name = "Inner" };
+            public Label Top = new Label { Name = "Top", Font = new Font("Arial", 9f) };
+            public GroupedForm() { box.Controls.Add(Inner); Controls.Add(box); Controls.Add(Top); }
+        }
+
+        [Fact]
+        public void HighDpiShrinksEachFontOnceAlsoWhereItIsInherited()
+        {
+            ShareMemery.DPIX = 144;
+            try
+            {
+                using (var form = new GroupedForm())
+                {
+                    new ControlDpiHelper(form.Controls, form.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)).EditControl();
+                    Assert.Equal(6f, form.Inner.Font.Size);
+                    Assert.Equal(6f, form.Top.Font.Size);
+                }
+            }
+            finally { ShareMemery.DPIX = 96; }
         }
     }
 }

@@ -48,12 +48,18 @@ namespace VelnoTix.Utils
             {
                 foreach (Control control in Controls)
                 {
+                    System.Drawing.Font oldFont = control.Font;
                     EditControlFont(control);
                     if (control.Controls != null)
                     {
                         foreach (Control subControl in control.Controls)
                         {
-                            EditControlFont(subControl);
+                            // A child that inherits the font of a container changed just above
+                            // (the same Font object) has already shrunk with it.
+                            if (ReferenceEquals(control.Font, oldFont) || !ReferenceEquals(subControl.Font, control.Font))
+                            {
+                                EditControlFont(subControl);
+                            }
                         }
                     }
                 }
@@ -97,10 +103,11 @@ namespace VelnoTix.Utils
                             }
 
                             // A field is skipped when a container handled earlier has already
-                            // listed its name. A field visited before its container is still
-                            // scaled. The match relies on the control's Name being the same as its
-                            // field name.
-                            if (!fieldInfoNameList.Exists(x => x == fieldInfo.Name))
+                            // listed its name, or when the Controls pass above has reached it (a
+                            // top-level control or a child of one). A field visited before its
+                            // container is still scaled. The match relies on the control's Name
+                            // being the same as its field name.
+                            if (!fieldInfoNameList.Exists(x => x == fieldInfo.Name) && !Controls.Contains(fieldControl) && !Controls.Contains(fieldControl.Parent))
                             {
                                 EditControlFont(fieldControl);
                             }
