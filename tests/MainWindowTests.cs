@@ -190,16 +190,24 @@ namespace Vellevia.Tests
             Assert.Equal("Spring (B)", Field<DataGridView>(database, "dbView").CurrentCell.Value);
         }
         [Fact]
-        public void NameDataTakesTheFolderImagesByTheirExtensionInAnyCase()
+        public void NameDataTakesTheFolderImagesAndTheWorkbookByTheirExtensionInAnyCase()
         {
             string folder = Path.Combine(Path.GetTempPath(), "photos.jpg-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "A.JPG"), "");
             File.WriteAllText(Path.Combine(folder, "notes.txt"), "");
-            using (var dialog = new frmNameData(null, folder))
+            string names = Path.Combine(folder, "NAMES.XLSX");
+            var book = new NPOI.XSSF.UserModel.XSSFWorkbook();
+            var sheet = book.CreateSheet("Names");
+            sheet.CreateRow(0).CreateCell(0).SetCellValue("Name");
+            sheet.CreateRow(1).CreateCell(0).SetCellValue("Ann");
+            using (var stream = File.Create(names)) book.Write(stream);
+            using (var dialog = new frmNameData(names, folder))
             {
                 Call(dialog, "InitImageFile");
                 Assert.Equal(new[] { "A.JPG" }, dialog.ImagePaths.Select(Path.GetFileName));
+                Call(dialog, "InitNameFile");
+                Assert.Equal("Name", Field<CheckedListBox>(dialog, "chklstCol").Items[0]);
             }
             Directory.Delete(folder, true);
         }

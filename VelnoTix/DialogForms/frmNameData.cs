@@ -226,7 +226,7 @@ namespace VelnoTix.DialogForms
                 // for writing.
                 FileStream stream = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 IExcelDataReader excelReader = null;
-                string extension = Path.GetExtension(path);
+                string extension = Path.GetExtension(path).ToLowerInvariant();
                 switch (extension)
                 {
                     case ".xls":
