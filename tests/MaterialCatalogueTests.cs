@@ -9,6 +9,7 @@ using System.Text;
 using System.Windows.Forms;
 using Vellevia.Forms.NewStyle;
 using Vellevia.LibCore;
+using Vellevia.LibCore.CloudModels;
 using Vellevia.LibCore.DrawObjects;
 using Vellevia.LibCore.Utils;
 using VelnoTix.DialogForms;
@@ -160,12 +161,19 @@ namespace Vellevia.Tests
         public void DiySettingsOfABlackMarkLabelKeepItsBlackMarkHeight()
         {
             NewLabel(PrinterSeries.MP);
-            using (var dialog = new NewCreateDIY("Box", 50, 30, 0, 0, 2, 2, 2, 2, 3, 10, Vellevia.LibCore.DrawObjects.PageBackgrounds.PaperType.BlackMark, 0, 8, "", "", 0, 1, 1, false))
+            // The dialog loads its language as in the program, whose start names the package (else the language setting is rewritten).
+            string package = ShareMemery.PackageName;
+            ShareMemery.PackageName = ShareMemery.PackageName_VelleviaMEditor;
+            try
             {
-                Assert.Equal(3m, ((Vellevia.Forms.LansaVioUI.NumTextBox)Field(dialog, "numCut")).Num);
-                Call(dialog, "btnOK_BtnClick", dialog, EventArgs.Empty);
-                Assert.Equal(3m, dialog.diyBlackMarkHigh);
+                using (var dialog = new NewCreateDIY("Box", 50, 30, 0, 0, 2, 2, 2, 2, 3, 10, Vellevia.LibCore.DrawObjects.PageBackgrounds.PaperType.BlackMark, 0, 8, "", "", 0, 1, 1, false))
+                {
+                    Assert.Equal(3m, ((Vellevia.Forms.LansaVioUI.NumTextBox)Field(dialog, "numCut")).Num);
+                    Call(dialog, "btnOK_BtnClick", dialog, EventArgs.Empty);
+                    Assert.Equal(3m, dialog.diyBlackMarkHigh);
+                }
             }
+            finally { ShareMemery.PackageName = package; }
         }
 
         /// <summary>Answers the export page range (1 to lastPage) and the file dialogs that open while an action runs, with the given file.</summary>
