@@ -364,8 +364,9 @@ namespace VelnoTix.LansaVio
             }
             catch (Exception err)
             {
+                MessageBox.Show(this, err.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            // Any exception yields null. The save methods here ignore the return value.
+            // Any exception yields null, and the save methods here then save nothing.
             return null;
         }
 
@@ -504,7 +505,8 @@ namespace VelnoTix.LansaVio
             
                string FilePath = CurrentOpenedFileName;//文件路径
                 // 保存当前页面的绘制对象到向量数组VO
-                BuildCurrentPageVO();
+                if (BuildCurrentPageVO() == null)
+                    return;
 
                 ProjectVO. PageModel = DrawArea.PageModel.Clone();//标签对象VO数组
            
@@ -637,7 +639,8 @@ namespace VelnoTix.LansaVio
                 // 保存向量数组到json对象
                 string fileName = CurrentOpenedFileName;
                 // 保存当前页面的绘制对象到向量数组VO
-                BuildCurrentPageVO();
+                if (BuildCurrentPageVO() == null)
+                    return;
 
                 ProjectVO.PageModel = DrawArea.PageModel.Clone();//标签对象VO数组
      
