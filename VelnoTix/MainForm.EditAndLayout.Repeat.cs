@@ -133,8 +133,8 @@ namespace VelnoTix
 							}
 							frm.Colors = allColors;
 							frm.ColorNames.Clear();
-							// Only the named basic colours get a label, so a custom colour adds no
-							// entry here.
+							// Each colour is named by the ribbon it prints on: the named basic
+							// colours and orange their own, a custom colour black.
 							for (int i = 0; i < allColors.Count; i++)
 							{
 								if (allColors[i] == Color.Transparent) frm.ColorNames.Add(MultiLanguage.GetContorlText("透明"));
@@ -144,6 +144,8 @@ namespace VelnoTix
 								else if (allColors[i] == Color.Blue) frm.ColorNames.Add(MultiLanguage.GetContorlText("蓝色"));
 								else if (allColors[i] == Color.Green) frm.ColorNames.Add(MultiLanguage.GetContorlText("绿色"));
 								else if (allColors[i] == Color.Yellow) frm.ColorNames.Add(MultiLanguage.GetContorlText("黄色"));
+								else if (allColors[i] == Color.Orange) frm.ColorNames.Add(MultiLanguage.GetContorlText("橙色"));
+								else frm.ColorNames.Add(MultiLanguage.GetContorlText("黑色"));
 							}
 							frm.CurrentSetting = currentSettings;
 							frm.Images = imgList1;
@@ -200,6 +202,8 @@ namespace VelnoTix
 								else if (allColors[i] == Color.Blue) frm.ColorNames.Add(MultiLanguage.GetContorlText("蓝色"));
 								else if (allColors[i] == Color.Green) frm.ColorNames.Add(MultiLanguage.GetContorlText("绿色"));
 								else if (allColors[i] == Color.Yellow) frm.ColorNames.Add(MultiLanguage.GetContorlText("黄色"));
+								else if (allColors[i] == Color.Orange) frm.ColorNames.Add(MultiLanguage.GetContorlText("橙色"));
+								else frm.ColorNames.Add(MultiLanguage.GetContorlText("黑色"));
 							}
 
 							frm.CurrentSetting = currentSettings;
@@ -255,6 +259,8 @@ namespace VelnoTix
 								else if (allColors[i] == Color.Blue) frm.ColorNames.Add(MultiLanguage.GetContorlText("蓝色"));
 								else if (allColors[i] == Color.Green) frm.ColorNames.Add(MultiLanguage.GetContorlText("绿色"));
 								else if (allColors[i] == Color.Yellow) frm.ColorNames.Add(MultiLanguage.GetContorlText("黄色"));
+								else if (allColors[i] == Color.Orange) frm.ColorNames.Add(MultiLanguage.GetContorlText("橙色"));
+								else frm.ColorNames.Add(MultiLanguage.GetContorlText("黑色"));
 							}
 							frm.CurrentSetting = currentSettings;
 							frm.Images = imgList1;

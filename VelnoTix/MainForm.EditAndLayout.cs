@@ -135,8 +135,9 @@ namespace VelnoTix
                     }
                     fpc.Colors = colors;
                     fpc.ColorNames.Clear();
-                    // Names are added only for the seven named colours. Any other colour adds no
-                    // entry, so ColorNames can be shorter than Colors.
+                    // Each colour gets the name of the ribbon that PrinterManager.Color2Enum sends it
+                    // to: the seven named colours and orange their own, any other colour black. So
+                    // ColorNames keeps one entry per colour, at its index.
                     for (int j = 0; j < colors.Count; j++)
                     {
                         if (colors[j] == Color.Transparent)
@@ -153,6 +154,10 @@ namespace VelnoTix
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("绿色"));
                         else if (colors[j] == Color.Yellow)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("黄色"));
+                        else if (colors[j] == Color.Orange)
+                            fpc.ColorNames.Add(MultiLanguage.GetContorlText("橙色"));
+                        else
+                            fpc.ColorNames.Add(MultiLanguage.GetContorlText("黑色"));
                     }
 
                     fpc.CurrentSetting = settings;
@@ -209,6 +214,10 @@ namespace VelnoTix
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("绿色"));
                         else if (colors[j] == Color.Yellow)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("黄色"));
+                        else if (colors[j] == Color.Orange)
+                            fpc.ColorNames.Add(MultiLanguage.GetContorlText("橙色"));
+                        else
+                            fpc.ColorNames.Add(MultiLanguage.GetContorlText("黑色"));
                     }
 
                     fpc.CurrentSetting = settings;
@@ -262,6 +271,10 @@ namespace VelnoTix
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("绿色"));
                         else if (colors[j] == Color.Yellow)
                             fpc.ColorNames.Add(MultiLanguage.GetContorlText("黄色"));
+                        else if (colors[j] == Color.Orange)
+                            fpc.ColorNames.Add(MultiLanguage.GetContorlText("橙色"));
+                        else
+                            fpc.ColorNames.Add(MultiLanguage.GetContorlText("黑色"));
                     }
 
                     fpc.CurrentSetting = settings;

@@ -152,9 +152,10 @@ namespace VelnoTix
                     }
                     form.Colors = colors;
                     form.ColorNames.Clear();
-                    // Colours other than these seven get no name, so ColorNames can end shorter
-                    // than Colors. Color equality also compares the named-colour identity, so an
-                    // ARGB value equal to Color.Red's does not match Color.Red.
+                    // Each colour gets the name of the ribbon that Color2Enum sends it to: these
+                    // seven and orange their own, any other colour black, so ColorNames keeps one
+                    // entry per colour. Color equality also compares the named-colour identity, so
+                    // an ARGB value equal to Color.Red's is named black, as Color2Enum takes it.
                     for (int j = 0; j < colors.Count; j++)
                     {
                         if (colors[j] == Color.Transparent)
@@ -171,6 +172,10 @@ namespace VelnoTix
                             form.ColorNames.Add(MultiLanguage.GetContorlText("绿色"));
                         else if (colors[j] == Color.Yellow)
                             form.ColorNames.Add(MultiLanguage.GetContorlText("黄色"));
+                        else if (colors[j] == Color.Orange)
+                            form.ColorNames.Add(MultiLanguage.GetContorlText("橙色"));
+                        else
+                            form.ColorNames.Add(MultiLanguage.GetContorlText("黑色"));
                     }
                     form.CurrentSetting = currentSettings;
                     form.Images = imageList;
@@ -218,7 +223,7 @@ namespace VelnoTix
                     }
                     form.Colors = colors;
                     form.ColorNames.Clear();
-                    // As in the other branch, colours outside these seven add no name.
+                    // As in the other branch, any other colour is named black.
                     for (int i = 0; i < colors.Count; i++)
                     {
                         if (colors[i] == Color.Transparent)
@@ -235,6 +240,10 @@ namespace VelnoTix
                             form.ColorNames.Add(MultiLanguage.GetContorlText("绿色"));
                         else if (colors[i] == Color.Yellow)
                             form.ColorNames.Add(MultiLanguage.GetContorlText("黄色"));
+                        else if (colors[i] == Color.Orange)
+                            form.ColorNames.Add(MultiLanguage.GetContorlText("橙色"));
+                        else
+                            form.ColorNames.Add(MultiLanguage.GetContorlText("黑色"));
                     }
                     form.CurrentSetting = currentSettings;
                     form.Images = imageList;

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -11,7 +13,7 @@ using static Vellevia.Tests.Reflect;
 
 namespace Vellevia.Tests
 {
-    /// <summary>Slips on jobs of the main window: z-order steps, selecting a hatched shape, the New dialog's selection after a search, an arrange-text path type, Cancel on Close.</summary>
+    /// <summary>Slips on jobs of the main window: z-order steps, selecting a hatched shape, the New dialog's selection after a search, an arrange-text path type, Cancel on Close, the colour names of a multi-colour print.</summary>
     [Collection("MainWindow")]
     public class EditingSlipTests
     {
@@ -111,6 +113,40 @@ namespace Vellevia.Tests
                 Assert.Equal(3, dialog.DrawArrangeText.PathStyle);
                 Assert.Equal(new[] { 3 }, Enumerable.Range(1, 6).Where(i => Field<Vellevia.Forms.ButtonEx>(dialog, "btnPath" + i).Checked));
             }
+        }
+
+        /// <summary>File > multi-colour print with a gold and a red shape: the print window gets one ribbon name per colour, at its index.</summary>
+        [Fact]
+        public void ChromaticPrintNamesEveryColour()
+        {
+            var document = main.OpenCopy(out _);
+            document.DrawArea.AddNewObject(new DrawRectangle(5, 5, 20, 10, Color.Gold, Color.Gold, true, 2));
+            document.DrawArea.AddNewObject(new DrawRectangle(5, 18, 20, 10, Color.Red, Color.Red, true, 2));
+            List<Color> colors = null;
+            List<string> names = null;
+            var answer = new Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                {
+                    if (form is PrintSettingsForm settings) settings.DialogResult = DialogResult.OK;
+                    else if (form is Vellevia.UsbDev.frmOEMPrintCrt || form is Vellevia.UsbDev.frmPrintCrt) // network or USB printer
+                    {
+                        colors = (List<Color>)form.GetType().GetProperty("Colors").GetValue(form);
+                        names = (List<string>)form.GetType().GetProperty("ColorNames").GetValue(form);
+                        answer.Dispose();
+                        form.Close();
+                    }
+                    else if (form.GetType().Name == "MessageBoxForm") form.Close();
+                }
+            };
+            answer.Start();
+            try { main.MenuItem("tsmPrintChromatic").PerformClick(); }
+            finally { PrintSettingsForm.CurrentSettings.Option.ChromaticPrinting = false; } // as File > Print sets it
+
+            Assert.Equal(colors.Count, names.Count);
+            Assert.Equal(Vellevia.LibCore.Lansavio.MultiLanguage.GetContorlText("红色"), names[colors.IndexOf(Color.Red)]);
+            Assert.Equal(Vellevia.LibCore.Lansavio.MultiLanguage.GetContorlText("黑色"), names[colors.IndexOf(Color.Gold)]); // the ribbon gold prints on
         }
 
         [Fact]
