@@ -312,7 +312,7 @@ namespace VelnoTix
                         try
                         {
                             // VCount takes priority when it is above 1; otherwise HCount sets the
-                            // count. Either way the copies are stacked along Y only.
+                            // count. Rows are stacked along Y, the columns of one row along X.
                             var nCount = drawArea.PageBackground.Model.VCount > 1 ? drawArea.PageBackground.Model.VCount : drawArea.PageBackground.Model.HCount;
                             for (int i = 0; i < nCount; i++)
                             {
@@ -320,8 +320,10 @@ namespace VelnoTix
                                 // padding, bottom padding and vertical gap scaled by DPI. With a
                                 // channel height of 200, padding 1 + 1, VSpace 2 and DPI 8, the
                                 // step is 232, so channel 2 starts at y = 464 below the paper top.
-                                var y = i * (drawArea.PageBackground.GetPaperSingleChannelHeight() + (drawArea.PageBackground.Model.Padding.Top + drawArea.PageBackground.Model.Padding.Bottom + drawArea.PageBackground.Model.VSpace) * drawArea.DPI);
-                                RectangleF newRectangle = new RectangleF(drawArea.PaperAvailableBounds.X, y + drawArea.PaperAvailableBounds.Y,
+                                // A column steps right by the width, side padding and HSpace.
+                                var y = drawArea.PageBackground.Model.VCount > 1 ? i * (drawArea.PageBackground.GetPaperSingleChannelHeight() + (drawArea.PageBackground.Model.Padding.Top + drawArea.PageBackground.Model.Padding.Bottom + drawArea.PageBackground.Model.VSpace) * drawArea.DPI) : 0;
+                                var x = drawArea.PageBackground.Model.VCount > 1 ? 0 : i * (drawArea.PageBackground.GetPaperSingleChannelWidth() + (drawArea.PageBackground.Model.Padding.Left + drawArea.PageBackground.Model.Padding.Right + drawArea.PageBackground.Model.HSpace) * drawArea.DPI);
+                                RectangleF newRectangle = new RectangleF(x + drawArea.PaperAvailableBounds.X, y + drawArea.PaperAvailableBounds.Y,
                                     drawArea.PageBackground.GetPaperSingleChannelWidth(), drawArea.PageBackground.GetPaperSingleChannelHeight());
                                 if (i > 0)
                                 {

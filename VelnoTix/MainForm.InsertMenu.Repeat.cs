@@ -109,18 +109,19 @@ namespace VelnoTix
                     // failure stay on the page.
                     try
                     {
-                        // VCount takes precedence when it is above 1, and the loop only ever
-                        // offsets vertically. A layout with HCount > 1 still stacks its copies
-                        // downward.
+                        // VCount takes precedence when it is above 1. Rows are offset
+                        // vertically, and the columns of a single row horizontally.
                         int loopCount = drawarea.PageBackground.Model.VCount > 1 ? drawarea.PageBackground.Model.VCount : drawarea.PageBackground.Model.HCount;
                         for (int pi = 0; pi < loopCount; pi++)
                         {
                             // Each lane after the first is shifted down by one lane height plus
                             // the top padding, bottom padding and vertical gap, converted by DPI.
                             // With a lane height of 200, paddings of 1 and 1, a gap of 2 and DPI
-                            // 8, lane 1 starts 200 + 4 × 8 = 232 below lane 0.
-                            float offset = pi * (drawarea.PageBackground.GetPaperSingleChannelHeight() + (drawarea.PageBackground.Model.Padding.Top + drawarea.PageBackground.Model.Padding.Bottom + drawarea.PageBackground.Model.VSpace) * drawarea.DPI);
-                            RectangleF rf = new RectangleF(drawarea.PaperAvailableBounds.X, offset + drawarea.PaperAvailableBounds.Y, drawarea.PageBackground.GetPaperSingleChannelWidth(), drawarea.PageBackground.GetPaperSingleChannelHeight());
+                            // 8, lane 1 starts 200 + 4 × 8 = 232 below lane 0. A column lane
+                            // steps right by the lane width, side padding and horizontal gap.
+                            float offset = drawarea.PageBackground.Model.VCount > 1 ? pi * (drawarea.PageBackground.GetPaperSingleChannelHeight() + (drawarea.PageBackground.Model.Padding.Top + drawarea.PageBackground.Model.Padding.Bottom + drawarea.PageBackground.Model.VSpace) * drawarea.DPI) : 0;
+                            float offsetX = drawarea.PageBackground.Model.VCount > 1 ? 0 : pi * (drawarea.PageBackground.GetPaperSingleChannelWidth() + (drawarea.PageBackground.Model.Padding.Left + drawarea.PageBackground.Model.Padding.Right + drawarea.PageBackground.Model.HSpace) * drawarea.DPI);
+                            RectangleF rf = new RectangleF(offsetX + drawarea.PaperAvailableBounds.X, offset + drawarea.PaperAvailableBounds.Y, drawarea.PageBackground.GetPaperSingleChannelWidth(), drawarea.PageBackground.GetPaperSingleChannelHeight());
 
                             if (pi > 0)
                             {

@@ -96,16 +96,19 @@ namespace VelnoTix
                             try
                             {
                                 // The copy count is VCount when it is above 1, otherwise HCount.
-                                // The bounds above always step along Y.
+                                // Rows step along Y, and the columns of a single row along X, as
+                                // the page background places its channel prompts.
                                 int copyCount = currentDrawArea.PageBackground.Model.VCount > 1 ? currentDrawArea.PageBackground.Model.VCount : currentDrawArea.PageBackground.Model.HCount;
                                 for (int i = 0; i < copyCount; i++)
                                 {
-                                    // Each channel copy is stepped down by one channel height plus
+                                    // Each row copy is stepped down by one channel height plus
                                     // the top and bottom padding and VSpace scaled by DPI. For
                                     // example, height 100, padding 1 + 1, VSpace 2 and DPI 8 give
-                                    // a step of 132, so i = 2 starts 264 below the area top.
-                                    var margin = i * (currentDrawArea.PageBackground.GetPaperSingleChannelHeight() + (currentDrawArea.PageBackground.Model.Padding.Top + currentDrawArea.PageBackground.Model.Padding.Bottom + currentDrawArea.PageBackground.Model.VSpace) * currentDrawArea.DPI);
-                                    RectangleF bounds = new RectangleF(currentDrawArea.PaperAvailableBounds.X, margin + currentDrawArea.PaperAvailableBounds.Y, currentDrawArea.PageBackground.GetPaperSingleChannelWidth(), currentDrawArea.PageBackground.GetPaperSingleChannelHeight());
+                                    // a step of 132, so i = 2 starts 264 below the area top. A
+                                    // column copy steps right by the width, side padding and HSpace.
+                                    var margin = currentDrawArea.PageBackground.Model.VCount > 1 ? i * (currentDrawArea.PageBackground.GetPaperSingleChannelHeight() + (currentDrawArea.PageBackground.Model.Padding.Top + currentDrawArea.PageBackground.Model.Padding.Bottom + currentDrawArea.PageBackground.Model.VSpace) * currentDrawArea.DPI) : 0;
+                                    var marginX = currentDrawArea.PageBackground.Model.VCount > 1 ? 0 : i * (currentDrawArea.PageBackground.GetPaperSingleChannelWidth() + (currentDrawArea.PageBackground.Model.Padding.Left + currentDrawArea.PageBackground.Model.Padding.Right + currentDrawArea.PageBackground.Model.HSpace) * currentDrawArea.DPI);
+                                    RectangleF bounds = new RectangleF(marginX + currentDrawArea.PaperAvailableBounds.X, margin + currentDrawArea.PaperAvailableBounds.Y, currentDrawArea.PageBackground.GetPaperSingleChannelWidth(), currentDrawArea.PageBackground.GetPaperSingleChannelHeight());
                                     // The first channel reuses the original object. Later channels
                                     // get clones of it, so each channel holds its own frame
                                     // instance.

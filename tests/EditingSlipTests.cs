@@ -13,7 +13,7 @@ using static Vellevia.Tests.Reflect;
 
 namespace Vellevia.Tests
 {
-    /// <summary>Slips on jobs of the main window: z-order steps, selecting a hatched shape, the New dialog's selection after a search, an arrange-text path type, Cancel on Close, the colour names of a multi-colour print.</summary>
+    /// <summary>Slips on jobs of the main window: z-order steps, selecting a hatched shape, the New dialog's selection after a search, decorative frames on halves and columns, an arrange-text path type, Cancel on Close, the colour names of a multi-colour print.</summary>
     [Collection("MainWindow")]
     public class EditingSlipTests
     {
@@ -70,27 +70,34 @@ namespace Vellevia.Tests
             }
         }
 
-        /// <summary>Insert > Decorative frame on a fold label of the p_series printer: one frame on each half, inside the printable area.</summary>
+        /// <summary>
+        /// Insert > Decorative frame: on a fold label of the p_series printer one frame on each half, inside the printable area;
+        /// on a plate of two columns in one row one frame on each column, side by side on the paper.
+        /// </summary>
         [Fact]
-        public void DecorativeFrameOnAFoldLabelTakesEachHalfOnce()
+        public void DecorativeFrameTakesEachHalfOrColumnOnce()
         {
+            System.Action insert = () =>
+            {
+                var answer = new Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<DecorativeFrameForm>().FirstOrDefault(f => f.Visible);
+                    if (dialog == null) return;
+                    answer.Dispose();
+                    dialog.DialogResult = DialogResult.OK;
+                };
+                answer.Start();
+                main.MenuItem("tsmInsertDF").PerformClick();
+            };
             var area = main.OpenCopy(out _).DrawArea;
             var series = main.Form._currentPrinter;
             string id = area.PageModel.ID;
-            var answer = new Timer { Interval = 100 };
-            answer.Tick += (s, e) =>
-            {
-                var dialog = Application.OpenForms.OfType<DecorativeFrameForm>().FirstOrDefault(f => f.Visible);
-                if (dialog == null) return;
-                answer.Dispose();
-                dialog.DialogResult = DialogResult.OK;
-            };
             try
             {
                 main.Form._currentPrinter = PrinterSeries.p_series;
                 area.PageModel.ID = "118032";
-                answer.Start();
-                main.MenuItem("tsmInsertDF").PerformClick();
+                insert();
             }
             finally { main.Form._currentPrinter = series; area.PageModel.ID = id; }
 
@@ -98,6 +105,23 @@ namespace Vellevia.Tests
             Assert.Equal(2, frames.Distinct().Count());
             Assert.Equal(2, frames.Count);
             Assert.All(frames, f => Assert.True(((System.Drawing.RectangleF)area.PageBackground.PaperAvailableBounds).Contains(f.Bounds)));
+
+            area = main.OpenCopy(out _).DrawArea;
+            var model = area.PageBackground.Model;
+            var type = model.PaperType;
+            float space = model.HSpace;
+            try
+            {
+                model.HCount = 2;
+                model.HSpace = 2;
+                model.PaperType = Vellevia.LibCore.DrawObjects.PageBackgrounds.PaperType.Plate;
+                insert();
+                frames = area.ActiveLayer.Graphics.Items.OfType<DrawDecorativeFrame>().ToList();
+                Assert.Equal(2, frames.Count);
+                Assert.Equal(frames[0].Bounds.Y, frames[1].Bounds.Y);
+                Assert.All(frames, f => Assert.True(((System.Drawing.RectangleF)area.PageBackground.PaperBounds).Contains(f.Bounds)));
+            }
+            finally { model.HCount = 1; model.HSpace = space; model.PaperType = type; }
         }
 
         /// <summary>Insert > arrange text: a click on another path type takes that type, and only its button stays pressed.</summary>
