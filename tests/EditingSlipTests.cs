@@ -167,6 +167,9 @@ namespace Vellevia.Tests
             answer.Start();
             try { main.MenuItem("tsmPrintChromatic").PerformClick(); }
             finally { PrintSettingsForm.CurrentSettings.Option.ChromaticPrinting = false; } // as File > Print sets it
+            // The print window's image converter pumps window messages when it is finalized: let that run while the display is up.
+            System.GC.Collect();
+            System.GC.WaitForPendingFinalizers();
 
             Assert.Equal(colors.Count, names.Count);
             Assert.Equal(Vellevia.LibCore.Lansavio.MultiLanguage.GetContorlText("红色"), names[colors.IndexOf(Color.Red)]);
