@@ -165,8 +165,10 @@ namespace Vellevia.Tests
                 }
             };
             answer.Start();
+            string devPath = main.Form.DevPath;
+            main.Form.DevPath = "127.0.0.1:9100"; // a network printer, listed in the print settings
             try { main.MenuItem("tsmPrintChromatic").PerformClick(); }
-            finally { PrintSettingsForm.CurrentSettings.Option.ChromaticPrinting = false; } // as File > Print sets it
+            finally { PrintSettingsForm.CurrentSettings.Option.ChromaticPrinting = false; main.Form.DevPath = devPath; } // as File > Print sets it
             // The print window's image converter pumps window messages when it is finalized: let that run while the display is up.
             System.GC.Collect();
             System.GC.WaitForPendingFinalizers();
