@@ -101,13 +101,13 @@ namespace Vellevia.Tests
             File.Delete(file);
         }
 
-        [Fact]
-        public void NonNumericCopiesCellStopsTheAllPagesPrint()
+        /// <summary>A label bound to a sheet whose Banana row has "x" for copies, built for print with per-row copies and range "*".</summary>
+        void PreviewWithNonNumericCopiesCell(bool titleRow, Action<PrintPreviewForm> check)
         {
             var document = main.OpenCopy(out _);
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllText(file, "Name,打印份数\nApple,2\nBanana,x\nCherry,1\n", System.Text.Encoding.UTF8);
-            var tab = ExcelTab(file, true);
+            var tab = ExcelTab(file, titleRow);
             Call(tab, "Dgv_ColumnHeaderMouseClick", null, new DataGridViewCellMouseEventArgs(1, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
             Field<Button>(tab, "btnImportText").PerformClick();
             document.BuildCurrentPageVO();
@@ -118,16 +118,7 @@ namespace Vellevia.Tests
             try
             {
                 using (var preview = new PrintPreviewForm(document.ProjectVO))
-                {
-                    // Banana's copies cell is no number: the list is not valid, rather than Apple's pages alone.
-                    preview.BuildPrintImageList(out bool ok);
-                    Assert.False(ok);
-                    // So too the printer commands, and the sheet keeps its rows (no header row left in it).
-                    int rows = ShareMemery.PrintExcel.ExcelData.Rows.Count;
-                    preview.BuildPrintCmdList(out ok, out _);
-                    Assert.False(ok);
-                    Assert.Equal(rows, ShareMemery.PrintExcel.ExcelData.Rows.Count);
-                }
+                    check(preview);
             }
             finally
             {
@@ -138,36 +129,26 @@ namespace Vellevia.Tests
         }
 
         [Fact]
-        public void NonNumericCopiesCellGivesTheRfidPrintNoLabels()
+        public void NonNumericCopiesCellStopsTheAllPagesPrint() => PreviewWithNonNumericCopiesCell(true, preview =>
         {
-            var document = main.OpenCopy(out _);
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
-            // Read without a title row, the sheet's first row names the copies column.
-            File.WriteAllText(file, "Name,打印份数\nApple,2\nBanana,x\nCherry,1\n", System.Text.Encoding.UTF8);
-            var tab = ExcelTab(file, false);
-            Call(tab, "Dgv_ColumnHeaderMouseClick", null, new DataGridViewCellMouseEventArgs(1, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
-            Field<Button>(tab, "btnImportText").PerformClick();
-            document.BuildCurrentPageVO();
-            bool copy = PrintSettingsForm.CurrentSettings.ExcelCopy;
-            string range = PrintSettingsForm.CurrentSettings.PageRange;
-            PrintSettingsForm.CurrentSettings.ExcelCopy = true;
-            PrintSettingsForm.CurrentSettings.PageRange = "*";
-            try
-            {
-                using (var preview = new PrintPreviewForm(document.ProjectVO))
-                {
-                    // Banana's copies cell is no number: no labels, rather than the rows before it alone.
-                    preview.BuildPrintRfidConfigList(out int labels);
-                    Assert.Equal(0, labels);
-                }
-            }
-            finally
-            {
-                PrintSettingsForm.CurrentSettings.ExcelCopy = copy;
-                PrintSettingsForm.CurrentSettings.PageRange = range;
-                File.Delete(file);
-            }
-        }
+            // Banana's copies cell is no number: the list is not valid, rather than Apple's pages alone.
+            preview.BuildPrintImageList(out bool ok);
+            Assert.False(ok);
+            // So too the printer commands, and the sheet keeps its rows (no header row left in it).
+            int rows = ShareMemery.PrintExcel.ExcelData.Rows.Count;
+            preview.BuildPrintCmdList(out ok, out _);
+            Assert.False(ok);
+            Assert.Equal(rows, ShareMemery.PrintExcel.ExcelData.Rows.Count);
+        });
+
+        // Read without a title row, the sheet's first row names the copies column.
+        [Fact]
+        public void NonNumericCopiesCellGivesTheRfidPrintNoLabels() => PreviewWithNonNumericCopiesCell(false, preview =>
+        {
+            // Banana's copies cell is no number: no labels, rather than the rows before it alone.
+            preview.BuildPrintRfidConfigList(out int labels);
+            Assert.Equal(0, labels);
+        });
 
         [Fact]
         public void DatabaseWindowPastesTheChosenRowsTwoColumnsAsText()
