@@ -305,6 +305,16 @@ namespace Vellevia.Tests
             Assert.Equal(new[] { Hole(20, 40), Hole(20, 140) }, PlateHoles(Model(PB.HoleStyle.Double4), Orientation.Vertical));
             Assert.Equal(new[] { Hole(52, 12), Hole(12, 90), Hole(84, 90), Hole(52, 168), Hole(52, 232), Hole(12, 310), Hole(84, 310), Hole(52, 388) },
                 PlateHoles(Model(PB.HoleStyle.Four3, 2), Orientation.Vertical));
+            // The print bounds are trimmed on the edges that hold the holes, for every style that draws them (Single1 to Four3, Single5).
+            foreach (var style in Enumerable.Range(1, 14).Select(i => (PB.HoleStyle)i))
+                foreach (var orientation in new[] { Orientation.Horizontal, Orientation.Vertical })
+                {
+                    var plate = new PB.Plate(Model(style)) { DPI = 4 };
+                    plate.Orientation = orientation;
+                    plate.SetPaperPrintBounds();
+                    var bounds = plate.PaperPrintBounds;
+                    Assert.False(PlateHoles(Model(style), orientation).Any(h => bounds.IntersectsWith(h)), $"{style} {orientation}: {bounds}");
+                }
         }
 
         [Fact]

@@ -38,9 +38,8 @@ namespace Vellevia.LibCore.DrawObjects.PageBackgrounds
         public void SetPaperPrintBounds()
         {
             // The first four checks are separate ifs, not an else chain, but each style matches at
-            // most one of them. Single5, and any style not listed here, leaves the bounds
-            // unchanged.
-            if (PlateModel.HoleStyle == HoleStyle.Single1 || PlateModel.HoleStyle == HoleStyle.Double1)
+            // most one of them. Any style not listed here leaves the bounds unchanged.
+            if (PlateModel.HoleStyle == HoleStyle.Single1 || PlateModel.HoleStyle == HoleStyle.Double1 || PlateModel.HoleStyle == HoleStyle.Single5)
             {
                 // In the horizontal layout these styles put the holes on the left edge, so X moves
                 // right by the inset and Width shrinks by the same amount. In the vertical layout
@@ -59,7 +58,8 @@ namespace Vellevia.LibCore.DrawObjects.PageBackgrounds
                 }
             }
             // These styles hold holes on the top edge in the horizontal layout, so Y moves down
-            // and Height shrinks. In the vertical layout the left edge is trimmed.
+            // and Height shrinks. In the vertical layout the holes sit on the right edge, so only
+            // Width shrinks.
             if (PlateModel.HoleStyle == HoleStyle.Single2 || PlateModel.HoleStyle == HoleStyle.Double3)
             {
                 if (Orientation == Orientation.Horizontal)
@@ -72,7 +72,7 @@ namespace Vellevia.LibCore.DrawObjects.PageBackgrounds
                 {
                     var w = PlateModel.HoleWidth / 2 + 4;
                     w = w * DPI;
-                    PaperPrintBounds = new RectangleF(PaperPrintBounds.X + w, PaperPrintBounds.Y, PaperPrintBounds.Width - w, PaperPrintBounds.Height);
+                    PaperPrintBounds = new RectangleF(PaperPrintBounds.X, PaperPrintBounds.Y, PaperPrintBounds.Width - w, PaperPrintBounds.Height);
                 }
             }
             // The holes sit on the far edge here, so only Width (horizontal) or Height (vertical)
@@ -93,7 +93,7 @@ namespace Vellevia.LibCore.DrawObjects.PageBackgrounds
                 }
             }
             // This is the bottom edge in the horizontal layout, so only Height shrinks. In the
-            // vertical layout only Width shrinks.
+            // vertical layout the holes sit on the left edge, so X moves right and Width shrinks.
             if (PlateModel.HoleStyle == HoleStyle.Single4 || PlateModel.HoleStyle == HoleStyle.Double4)
             {
                 if (Orientation == Orientation.Horizontal)
@@ -106,7 +106,7 @@ namespace Vellevia.LibCore.DrawObjects.PageBackgrounds
                 {
                     var w = PlateModel.HoleWidth / 2 + 4;
                     w = w * DPI;
-                    PaperPrintBounds = new RectangleF(PaperPrintBounds.X, PaperPrintBounds.Y, PaperPrintBounds.Width - w, PaperPrintBounds.Height);
+                    PaperPrintBounds = new RectangleF(PaperPrintBounds.X + w, PaperPrintBounds.Y, PaperPrintBounds.Width - w, PaperPrintBounds.Height);
                 }
             }
             // Holes sit on both opposite edges here. The origin moves by one inset and the size
