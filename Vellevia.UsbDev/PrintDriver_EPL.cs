@@ -116,9 +116,9 @@ namespace Vellevia.UsbDev
             this.cmbByteList.AddRange(Encoding.GetEncoding(printSettingConfig.EnCode).GetBytes(string.Format("RS0,{0},{1},{2},{3}", new object[] { 0, 0, 1, 0 }) + Environment.NewLine));
 
             // Fields go out in this order: write form, start block, unit count, write area, padded
-            // data. The enum is written through its own ToString, so the enum names form part of
-            // the command text.
-            this.cmbByteList.AddRange(Encoding.GetEncoding(printSettingConfig.EnCode).GetBytes(string.Format("RF1,{0},{1},{2},{3},{4}", new object[] { rlc.WForm, rlc.StartBlock, char_len, rlc.WArea, data}) + Environment.NewLine));
+            // data. The write form and write area go out as their enum numbers, for example HEX
+            // and EPC give 1 and 1.
+            this.cmbByteList.AddRange(Encoding.GetEncoding(printSettingConfig.EnCode).GetBytes(string.Format("RF1,{0},{1},{2},{3},{4}", new object[] { (int)rlc.WForm, rlc.StartBlock, char_len, (int)rlc.WArea, data}) + Environment.NewLine));
         }
 
         /// <summary>

@@ -91,7 +91,8 @@ namespace Vellevia.Tests
             }
             var first = new ImageLayerConfig { FileData = png, X = 2, Y = 12, Width = 10, Height = 10 };
             var second = new ImageLayerConfig { FileData = png, X = 30, Y = 2, Width = 10, Height = 10 };
-            var epl = new PrintDriver_EPL { printSettingConfig = Label(second, first) };
+            var rfid = new RfidLayerConfig { Content = "A1B2C3" };
+            var epl = new PrintDriver_EPL { printSettingConfig = Label(second, first, rfid) };
             epl.HCreatePrintSetting();
             string[] lines = Zpl(epl.HCreatePrint()).Split(new[] { System.Environment.NewLine }, System.StringSplitOptions.None);
             // N clears the label image, so only the one before all layers may be sent.
@@ -99,6 +100,8 @@ namespace Vellevia.Tests
             Assert.Single(System.Array.FindAll(lines, l => l == "N"));
             // 10 mm at 8 dots/mm is 80 dots, so the right-hand tiles start 40 dots in.
             Assert.Contains("GG56,96,\"GRAPHICP1\"", lines);
+            // The RFID write gives its form (HEX) and area (EPC) as numbers; "A1B2C3" pads to 4 bytes.
+            Assert.Contains("RF1,1,0,4,1,A1B2C300", lines);
         }
 
         [Fact]
