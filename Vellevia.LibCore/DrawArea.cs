@@ -530,9 +530,9 @@ namespace Vellevia.LibCore
         public void InitByPageVO(PageVO pageVO)
         {
             if (pageVO == null) return;
-            // Any exception, a rejected "$type" included, ends loading silently. Items added so
-            // far stay, Initing stays true, and neither DrawAreaInitialized nor the history reset
-            // happens.
+            // Any exception, a rejected "$type" included, ends loading and goes on to the caller.
+            // Items added so far stay and Initing is reset, but neither DrawAreaInitialized nor the
+            // history reset happens.
             try
             {
                 if (this.DrawAreaInitializing != null)
@@ -597,8 +597,10 @@ namespace Vellevia.LibCore
                 // The history is cleared after loading, so the load itself cannot be undone.
                 _undoManager.ClearHistory();
             }
-            catch (Exception e)
+            catch (Exception)
             {
+                this.Initing = false;
+                throw;
             }
         }
 

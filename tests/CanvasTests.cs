@@ -51,8 +51,9 @@ namespace Vellevia.Tests
                 Assert.Equal(rect.Bounds, loaded.Bounds);
 
                 page.Items[0].Json = foreign;
-                area.InitByPageVO(page);
+                Assert.Throws<JsonSerializationException>(() => area.InitByPageVO(page));
                 Assert.Equal(0, area.ActiveLayer.Graphics.Count);
+                Assert.False(area.Initing);
             }
         }
         [Fact]
