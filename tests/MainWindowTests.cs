@@ -134,6 +134,45 @@ namespace Vellevia.Tests
             finally { main.Form._currentPrinter = series; File.Delete(file); }
         }
 
+        /// <summary>A label file that cannot be read, or whose one item is of no known kind, is told and leaves no hidden half-made label current.</summary>
+        [Fact]
+        public void LabelFileThatFailsToOpenIsToldAndLeavesNoHiddenLabel()
+        {
+            var project = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "templates", "System", "Industry", "shelf-label.sef")));
+            var item = project["Pages"][0]["Items"][1];
+            item["Json"] = ((string)item["Json"]).Replace("DrawObjects.DrawText,", "DrawObjects.NoSuchItem,");
+            string file = Path.Combine(Path.GetTempPath(), "broken-" + Guid.NewGuid().ToString("N") + ".sef");
+            try
+            {
+                // Opened as a label, and chosen as a template in the New dialog.
+                var opens = new Action[] { () => ProjectLauncher.LaunchOpen(file), () => ProjectLauncher.LaunchNew(new PrinterSerieVO { PrinterSerie = main.Form._currentPrinter },
+                    new LabelKindVO { KindName = "DIY" }, new Vellevia.LibCore.DrawObjects.PageBackgrounds.PageModelData { TemplateFilePath = file }, false, "") };
+                foreach (string text in new[] { "{ \"PageModel\": not a label", project.ToString() })
+                foreach (var open in opens)
+                {
+                    main.OpenCopy(out _);
+                    File.WriteAllText(file, text);
+                    string message = null;
+                    using (var timer = new Timer { Interval = 50 })
+                    {
+                        timer.Tick += (s, e) =>
+                        {
+                            var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                            if (box == null) return;
+                            message = Field<string>(box, "msgbox_text");
+                            box.Close();
+                        };
+                        timer.Start();
+                        open();
+                    }
+                    Assert.NotNull(message);
+                    var current = main.Form.CurrentActivatedPaintDocument;
+                    Assert.True(current == null || current.Visible);
+                }
+            }
+            finally { File.Delete(file); main.OpenCopy(out _); }
+        }
+
         /// <summary>With every label closed, the mode menu's professional and picture-only items leave the window running.</summary>
         [Fact]
         public void ModeItemsWithNoLabelOpenDoNothing()

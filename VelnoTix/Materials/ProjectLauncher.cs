@@ -22,6 +22,7 @@ namespace VelnoTix.Materials
         public static void LaunchNew(PrinterSerieVO printerSerie, LabelKindVO labelKindVO,
             PageModelData selectedPageModel, bool isNewDIY, string templateId)
         {
+            PaintDocument newDocument = null;
             try
             {
                 MainForm mainForm = MainForm.Instance;
@@ -46,7 +47,7 @@ namespace VelnoTix.Materials
                     sourceRibbon = oldDoc.DrawArea.EffectiveRibbonColor;
                 }
 
-                PaintDocument newDocument = fromTemplateFile ? null : mainForm.CreateNewDocument();
+                newDocument = fromTemplateFile ? null : mainForm.CreateNewDocument();
                 if (newDocument != null)
                     newDocument.MdiParent = mainForm;
 
@@ -194,6 +195,13 @@ namespace VelnoTix.Materials
             {
                 MessageBox.Show(MainForm.Instance, ex.Message, MultiLanguage.GetContorlText("提示"),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // 未显示的新文档关闭，不留作当前文档
+                if (newDocument != null && !newDocument.Visible)
+                {
+                    newDocument.Close();
+                    if (MainForm.Instance.CurrentActivatedPaintDocument == newDocument)
+                        MainForm.Instance.CurrentActivatedPaintDocument = null;
+                }
             }
         }
 
@@ -206,13 +214,14 @@ namespace VelnoTix.Materials
         /// <summary>打开标签文件。</summary>
         public static void LaunchOpen(string fileName)
         {
+            PaintDocument newDocument = null;
             try
             {
                 MainForm mainForm = MainForm.Instance;
                 ProjectVO currentProject = null;
                 PrinterSeries currentPrinter = MainForm.Instance._currentPrinter;
 
-                PaintDocument newDocument = ProjectLauncher.IsOpen(fileName);
+                newDocument = ProjectLauncher.IsOpen(fileName);
                 if (newDocument == null)
                 {
                     newDocument = mainForm.CreateNewDocument();
@@ -269,7 +278,19 @@ namespace VelnoTix.Materials
 
                 ProjectLauncher.PostCreate(mainForm, ref currentPrinter);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                // 打开失败：OpenProject 已提示并关闭的文档不再提示；未显示的新文档关闭，不留作当前文档
+                if (newDocument == null || !newDocument.IsDisposed)
+                    MessageBox.Show(MainForm.Instance, ex.Message, MultiLanguage.GetContorlText("提示"),
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (newDocument != null && !newDocument.Visible)
+                {
+                    newDocument.Close();
+                    if (MainForm.Instance.CurrentActivatedPaintDocument == newDocument)
+                        MainForm.Instance.CurrentActivatedPaintDocument = null;
+                }
+            }
         }
 
         private static void PostCreate(MainForm mainForm, ref PrinterSeries currentPrinter)
