@@ -668,7 +668,14 @@ namespace VelnoTix
             // the tabs.
             if (tabSubPages.SelectedIndex == -1) return;
             //1.初始化子页面页面的属性，以注定绘制区根据页面实体进行初始化
-            InitPaintboardByPageVO();
+            try
+            {
+                InitPaintboardByPageVO();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, MultiLanguage.GetContorlText("提示"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             //2.初始化图层管理器里的图层列表
             RightSideToolForm.Instance.InitDrawItemsPreview();
             ProjectVO.OpenedPageIndex = tabSubPages.SelectedIndex;

@@ -134,14 +134,32 @@ namespace Vellevia.Tests
             finally { main.Form._currentPrinter = series; File.Delete(file); }
         }
 
-        /// <summary>A label file that cannot be read, or whose one item is of no known kind, is told and leaves no hidden half-made label current.</summary>
+        /// <summary>A label file that cannot be read, or whose one item is of no known kind, is told and leaves no hidden half-made label current; so is a page switch to such a page, which still completes.</summary>
         [Fact]
         public void LabelFileThatFailsToOpenIsToldAndLeavesNoHiddenLabel()
         {
             var project = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "templates", "System", "Industry", "shelf-label.sef")));
+            var good = project["Pages"][0].DeepClone();
             var item = project["Pages"][0]["Items"][1];
             item["Json"] = ((string)item["Json"]).Replace("DrawObjects.DrawText,", "DrawObjects.NoSuchItem,");
             string file = Path.Combine(Path.GetTempPath(), "broken-" + Guid.NewGuid().ToString("N") + ".sef");
+            string Told(Action act)
+            {
+                string message = null;
+                using (var timer = new Timer { Interval = 50 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                        if (box == null) return;
+                        message = Field<string>(box, "msgbox_text");
+                        box.Close();
+                    };
+                    timer.Start();
+                    act();
+                }
+                return message;
+            }
             try
             {
                 // Opened as a label, and chosen as a template in the New dialog.
@@ -152,23 +170,16 @@ namespace Vellevia.Tests
                 {
                     main.OpenCopy(out _);
                     File.WriteAllText(file, text);
-                    string message = null;
-                    using (var timer = new Timer { Interval = 50 })
-                    {
-                        timer.Tick += (s, e) =>
-                        {
-                            var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
-                            if (box == null) return;
-                            message = Field<string>(box, "msgbox_text");
-                            box.Close();
-                        };
-                        timer.Start();
-                        open();
-                    }
-                    Assert.NotNull(message);
+                    Assert.NotNull(Told(open));
                     var current = main.Form.CurrentActivatedPaintDocument;
                     Assert.True(current == null || current.Visible);
                 }
+                ((Newtonsoft.Json.Linq.JArray)project["Pages"]).Insert(0, good);
+                File.WriteAllText(file, project.ToString());
+                Assert.Null(Told(() => ProjectLauncher.LaunchOpen(file)));
+                var document = main.Form.CurrentActivatedPaintDocument;
+                Assert.NotNull(Told(() => Field<TabControl>(document, "tabSubPages").SelectedIndex = 1));
+                Assert.Equal(1, document.ProjectVO.OpenedPageIndex);
             }
             finally { File.Delete(file); main.OpenCopy(out _); }
         }
