@@ -546,9 +546,18 @@ namespace VelnoTix
                 doc.MdiParent = this;
                 CurrentActivatedPaintDocument = doc;
                 // The new document becomes current before OpenProject runs. It is shown only when
-                // the open reports success.
-                var isOk = doc.OpenProject(fileName, null);
-                if (isOk) doc.Show();
+                // the open reports success; a file that fails to load is told, and its document closed.
+                try
+                {
+                    var isOk = doc.OpenProject(fileName, null);
+                    if (isOk) doc.Show();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(this, ex.Message, MultiLanguage.GetContorlText("提示"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    doc.Close();
+                    CurrentActivatedPaintDocument = null;
+                }
             }
         }
 

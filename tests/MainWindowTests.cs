@@ -162,9 +162,10 @@ namespace Vellevia.Tests
             }
             try
             {
-                // Opened as a label, and chosen as a template in the New dialog.
+                // Opened as a label, chosen as a template in the New dialog, and from File > recent files.
                 var opens = new Action[] { () => ProjectLauncher.LaunchOpen(file), () => ProjectLauncher.LaunchNew(new PrinterSerieVO { PrinterSerie = main.Form._currentPrinter },
-                    new LabelKindVO { KindName = "DIY" }, new Vellevia.LibCore.DrawObjects.PageBackgrounds.PageModelData { TemplateFilePath = file }, false, "") };
+                    new LabelKindVO { KindName = "DIY" }, new Vellevia.LibCore.DrawObjects.PageBackgrounds.PageModelData { TemplateFilePath = file }, false, ""),
+                    () => Call(main.Form, "RecentlyUsedFileItem_Click", new ToolStripMenuItem { Tag = file }, EventArgs.Empty) };
                 foreach (string text in new[] { "{ \"PageModel\": not a label", project.ToString() })
                 foreach (var open in opens)
                 {
