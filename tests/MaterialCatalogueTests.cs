@@ -176,6 +176,59 @@ namespace Vellevia.Tests
             finally { ShareMemery.PackageName = package; }
         }
 
+        /// <summary>A DIY tape template 200 mm long, past the length box's 120 mm (the T50Plus range), is saved; a failed save says so.</summary>
+        [Fact]
+        public void DiyTapeTemplateLongerThanTheLengthBoxIsSaved()
+        {
+            NewLabel(PrinterSeries.Diy画布);
+            var page = MainForm().paintToolbarGroupPage;
+            var box = Field<NumericUpDown>(page, "nudWidth");
+            string package = ShareMemery.PackageName, caption = null;
+            var printer = MainForm()._currentPrinter;
+            string diy = Path.Combine(Application.StartupPath, "templates", "DIY"), store = Path.Combine(diy, "T50Plus"), file = Path.Combine(store, "custom", "DIY.set"), index = Path.Combine(store, "templates.json");
+            bool fresh = !Directory.Exists(diy);
+            ShareMemery.PackageName = ShareMemery.PackageName_VelleviaMEditor;
+            MainForm()._currentPrinter = PrinterSeries.T50Plus;
+            box.Maximum = 120;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                    if (f is NewCreateDIY)
+                    {
+                        Field<Vellevia.Forms.LansaVioUI.NumTextBox>(f, "numHeight").Num = 200;
+                        Call(f, "btnOK_BtnClick", f, EventArgs.Empty);
+                    }
+                    else if (f.GetType().Name == "MessageBoxForm") { caption = f.Text; f.Close(); }
+            };
+            timer.Start();
+            try
+            {
+                page.tsbdiy_Click(null, EventArgs.Empty);
+                Assert.True(File.Exists(file));
+                Assert.Contains("DIY 单排", File.ReadAllText(index));
+                Assert.Contains("\\\"TapeLength\\\":200.0", File.ReadAllText(index));
+
+                File.Delete(index);
+                Directory.CreateDirectory(index);
+                page.tsbdiy_Click(null, EventArgs.Empty);
+                Assert.Equal("保存失败", caption);
+                // A series with no DIY store (SP, whose New dialog offers 新建DIY) says so too.
+                caption = null;
+                MainForm()._currentPrinter = PrinterSeries.SP;
+                page.tsbdiy_Click(null, EventArgs.Empty);
+                Assert.Equal("保存失败", caption);
+            }
+            finally
+            {
+                timer.Dispose();
+                box.Maximum = 1200;
+                MainForm()._currentPrinter = printer;
+                ShareMemery.PackageName = package;
+                Directory.Delete(fresh ? diy : store, true);
+            }
+        }
+
         /// <summary>Answers the export page range (1 to lastPage) and the file dialogs that open while an action runs, with the given file.</summary>
         static void WithDialogsAnswered(string file, Action action, int lastPage = 1)
         {

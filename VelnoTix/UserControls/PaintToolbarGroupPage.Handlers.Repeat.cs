@@ -829,7 +829,8 @@ namespace VelnoTix.UserControls
             string templatesFile = "";
             string filePath = "";
             // A printer series without a case leaves both paths empty. Path.GetDirectoryName then
-            // throws on the empty path, and the catch below returns without saving anything.
+            // throws on the empty path, and the catch below says so and returns without saving
+            // anything.
             switch (MainForm.Instance._currentPrinter)
             {
                 case PrinterSeries.Code_R5:
@@ -909,7 +910,11 @@ namespace VelnoTix.UserControls
                 if (!Directory.Exists(dir1)) Directory.CreateDirectory(dir1);
                 if (!Directory.Exists(dir2)) Directory.CreateDirectory(dir2);
             }
-            catch { return; }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, MultiLanguage.GetContorlText("保存失败"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             // The suffix follows the column count: 2 gives " 双排", more than 2 gives " 多排", and
             // anything else gives " 单排". Existing suffixes are stripped first, so saving again
             // replaces the suffix instead of stacking it. For example, "DIYBox 双排" saved with 3
@@ -1114,10 +1119,11 @@ namespace VelnoTix.UserControls
                         // 保存修改后的模型数据
                         pageModel.ModelJson = JsonConvert.SerializeObject(generalmodel);
 
-                        // After the swap above, TapeLength holds the width entered in the dialog.
+                        // After the swap above, TapeLength holds the width entered in the dialog; the
+                        // box keeps it within its range.
                         if (generalmodel.PaperType == PaperType.ContinuousPaper)//横向连续纸
                         {
-                            nudWidth.Value = (decimal)generalmodel.TapeLength;
+                            nudWidth.Value = Math.Max(nudWidth.Minimum, Math.Min(nudWidth.Maximum, (decimal)generalmodel.TapeLength));
                         }
                         #endregion
                     }
@@ -1180,8 +1186,9 @@ namespace VelnoTix.UserControls
                     catch { }
                     #endregion
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, MultiLanguage.GetContorlText("保存失败"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             finally

@@ -1037,7 +1037,7 @@ namespace VelnoTix.UserControls
             string diyIndexPath = "";
             string diyPagePath = "";
             // Only these series get paths. For any other printer both stay empty, the directory
-            // step below throws, and the method returns without saving.
+            // step below throws, and the method says so and returns without saving.
             switch (MainForm.Instance._currentPrinter)
             {
                 case PrinterSeries.V5L:
@@ -1077,8 +1077,9 @@ namespace VelnoTix.UserControls
                 if (!Directory.Exists(DIY_Folder)) Directory.CreateDirectory(DIY_Folder);
                 if (!Directory.Exists(Dir_Folder)) Directory.CreateDirectory(Dir_Folder);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, MultiLanguage.GetContorlText("保存失败"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
@@ -1277,9 +1278,9 @@ namespace VelnoTix.UserControls
                     UpdateDiyThumbnailImageKey(dPageModelData, imgForList);
                     dPageModelData.ModelJson = JsonConvert.SerializeObject(mg);
                     // Continuous tape swapped its sides above, so the length box is set to the
-                    // stored TapeLength.
+                    // stored TapeLength, kept within the box's range.
                     if (mg.PaperType == PaperType.ContinuousTape)
-                        nudWidth.Value = (decimal)mg.TapeLength;
+                        nudWidth.Value = Math.Max(nudWidth.Minimum, Math.Min(nudWidth.Maximum, (decimal)mg.TapeLength));
                 }
 
                 // B. 更新索引 (templates.json)
@@ -1374,8 +1375,9 @@ namespace VelnoTix.UserControls
                 catch { }
                 DiyWriteSucceeded = true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, MultiLanguage.GetContorlText("保存失败"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
