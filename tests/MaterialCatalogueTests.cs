@@ -176,7 +176,7 @@ namespace Vellevia.Tests
             finally { ShareMemery.PackageName = package; }
         }
 
-        /// <summary>A DIY tape template 200 mm long, past the length box's 120 mm (the T50Plus range), is saved; a failed save says so.</summary>
+        /// <summary>A DIY tape template 200 mm long, past the length box's 120 mm (the T50Plus range), is saved; a two-column one of the same name gets its own file; a failed save says so.</summary>
         [Fact]
         public void DiyTapeTemplateLongerThanTheLengthBoxIsSaved()
         {
@@ -184,8 +184,9 @@ namespace Vellevia.Tests
             var page = MainForm().paintToolbarGroupPage;
             var box = Field<NumericUpDown>(page, "nudWidth");
             string package = ShareMemery.PackageName, caption = null;
+            int columns = 1;
             var printer = MainForm()._currentPrinter;
-            string diy = Path.Combine(Application.StartupPath, "templates", "DIY"), store = Path.Combine(diy, "T50Plus"), file = Path.Combine(store, "custom", "DIY.set"), index = Path.Combine(store, "templates.json");
+            string diy = Path.Combine(Application.StartupPath, "templates", "DIY"), store = Path.Combine(diy, "T50Plus"), file = Path.Combine(store, "custom", "DIY 单排.set"), index = Path.Combine(store, "templates.json");
             bool fresh = !Directory.Exists(diy);
             ShareMemery.PackageName = ShareMemery.PackageName_VelleviaMEditor;
             MainForm()._currentPrinter = PrinterSeries.T50Plus;
@@ -197,6 +198,7 @@ namespace Vellevia.Tests
                     if (f is NewCreateDIY)
                     {
                         Field<Vellevia.Forms.LansaVioUI.NumTextBox>(f, "numHeight").Num = 200;
+                        Field<Vellevia.Forms.LansaVioUI.NumTextBox>(f, "numColmunNumber").Num = columns;
                         Call(f, "btnOK_BtnClick", f, EventArgs.Empty);
                     }
                     else if (f.GetType().Name == "MessageBoxForm") { caption = f.Text; f.Close(); }
@@ -208,6 +210,13 @@ namespace Vellevia.Tests
                 Assert.True(File.Exists(file));
                 Assert.Contains("DIY 单排", File.ReadAllText(index));
                 Assert.Contains("\\\"TapeLength\\\":200.0", File.ReadAllText(index));
+                // A new two-column template of the same name gets a file of its own.
+                NewLabel(PrinterSeries.Diy画布);
+                MainForm()._currentPrinter = PrinterSeries.T50Plus;
+                columns = 2;
+                page.tsbdiy_Click(null, EventArgs.Empty);
+                Assert.Contains("\\\"ColumnCount\\\":1.0", File.ReadAllText(file));
+                Assert.True(File.Exists(Path.Combine(store, "custom", "DIY 双排.set")));
 
                 File.Delete(index);
                 Directory.CreateDirectory(index);

@@ -925,6 +925,9 @@ namespace VelnoTix.UserControls
             else if (creatediyfrm.diyColumnCount > 2)
                 pageModelName1 = " 多排";
             pageModelName = pageModelName.Replace("单排", "").Replace("双排", "").Replace("多排", "").Trim() + pageModelName1;
+            // The template file takes the suffixed name too, so a one-column and a two-column
+            // template of the same name do not share one file.
+            filePath = Path.Combine(Path.GetDirectoryName(filePath), pageModelName + ".set");
 
             try
             {

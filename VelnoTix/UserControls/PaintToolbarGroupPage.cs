@@ -1092,6 +1092,9 @@ namespace VelnoTix.UserControls
             // fewer gives 单排.
             fileName = fileName.Replace("单排", "").Replace("双排", "").Replace("多排", "").Trim();
             fileName = fileName + columnLabel;
+            // The page file takes the tagged name too, so a one-column and a two-column template of
+            // the same name do not share one file.
+            diyPagePath = Path.Combine(Path.GetDirectoryName(diyPagePath), fileName + ".set");
             bool DiyWriteSucceeded = false;
 
             // --- 核心业务逻辑开始 ---
