@@ -195,13 +195,18 @@ namespace VelnoTix.Materials
             {
                 MessageBox.Show(MainForm.Instance, ex.Message, MultiLanguage.GetContorlText("提示"),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // 未显示的新文档关闭，不留作当前文档
-                if (newDocument != null && !newDocument.Visible)
-                {
-                    newDocument.Close();
-                    if (MainForm.Instance.CurrentActivatedPaintDocument == newDocument)
-                        MainForm.Instance.CurrentActivatedPaintDocument = null;
-                }
+                CloseUnshown(newDocument);
+            }
+        }
+
+        /// <summary>打开失败时，未显示的新文档关闭，不留作当前文档。</summary>
+        private static void CloseUnshown(PaintDocument newDocument)
+        {
+            if (newDocument != null && !newDocument.Visible)
+            {
+                newDocument.Close();
+                if (MainForm.Instance.CurrentActivatedPaintDocument == newDocument)
+                    MainForm.Instance.CurrentActivatedPaintDocument = null;
             }
         }
 
@@ -280,16 +285,11 @@ namespace VelnoTix.Materials
             }
             catch (Exception ex)
             {
-                // 打开失败：OpenProject 已提示并关闭的文档不再提示；未显示的新文档关闭，不留作当前文档
+                // 打开失败：OpenProject 已提示并关闭的文档不再提示
                 if (newDocument == null || !newDocument.IsDisposed)
                     MessageBox.Show(MainForm.Instance, ex.Message, MultiLanguage.GetContorlText("提示"),
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
-                if (newDocument != null && !newDocument.Visible)
-                {
-                    newDocument.Close();
-                    if (MainForm.Instance.CurrentActivatedPaintDocument == newDocument)
-                        MainForm.Instance.CurrentActivatedPaintDocument = null;
-                }
+                CloseUnshown(newDocument);
             }
         }
 
