@@ -143,23 +143,6 @@ namespace Vellevia.Tests
             var item = project["Pages"][0]["Items"][1];
             item["Json"] = ((string)item["Json"]).Replace("DrawObjects.DrawText,", "DrawObjects.NoSuchItem,");
             string file = Path.Combine(Path.GetTempPath(), "broken-" + Guid.NewGuid().ToString("N") + ".sef");
-            string Told(Action act)
-            {
-                string message = null;
-                using (var timer = new Timer { Interval = 50 })
-                {
-                    timer.Tick += (s, e) =>
-                    {
-                        var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
-                        if (box == null) return;
-                        message = Field<string>(box, "msgbox_text");
-                        box.Close();
-                    };
-                    timer.Start();
-                    act();
-                }
-                return message;
-            }
             try
             {
                 // Opened as a label, chosen as a template in the New dialog, and from File > recent files.
@@ -171,15 +154,15 @@ namespace Vellevia.Tests
                 {
                     main.OpenCopy(out _);
                     File.WriteAllText(file, text);
-                    Assert.NotNull(Told(open));
+                    Assert.NotNull(ServiceStandInTests.MessageBoxOf(open, DialogResult.OK));
                     var current = main.Form.CurrentActivatedPaintDocument;
                     Assert.True(current == null || current.Visible);
                 }
                 ((Newtonsoft.Json.Linq.JArray)project["Pages"]).Insert(0, good);
                 File.WriteAllText(file, project.ToString());
-                Assert.Null(Told(() => ProjectLauncher.LaunchOpen(file)));
+                Assert.Null(ServiceStandInTests.MessageBoxOf(() => ProjectLauncher.LaunchOpen(file), DialogResult.OK));
                 var document = main.Form.CurrentActivatedPaintDocument;
-                Assert.NotNull(Told(() => Field<TabControl>(document, "tabSubPages").SelectedIndex = 1));
+                Assert.NotNull(ServiceStandInTests.MessageBoxOf(() => Field<TabControl>(document, "tabSubPages").SelectedIndex = 1, DialogResult.OK));
                 Assert.Equal(1, document.ProjectVO.OpenedPageIndex);
             }
             finally { File.Delete(file); main.OpenCopy(out _); }

@@ -82,7 +82,7 @@ namespace Vellevia.Tests
         }
 
         /// <summary>Runs the action and gives the text of the message box it shows, answered with the given button.</summary>
-        static string MessageBoxOf(Action action, DialogResult answer)
+        internal static string MessageBoxOf(Action action, DialogResult answer)
         {
             string text = null;
             using (var timer = new Timer { Interval = 100 })
